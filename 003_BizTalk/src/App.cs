@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using log4net;
+using EpWpfBase.Util;
+using BizTalk.Core.UseCase;
+
+namespace BizTalk
+{
+    /// <summary>
+    /// App.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+        #region [Member] 
+        /// <summary>
+        /// Logger named after the declaring type, so entries from this class are tagged App.
+        /// </summary>
+        private static readonly log4net.ILog _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+        #region Method
+        /// <summary>
+        /// Numbers are set explicitly, so each state keeps its value even if members are reordered
+        /// or added.
+        /// </summary>
+        public enum UpdateState
+        {
+            NONE = 0,
+            UPDATE_CHECK_WAIT = 1,
+            UPDATE_CHECK_TIMEOUT = 2,
+            UPDATE_CHECK_END = 3
+        }
+        #endregion
+
+        #region Private
+        /// <summary>
+        /// Readonly, so it can only be assigned in a constructor or initializer.
+        /// </summary>
+        private readonly string _appMutexName;
+
+        private System.Windows.Forms.NotifyIcon _notifyIcon;
+        private bool _requestExit;
+        /// <summary>
+        /// Starts as NONE, the zero value, until assigned.
+        /// </summary>
+        private UpdateState _updateState;
+
+        // Idle 상태 체크
+        private SystemInputIdleChecker _idleChecker = null;
+        private SystemInputIdleChecker _idleLockModeChecker = null;
+        private ScreenSaverChecker _screenSaverChecker = null;
+
+        // 로그인 되어 있는 사용자를 복원하기 위해
+        TalkRestoreLoginSessionForAllUserUseCase _restoreLoginSessionAllUserUseCase;
+
+        // 업데이트
+        UpdateDownloadUseCase _updateCase;
+
+        //// 부분 로그인 시 리소스를 정리하기 위해
+        private List<IDisposable> _disposeBagForLogin = new List<IDisposable>();
+
+        /// <summary>
+        /// 현재 로그인되어 있는 사용자정보
+        /// </summary>
+        private Dictionary<long, AppUser> _appUsers = new Dictionary<long, AppUser>();
+        #endregion
+        #endregion [Member]
+    }
+}

@@ -1,0 +1,13 @@
+namespace BizTalk.Behavior
+{
+    /// <summary>
+    /// None is first, so a default CloseState value means None.
+    /// </summary>
+    public enum CloseState
+    {
+        None,
+        Close,
+        CloseWithTrue,
+        CloseWithFalse
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using BizTalk.Behavior.Extension;
+
+namespace BizTalk.Behavior
+{
+  /// <summary>
+  /// 텍스트박스에서 최대 길이 초과 시 다음으로 포커스 이동(message lyer 의 Modal 팝업)
+  /// </summary>
+  public static partial class TextBoxNextFocusOnMaxCharBehavior
+  {
+    /// <summary>
+    /// Off by default; only a change of value runs OnIsEnabledChanged, so re-setting the same value
+    /// does nothing.
+    /// </summary>
+    public static readonly DependencyProperty IsEnabledProperty =
+      DependencyProperty.RegisterAttached(
+        "IsEnabled",
+        typeof( bool ),
+        typeof( TextBoxNextFocusOnMaxCharBehavior ),
+        new FrameworkPropertyMetadata(
+          default( bool ),
+          OnIsEnabledChanged ) );
+  }
+}

@@ -1,0 +1,7 @@
+namespace BizTalk.Logger
+{
+    public interface ILogWindowControl
+    {
+        void ScrollToEnd();
+    }
+}

@@ -1,0 +1,8 @@
+using BizTalk.Windows.Template;
+
+namespace BizTalk.Logger
+{
+    public partial class LogDetailWindow : BaseWindow
+    {
+    }
+}

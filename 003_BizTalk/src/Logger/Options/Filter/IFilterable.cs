@@ -1,0 +1,7 @@
+namespace BizTalk.Logger.Options.Filter
+{
+    public interface IFilterable
+    {
+        bool IsFiltered { get; set; }
+    }
+}

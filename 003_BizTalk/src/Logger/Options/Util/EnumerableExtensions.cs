@@ -1,0 +1,6 @@
+namespace BizTalk.Logger.Options.Util
+{
+    internal static class EnumerableExtensions
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BizTalk.Login
+{
+    public enum AdminAuthenticationState
+    {
+        Wait,
+        Denied
+    }
+}

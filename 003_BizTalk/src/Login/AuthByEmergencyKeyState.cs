@@ -1,0 +1,10 @@
+namespace BizTalk.Login
+{
+    public enum AuthByEmergencyKeyState
+    {
+        Init,
+        Wait,
+        RecoveryKeyReissuance,
+        Complete
+    }
+}

@@ -1,0 +1,10 @@
+namespace BizTalk.Login
+{
+    public enum AuthenticationState
+    {
+        Init,
+        Start,
+        Timeout,
+        Failed
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Login
+{
+    public enum ConnectObnenixAccountPreviousViewEnum
+    {
+        Create,
+        Login,
+        DirectLink
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Input;
+using BizTalk.MVVM;
+using GalaSoft.MvvmLight.Command;
+
+namespace BizTalk.Login
+{
+    public class CreateWorkSpaceVM : StackViewModelBase
+    {
+        private ILoginViewDelegate _loginDelegate;
+        
+        private string _workspaceName;
+        private bool _isInvalidWorkspaceName;
+        
+        private ICommand _loadedCommand;
+        private ICommand _previousPageCommand;
+        private RelayCommand<Window> _createWorkSpaceCommand;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Input;
+using BizTalk.MVVM;
+using GalaSoft.MvvmLight.Command;
+
+namespace BizTalk.Login
+{
+    public class FinishedCreateWorkSpaceVM : StackViewModelBase
+    {
+        private ILoginViewDelegate _loginDelegate;
+        private string _workspaceName;
+        private ICommand _loadedCommand;
+        private ICommand _skipInviteMemberCommand;
+        private RelayCommand<Window> _openAdminPageCommand;
+        private ICommand _inviteMemberCommand;
+    };
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Login
+{
+    public interface ILoginViewTitleBarDelegate
+    {
+        bool IsEnableResetAllIdentifyVerificationMenu();
+        void ResetAllIdentifyVerification();
+        void LogoutOnWindowTitleBar();
+    }
+}

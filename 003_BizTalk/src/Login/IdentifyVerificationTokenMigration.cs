@@ -1,0 +1,7 @@
+namespace BizTalk.Login
+{
+    internal class IdentifyVerificationTokenMigration
+    {
+        private bool _isMigrated;
+    }
+}

@@ -1,0 +1,8 @@
+using BizTalk.MVVM;
+
+namespace BizTalk.Login
+{
+    public partial class LoginDeviceAdminAuthByEmergencyKeyView : BaseUserControl
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Input;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls;
+
+namespace BizTalk.Login
+{
+    public class LoginDeviceAuthenticationAdminVM : StackViewModelBase
+    {
+        private ILoginViewDelegate _loginDelegate;
+        private AdminAuthenticationState _viewState;
+        private string _spaceName;
+        private NetworkErrorPageVM _networkErrorPageVM;
+        private ICommand _previousPageCommand;
+        private ICommand _onCancelRequestCommand;
+        private ICommand _onConfirmCommand;
+    }
+}

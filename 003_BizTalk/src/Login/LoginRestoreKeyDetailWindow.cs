@@ -1,0 +1,14 @@
+using BizTalk.Main;
+using BizTalk.Resources.Controls.WebBrowser.Interfaces;
+using BizTalk.Windows.Template;
+
+namespace BizTalk.Login
+{
+    public partial class LoginRestoreKeyDetailWindow : PopupTemporaryWindow, IWindow
+    {
+        private IWebBrowserEx _webBrowser;
+        private IWindowParam _param;
+        internal BizTalk.Resources.Controls.TalkWindowsFormsHost browserContainer;
+        internal BizTalk.Resources.Controls.WebView2Ex webView;
+    }
+}

@@ -1,0 +1,13 @@
+using BizTalk.Main;
+using BizTalk.Windows.Template;
+
+namespace BizTalk.Login
+{
+    public partial class RestoreSpaceAdminKeyBySpaceMasterPasswordWindow : PopupModalWindow, IWindow
+    {
+        private static RestoreSpaceAdminKeyBySpaceMasterPasswordWindow _instance;
+
+        private IWindowParam _param;
+        internal System.Windows.Controls.TextBox TextBox_InputRestoreKey;
+    }
+}

@@ -1,0 +1,43 @@
+using System.Windows.Input;
+using BizTalk.MVVM;
+
+namespace BizTalk.Login
+{
+    /// <summary>
+    /// Recovery Key Info
+    /// </summary>
+    public class StoreRecoveryKeyVM : StackViewModelBase
+    {
+        private ILoginViewDelegate _loginDelegate;
+
+        private string _issueDate;
+        private string _recoveryKey;
+        /// <summary>
+        /// Upload state is kept as two flags so "in progress" and "done" can be told apart.
+        /// </summary>
+        private bool _recoveryKeyUploading;
+        private bool _recoveryKeyUploadComplete;
+        private string _workspaceName;
+
+        /// <summary>
+        /// The two precaution flags are separate steps, so checking and reading are tracked apart.
+        /// </summary>
+        private bool _isCheckPrecaution;    // 3. Check Precaution
+        private bool _isReadPrecaution;     // 4. Read Precaution
+
+        /// <summary>
+        /// Paths of the files the recovery key was saved to, one as an image and one as text.
+        /// </summary>
+        private string _recoveryKey_PngFile; // saveAsPng file
+        private string _recoveryKey_TxtFile; // saveAsTxt file
+
+        private ICommand _loadedCommand;
+        private ICommand _previousPageCommand;
+        private ICommand _copyRecoveryKeyCommand;
+        private ICommand _checkPrecautionCommand;
+        private ICommand _readPrecautionCommand;
+        private ICommand _storeRecoveryKeyCommand;
+        private ICommand _reissueRecoveryKeyCommand;
+        private ICommand _onRestoreKeyDetailCommand;
+    }
+}

@@ -1,0 +1,7 @@
+namespace BizTalk.MVVM
+{
+    public interface IVirtualizingViewModel
+    {
+        void Virtualizing_Unload();
+    }
+}

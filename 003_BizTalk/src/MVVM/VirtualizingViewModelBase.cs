@@ -1,0 +1,27 @@
+using System;
+using GalaSoft.MvvmLight;
+using System.Reactive.Disposables;
+
+namespace BizTalk.MVVM
+{
+    public partial class VirtualizingViewModelBase : ViewModelBase, IDisposable, IVirtualizingViewModel
+    {
+        #region Fields
+        private bool _disposed;
+        /// <summary>
+        /// _disposablesVirtualizingUnload는 가상화(Virtualize)된 UI Element가 화면에서 사라지면서 Unload될 때 실행된다.(used in XAML)
+        /// </summary>
+        protected readonly CompositeDisposable _disposablesVirtualizingUnload; // ONLY TO USE IN XAML
+        /// <summary>
+        /// _disposeBag는 Unload 되지 않는다.
+        /// </summary>
+        protected readonly CompositeDisposable _disposeBag; // NO USE IN SOURCE
+
+        /// <summary>
+        /// Tracks whether the item is currently loaded by the virtualizing list, so unload runs
+        /// once per load.
+        /// </summary>
+        private bool _virtualizingLoaded;
+        #endregion Fields
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Markup;
+using BizTalk.MVVM;
+
+namespace BizTalk.Main.Bot
+{
+    /// <summary>
+    /// Interaction logic for BotListView.xaml
+    /// </summary>
+    public partial class BotListView : BaseUserControl, IComponentConnector
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using GalaSoft.MvvmLight;
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary>
+    /// Common state for every accessory attached to a block; the timestamps and revision let a
+    /// later update be compared with the stored one.
+    /// </summary>
+    public class BaseAccessory : ObservableObject, IAccessory
+    {
+        private object _textAccessory = default;
+        private AccessoryType _accessoryType = default;
+        private long _regDt = default;
+        private long _updatedDt = default;
+        private long _revision = default;
+    }
+}

@@ -1,0 +1,96 @@
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.Profile.User;
+using BizTalk.Resources.Controls.Toast;
+using EpBase.Rx;
+using EpWpfBase.Controls;
+using EpWpfBase.Models.ScrollTimeModel.Interface;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using log4net;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Reactive.Disposables;
+using System.Windows.Input;
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary>
+    /// Base of every message bubble. It carries sender, direction, reactions, unread state and the
+    /// blocks that form the body, plus the commands for the message, emoticon and link-scrap
+    /// context menus.
+    /// </summary>
+    public abstract class BaseBubble : ObservableObject, IScrollTimeModel, IMessageBubble
+    {
+        private ILog _log;
+        private IToastConfig _toastConfig = default;
+        private string _senderDisplayName = default;
+        private bool? _isSenderBot = default;
+        private bool _isDecryptFailed = default;
+        private bool _isDeleted = default;
+        private bool _isContextMenuOpen = default;
+        private bool _needAnimation = default;
+        private bool _hasTail = default;
+
+        /// <summary>
+        /// Reactions keyed by emoji, each holding a list of ids.
+        /// </summary>
+        private ObservableDictionary<string, List<long>> _reactions = default;
+        private readonly IUserContext _userContext = default;
+        private readonly IUserProfile _userProfile = default;
+        private readonly IRxUserModel _rxUserModel_Sender = default;
+        private readonly long _conversationId = default;
+        private readonly string _sender = default;
+        private readonly long _chatTypeId = default;
+        private readonly long _msgId = default;
+        /// <summary>
+        /// Unread count is kept as text, ready for display.
+        /// </summary>
+        private string _unreadCount = default;
+        private long? _unreadTargetBlockID = default;
+        private MessageDirection _messageDirection = MessageDirection.Normal;
+        private MessageType _messageType = MessageType.Unknown;
+        private MessageBundleState _messageGroupState = default;
+        private DateTime _timeStamp = default;
+
+        /// <summary>
+        /// Body of the bubble as an ordered list of blocks; the order is the display order.
+        /// </summary>
+        private ObservableCollection<IMessageBlock> _blocks;
+        private readonly DateTime _sentTime;
+        private MenuItemType _messageMenuType = MenuItemType.NotFound;
+        private ObservableCollection<object> _messageMenuContextCollection = default;
+        private ObservableCollection<object> _emoticonMenuContextCollection = default;
+        private ObservableCollection<object> _linkScrapMenuContextCollection = default;
+        private IRxReadOnlyProperty<bool> _rxIsWork = default;
+        private IRxReadOnlyProperty<bool> _rxIsText = default;
+        /// <summary>
+        /// Holds subscriptions tied to the bubble's lifetime.
+        /// </summary>
+        private readonly CompositeDisposable _compositeDisposable = default;
+        /// <summary>
+        /// Separate from the main set so the menu-context subscriptions can be released on their
+        /// own.
+        /// </summary>
+        private readonly CompositeDisposable _cdMessageMenuContext = default;
+
+        private ICommand _emojiReactionCommand;
+        private ICommand _onMenuOpenCreateTaskWindowCommand;
+        private ICommand _onMenuMessageNoticeCommand;
+        private ICommand _onMenuMessageCopyCommand;
+        private ICommand _onMenuOpenFolderMessageCommand;
+        private ICommand _onMenuReplyMessageCommand;
+        private ICommand _onMenuForwardMessageCommand;
+        private ICommand _onMenuForwardMeCommand;
+        private ICommand _onMenuTranslateMessageCommand;
+        private ICommand _onMessageDeleteCommand;
+        private ICommand _onCancelEmojiReactionCommand;
+        private ICommand _onMenuOpenEmojiReactionWindowCommand;
+        private RelayCommand _onMessageContextMenuOpenedCommand;
+        private RelayCommand _onEmoticonContextMenuOpenedCommand;
+        private RelayCommand _onLinkScrapContextMenuOpenedCommand;
+        private ICommand _onNotImplementedCommand;
+        private ICommand _onClickUnreadReadAndTimeButtonCommand;
+    }
+}

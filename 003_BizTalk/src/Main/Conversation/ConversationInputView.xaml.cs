@@ -1,0 +1,11 @@
+using BizTalk.MVVM;
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary>
+    /// Code-behind of the message input view.
+    /// </summary>
+    public class ConversationInputView : BaseUserControl
+    {
+    }
+}

@@ -1,0 +1,140 @@
+using BizTalk.Behavior;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Emoticon;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls.Toast;
+using EpBase.Rx;
+using ZalvoVan.Api.Model;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Reactive.Disposables;
+using System.Reactive.Subjects;
+using System.Windows;
+using System.Windows.Input;
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary>
+    /// View model of the message input. It handles text, mentions, emoticons, reply mode and
+    /// drag-and-drop, and queues outgoing messages before they are sent.
+    /// </summary>
+    public class ConversationInputViewVM : BaseViewModel, IMessageSender
+    {
+        /// <summary>
+        /// Result of checking the input before sending; anything other than SUCCESS stops the send.
+        /// </summary>
+        private enum InputValidateResult
+        {
+            SUCCESS = 0,
+            FAIL_EMPTY = 1,
+            FAIL_TEXT_MAX_LENGTH = 2,
+            FAIL_MENTION_MAX_LENGTH = 3,
+            FAIL_REPLY_MAX_LENGTH = 4,
+            FAIL_DLP = 5
+        }
+
+        /// <summary>
+        /// A mention with id 0 and name "all" stands for the whole conversation rather than one
+        /// member.
+        /// </summary>
+        private const long _allMentionID = 0L;
+        private const string _allMentionName = "all";
+
+        /// <summary>
+        /// An emoticon picked while typing, with the length of the typed keyword it replaces.
+        /// </summary>
+        private class EmoticonTextData
+        {
+            private EmoticonResourceMeta _emoticonResourceMeta = default;
+            private string _emoticonText = default;
+            private long _keywordLength = default;
+            private IMessageEntity _inputMessageEntity = default;
+        }
+
+        private BizTalk.Main.Member.Collection.CollectionItem.User.Factory.InteractiveUserVMFactory _mentionUserFactory = default;
+        private BizTalk.Main.Member.Collection.CollectionItem.User.Factory.InteractiveUserVMFactory _mentionUserForChatMemberFactory = default;
+
+        /// <summary>
+        /// Outgoing items wait here in order and are handed on through the subject.
+        /// </summary>
+        private readonly System.Collections.Generic.Queue<object> _messageQueue = null;
+        private readonly Subject<Object> _subjectMessageQueue = null;
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> _mentionSuggestItems = null;
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> _mentionPopupItems = null;
+        private readonly System.Collections.ObjectModel.ObservableCollection<BizTalk.Main.Member.Collection.CollectionItem.User.IInteractiveUserVM> _interactiveUserList = null;
+        private readonly IConversationDragDropResultHandler _conversationDragDrop = null;
+
+        private readonly IRxReadOnlyProperty<IUserEntity> _rxDirectChatMember = null;
+        private readonly IRxReadOnlyProperty<bool> _rxIsEnableSendMessage = null;
+        private readonly IRxReadOnlyProperty<ReplyModeVM> _rxReplyMode = null;
+        private readonly IRxReadOnlyProperty<bool> _rxIsCloseEmoticonPanel = null;
+        private readonly IRxReadOnlyProperty<BizTalk.Model.UserSettings> _rxUserSettings = null;
+        private readonly IRxReadOnlyProperty<BizTalk.Model.ConversationSettings> _rxConversationSettings = null;
+        private readonly IRxReadOnlyProperty<(Enum, string)> _rxChatTypeMetaData = null;
+        /// <summary>
+        /// Entries that failed the DLP check, which ends validation with FAIL_DLP.
+        /// </summary>
+        private readonly List<string> _dlpFailList = null;
+        private readonly CompositeDisposable _suggestCompositeDisposable = null;
+
+        private ObservableCollection<KeyBinding> _conversationRichTextBoxShortCutCommands = null;
+        /// <summary>
+        /// -1 and the ids below it mean no conversation, team or space is set yet.
+        /// </summary>
+        private long _conversationId = -1;
+        private bool _isTextboxFocused = false;
+        private bool _isTextBoxEmpty = true;
+        private bool _isAttachFileContext = false;
+        private bool _isMentionPopup = false;
+        private bool _isRequestText = false;
+        private bool _isRequestMention = false;
+        private bool _isRequestSend = false;
+        private string _lastEditingText = null;
+        private string _textInputPlaceholder = null;
+        private List<string> _kasperRecommandTextList = null;
+        private bool _isVisible_KasperShortCut = false;
+        private bool? _showKasperBubble = null;
+        private bool _isVisibleCalendar = false;
+        /// <summary>
+        /// Starts in Normal; the reply, mention and emoticon bits are added or removed as each mode
+        /// opens or closes.
+        /// </summary>
+        private ConversationInputMode _inputMode = ConversationInputMode.Normal;
+        private ReplyModeVM _replyMessage = null;
+        private MentionTarget _selectedMentionTarget = null;
+        private readonly long _teamId = -1;
+        private readonly long _spaceId = -1;
+        private EmoticonResourceMeta _lastEmoticonMeta = null;
+        private readonly ObservableEmoticonItemResource _observableEmoticonItemResource = null;
+
+        private readonly IRxReadOnlyProperty<PreConversationModel> _rxPreConversationModel = default;
+        private readonly IRxReadOnlyProperty<IConversationModel> _rxConversationModel = default;
+        private Subject<IToastConfig> _subjectShowToast = null;
+        private ISupportUITextClear _conversationRichTextBox = null;
+        private IRxProperty<bool> _rxIsCaptureWindowHide = null;
+        private IRxReadOnlyProperty<bool> _rxIsCaptureWindowShow = null;
+        private IRxReadOnlyProperty<bool> _rxIsCancelable = null;
+        private readonly IRxProperty<bool> _rxIsTextBoxPlaceholderVisible = null;
+        private ICommand _rxAttachFileCommand = null;
+        private ICommand _onRequestMentionCommand = null;
+        private RxCommand _kasperShortCutCommand = null;
+        private RxCommand _mentionTabKeyCommand = null;
+        private ICommand _setMentionEmoticonCommand = null;
+        private ICommand _closeMentionAndEmoticonCommand = null;
+        private ICommand _onInputTextChangedCommand = null;
+        private RxCommand _onInputKeyDownCommand = null;
+        private RxCommand<object> _onSelectItemSuggestCommand = null;
+        private RxCommand _onSuggestClearCommand = null;
+        private RxCommand _onPopupTabKeyCommand = null;
+        private RxCommand<IInteractiveUserVM> _onMentionUserClickCommand = null;
+        private RxCommand _onMentionClickCommand = null;
+        private RxCommand<UIElement> _mentionPopupEnterCommand = null;
+        private RxCommand<UIElement> _mentionPopupShiftEnterCommand = null;
+        private RxCommand<UIElement> _mentionPopupTabCommand = null;
+        private RxCommand _mentionPopupEscCommand = null;
+    }
+}

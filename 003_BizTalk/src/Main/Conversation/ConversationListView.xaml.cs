@@ -1,0 +1,43 @@
+using BizTalk.MVVM;
+using EpBase.Rx;
+using log4net;
+using System.Reflection;
+using System.Windows;
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary>
+    /// ConversationListView.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class ConversationListView : BaseUserControl, IScrollContentControl
+    {
+        private readonly ILog _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+        #region Events
+
+        private void ButtonContextMenu_Opened(object sender, RoutedEventArgs e)
+        {
+            // A DataContext of another type throws on the cast; a null one, or a command of
+            // another type, leaves the button disabled.
+            var commandReadAllConversationList = ((ConversationListVM)this.DataContext)?.ReadAllConversationCommand as RxCommand<object>;
+            if (commandReadAllConversationList == null)
+            {
+                this.AllReadButton.IsEnabled = false;
+            }
+            else
+            {
+                // Checked each time the menu opens, so the read-all button matches the current
+                // state.
+                if (commandReadAllConversationList.CanExecute(null) == true)
+                {
+                    this.AllReadButton.IsEnabled = true;
+                }
+                else
+                {
+                    this.AllReadButton.IsEnabled = false;
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,50 @@
+using BizTalk.Core.Model.EnumType;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.UseCase.Conversation;
+using BizTalk.Extensions;
+using BizTalk.Helper;
+using BizTalk.Main.Member.Contents;
+using BizTalk.Media;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls.Toast;
+using BizTalk.Setting;
+using BizTalk.UseCase.Message;
+using BizTalk.Util;
+using BizTalk.Util.Constant;
+using BizTalk.Util.Tiara;
+using BizTalk.Windows;
+using BizTalk.Windows.Template;
+using EpBase.Logger;
+using EpBase.Rx;
+using EpWpfBase;
+using GalaSoft.MvvmLight.Command;
+using System.Reactive;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using System.Windows;
+using System.Windows.Controls.Primitives;
+using System.Windows.Interop;
+using System.Windows.Media.Animation;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Conversation.Popups.Contents;
+using BizTalk.Resources;
+using BizTalk.Core.Model.Store;
+using static BizTalk.Windows.WindowExtensions;
+using static BizTalk.Core.Model.EnumType.ProfileWindowMode;
+//! EpBase
+using static EpBase.Platform.ServiceLocator;
+using AppResources = BizTalk.Resources.Resources;
+
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary> Messanger 대화창 </summary>
+    public partial class ConversationWindow : TopWindow, IWindow
+    {
+        /// <summary>
+        /// Parameters the window was opened with.
+        /// </summary>
+        WindowParam _param;
+
+    }
+}

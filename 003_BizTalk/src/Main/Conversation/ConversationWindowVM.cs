@@ -1,0 +1,165 @@
+using AppResources = BizTalk.Resources.Resources;
+using BizTalk.Core.Model;
+using BizTalk.Core.Model.EnumType;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.UseCase.Conversation;
+using BizTalk.Helper;
+using BizTalk.Model;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls.Toast;
+using BizTalk.Resources.Controls.Toast.ViewModel;
+using BizTalk.Talk.Common;
+using BizTalk.Util.Constant;
+using BizTalk.Util.Tiara;
+using BizTalk.Util.Tiara.Dto;
+using BizTalk.Windows;
+using EpBase.Logger;
+using EpBase.Rx;
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using System.Reactive.Disposables;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using System.Windows.Media;
+using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
+using BizTalk.Core.UseCase;
+using BizTalk.Contents;
+using BizTalk.Main.Conversation.Popups.Contents;
+using BizTalk.Main.Alert.Top.VM.Toast;
+using BizTalk.Main.Conversation.ContextMenuBuilder;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Member.Collection.Module;
+using BizTalk.Util;
+using BizTalk.Main.Member;
+using BizTalk.UseCase.Conversation;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Util.Converter;
+using static EpBase.Platform.ServiceLocator;
+
+
+namespace BizTalk.Main.Conversation
+{
+    /// <summary> 메신저 대화창 뷰모델 </summary>
+    public class ConversationWindowVM : BaseWindowViewModel, INotifyPropertyChanged, IToastableVM, IConversationWindowContextMenuHandler, IPreConversationWindowContextMenuHandler
+    {
+        /// <summary>
+        /// Created on demand; null until the conversation exists or is created.
+        /// </summary>
+        TalkConversationCreateUseCase _createConversationUseCase = null;
+        ThrottlingHelper _throttlingHelper = null;
+        InteractiveUserVMFactory _chatMemberUserVMFactory = null;
+        /// <summary>
+        /// Writable source of the state the delegates expose; the child view models only receive
+        /// read-only views of it.
+        /// </summary>
+        readonly IRxProperty<PreConversationModel> _rxPreConversationModel;
+        readonly IRxProperty<IConversationModel> _rxConversationModel;
+        readonly RxProperty<UserSettings> _rxUserSettings;
+        readonly RxProperty<ConversationSettings> _rxConversationSettings;
+        IRxReadOnlyProperty<string> _rxMemberInfo;
+        IRxReadOnlyProperty<bool> _rxInviteCommandCanExecute;
+        IRxReadOnlyProperty<ICommand> _rxInviteCommand;
+        IRxReadOnlyProperty<ICommand> _rxShowConfigCommand;
+
+
+        /// <summary>
+        /// Writable so the chat type can be updated after the window opens; the title reads it
+        /// through a function.
+        /// </summary>
+        IRxProperty<(Enum type, string text)> _rxChatTypeMetaDataForTiaraLog;
+
+
+        readonly IRxProperty<bool> _rxIsBlockedConversationInput;
+        readonly IRxProperty<BizTalk.Emoticon.IEmoticonItemResource> _rxEmoticonItemResource;
+
+
+        private IRxReadOnlyProperty<string> _rxBackgroundColor;
+        private IRxReadOnlyProperty<ImageSource> _rxProfileImageSource;
+        readonly IConversationAttachFileValidator _attachFileValidator;
+        readonly IConversationDragDropResultHandler _dragDropHandler;
+        IRxReadOnlyProperty<long> _rxPreConversationId;
+        IRxReadOnlyProperty<long> _rxConversationId;
+        IRxReadOnlyProperty<IUserEntity> _rxDirectChatMember;
+        /// <summary>
+        /// Gives the conversation id at the moment its events are unsubscribed.
+        /// </summary>
+        private IObservable<long> _observableConversaionIdOnUnsubscribeEvent;
+        private ConversationTitleViewVM _conversationTitleViewVM;
+        private ConversationMessageViewVM _conversationMessageViewVM;
+
+        ConversationInputViewVM _conversationInputViewVM;
+        ConversationWindowShortcutCommands _conversationWindowShortcutCommands;
+        IToastConfig _toastConfig;
+
+        #region Bindable Props
+        bool _isTopMostWindow = false;
+
+        IRxReadOnlyProperty<string> _rxWindowTitle;
+
+        double _windowOpacity;
+
+        bool _isOpen_MemberListPopup = false;
+        string _filterMemberText;
+        bool _isEnabledSearchMember = true;
+        string _disableInviteTooltip;
+
+        IRxReadOnlyProperty<ConversationBadgeModel> _rxBadgeInfo;
+        readonly ObservableCollection<IInteractiveUserVM> _memberCollection = new ObservableCollection<IInteractiveUserVM>();
+        readonly ObservableCollection<IInteractiveUserVM> _searchedMemberList = new ObservableCollection<IInteractiveUserVM>();
+        bool _isEmptySearchMemberList;
+        #endregion
+
+
+        /// <summary>
+        /// Set once closing has been confirmed, so the close confirmation is not asked twice.
+        /// </summary>
+        bool _bWindowCloseConfirmed = false;
+        ConversationSyncMemberListUseCase _conversationSyncMemberListUseCase;
+
+        // ICommand
+        RxCommand<UIElement> _dataGridSizeChangedCommand;
+        RxCommand<UIElement> _gridAreaCommand;
+        RxCommand _groundGridCommand;
+
+
+        #region RxCommand Properties
+
+        /// <summary> 대화창 Member 팝업창 오픈 Command </summary>
+        public ICommand OnMemberPopupOpenedCommand { get => _onMemberPopupOpenedCommand; }
+
+        /// <summary> 대화창 Member 팝업창 닫기 Command </summary>
+        public ICommand OnMemberPopupClosedCommand { get => _onMemberPopupClosedCommand; }
+
+        public ICommand OnNotImplementedCommand
+        {
+            get
+            {
+                return _onNotImplementedCommand ?? (_onNotImplementedCommand = new GalaSoft.MvvmLight.Command.RelayCommand(() =>
+                {
+                    GlobalApp.WindowSystem.ShowDialog(
+                        WindowParamBuilder.CreateToasterWindow(
+                            new ToastConfig()
+                            {
+                                ToastType = ToastType.NormalNotification,
+                                ContentMsg = "준비중입니다."
+                            }
+                            )
+                        );
+                }));
+            }
+        }
+
+        ICommand _onMemberPopupOpenedCommand;
+        ICommand _onMemberPopupClosedCommand;
+
+
+
+        GalaSoft.MvvmLight.Command.RelayCommand _onNotImplementedCommand;
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Main.Conversation
+{
+	public enum MessageDirection
+	{
+		Me,
+		You,
+		Center,
+	}
+}

@@ -1,0 +1,13 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BizTalk.Main.Conversation.Popups.Config.Manage {
+    /// <summary>
+    /// View for the manage settings page.
+    /// </summary>
+    public class ConversationConfigManageView : BizTalk.MVVM.BaseUserControl, System.Windows.Markup.IComponentConnector {
+        private bool _contentLoaded;
+    }
+}

@@ -1,0 +1,22 @@
+using BizTalk.Windows.ControlWindow;
+using EpWpfBase.Models.MenuModel;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using System.Windows;
+using System.Windows.Input;
+using BizTalk.Main.Conversation.Popups.Config.Model.Interface;
+
+namespace BizTalk.Main.Conversation.Popups.Config.Model {
+    /// <summary>
+    /// Settings row that runs a command when clicked, with header, subheader, description and an
+    /// enabled state.
+    /// </summary>
+    public class ButtonConfigModel : ViewModelBase, IMenuModel, IConfigModel {
+        private string _header;
+        private string _subHeader;
+        private string _description;
+        private ICommand _menuCommand;
+        private object _menuCommandParameter;
+        private bool _isEnabled;
+    }
+}

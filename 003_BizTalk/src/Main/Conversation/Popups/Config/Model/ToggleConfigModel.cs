@@ -1,0 +1,24 @@
+using BizTalk.Windows.ControlWindow;
+using EpWpfBase.Models.MenuModel;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using System.Windows.Input;
+using BizTalk.Main.Conversation.Popups.Config.Model.Interface;
+
+namespace BizTalk.Main.Conversation.Popups.Config.Model {
+    /// <summary>
+    /// Settings row holding an on or off state.
+    /// </summary>
+    internal class ToggleConfigModel : ViewModelBase, IMenuModel, IConfigModel {
+        private string _header;
+        private string _subHeader;
+        private string _description;
+        private ICommand _menuCommand;
+        private object _menuCommandParameter;
+        private bool _isEnabled;
+        /// <summary>
+        /// Current toggle state; the row command is expected to apply it.
+        /// </summary>
+        private bool _isChecked;
+    }
+}

@@ -1,0 +1,15 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace BizTalk.Main.Conversation.Popups.Config.Owner {
+    /// <summary>
+    /// Modal window for the owner detail popups, with a search box over the member list.
+    /// </summary>
+    public class ConversationConfigOwnerDetailWindow : BizTalk.Windows.Template.PopupModalWindow, System.Windows.Markup.IComponentConnector {
+        internal BizTalk.Resources.Controls.SearchTextBox SearchTextBox;
+        private bool _contentLoaded;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows;
+using BizTalk.DesignToolkit.Profile;
+using BizTalk.Environment.Service;
+using BizTalk.Main.Conversation.Popups.Contents.Resources;
+using BizTalk.Main.ManageChat;
+using BizTalk.Main.SignIn;
+using BizTalk.Windows.Template;
+using EpWpfBase.Windows;
+using GalaSoft.MvvmLight.Messaging;
+
+namespace BizTalk.Main.Conversation.Popups.Contents
+{
+    /// <summary>
+    /// DocumentWindow.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class DocumentWindow : TopWindow, IWindow
+    {
+        private readonly IWindowParam _winParam;
+
+        public DocumentWindow(IWindowParam param)
+        {
+            InitializeComponent();
+
+            _winParam = param;
+
+            // The user context is resolved from the selected team, so the owner window and the
+            // sign-out subscription both belong to that team.
+            var userContext = UserContextResolver.Resolve(_winParam.SelectedTeam.Value);
+
+            // In development builds the owner is the application main window; otherwise it is the
+            // top chat window of this team's chat window manager.
+            Owner   = Gpf.IsDevelopment ? Application.Current.MainWindow : userContext.GetSingleton<ManageChatWindowManager>().GetTopWindow();
+
+            InitControl();
+
+            // An expired token closes the window; the subscription is added to Disposables so it
+            // ends with the window.
+            userContext.GetSingleton<BizSignInEventToUIContext>().RxTokenExpired.Subscribe(x => CloseWindow()).AddTo(Disposables);
+        }
+
+        public void CloseWindow(string nextWindow = null)
+        {
+            Close();
+        }
+
+        public void DisplayWindow(string nextWindow = null)
+        {
+            // Activate is called before Show, so a window that is already visible is also brought
+            // to the front.
+            Activate();
+            Show();
+        }
+
+        public void HideWindow(string nextWindow = null)
+        {
+            Hide();
+        }
+    }
+}

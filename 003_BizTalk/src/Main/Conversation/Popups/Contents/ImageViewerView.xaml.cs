@@ -1,0 +1,60 @@
+using BizTalk.ApiDefs;
+using BizTalk.Core.Enums;
+using BizTalk.Core.Helper;
+using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.DesignToolkit.Profile;
+using BizTalk.Environment.Service;
+using BizTalk.Extensions;
+using BizTalk.Media;
+using BizTalk.Util;
+using BizTalk.Helper;
+using BizTalk.Main.Conversation.Popups.Contents.Model;
+using BizTalk.Main.Conversation.Popups.Contents.ViewModel;
+using System.Drawing.Imaging;
+using System.Reactive.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls.Toast;
+using EpWpfBase.Widget.ModalWindow;
+using GalaSoft.MvvmLight.Messaging;
+using BizTalk.Resources.Controls;
+using CyvaRa.ViewModels.D2DImage_WinFormControl;
+
+namespace BizTalk.Main.Conversation.Popups.Contents
+{
+    /// <summary>
+    /// ImageViewerView.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class ImageViewerView : BaseUserControl
+    {
+        #region Member variables -----------------------------------------------------
+        private bool _bImageMoving;
+        /// <summary>
+        /// Null means no drag is in progress; otherwise it holds the point where the mouse last
+        /// was.
+        /// </summary>
+        private Point? _lastDragPoint;
+        private bool _imageViewerFitToWindowMode = false;
+        /// <summary>
+        /// Scale the user picked, kept apart from the scale actually applied; 1 means no zoom.
+        /// </summary>
+        private double _customScale = 1;
+        private double _actualScale = 1;
+        private double _actualOffset_X = 0;
+        private double _actualOffset_Y = 0;
+        private bool _isZoomOutEnabled = false;
+        /// <summary>
+        /// Visible area used when the view centers or clamps the offsets.
+        /// </summary>
+        private Rect _viewArea;
+        /// <summary>
+        /// Whether each scroll bar is on, so dragging only moves along a direction that can scroll.
+        /// </summary>
+        private bool _bScrollViewerXOn = false;
+        private bool _bScrollViewerYOn = false;
+        #endregion
+    }
+}

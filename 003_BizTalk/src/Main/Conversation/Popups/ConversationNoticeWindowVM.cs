@@ -1,0 +1,72 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using System.Windows;
+using System.Windows.Input;
+using GalaSoft.MvvmLight.Command;
+using BizTalk.MVVM;
+using BizTalk.Core.Model.EnumType;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.Service.Common;
+using BizTalk.Core.UseCase;
+using BizTalk.Resources.Controls;
+using BizTalk.Resources.Controls.PopUp.JLPopUp;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using EpBase.Logger;
+using EpBase.Rx;
+using EpWpfBase.Window;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
+using BizTalk.Model;
+using GalaSoft.MvvmLight;
+
+namespace BizTalk.Main.Conversation.Popups
+{
+	/// <summary>
+	/// Notice list popup for a conversation, loaded in pages.
+	/// </summary>
+	public class ConversationNoticeWindowVM : BaseWindowViewModel
+	{
+		/// <summary>
+		/// Weak reference, so this view model does not keep a closed window alive.
+		/// </summary>
+		WeakReference<Window> _window;
+		IRxReadOnlyProperty<IConversationModel> _rxConversationModel;
+
+		/// <summary>
+		/// Cursor for the next page of notices.
+		/// </summary>
+		string _noticeCursor;
+
+		/// <summary>
+		/// 유저 VM 정책
+		/// </summary>
+		readonly IUserVMPolicy _userVmPolicy;
+
+		/// <summary>
+		/// 상호작용 유저 VM 핸들러
+		/// </summary>
+		readonly IInteractiveUserVMHandler _interactiveUserVMHandler;
+
+		readonly ObservableCollection<Notice.ConversationNoticeItemVM> _conversationNoticeItemList;
+
+		/// <summary>
+		/// 공지가 로드되는 동안 로딩 바 표시
+		/// </summary>
+		bool _isLoading;
+
+		NetworkErrorPageVM _networkError;
+
+		/// <summary>
+		/// Set once the window unloads, so late results can be ignored.
+		/// </summary>
+		bool _unloaded;
+
+		ICommand _onLoadedCommand;
+		RelayCommand<object> _onConversatioNoticeItemOpenCommand;
+		RelayCommand<long> _onClickRemoveNoticeItemCommand;
+		RelayCommand<bool> _onVisibleChangedCommand;
+		RelayCommand _getNoticeListCommand;
+	}
+}

@@ -1,0 +1,26 @@
+using BizTalk.Resources.Controls;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+
+namespace BizTalk.Main.Conversation.Popups {
+    /// <summary>
+    /// Modeless popup that turns a chat message into a task, with an editable text, assignees and a
+    /// due day picked from a calendar popup.
+    /// </summary>
+    public class CreateTaskWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
+        private WindowParam _param;
+        internal Border TaskTextBorder;
+        internal TaskRichTextBox TaskMessageTextBlock;
+        internal StackPanel TaskEditIconStackPanel;
+        internal Grid DueDayHintGrid;
+        internal System.Windows.Controls.Image CalendarImage;
+        internal Popup CalendarPopup;
+        private bool _contentLoaded;
+    }
+}

@@ -1,0 +1,16 @@
+using EpWpfBase.Controls;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Media.Animation;
+
+namespace BizTalk.Main.Conversation.Popups {
+    /// <summary>
+    /// Temporary popup listing who reacted to a message with which emoji.
+    /// </summary>
+    public class EmojiReactionWindow : BizTalk.Windows.Template.PopupTemporaryWindow, System.Windows.Markup.IComponentConnector, IWindow {
+        private WindowParam _param;
+        private bool _contentLoaded;
+    }
+}

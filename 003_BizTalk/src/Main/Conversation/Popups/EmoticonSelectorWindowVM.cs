@@ -1,0 +1,56 @@
+using BizTalk.Commands;
+using BizTalk.Helper;
+using BizTalk.Helper.ObnenixAccount;
+using BizTalk.Helper.Utils;
+using BizTalk.Log;
+using BizTalk.Main.Conversation.Input.Render;
+using BizTalk.MVVM;
+using BizTalk.Resources.Controls;
+using EpBase;
+using EpBase.NetUtil;
+using EpBase.Util;
+using EpWpfBase.Converters;
+using GalaSoft.MvvmLight.Command;
+using System;
+using System.Collections.ObjectModel;
+using System.Windows;
+using BizTalk.Emoticon;
+
+namespace BizTalk.Main.Conversation.Popups {
+    /// <summary>
+    /// View model for the emoticon picker: loads sets, tracks the selected set and item, and
+    /// handles account linking.
+    /// </summary>
+    public class EmoticonSelectorWindowVM : BaseWindowViewModel {
+        private EmoticonSelectorWindow _self;
+        /// <summary>
+        /// Link action identifier passed as a constant; its value is not interpreted here.
+        /// </summary>
+        private const int _obnenixAccountLink = 0;
+        private IObnenixAccountWebBrowser _obnenixAccountWebBrowser;
+        private EmoticonResourceManager _emoticonResourceManager;
+        /// <summary>
+        /// Subscription to token refresh; it is held so it can be disposed when the window goes
+        /// away.
+        /// </summary>
+        private IDisposable _tokenRefreshSubscribing;
+        private string _windowTitle;
+        private readonly ObservableCollection<EmoticonSetModel> _emoticonSetList;
+        /// <summary>
+        /// Items of the currently selected set; replaced when the selection changes.
+        /// </summary>
+        private ObservableCollection<EmoticonItemModel> _selectedItemContainer;
+        private EmoticonSetModel _selectedSetItem;
+        private ObservableEmoticonItemResource _selectedResourceItem;
+        private bool _isShowObnenixAccount;
+        /// <summary>
+        /// Guards against starting the account link flow twice.
+        /// </summary>
+        private bool _isLinkAccountStarted;
+        private NetworkErrorPageVM _networkErrorPageVM;
+        private RelayCommand<UIElement> _onLoadedCommand;
+        private RelayCommand _onEnterKeyDownCommand;
+        private RelayCommand<object> _onEmoticonItemDoubleClickCommand;
+        private RelayCommand _onObnenixAccountLink;
+    }
+}

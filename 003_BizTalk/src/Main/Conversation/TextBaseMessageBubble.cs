@@ -1,0 +1,46 @@
+using EpBase.Rx;
+using EpBase.StringHelper;
+using GalaSoft.MvvmLight.Messaging;
+using System.Collections.ObjectModel;
+using System.Reactive.Disposables;
+using System.Windows.Documents;
+using System.Windows.Input;
+using GalaSoft.MvvmLight.Threading;
+using BizTalk.Core.Extension;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Model.Entity.MessageBlock.Text.Inline;
+using BizTalk.Model;
+
+namespace BizTalk.Main.Conversation
+{
+	/// <summary>
+	/// 텍스트를 가진 기본 버블 클래스
+	/// </summary>
+	public partial class TextBaseMessageBubble : UserMessageBubble, IConversationLongTextModel
+	{
+		/// <summary>
+		/// Normal text, full long text and translated text.
+		/// </summary>
+		string _text;
+		string _longText;
+		string _translateText;
+
+		bool _isLongText;
+		ObservableCollection<Inline> _inlines;
+		ObservableCollection<Inline> _translateInlines;
+		/// <summary>
+		/// Null until a translation has been asked for; then tells whether it finished.
+		/// </summary>
+		bool? _isTranslatedCompleted;
+
+		string _copyableText;
+		string _originalText;
+
+		/// <summary>
+		/// Id of the message the translation belongs to.
+		/// </summary>
+		long _translateMessageId;
+
+		ICommand _onTextBaseMessageLoadedCommand;
+	}
+}

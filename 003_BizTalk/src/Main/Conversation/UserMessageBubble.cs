@@ -1,0 +1,47 @@
+using System.Reactive.Disposables;
+using GalaSoft.MvvmLight;
+using System.Windows;
+using BizTalk.Core.Extension;
+using BizTalk.Core.Model.EnumType;
+using BizTalk.Core.Model.Entity.Interface.BubbleContents;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Conversation.LinkScrap;
+using System.Windows.Media;
+using GalaSoft.MvvmLight.Command;
+using EpBase.Rx;
+using EpBase.StringHelper;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
+using BizTalk.Core.Model.Entity.MessageBlock.Text.Inline;
+using BizTalk.Main.Root.Window.Converter;
+
+namespace BizTalk.Main.Conversation
+{
+	public abstract partial class UserMessageBubble : BaseBubble, IUserMessageBubble
+	{
+		IRxReadOnlyProperty<ImageSource> _rxProfileImage;
+		Visibility? _gridMemberBadgeVisiblity;
+		Visibility? _vacationIconVisiblity;
+		Visibility? _externalMemberBadgeVisiblity;
+
+		MessageState _state;
+		/// <summary>
+		/// Null until it is decided whether the bubble is drawn dimmed.
+		/// </summary>
+		bool? _useDimmedFilter;
+		bool _hasNonBubbleContentSub;
+		bool _hasNonBubbleContentMain;
+
+		/// <summary>
+		/// Link preview shown under the bubble.
+		/// </summary>
+		LinKScrapData _linKScrapData;
+		IDraftMessageModel _draftModel;
+
+		RelayCommand _onClickedSenderProfileImageCommand;
+		RelayCommand<Window> _onClickLinkScrapCommand;
+
+		bool _isLoaded;
+	}
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Data;
+using System.Windows.Input;
+using GalaSoft.MvvmLight.Command;
+using BizTalk.Core.Helper;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Model.Entity.MamComponent.Interface;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.UseCase;
+using BizTalk.DesignToolkit.Profile;
+using BizTalk.Environment.Service;
+using BizTalk.Event;
+using BizTalk.Extensions;
+using BizTalk.Main.Conversation.Popups.Contents;
+using BizTalk.Main.Conversation.Popups.Notice.Resources;
+using BizTalk.Main.Member.Collection.CollectionItem.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel;
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator;
+using BizTalk.Main.Resources;
+using BizTalk.Windows.Template;
+using EpBase.Rx;
+using EpBase.Validations;
+using EpWpfBase.Rx;
+using Guard;
+using Front.Rx;
+using BizTalk.MVVM;
+using System.Reactive.Disposables;
+using System.Windows.Controls;
+using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
+using log4net;
+using BizTalk.NetworkHandler;
+using BizTalk.Resources.Controls;
+using System.Runtime.CompilerServices;
+using BizTalk.Resources;
+using System.Reactive.Subjects;
+
+namespace BizTalk.Main.ForwardMessage
+{
+    public class ForwardMessageWindowVM : BaseWindowViewModel
+    {
+        /// <summary>
+        /// Forward to one user or to a conversation; this matches the two tabs.
+        /// </summary>
+        public enum ForwardType
+        {
+            User,
+            Conversation
+        }
+
+        /// <summary>
+        /// Each initial request sets its own bit; loading counts as complete only when both bits
+        /// are set.
+        /// </summary>
+        [Flags]
+        private enum InitialRequestFlag
+        {
+            None                 = 0,
+            CandidateMember_Done = 1,
+            ConversationList_Done = 2
+        }
+
+        #region Letiables ====================================
+
+        // 로깅
+        public static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// When true, forwarding outside the organisation is blocked.
+        /// </summary>
+        private readonly bool _isPreventExternalForward;
+        private readonly IForwardInfo _forwardInfo;
+        private readonly Window _window;
+        /// <summary>
+        /// SerialDisposable, so a new favorite users subscription disposes the one before it.
+        /// </summary>
+        private readonly SerialDisposable _favoriteUsersDisposable;
+        private readonly CompositeDisposable _conversationItemsDisposable;
+        /// <summary>
+        /// Decorators kept here so they can be cleaned up when the window closes.
+        /// </summary>
+        private readonly IList<SelectableUserDecorator> _cleanUpTargetList;
+        private readonly SelectableUserDecoratorFactory _selectableUserFactory;
+        private Action<IForwardInfo> _onForward;
+        private int _tabSelectedIndex;
+        private string _searchMemberText;
+        private ObservableCollection<SelectableUserDecorator> _selectableMemberListCollection;
+        private ObservableCollection<SelectableUserDecorator> _candidateMemberList;
+        private ObservableCollection<SelectableUserDecorator> _selectedMemberList;
+        private IListItemPick _selectedItem;
+        private ListCollectionView _conversationListCollectionView;
+        private ObservableCollection<SelectableConversationItemVM> _conversationItemList;
+        private ObservableCollection<SelectableConversationItemVM> _filteredConversationItemList;
+        private string _convFilterText;
+        private InitialRequestFlag _requestCompleteFlag;
+        /// <summary>
+        /// Both initial requests done; compare _requestCompleteFlag to this value, for example 1 |
+        /// 2 = 3.
+        /// </summary>
+        private const InitialRequestFlag _initialRequest_Complete = InitialRequestFlag.CandidateMember_Done | InitialRequestFlag.ConversationList_Done;
+        private NetworkErrorPageVM _networkErrorPageVM;
+
+        #endregion 
+
+        #region Commands =====================================
+
+        private RelayCommand _onLoadedCommand;
+        private RelayCommand _onUnloadedCommand;
+        private ICommand _onCancelCommand;
+        private RelayCommand<int> _okButtonCommand;
+        private ICommand _onListBoxConversationItemClickedCommand;
+
+        #endregion        
+    }
+}

@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Input;
+using BizTalk.Connectivity.Util;
+using BizTalk.Connectivity.Util.Service;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.Util.Disposable;
+using BizTalk.Main.Member.Collection.CollectionItem;
+using BizTalk.Main.Member.Home.MemberGallery;
+using BizTalk.Main.Util.Controller.EventNotification.Member;
+using BizTalk.Main.Util.Controller.EventNotification.Window;
+using BizTalk.Main.Util.Controller.Window.Size;
+using BizTalk.Main.Window;
+using BizTalk.Main.Window.Template.Main;
+using BizTalk.MVVM;
+using BizTalk.Util;
+using EpBase;
+using EpBase.Extensions.Windows.Data;
+using GalaSoft.MvvmLight.Command;
+
+namespace BizTalk.Main.Member.AllList
+{
+    /// <summary>
+    /// Window view model that owns the member list, the external list and the search list side by
+    /// side, so switching tabs or searching keeps each list's state.
+    /// </summary>
+    public class AllListVM : BaseWindowViewModel
+    {
+        #region Fields
+
+        /// <summary>
+        /// Index of the selected tab; it picks which of the lists is shown.
+        /// </summary>
+        private int _selectTabIndex;
+        private readonly GridMemberListVM _gridMemberListVM;
+        private readonly ExternalMemberListVM _externalMemberListVM;
+        private readonly SearchMemberListVM _searchMemberListVM;
+
+        /// <summary>
+        /// True while a search is in progress; the search list is shown in place of the tab lists.
+        /// </summary>
+        private bool _isSearching;
+
+        private ICommand _onInviteSpaceMemberCommand;
+        #endregion
+    }
+}

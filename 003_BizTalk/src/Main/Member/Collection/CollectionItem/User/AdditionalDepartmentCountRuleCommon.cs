@@ -1,0 +1,18 @@
+using BizTalk.Core.Event.EventArgs;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main.Member.Home.MemberGallery;
+using BizTalk.Util;
+using EpBase.Extensions.Rx;
+using EpBase.Rx;
+
+namespace BizTalk.Main.Member.Collection.CollectionItem.User
+{
+    /// <summary>
+    /// Rule producing the number of additional departments shown for a user.
+    /// </summary>
+    public class AdditionalDepartmentCountRuleCommon : IUserRxRule<int>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
+{
+    /// <summary>
+    /// Factory that defers to a delegate from user id to view model.
+    /// </summary>
+    public class DelegateInteractiveUserVMFactory : IInteractiveUserVMFactory
+    {
+        #region Fields
+
+        private readonly Func<long, IInteractiveUserVM> _factoryDelegate;
+
+        #endregion
+    }
+}

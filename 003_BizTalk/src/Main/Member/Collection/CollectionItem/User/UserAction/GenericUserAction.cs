@@ -1,0 +1,18 @@
+using System;
+using System.Reactive.Disposables;
+using System.Windows;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
+
+namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
+{
+    /// <summary>
+    /// The can-execute state comes from one observable shared by all users, not from a per-user
+    /// rule.
+    /// </summary>
+    public class GenericUserAction : IUserInputHandler
+    {
+        private readonly Action<UserInputInfo, IInteractiveUserVM> _executeDelegate;
+        private readonly IObservable<bool> _observableCanExecute;
+    }
+}

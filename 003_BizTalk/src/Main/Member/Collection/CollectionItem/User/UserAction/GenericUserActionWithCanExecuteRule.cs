@@ -1,0 +1,18 @@
+using System;
+using System.Reactive.Disposables;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.User.RxRule;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
+
+namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
+{
+    /// <summary>
+    /// The can-execute state comes from a per-user rule, so each item can enable or disable the
+    /// action on its own.
+    /// </summary>
+    public class GenericUserActionWithCanExecuteRule : IUserInputHandler
+    {
+        private readonly Action<UserInputInfo, IInteractiveUserVM> _executeDelegate;
+        private readonly IUserRxRule<bool> _canExecuteRule;
+    }
+}

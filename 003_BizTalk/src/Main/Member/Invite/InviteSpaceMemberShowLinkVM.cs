@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Documents;
+using System.Windows.Input;
+using BizTalk.Common.General;
+using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Core.Profile.Context.Space;
+using BizTalk.Main.Member.Collection.CollectionItem.Interface;
+using BizTalk.MVVM;
+using GalaSoft.MvvmLight.Command;
+
+namespace BizTalk.Main.Member.Invite
+{
+    /// <summary>사용자 초대 링크 생성 유도 페이지를 보여줍니다.</summary>
+    public class InviteSpaceMemberShowLinkVM : BaseViewModel
+    {
+        private readonly IInviteSpaceMemberViewModelDelegate _delegate;
+        /// <summary>
+        /// The existing invitation whose link this page shows and copies.
+        /// </summary>
+        private readonly IUserInvitationEntity _userInvitaionLink;
+        /// <summary>
+        /// The expiry date is held as inlines so parts of it can be styled separately.
+        /// </summary>
+        private System.Collections.ObjectModel.ObservableCollection<Inline> _expireDateInlineList;
+        private string _inviteLinkExpiredDate;
+        private ICommand _loadedCommand;
+        private ICommand _deleteInviteLinkCommand;
+        private ICommand _copyInviteLinkCommand;
+        private ICommand _closeWindowCommand;
+        private RelayCommand<Window> _openAdminPageCommand;
+    }
+}

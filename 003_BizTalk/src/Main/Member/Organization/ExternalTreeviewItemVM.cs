@@ -1,0 +1,27 @@
+using BizTalk.MVVM;
+using System.Collections.Generic;
+
+namespace BizTalk.Main.Member.Organization
+{
+    /// <summary>
+    /// Tree node for external members; it keeps the same members as the favorite node so both fit
+    /// ITreeviewItemVM.
+    /// </summary>
+    public class ExternalTreeviewItemVM : BaseViewModel, ITreeviewItemVM
+    {
+        private readonly long _itemId;
+        private IEnumerable<long> _leaderIds;
+        private IEnumerable<long> _userIds;
+        private IEnumerable<long> _deptIds;
+
+        private readonly string _itemTitle;
+        private readonly bool _isExpanded;
+
+        private readonly ITreeviewItemVM _parentNode;
+        /// <summary>
+        /// Null until a count is known, which is distinct from a count of zero.
+        /// </summary>
+        private int? _userCount;
+        private bool _isSelected;
+    }
+}

@@ -1,0 +1,26 @@
+using BizTalk.MVVM;
+using System.Collections.Generic;
+
+namespace BizTalk.Main.Member.Organization
+{
+    /// <summary>
+    /// Tree node for a space. Its ids and count are fixed at creation; only the title, display name
+    /// and selection can change.
+    /// </summary>
+    public class SpaceTreeviewItemVM : BaseViewModel, ITreeviewItemVM
+    {
+        private readonly long _itemId;
+        private readonly IEnumerable<long> _leaderIds;
+        private readonly IEnumerable<long> _userIds;
+        /// <summary>
+        /// Null means the count is unknown, not zero.
+        /// </summary>
+        private readonly int? _userCount;
+        private readonly IEnumerable<long> _deptIds;
+
+        private string _itemTitle;
+        private string _displayName;
+        private readonly ITreeviewItemVM _parentNode;
+        private bool _isSelected;
+    }
+}

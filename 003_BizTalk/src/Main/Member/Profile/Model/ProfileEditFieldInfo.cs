@@ -1,0 +1,131 @@
+using BizTalk.Strings.MemberNames.Profile;
+using System;
+
+namespace BizTalk.Main.Member.Profile.Model
+{
+    public partial class ProfileEditFieldInfo
+    {
+        #region Left
+
+        /// <summary>
+        /// Shared length caps: 50 for common text, 30 for phone numbers, 60 for email.
+        /// </summary>
+        private const int _commonMaxLength = 50;
+
+        private const int _telMaxLength = 30;
+
+        private const int _mobileMaxLength = 30;
+
+        private const int _emailMaxLength = 60;
+
+        /// <summary>
+        /// Introduction is the only field that allows line breaks, and it has the largest limit at
+        /// 320.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo Introduction = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Introduction,
+            Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Introduction),
+            MaxTextLength = 320,
+            AllowLineBreak = true
+        };
+
+        /// <summary>
+        /// Name is required (AllowNull false) and must be 2 to 50 characters, so a single character
+        /// is rejected.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo Name = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Name,
+            Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Name),
+            MaxTextLength = 50,
+            AllowNull = false,
+            Min = 2
+        };
+
+        public static readonly ProfileEditFieldInfo Nickname = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Nickname,
+            Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Nickname),
+            MaxTextLength = 50
+        };
+
+        public static readonly ProfileEditFieldInfo Position = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.DisplayPosition,
+            Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.PositionResponsibility),
+            MaxTextLength = 50
+        };
+
+        /// <summary>
+        /// No MaxTextLength is set, so this field uses the default of int, which is 0.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo DepartmentInfos = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.DepartmentInfos,
+            Title = ProfileNames.FieldNameOfModifyPoorOfOnly(
+                ProfileNames.Fields.PositionResponsibilityDepartment)
+        };
+
+        /// <summary>
+        /// string.Format is given no arguments, so the title text passes through unchanged.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo Mobiles = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Mobiles,
+            Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Mobiles)),
+            MaxTextLength = _mobileMaxLength,
+            Placeholder = ProfileNames.FieldNameOfInput(ProfileNames.Fields.MobileNumber)
+        };
+
+        public static readonly ProfileEditFieldInfo Tels = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Tels,
+            Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Phones)),
+            MaxTextLength = _telMaxLength,
+            Placeholder = ProfileNames.FieldNameOfInput(ProfileNames.Fields.Phone)
+        };
+
+        public static readonly ProfileEditFieldInfo Emails = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Emails,
+            Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Emails)),
+            MaxTextLength = _emailMaxLength,
+            Placeholder = ProfileNames.FieldNameOfInput(ProfileNames.Fields.Email)
+        };
+        #endregion
+
+        #region Right
+
+        /// <summary>
+        /// Location allows up to 300 characters.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo Location = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Location,
+            Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Location),
+            MaxTextLength = 300
+        };
+
+        /// <summary>
+        /// Birthday sets no length limit; its value comes from the date model.
+        /// </summary>
+        public static readonly ProfileEditFieldInfo Birthday = new ProfileEditFieldInfo
+        {
+            Type = ProfileEditFildType.Birthday,
+            Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.Birthday)
+        };
+        #endregion
+
+        private ProfileEditFildType _type;
+        private string _title;
+        private int _maxTextLength;
+        private bool _allowLineBreak;
+        private string _placeholder;
+        /// <summary>
+        /// Fields that do not set AllowNull keep the default of bool, which is false.
+        /// </summary>
+        private bool _allowNull;
+        private bool _isEditable;
+    }
+}

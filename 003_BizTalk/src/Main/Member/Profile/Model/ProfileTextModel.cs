@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+using GalaSoft.MvvmLight;
+
+namespace BizTalk.Main.Member.Profile.Model
+{
+    [SuppressMessage("ReSharper", "CheckNamespace")]
+    public class ProfileTextModel : ViewModelBase
+    {
+        private string _outText;
+    }
+}

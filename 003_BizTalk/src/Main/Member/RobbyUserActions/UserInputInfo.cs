@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace BizTalk.Main.Member.RobbyUserActions
+{
+    /// <summary>
+    /// Immutable value: the focused window and the kind of input that triggered an action.
+    /// </summary>
+    public struct UserInputInfo
+    {
+        private readonly Window _focusWindow;
+        private readonly UserInputType _inputType;
+    }
+}

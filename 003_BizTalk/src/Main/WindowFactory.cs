@@ -1,0 +1,6 @@
+namespace BizTalk.Main
+{
+    public static  class WindowFactory
+    {
+    }
+}

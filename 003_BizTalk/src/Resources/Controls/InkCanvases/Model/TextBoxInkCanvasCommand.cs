@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+using System.Windows.Ink;
+
+namespace BizTalk.Resources.Controls.InkCanvases.Model
+{
+    public abstract class TextBoxInkCanvasCommand : UIElementInkCanvasCommand
+    {
+        #region Field
+
+        private TextBox _textBox;
+        #endregion Field
+    }
+}

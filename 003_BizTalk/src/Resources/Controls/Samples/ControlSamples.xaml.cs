@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace BizTalk.Resources.Controls.Samples
+{
+    public partial class ControlSamples : Window
+    {
+        #region Field 
+
+        #endregion
+    }
+}

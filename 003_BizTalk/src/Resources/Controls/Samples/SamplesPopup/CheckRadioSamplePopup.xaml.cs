@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace BizTalk.Resources.Controls.Samples.SamplesPopup
+{
+    public partial class CheckRadioSamplePopup : Window
+    {
+        #region Field 
+
+        #endregion
+    }
+}

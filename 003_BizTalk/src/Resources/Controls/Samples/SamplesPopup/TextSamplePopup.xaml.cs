@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace BizTalk.Resources.Controls.Samples.SamplesPopup
+{
+    public partial class TextSamplePopup : Window
+    {
+        #region Field 
+
+        #endregion
+    }
+}

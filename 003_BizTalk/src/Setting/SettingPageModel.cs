@@ -1,0 +1,58 @@
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main;
+using BizTalk.MVVM;
+using BizTalk.Setting.SettingAccount;
+using BizTalk.Setting.SettingAdvance;
+using BizTalk.Setting.SettingAlarm;
+using BizTalk.Setting.SettingConversation;
+using BizTalk.Setting.SettingGeneral;
+using BizTalk.Setting.SettingLab;
+using BizTalk.Setting.SettingProfile;
+using BizTalk.Setting.SettingSecurity;
+using BizTalk.Setting.SettingUsage;
+using GalaSoft.MvvmLight;
+using System;
+
+namespace BizTalk.Setting
+{
+    /// <summary>
+    /// None is the starting state before any page is shown; the other values map to one settings
+    /// page each.
+    /// </summary>
+    public enum SettingPage
+    {
+        None,
+        General, Account, Profile, Conversation, Alarm, Security, Advance, DeveloperLab, Usage,
+    }
+
+    /// <summary>
+    /// Creates and switches the settings sub view models; disposable, so owned page view models
+    /// must be released with it.
+    /// </summary>
+    public class SettingPageModel : ObservableObject, IDisposable
+    {
+        //About Current Page
+        private SettingPage _currentPage = SettingPage.None;
+        /// <summary>
+        /// Target page during a switch, kept apart from the page still shown.
+        /// </summary>
+        private SettingPage _changingPage;
+
+        //About SubViewModel
+        private SettingGeneralVM _settingGeneralVM;
+        private SettingAccountVM _settingAccountVM;
+        private SettingProfileVM _settingProfileVM;
+        private SettingConversationVM _settingConversationVM;
+        private SettingAlarmVM _settingAlarmVM;
+        private SettingSecurityVM _settingSecurityVM;
+        private SettingLabVM _settingLabVM;
+        private SettingAdvanceVM _settingAdvanceVM;
+        private SettingUsageVM _settingUsageVM;
+        private BaseViewModel _currentPageVM;
+
+        private readonly IUserContext _userContext;
+
+        //About IDisposable
+        private bool _disposed;
+    }
+}

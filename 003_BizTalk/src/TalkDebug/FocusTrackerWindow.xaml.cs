@@ -1,0 +1,8 @@
+using BizTalk.Windows.Template;
+
+namespace BizTalk.TalkDebug
+{
+    public partial class FocusTrackerWindow : BaseWindow
+    {
+    }
+}
