@@ -41,6 +41,18 @@ namespace SeldaRex
             return (ID2D1BitmapRenderTarget*)Get_ID2D1RenderTarget();
         }
 
+        /// <summary>
+        /// The bitmap this target draws into.
+        /// </summary>
+        public unsafe D2D_Bitmap GetBitmap()
+        {
+            ID2D1Bitmap* pBitmap;
+            Util.Check(Get_ID2D1BitmapRenderTarget()->GetBitmap(&pBitmap), "GetBitmap");
+            D2D_Bitmap bitmap = new D2D_Bitmap();
+            bitmap.Attach(pBitmap);
+            return bitmap;
+        }
+
         //************************************************************
         //*                                                          *
         //*                Private / Protected Methods               *

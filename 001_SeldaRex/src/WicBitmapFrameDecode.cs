@@ -41,6 +41,18 @@ namespace SeldaRex
             return (IWICBitmapFrameDecode*)_pIBitmapSource;
         }
 
+        /// <summary>
+        /// The reader of this frame's metadata; it keeps the frame alive while it lives.
+        /// </summary>
+        public unsafe WICMetadataQueryReader GetMedataDataQueryReader()
+        {
+            IWICMetadataQueryReader* pReader;
+            Util.Check(Get_IWICBitmapFrameDecode()->GetMetadataQueryReader(&pReader), "GetMetadataQueryReader");
+            WICMetadataQueryReader reader = new WICMetadataQueryReader();
+            reader.Attach(pReader, (IUnknown*)_pIBitmapSource);
+            return reader;
+        }
+
         //************************************************************
         //*                                                          *
         //*    Data Members                                          *

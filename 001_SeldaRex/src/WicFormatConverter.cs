@@ -39,10 +39,21 @@ namespace SeldaRex
             return (IWICFormatConverter*)_pIBitmapSource;
         }
         
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool Initialize(WicBitmapSource wicBitmapSource, UInt32 width, UInt32 height)
+        /// <summary>
+        /// Converts the source to the 32-bit premultiplied BGRA that Direct2D takes.
+        /// </summary>
+        public unsafe void Initialize(WicBitmapSource wicBitmapSource)
         {
-            return false;
+            Util.Check(Get_IWICFormatConverter()->Initialize(wicBitmapSource.Get_IWICBitmapSource(), 0, 0), "Initialize");
+        }
+
+        /// <summary>
+        /// Converts the source and scales it to width by height; false when that fails.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Initialize(WicBitmapSource wicBitmapSource, UInt32 width, UInt32 height)
+        {
+            return Get_IWICFormatConverter()->Initialize(wicBitmapSource.Get_IWICBitmapSource(), width, height) >= 0;
         }
 
         //************************************************************
