@@ -53,17 +53,16 @@ namespace SeldaRex
                 double sin = Math.Abs(Math.Sin(angle));
                 int width = (int)Math.Round(source.Width * cos + source.Height * sin);
                 int height = (int)Math.Round(source.Width * sin + source.Height * cos);
-                using (Bitmap turned = new Bitmap(Math.Max(width, 1), Math.Max(height, 1), PixelFormat.Format32bppPArgb))
+                // The clipboard keeps the turned image, so it is not disposed here.
+                Bitmap turned = new Bitmap(Math.Max(width, 1), Math.Max(height, 1), PixelFormat.Format32bppPArgb);
+                using (Graphics graphics = Graphics.FromImage(turned))
                 {
-                    using (Graphics graphics = Graphics.FromImage(turned))
-                    {
-                        graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                        graphics.TranslateTransform(turned.Width / 2f, turned.Height / 2f);
-                        graphics.RotateTransform((float)(-angle * 180.0 / Math.PI));
-                        graphics.DrawImage(source, -source.Width / 2f, -source.Height / 2f, source.Width, source.Height);
-                    }
-                    Clipboard.SetImage(turned);
+                    graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                    graphics.TranslateTransform(turned.Width / 2f, turned.Height / 2f);
+                    graphics.RotateTransform((float)(-angle * 180.0 / Math.PI));
+                    graphics.DrawImage(source, -source.Width / 2f, -source.Height / 2f, source.Width, source.Height);
                 }
+                Clipboard.SetImage(turned);
             }
         }
     }
