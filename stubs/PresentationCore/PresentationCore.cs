@@ -1,0 +1,55 @@
+// Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
+// D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
+// Cursor, and the image types their fields and signatures name). Copied beside the example and the
+// control's tests; everything compiles against the real reference assemblies.
+namespace System.Windows.Media
+{
+    public abstract class ImageSource
+    {
+    }
+
+    public sealed class DrawingImage : ImageSource
+    {
+    }
+}
+
+namespace System.Windows.Media.Imaging
+{
+    public abstract class BitmapSource : ImageSource
+    {
+    }
+
+    public enum Rotation
+    {
+        Rotate0 = 0,
+        Rotate90 = 1,
+        Rotate180 = 2,
+        Rotate270 = 3
+    }
+}
+
+namespace System.Windows.Input
+{
+    public sealed class Cursor
+    {
+        private readonly string _name;
+
+        internal Cursor(string name)
+        {
+            _name = name;
+        }
+
+        public override string ToString() => _name;
+    }
+
+    public static class Cursors
+    {
+        public static Cursor Hand { get; } = new Cursor("Hand");
+    }
+
+    public static class Mouse
+    {
+        /// <summary>The cursor shown over the whole application, or null for none.</summary>
+        public static Cursor OverrideCursor { get; set; }
+    }
+}
