@@ -4,6 +4,7 @@ using System.Reflection;
 using log4net;
 using EpWpfBase.Util;
 using BizTalk.Core.UseCase;
+using BizTalk.Login;
 
 namespace BizTalk
 {
@@ -65,5 +66,17 @@ namespace BizTalk
         private Dictionary<long, AppUser> _appUsers = new Dictionary<long, AppUser>();
         #endregion
         #endregion [Member]
+
+        /// <summary>
+        /// The program starts with the login window.
+        /// </summary>
+        protected override void OnStartup(System.Windows.StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            var loginWindow = new NewLoginWindow { DataContext = new NewLoginVM(true) };
+            MainWindow = loginWindow;
+            loginWindow.Show();
+        }
     }
 }

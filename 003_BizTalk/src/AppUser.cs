@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Threading;
 using BizTalk.Core.UseCase;
 using BizTalk.Core.Profile.User;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Model;
 
 namespace BizTalk
@@ -60,5 +61,29 @@ namespace BizTalk
         /// </summary>
         DispatcherTimer _dlpCheckTimer = null;
         #endregion
+
+        public IUserContext UserContext => _userProfile;
+
+        public IUserProfile UserProfile => _userProfile;
+
+        public UserSettings UserSettings => _userSettings;
+
+        /// <summary>
+        /// Stops the user's timers, closes the user's popup and releases what was held for the user.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            _checkAdminEmergencyKeyTimer?.Stop();
+            _dlpCheckTimer?.Stop();
+            appPopupWindow?.Close();
+            appPopupWindow = null;
+            foreach (var disposable in _disposables)
+                disposable.Dispose();
+            _disposables.Clear();
+        }
     }
 }

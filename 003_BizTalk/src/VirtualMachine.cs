@@ -1,7 +1,7 @@
 using System;
 
 public partial class VirtualMachine {
-	private sealed partial class DoubleValue : VirtualMachine.StackValue {
+	private sealed partial class DoubleValue : VirtualMachine.NumericValue {
 		/// <summary>
 		/// Every integer target uses checked casts, so NaN, infinities and out-of-range values
 		/// throw OverflowException rather than wrapping; 3.9 becomes 3 and -3.9 becomes -3.

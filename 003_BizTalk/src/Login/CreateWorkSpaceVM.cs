@@ -15,5 +15,10 @@ namespace BizTalk.Login
         private ICommand _loadedCommand;
         private ICommand _previousPageCommand;
         private RelayCommand<Window> _createWorkSpaceCommand;
+
+        public CreateWorkSpaceVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+        }
     }
 }

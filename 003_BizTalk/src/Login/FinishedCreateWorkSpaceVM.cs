@@ -13,5 +13,11 @@ namespace BizTalk.Login
         private ICommand _skipInviteMemberCommand;
         private RelayCommand<Window> _openAdminPageCommand;
         private ICommand _inviteMemberCommand;
+
+        public FinishedCreateWorkSpaceVM(ILoginViewDelegate loginDelegate, string workspaceName)
+        {
+            _loginDelegate = loginDelegate;
+            _workspaceName = workspaceName;
+        }
     };
 }

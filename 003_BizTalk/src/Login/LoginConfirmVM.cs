@@ -39,5 +39,12 @@ namespace BizTalk.Login
         private ICommand _previousPageCommand;
         private ICommand _resendVerificationCodeCommand;
         private ICommand _onGotKeyboardFocusCommand;
+
+        public LoginConfirmVM(ILoginViewDelegate loginDelegate, string identifyVerificationType, string identifyVerificationValue)
+        {
+            _loginDelegate = loginDelegate;
+            _identifyVerificationType = identifyVerificationType;
+            _identifyVerificationValue = identifyVerificationValue;
+        }
     }
 }

@@ -13,5 +13,10 @@ namespace BizTalk.Login
         private ICommand _previousPageCommand;
         private ICommand _onCancelRequestCommand;
         private ICommand _onConfirmCommand;
+
+        public LoginDeviceAuthenticationAdminVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+        }
     }
 }

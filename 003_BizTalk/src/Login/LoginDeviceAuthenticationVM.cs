@@ -27,5 +27,10 @@ namespace BizTalk.Login
         private ICommand _onRequestRecoveryKeyCommand;
         private ICommand _onLostRecoveryKeyCommand;
         private ICommand _onLogoutCommand;
+
+        public LoginDeviceAuthenticationVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+        }
     }
 }

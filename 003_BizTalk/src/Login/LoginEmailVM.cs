@@ -22,5 +22,12 @@ namespace BizTalk.Login
 
         private ICommand _createWorkSpaceCommand;
         private ICommand _loadedCommand;
+
+        public LoginEmailVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+            _confirmCanExecuteDisposable = new SerialDisposable();
+            _loginTypeVMDictionary = new Dictionary<LoginType, ILoginTypeVM>();
+        }
     }
 }

@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class NewLoginWindow : TopWindow
     {   
-        internal BizTalk.Resources.Controls.LoadingCircle ProgressRing;
+        public NewLoginWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

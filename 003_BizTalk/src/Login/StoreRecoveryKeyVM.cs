@@ -39,5 +39,11 @@ namespace BizTalk.Login
         private ICommand _storeRecoveryKeyCommand;
         private ICommand _reissueRecoveryKeyCommand;
         private ICommand _onRestoreKeyDetailCommand;
+
+        public StoreRecoveryKeyVM(ILoginViewDelegate loginDelegate, string workspaceName)
+        {
+            _loginDelegate = loginDelegate;
+            _workspaceName = workspaceName;
+        }
     }
 }

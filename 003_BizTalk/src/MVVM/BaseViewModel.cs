@@ -1,5 +1,8 @@
 using System;
 using System.Reactive.Disposables;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace BizTalk.MVVM
 {
@@ -27,5 +30,62 @@ namespace BizTalk.MVVM
         private readonly CompositeDisposable _compDisposableForTargetEvent;
 
         #endregion
+
+        protected BaseViewModel()
+        {
+            _compositeDisposable = new CompositeDisposable();
+            _cancellationDisposable = new CancellationDisposable();
+            _compDisposableForTargetEvent = new CompositeDisposable();
+        }
+
+        /// <summary>
+        /// Disposed with the view model.
+        /// </summary>
+        public CompositeDisposable Disposables => _compositeDisposable;
+
+        /// <summary>
+        /// Cancelled when the view model is disposed.
+        /// </summary>
+        public CancellationToken CancellationToken => _cancellationDisposable.Token;
+
+        public virtual string Header => string.Empty;
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged when it differs from the current one.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+
+            field = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+
+        protected void NotifyPropertyChanged(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            if (disposing)
+            {
+                _cancellationDisposable.Dispose();
+                _compDisposableForTargetEvent.Dispose();
+                _compositeDisposable.Dispose();
+            }
+        }
     }
 }

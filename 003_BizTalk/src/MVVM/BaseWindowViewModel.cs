@@ -19,5 +19,60 @@ namespace BizTalk.MVVM
         /// </summary>
         private readonly bool _hasTitleBar;
         #endregion
+
+        public bool WindowClosed => _windowClosed;
+
+        public virtual void Window_OnInitialized()
+        {
+            _windowClosed = false;
+        }
+
+        public virtual void Window_OnSourceInitialized(IViewPresenter viewPresenter)
+        {
+            ViewLoaded(viewPresenter);
+        }
+
+        /// <summary>
+        /// The base lets every window close.
+        /// </summary>
+        public virtual void Window_OnClosing(IViewPresenter viewPresenter, out bool bCancelClose)
+        {
+            bCancelClose = false;
+        }
+
+        /// <summary>
+        /// The view model of a window ends with the window.
+        /// </summary>
+        public virtual void Window_OnClosed(IViewPresenter viewPresenter)
+        {
+            _windowClosed = true;
+            ViewUnloaded(viewPresenter);
+            Dispose();
+        }
+
+        /// <summary>
+        /// Called after the window's size changed; a window view model that lays out by size
+        /// overrides it.
+        /// </summary>
+        public virtual void Window_SizeChanged()
+        {
+        }
+
+        /// <summary>
+        /// A window whose view model has closed is not activated again.
+        /// </summary>
+        public virtual bool Window_Activate()
+        {
+            return !_windowClosed;
+        }
+
+        /// <summary>
+        /// Closes every window that shows this view model.
+        /// </summary>
+        protected void CloseWindows()
+        {
+            foreach (var presenter in _viewPresenters.ToArray())
+                presenter.CloseWindow(this, false);
+        }
     }
 }

@@ -27,5 +27,41 @@ namespace BizTalk.MVVM
         /// </summary>
         protected readonly List<IViewPresenter> _viewPresenters;
         #endregion Fields  
+
+        protected NonDisposableBaseViewModel()
+        {
+            _viewPresenters = new List<IViewPresenter>();
+        }
+
+        protected NonDisposableBaseViewModel(IUserContext userContext) : this()
+        {
+            _userContext = userContext;
+        }
+
+        public IUserContext UserContext => _userContext;
+
+        /// <summary>
+        /// Records the presenter that now shows this view model; the load handler runs for each.
+        /// </summary>
+        public virtual void ViewLoaded(IViewPresenter viewPresenter)
+        {
+            if (viewPresenter == null || _viewPresenters.Contains(viewPresenter))
+                return;
+
+            _viewPresenters.Add(viewPresenter);
+            _loadedEventHandler?.Invoke(viewPresenter);
+        }
+
+        /// <summary>
+        /// Forgets the presenter; once no presenter shows the view model, the unload handler runs.
+        /// </summary>
+        public virtual void ViewUnloaded(IViewPresenter viewPresenter)
+        {
+            if (!_viewPresenters.Remove(viewPresenter))
+                return;
+
+            if (_viewPresenters.Count == 0)
+                _lazyUnloadedEventHandler?.Invoke(viewPresenter);
+        }
     }
 }

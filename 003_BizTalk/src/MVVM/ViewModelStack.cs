@@ -13,5 +13,46 @@ namespace BizTalk.MVVM
         /// Last pushed view model is the one shown; popping returns to the previous page.
         /// </summary>
         private Stack<StackViewModelBase> _stack;
+
+        public ViewModelStack()
+        {
+            _stack = new Stack<StackViewModelBase>();
+        }
+
+        /// <summary>
+        /// The page shown, the last one pushed; null when the stack is empty.
+        /// </summary>
+        public StackViewModelBase Current => _stack.Count > 0 ? _stack.Peek() : null;
+
+        public int Count => _stack.Count;
+
+        public void Push(StackViewModelBase viewModel)
+        {
+            _stack.Push(viewModel);
+            RaisePropertyChanged(nameof(Current));
+        }
+
+        /// <summary>
+        /// Leaves the current page for the previous one; the page left is disposed. The first
+        /// page is never popped.
+        /// </summary>
+        public bool Pop()
+        {
+            if (_stack.Count <= 1)
+                return false;
+
+            _stack.Pop().Dispose();
+            RaisePropertyChanged(nameof(Current));
+            return true;
+        }
+
+        /// <summary>
+        /// Goes back to the first page, disposing every page above it.
+        /// </summary>
+        public void PopToRoot()
+        {
+            while (_stack.Count > 1)
+                Pop();
+        }
     }
 }

@@ -23,5 +23,41 @@ namespace BizTalk.MVVM
         /// </summary>
         private bool _virtualizingLoaded;
         #endregion Fields
+
+        public VirtualizingViewModelBase()
+        {
+            _disposablesVirtualizingUnload = new CompositeDisposable();
+            _disposeBag = new CompositeDisposable();
+        }
+
+        /// <summary>
+        /// Called when the list shows the item, so the next unload has work to release.
+        /// </summary>
+        public void Virtualizing_Load()
+        {
+            _virtualizingLoaded = true;
+        }
+
+        /// <summary>
+        /// Releases what was held while the item was shown; the item itself stays usable.
+        /// </summary>
+        public void Virtualizing_Unload()
+        {
+            if (!_virtualizingLoaded)
+                return;
+
+            _virtualizingLoaded = false;
+            _disposablesVirtualizingUnload.Clear();
+        }
+
+        public void Dispose()
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            _disposablesVirtualizingUnload.Dispose();
+            _disposeBag.Dispose();
+        }
     }
 }

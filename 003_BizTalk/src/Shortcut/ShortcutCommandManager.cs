@@ -2,6 +2,7 @@ using System.Windows.Input;
 using System.Windows;
 using Microsoft.Xaml.Behaviors;
 using System.Collections.Generic;
+using System.Linq;
 using BizTalk.MVVM;
 using BizTalk.Main;
 
@@ -88,6 +89,12 @@ namespace BizTalk.Shortcut
         /// </summary>
         private bool _isInitalized = false;
 
-
+        /// <summary>
+        /// The shortcut types bound to the key with exactly these modifiers, in table order.
+        /// </summary>
+        public IEnumerable<ShortcutCommandType> FindCommandTypes(Key key, ModifierKeys modifierKeys)
+        {
+            return _defaultKey.Where(item => item.Value.Key == key && item.Value.ModifierKeys == modifierKeys).Select(item => item.Key).ToList();
+        }
     }
 }

@@ -18,5 +18,11 @@ namespace BizTalk.Windows.Location
         /// Working rectangle that derived builders adjust before the location is read.
         /// </summary>
         protected Rect _rect;
+
+        public Point GetWindowTopLeft => _rect.TopLeft;
+
+        public Size GetWindowSize => _rect.Size;
+
+        public (Point startPt, Size windowSize) GetWindowLocation => (GetWindowTopLeft, GetWindowSize);
     }
 }

@@ -45,6 +45,9 @@ using System.Threading.Tasks;
 using BizTalk.FunctionHook;
 using BizTalk.Resources.Controls.Components.Characters.Tinies;
 using IToastableView = BizTalk.Resources.Controls.Toast.View.IToastableView;
+using System.Linq;
+using System.Reactive.Disposables;
+using BizTalk.Resources.Controls.BlockingMessageBox;
 
 namespace BizTalk.Windows.Template
 {
@@ -386,5 +389,331 @@ namespace BizTalk.Windows.Template
         /// NOT_SPECIFIED means no placement has been requested.
         /// </summary>
         private PlacementMode _placementMode = PlacementMode.NOT_SPECIFIED;
+
+        #region Construction and view model
+
+        /// <summary>
+        /// Builds the window's command bindings and attaches the shortcut table, so every window
+        /// answers the system window commands and its shortcuts.
+        /// </summary>
+        public BaseWindow()
+        {
+            _scMgr = new ShortcutCommandManager();
+
+            foreach (var command in new[] { SystemCommands.CloseWindowCommand, SystemCommands.MinimizeWindowCommand, SystemCommands.MaximizeWindowCommand, SystemCommands.RestoreWindowCommand, SystemCommands.ShowSystemMenuCommand })
+                CommandBindings.Add(new CommandBinding(command, _commandBindings_Executed, _commandBindings_CanExecute));
+
+            AttachShortcutCommandManager(_scMgr);
+
+            DataContextChanged += (s, e) =>
+            {
+                _baseViewModel?.ViewUnloaded(this);
+                _baseViewModel = e.NewValue as BaseViewModel;
+                if (IsLoaded)
+                    _baseViewModel?.ViewLoaded(this);
+            };
+            Loaded += (s, e) => _baseViewModel?.ViewLoaded(this);
+            IsVisibleChanged += (s, e) =>
+            {
+                if (IsVisible)
+                    DoShowAni();
+            };
+            SizeChanged += (s, e) => (DataContext as IWindowViewModel)?.Window_SizeChanged();
+            Closed += (s, e) =>
+            {
+                _currentState = BaseWindowState.Closed;
+                _toastWnd?.Close();
+                _baseViewModel?.ViewUnloaded(this);
+                (DataContext as IWindowViewModel)?.Window_OnClosed(this);
+                _disposables.Dispose();
+            };
+        }
+
+        private readonly CompositeDisposable _disposables = new CompositeDisposable();
+
+        /// <summary>
+        /// Disposed when the window closes.
+        /// </summary>
+        public CompositeDisposable Disposables => _disposables;
+
+        public IMessenger MessengerInstance => Messenger.Default;
+
+        public BaseWindowState CurrentState => _currentState;
+
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+            _currentState = BaseWindowState.Initialized;
+            (DataContext as IWindowViewModel)?.Window_OnInitialized();
+        }
+
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            base.OnSourceInitialized(e);
+            _currentState = BaseWindowState.SourceInitialized;
+            _hwnd = new WindowInteropHelper(this).Handle;
+            _myWindowLabelID = _hwnd.ToString("X");
+            HwndSource.FromHwnd(_hwnd)?.AddHook(WndProc);
+            DoLayout_AsSpecificType();
+            (DataContext as IWindowViewModel)?.Window_OnSourceInitialized(this);
+        }
+
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            if (!e.Cancel && DataContext is IWindowViewModel windowViewModel)
+            {
+                windowViewModel.Window_OnClosing(this, out bool cancel);
+                e.Cancel = cancel;
+            }
+            if (!e.Cancel)
+                _currentState = BaseWindowState.Closing;
+        }
+
+        private nint WndProc(nint hwnd, int msg, nint wParam, nint lParam, ref bool handled)
+        {
+            if (HandleNotifyWindow(hwnd, msg, wParam, lParam))
+                handled = true;
+            return IntPtr.Zero;
+        }
+
+        #endregion
+
+        #region Trace
+
+        private string _myWindowLabelID = "";
+
+        private static void _LogTrace(string message)
+        {
+            System.Diagnostics.Trace.WriteLine(message);
+        }
+
+        #endregion
+
+        #region Dim and animation
+
+        /// <summary>
+        /// Shows the content dimmed and unreachable while a modal popup dims the window. An
+        /// activated window that is dimmed hands the activation on to the popup that dims it.
+        /// </summary>
+        private void AdjustDimmed()
+        {
+            if (Content is UIElement content && _bDimmed != _bDimmedByModalPopup)
+            {
+                _bDimmed = _bDimmedByModalPopup;
+                content.Opacity = _bDimmed ? 0.5 : 1.0;
+                content.IsHitTestVisible = !_bDimmed;
+            }
+
+            if (_bDimmed && _dim_requestObject?.LastOrDefault() is Window popup && popup.IsVisible)
+                popup.Activate();
+        }
+
+        /// <summary>
+        /// Runs, on every animation player in the window, the command named by commandName.
+        /// </summary>
+        private void RequestToPlay(string commandName)
+        {
+            foreach (var player in FindPlayers(this))
+            {
+                if (player.GetType().GetProperty(commandName)?.GetValue(player) is ICommand command && command.CanExecute(this))
+                    command.Execute(this);
+            }
+        }
+
+        private static IEnumerable<BaseAniPlayer> FindPlayers(DependencyObject parent)
+        {
+            foreach (var child in LogicalTreeHelper.GetChildren(parent).OfType<DependencyObject>())
+            {
+                if (child is BaseAniPlayer player)
+                    yield return player;
+                foreach (var nested in FindPlayers(child))
+                    yield return nested;
+            }
+        }
+
+        #endregion
+
+        #region Layout
+
+        private Thickness _normalBorderThickness;
+
+        /// <summary>
+        /// Sets the chrome for the window's state: a window that shows its title keeps the thin
+        /// frame and its caption, one that does not has neither. A maximized window keeps its
+        /// content inside the screen edge that the frame would cover, and gets its own border
+        /// back when restored.
+        /// </summary>
+        protected virtual void DoLayout_AsSpecificType()
+        {
+            bool maximized = WindowState == WindowState.Maximized;
+            WindowChrome.SetWindowChrome(this, ShowTitle ? _enabledWindowChrome : _disabledWindowChrome);
+
+            if (maximized && !_bStateFlag)
+            {
+                _normalBorderThickness = BorderThickness;
+                BorderThickness = SystemParameters.WindowResizeBorderThickness;
+            }
+            else if (!maximized && _bStateFlag)
+            {
+                BorderThickness = _normalBorderThickness;
+            }
+            _bStateFlag = maximized;
+        }
+
+        #endregion
+
+        #region IShortcutCommandSupportable
+
+        /// <summary>
+        /// The window answers the close shortcuts that are switched on for it; any other shortcut
+        /// goes to its view model when that supports shortcuts.
+        /// </summary>
+        public virtual CommandInformation GetCommand(ShortcutCommandType type)
+        {
+            switch (type)
+            {
+                case ShortcutCommandType.CloseWindowWithESC when CloseIfEscButtonPressed:
+                case ShortcutCommandType.CloseWindowWithAltF4 when CloseIfAltF4ButtonPressed:
+                case ShortcutCommandType.CloseWindowWithCtrlW:
+                    return new CommandInformation { Command = SystemCommands.CloseWindowCommand, Parameter = this };
+            }
+
+            return (DataContext as IShortcutCommandSupportable)?.GetCommand(type);
+        }
+
+        /// <summary>
+        /// Looks the released key chord up in the shortcut table, then asks the focused element
+        /// and each element above it, up to the window, for the command; the first one that can
+        /// run it handles the key.
+        /// </summary>
+        private void BaseWindow_PreviewKeyUp(object sender, KeyEventArgs e)
+        {
+            var key = e.Key == Key.System ? e.SystemKey : e.Key;
+            foreach (var type in _scMgr.FindCommandTypes(key, Keyboard.Modifiers))
+            {
+                for (var element = FocusManager.GetFocusedElement(this) as DependencyObject ?? this; element != null; element = element == this ? null : VisualTreeHelper.GetParent(element) ?? LogicalTreeHelper.GetParent(element))
+                {
+                    var supportable = element as IShortcutCommandSupportable ?? (element as FrameworkElement)?.DataContext as IShortcutCommandSupportable;
+                    var info = supportable?.GetCommand(type);
+                    if (info?.Command == null)
+                        continue;
+
+                    if (info.Command is RoutedCommand routed ? routed.CanExecute(info.Parameter, this) : info.Command.CanExecute(info.Parameter))
+                    {
+                        if (info.Command is RoutedCommand routedCommand)
+                            routedCommand.Execute(info.Parameter, this);
+                        else
+                            info.Command.Execute(info.Parameter);
+                        e.Handled = true;
+                        return;
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region IViewPresenter, IRootViewPresenter
+
+        public void ForceUnbindViewModel(NonDisposableBaseViewModel baseViewModel)
+        {
+            if (DataContext == baseViewModel)
+                DataContext = null;
+        }
+
+        public void CloseWindow(NonDisposableBaseViewModel source, bool bByKeyboardInput)
+        {
+            if (_currentState < BaseWindowState.Closing)
+                DoCloseAni(() => Dispatcher.BeginInvoke(new Action(Close)));
+        }
+
+        public bool DimmedByModalPopup => _bDimmedByModalPopup;
+
+        /// <summary>
+        /// Each requester dims the window once; the window stays dimmed until every requester has
+        /// taken its dim back.
+        /// </summary>
+        public void DimByModalPopup(object requestObject, bool bDim)
+        {
+            _dim_requestObject = _dim_requestObject ?? new List<object>();
+            _dim_requestObject.Remove(requestObject);
+            if (bDim)
+                _dim_requestObject.Add(requestObject);
+
+            _bDimmedByModalPopup = _dim_requestObject.Count > 0;
+            AdjustDimmed();
+        }
+
+        public Window GetWindow(NonDisposableBaseViewModel source)
+        {
+            return this;
+        }
+
+        public IRootViewPresenter RootViewPresenter => this;
+
+        public void ShowMessageBox(NonDisposableBaseViewModel source, ButtonType btnType, string title, string subTitle, string msg, Action<MessageBoxResult> callback = null)
+        {
+            string text = string.IsNullOrEmpty(subTitle) ? msg : subTitle + Environment.NewLine + msg;
+            var result = MessageBox.Show(this, text, title, (MessageBoxButton)btnType);
+            callback?.Invoke(result);
+        }
+
+        public void WindowMinimize(NonDisposableBaseViewModel source)
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        public void WindowAdjustSize(NonDisposableBaseViewModel source)
+        {
+            WindowState = WindowState == WindowState.Maximized ? WindowState.Normal : WindowState.Maximized;
+        }
+
+        #endregion
+
+        #region IToastableView
+
+        /// <summary>
+        /// Shows the toast on an overlay over the component registered for its position, or over
+        /// the whole window when none is.
+        /// </summary>
+        public void ShowToast(IToastConfig toastVM)
+        {
+            if (_toastWnd == null)
+            {
+                _toastWnd = new ToastOverlayWindow(null) { Owner = this };
+            }
+
+            FrameworkElement basis = (toastVM.Position == ToastPositionEx.TopCenter ? _topBasedComponents : toastVM.Position == ToastPositionEx.Center ? _centerBasedComponents : _bottomBasedComponents).LastOrDefault(c => c.IsVisible);
+            Rect area = basis != null && PresentationSource.FromVisual(basis) != null
+                ? new Rect(basis.PointToScreen(new Point(0, 0)), basis.PointToScreen(new Point(basis.ActualWidth, basis.ActualHeight)))
+                : new Rect(Left, Top, ActualWidth, ActualHeight);
+            _toastWnd.Left = area.Left;
+            _toastWnd.Top = area.Top;
+            _toastWnd.Width = area.Width;
+            _toastWnd.Height = area.Height;
+            _toastWnd.ToastControl.Position = toastVM.Position;
+            _toastWnd.ToastControl.AddToast(toastVM);
+            _toastWnd.Show();
+        }
+
+        public void SetToastBasedComponent(FrameworkElement frameworkElement, ToastPosition position)
+        {
+            var components = ToastBasedComponents(position);
+            if (!components.Contains(frameworkElement))
+                components.Add(frameworkElement);
+        }
+
+        public void ReleaseToastBasedComponent(FrameworkElement frameworkElement, ToastPosition position)
+        {
+            ToastBasedComponents(position).Remove(frameworkElement);
+        }
+
+        private List<FrameworkElement> ToastBasedComponents(ToastPosition position)
+        {
+            return position == ToastPosition.TopCenter ? _topBasedComponents : position == ToastPosition.Center ? _centerBasedComponents : _bottomBasedComponents;
+        }
+
+        #endregion
     }
 }

@@ -65,6 +65,46 @@ namespace BizTalk.Windows.Template
         private bool _isClosing = false;
 
         #endregion
+
+        protected BaseWindowImpl(BaseWindowType baseWindowType)
+        {
+            _baseWindowType = baseWindowType;
+        }
+
+        /// <summary>
+        /// Sets the window up for its type, after its owner is known: only a top window shows in
+        /// the taskbar, a popup opens centred on its owner, a modal popup dims its owner while it
+        /// is open, and a temporary popup closes when it loses the focus.
+        /// </summary>
+        protected void InitWindow()
+        {
+            _rootOwner = Owner;
+            while (_rootOwner?.Owner != null)
+                _rootOwner = _rootOwner.Owner;
+
+            ShowInTaskbar = _baseWindowType == BaseWindowType.Top;
+            WindowStartupLocation = Owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
+
+            if (_baseWindowType == BaseWindowType.PopupModal && Owner is BaseWindow owner)
+            {
+                IsVisibleChanged += (s, e) => owner.DimByModalPopup(this, IsVisible);
+                Closed += (s, e) => owner.DimByModalPopup(this, false);
+            }
+            else if (_baseWindowType == BaseWindowType.PopupTemporary)
+            {
+                Deactivated += (s, e) =>
+                {
+                    if (!_isClosing)
+                        Close();
+                };
+            }
+        }
+
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            _isClosing = !e.Cancel;
+        }
     }
 
     /// <summary>

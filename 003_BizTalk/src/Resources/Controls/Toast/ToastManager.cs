@@ -71,5 +71,27 @@ namespace BizTalk.Resources.Controls.Toast
         private System.Windows.Media.ImageSource _messageIconImageSource = null;
         private IUserContext _host = null;
         #endregion Fields     
+
+        /// <summary>
+        /// Shows the content as a toast over the owner window, on the overlay that window already
+        /// has or on a new one.
+        /// </summary>
+        public void ShowToast(ToastType type, object content, Window owner, IUserContext context)
+        {
+            _dispatcher.Invoke(() =>
+            {
+                _host = context;
+                var window = _windows.Find(w => w.Owner == owner);
+                if (window == null)
+                {
+                    window = new ToastOverlayWindow(context) { Owner = owner };
+                    window.Closed += (s, e) => _windows.Remove((ToastOverlayWindow)s);
+                    _windows.Add(window);
+                }
+
+                window.ToastControl.AddToast(content);
+                window.Show();
+            });
+        }
     }
 }

@@ -15,5 +15,19 @@ namespace BizTalk.Resources.Controls.Toast
         private string _ownerWindiwId = null;
         private readonly BizTalk.Core.Profile.Context.User.IUserContext _context = null;
         #endregion
+
+        public ToastOverlayWindow(BizTalk.Core.Profile.Context.User.IUserContext context)
+        {
+            _context = context;
+            InitializeComponent();
+
+            // A see-through layer over the owner: only the toasts show, and it never takes the
+            // focus or a taskbar button.
+            WindowStyle = WindowStyle.None;
+            AllowsTransparency = true;
+            Background = System.Windows.Media.Brushes.Transparent;
+            ShowInTaskbar = false;
+            ShowActivated = false;
+        }
     }
 }
