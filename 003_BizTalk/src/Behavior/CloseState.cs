@@ -8,6 +8,7 @@ namespace BizTalk.Behavior
         None,
         Close,
         CloseWithTrue,
-        CloseWithFalse
+        CloseWithFalse,
+        Terminated
     }
 }

@@ -137,5 +137,19 @@ namespace BizTalk.Behavior
         /// </summary>
         ICommand _onMenuCommand = null;
         #endregion
+
+        #region ISupportUITextClear
+
+        public void ClearAllText()
+        {
+            Document.Blocks.Clear();
+        }
+
+        public void SetFocus()
+        {
+            Focus();
+            Keyboard.Focus(this);
+        }
+        #endregion
     }
 }

@@ -24,6 +24,19 @@ namespace BizTalk.Behavior
             /// Starts false.
             /// </summary>
             private bool isDisposed;
+
+            /// <summary>
+            /// Lets go of the list box; a second call does nothing.
+            /// </summary>
+            public void Dispose()
+            {
+                if (isDisposed)
+                    return;
+
+                isDisposed = true;
+                if (listBox != null)
+                    Associations?.Remove(listBox);
+            }
         }
     }
 }

@@ -29,5 +29,48 @@ namespace BizTalk.Behavior
     public static readonly DependencyProperty PasswordLengthProperty =
       DependencyProperty.RegisterAttached( "PasswordLength", typeof( int ), typeof( PasswordBehaviorMediator ),
         new PropertyMetadata( default( int ) ) );
+
+    /// <summary>
+    /// A password set from the source goes into the password box, unless it came from the box
+    /// itself.
+    /// </summary>
+    private static void OnPasswordPropertyChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is PasswordBox passwordBox ) )
+        return;
+
+      string password = ( string )e.NewValue ?? string.Empty;
+      if ( !( bool )passwordBox.GetValue( IsUpdatingProperty ) && passwordBox.Password != password )
+        passwordBox.Password = password;
+      passwordBox.SetValue( PasswordLengthProperty, passwordBox.Password.Length );
+    }
+
+    /// <summary>
+    /// While attached, each change in the password box goes to the Password property.
+    /// </summary>
+    private static void Attach( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is PasswordBox passwordBox ) )
+        return;
+
+      passwordBox.PasswordChanged -= PasswordBox_PasswordChanged;
+      if ( ( bool )e.NewValue )
+        passwordBox.PasswordChanged += PasswordBox_PasswordChanged;
+    }
+
+    private static void PasswordBox_PasswordChanged( object sender, RoutedEventArgs e )
+    {
+      var passwordBox = ( PasswordBox )sender;
+      passwordBox.SetValue( IsUpdatingProperty, true );
+      try
+      {
+        passwordBox.SetValue( PasswordProperty, passwordBox.Password );
+      }
+      finally
+      {
+        passwordBox.SetValue( IsUpdatingProperty, false );
+      }
+      passwordBox.SetValue( PasswordLengthProperty, passwordBox.Password.Length );
+    }
   }
 }

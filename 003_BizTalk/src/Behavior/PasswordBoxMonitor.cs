@@ -24,5 +24,27 @@ namespace BizTalk.Behavior
         typeof( int ),
         typeof( PasswordBoxMonitor ),
         new UIPropertyMetadata( 0 ) );
+
+    /// <summary>
+    /// While monitored, PasswordLength follows the length of the password typed.
+    /// </summary>
+    private static void OnIsMonitoringChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is PasswordBox passwordBox ) )
+        return;
+
+      passwordBox.PasswordChanged -= PasswordBox_PasswordChanged;
+      if ( ( bool )e.NewValue )
+      {
+        passwordBox.PasswordChanged += PasswordBox_PasswordChanged;
+        passwordBox.SetValue( PasswordLengthProperty, passwordBox.Password.Length );
+      }
+    }
+
+    private static void PasswordBox_PasswordChanged( object sender, RoutedEventArgs e )
+    {
+      var passwordBox = ( PasswordBox )sender;
+      passwordBox.SetValue( PasswordLengthProperty, passwordBox.Password.Length );
+    }
   }
 }

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using BizTalk.Behavior.Extension;
+using System.Windows.Input;
 
 namespace BizTalk.Behavior
 {
@@ -17,5 +18,27 @@ namespace BizTalk.Behavior
         new FrameworkPropertyMetadata(
           default( bool ),
           OnIsEnabledChanged ) );
+
+    /// <summary>
+    /// While enabled, the focus moves on to the next digit's box as soon as this one holds its
+    /// digit.
+    /// </summary>
+    private static void OnIsEnabledChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is TextBox textBox ) )
+        return;
+
+      textBox.TextChanged -= TextBox_TextChanged;
+      if ( ( bool )e.NewValue )
+        textBox.TextChanged += TextBox_TextChanged;
+    }
+
+    private static void TextBox_TextChanged( object sender, TextChangedEventArgs e )
+    {
+      var textBox = ( TextBox )sender;
+      int digits = textBox.MaxLength > 0 ? textBox.MaxLength : 1;
+      if ( textBox.Text.Length >= digits && textBox.IsKeyboardFocusWithin )
+        textBox.MoveFocus( new TraversalRequest( FocusNavigationDirection.Next ) );
+    }
   }
 }

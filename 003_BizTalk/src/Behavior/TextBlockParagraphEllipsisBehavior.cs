@@ -6,7 +6,7 @@ namespace BizTalk.Behavior
 {
   //http://stackoverflow.com/a/993050
   //https://gist.github.com/anonymous/984be7a8681df9ada27b
-  public class TextBlockParagraphEllipsisBehavior : Behavior<TextBlock>
+  public class TextBlockParagraphEllipsisBehavior : Microsoft.Xaml.Behaviors.Behavior<TextBlock>
   {
     private string _sourceText;
     /// <summary>

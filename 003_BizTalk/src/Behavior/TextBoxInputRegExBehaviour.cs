@@ -7,7 +7,7 @@ namespace BizTalk.Behavior
   /// <summary>
   /// None of these properties registers a change callback; changing one runs no code by itself.
   /// </summary>
-  public class TextBoxInputRegExBehaviour : Behavior <TextBox>
+  public class TextBoxInputRegExBehaviour : Microsoft.Xaml.Behaviors.Behavior<TextBox>
   {
     /// <summary>
     /// Falls back to GeneralPatternStr.BanEmojiAndSpace when no pattern is bound.

@@ -4,7 +4,7 @@ using Microsoft.Xaml.Behaviors;
 
 namespace BizTalk.Behavior
 {
-  public class TextBoxLineLimitingBehavior : Behavior<TextBox>
+  public class TextBoxLineLimitingBehavior : Microsoft.Xaml.Behaviors.Behavior<TextBox>
   {
     /// <summary>
     /// Attached, though declared on a Behavior class; default 0, no change callback.

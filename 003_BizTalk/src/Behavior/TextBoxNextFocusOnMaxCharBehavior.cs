@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using BizTalk.Behavior.Extension;
+using System.Windows.Input;
 
 namespace BizTalk.Behavior
 {
@@ -21,5 +22,25 @@ namespace BizTalk.Behavior
         new FrameworkPropertyMetadata(
           default( bool ),
           OnIsEnabledChanged ) );
+
+    /// <summary>
+    /// While enabled, the focus moves on to the next control once the text box is full.
+    /// </summary>
+    private static void OnIsEnabledChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is TextBox textBox ) )
+        return;
+
+      textBox.TextChanged -= TextBox_TextChanged;
+      if ( ( bool )e.NewValue )
+        textBox.TextChanged += TextBox_TextChanged;
+    }
+
+    private static void TextBox_TextChanged( object sender, TextChangedEventArgs e )
+    {
+      var textBox = ( TextBox )sender;
+      if ( textBox.MaxLength > 0 && textBox.Text.Length >= textBox.MaxLength && textBox.IsKeyboardFocusWithin )
+        textBox.MoveFocus( new TraversalRequest( FocusNavigationDirection.Next ) );
+    }
   }
 }

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using BizTalk.Behavior.Extension;
+using System.Windows.Input;
 
 namespace BizTalk.Behavior
 {
@@ -20,5 +21,29 @@ namespace BizTalk.Behavior
         new FrameworkPropertyMetadata(
           default( bool ),
           OnIsEnabledChanged ) );
+
+    /// <summary>
+    /// While enabled, BackSpace in an empty text box (or with the caret at its start) moves the
+    /// focus back to the previous control.
+    /// </summary>
+    private static void OnIsEnabledChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( d is TextBox textBox ) )
+        return;
+
+      textBox.PreviewKeyDown -= TextBox_PreviewKeyDown;
+      if ( ( bool )e.NewValue )
+        textBox.PreviewKeyDown += TextBox_PreviewKeyDown;
+    }
+
+    private static void TextBox_PreviewKeyDown( object sender, KeyEventArgs e )
+    {
+      var textBox = ( TextBox )sender;
+      if ( e.Key != Key.Back || textBox.CaretIndex > 0 || textBox.SelectionLength > 0 )
+        return;
+
+      e.Handled = true;
+      textBox.MoveFocus( new TraversalRequest( FocusNavigationDirection.Previous ) );
+    }
   }
 }

@@ -9,7 +9,7 @@ namespace BizTalk.Behavior
   /// <summary>
   /// https://stackoverflow.com/questions/183636/is-there-a-two-way-binding-for-the-selecteditem-property-on-a-wpf-treeview?rq=1
   /// </summary>
-  public class TreeviewBehavior : Behavior<TreeView>
+  public class TreeviewBehavior : Microsoft.Xaml.Behaviors.Behavior<TreeView>
   {
     public static readonly DependencyProperty SelectedItemProperty;
     /// <summary>

@@ -7,7 +7,7 @@ namespace BizTalk.Behavior
   /// <summary>
   ///   Window를 핸들링하는 BehaviorPattern입니다.
   /// </summary>
-  public partial class WindowBehavior : Behavior<Window>
+  public partial class WindowBehavior : Microsoft.Xaml.Behaviors.Behavior<Window>
   {
     /// <summary>
     /// Starts false; OnWindowCloseChanged runs only when the value actually changes.
@@ -20,5 +20,16 @@ namespace BizTalk.Behavior
         typeof( WindowBehavior ),
 
         new UIPropertyMetadata( false, OnWindowCloseChanged ) );
+
+    /// <summary>
+    /// Setting Close to true closes the window, set on the window itself or on an element in it.
+    /// </summary>
+    private static void OnWindowCloseChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+    {
+      if ( !( bool )e.NewValue )
+        return;
+
+      ( d as Window ?? Window.GetWindow( d ) )?.Close();
+    }
   }
 }

@@ -13,5 +13,15 @@ namespace BizTalk.Command
     /// </summary>
     private Action<object> _command;
     private IUserContext _userContext;
+
+    public Action<object> Command => _command;
+
+    /// <summary>
+    /// Runs the command for the view object (the button) that was pressed.
+    /// </summary>
+    public void Execute( object viewObject )
+    {
+      _command?.Invoke( viewObject );
+    }
   }
 }

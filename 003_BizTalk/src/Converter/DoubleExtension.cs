@@ -13,5 +13,10 @@ namespace BizTalk.Converter
     /// Single stored double for this markup extension instance.
     /// </summary>
     private double Obj;
+
+    public override object ProvideValue( IServiceProvider serviceProvider )
+    {
+      return Obj;
+    }
   }
 }

@@ -10,5 +10,13 @@ namespace BizTalk.Converter
     /// Abstract, so every subclass must implement forward conversion.
     /// </summary>
     public abstract object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+
+    /// <summary>
+    /// These converters only convert forward.
+    /// </summary>
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+      throw new NotSupportedException($"{GetType().Name} does not convert back.");
+    }
   }
 }

@@ -22,5 +22,9 @@ namespace BizTalk.Emoticon
   {
     private readonly EmoticonResourceMeta _emoticonResourceMeta;
     private readonly IRxReadOnlyProperty<BitmapImage> _rxImage;
+
+    public EmoticonResourceMeta ResourceMeta => _emoticonResourceMeta;
+
+    public IRxReadOnlyProperty<BitmapImage> RxImage => _rxImage;
   }
 }

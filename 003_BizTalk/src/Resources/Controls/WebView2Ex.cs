@@ -86,5 +86,26 @@ namespace BizTalk.Resources.Controls
         /// </summary>
         private static bool _isRuntimeChecked;
         #endregion Flags
+
+        #region IDisposable
+
+        /// <summary>
+        /// Ends the control's subscriptions and its browser process; a second call does nothing.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_isDisposed)
+                return;
+
+            _isDisposed = true;
+            _disposables?.Dispose();
+            if (_webView2 != null)
+            {
+                Children.Remove(_webView2);
+                _webView2.Dispose();
+                _webView2 = null;
+            }
+        }
+        #endregion IDisposable
     }
 }

@@ -19,5 +19,10 @@ namespace BizTalk.Resources.Controls
         /// </summary>
         private WindowTitleBarVM _windowTitleBarVM = null;
         #endregion
+
+        public WindowTitleBar()
+        {
+            InitializeComponent();
+        }
     }
 }

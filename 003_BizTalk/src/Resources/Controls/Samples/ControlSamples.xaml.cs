@@ -7,5 +7,10 @@ namespace BizTalk.Resources.Controls.Samples
         #region Field 
 
         #endregion
+
+        public ControlSamples()
+        {
+            InitializeComponent();
+        }
     }
 }

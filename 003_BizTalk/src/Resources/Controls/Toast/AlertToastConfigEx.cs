@@ -19,5 +19,13 @@ namespace BizTalk.Resources.Controls.Toast
         /// </summary>
         private readonly long _toastId;
         #endregion
+
+        #region Properties
+        public ToastType Type => _type;
+
+        public ToastPositionEx Position => _position;
+
+        public long ToastId => _toastId;
+        #endregion
     }
 }

@@ -27,5 +27,13 @@ namespace BizTalk.Resources.Controls.Toast
         private readonly bool _isGroupConv;
         private readonly long _toastId;
         #endregion
+
+        #region Properties
+        public ToastType Type => ToastType.Forward;
+
+        public ToastPositionEx Position => ToastPositionEx.TopCenter;
+
+        public long ToastId => _toastId;
+        #endregion
     }
 }

@@ -16,5 +16,13 @@ namespace BizTalk.Resources.Controls.Toast
         private readonly ConversationSettings _conversationSettings;
         private readonly IMessageEntity _messageEntity;
         #endregion
+
+        #region Properties
+        public ToastType Type => ToastType.NewMessage;
+
+        public ToastPositionEx Position => ToastPositionEx.BottomRightPopup;
+
+        public long ToastId => _toastId;
+        #endregion
     }
 }

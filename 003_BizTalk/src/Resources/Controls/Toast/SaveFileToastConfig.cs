@@ -14,5 +14,13 @@ namespace BizTalk.Resources.Controls.Toast
         private readonly IDownloadFileEntity _downloadFileEntity;
         private readonly long _toastId;
         #endregion
+
+        #region Properties
+        public ToastType Type => ToastType.FileSave;
+
+        public ToastPositionEx Position => ToastPositionEx.BottomRightPopup;
+
+        public long ToastId => _toastId;
+        #endregion
     }
 }

@@ -50,6 +50,7 @@ namespace BizTalk.Resources.Controls.Toast
         Forward,
         NewMessage,
         FileSave,
+        NormalNotification,
     }
 
     /// <summary>

@@ -21,5 +21,17 @@ namespace BizTalk.Resources.Controls.WebBrowser
         private IWebBrowserEx _browser = null;
         private IWebBrowserViedwModel _viewModel = null;
         #endregion
+
+        /// <summary>
+        /// A browser window may be of any of the window kinds; each window says which.
+        /// </summary>
+        protected WebBrowserBaseWindow(BaseWindowType baseWindowType) : base(baseWindowType)
+        {
+        }
+
+        #region Properties
+        public IWebBrowserEx Browser => _browser;
+        public IWebBrowserViedwModel ViewModel => _viewModel;
+        #endregion
     }
 }

@@ -12,5 +12,15 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
 
         private Color _color;
         #endregion Field
+
+        /// <summary>
+        /// The same change back to the color the stroke has now; take it before this command runs.
+        /// </summary>
+        public override BaseInkCanvasCommand GetReverseCommand()
+        {
+            var reverse = (ChangeColorStrokeInkCanvasCommand)MemberwiseClone();
+            reverse._color = Stroke?.DrawingAttributes.Color ?? _color;
+            return reverse;
+        }
     }
 }

@@ -13,5 +13,15 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
 
         private Color _color;
         #endregion Field
+
+        /// <summary>
+        /// The same change back to the color the text box has now; take it before this command runs.
+        /// </summary>
+        public override BaseInkCanvasCommand GetReverseCommand()
+        {
+            var reverse = (ChangeColorTextBoxInkCanvasCommand)MemberwiseClone();
+            reverse._color = (TextBox?.Foreground as SolidColorBrush)?.Color ?? _color;
+            return reverse;
+        }
     }
 }

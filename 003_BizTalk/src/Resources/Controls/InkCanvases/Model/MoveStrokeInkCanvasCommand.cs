@@ -13,5 +13,15 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
 
         private StylusPointCollection _stylusPointCollection;
         #endregion Field
+
+        /// <summary>
+        /// The move back to the points the stroke has now; take it before this command runs.
+        /// </summary>
+        public override BaseInkCanvasCommand GetReverseCommand()
+        {
+            var reverse = (MoveStrokeInkCanvasCommand)MemberwiseClone();
+            reverse._stylusPointCollection = Stroke?.StylusPoints.Clone() ?? _stylusPointCollection;
+            return reverse;
+        }
     }
 }

@@ -16,5 +16,18 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
         private Transform _transformBeforeChange;
         private Transform _transformAfterChange;
         #endregion Field
+
+        /// <summary>
+        /// The same change the other way: from the bounds and transform after it to those before.
+        /// </summary>
+        public override BaseInkCanvasCommand GetReverseCommand()
+        {
+            var reverse = (MoveUIElementInkCanvasCommand)MemberwiseClone();
+            reverse._rectBeforeChange = _rectAfterChange;
+            reverse._rectAfterChange = _rectBeforeChange;
+            reverse._transformBeforeChange = _transformAfterChange;
+            reverse._transformAfterChange = _transformBeforeChange;
+            return reverse;
+        }
     }
 }

@@ -11,5 +11,7 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
         /// </summary>
         private Stroke _stroke;
         #endregion Field
+
+        protected Stroke Stroke => _stroke;
     }
 }

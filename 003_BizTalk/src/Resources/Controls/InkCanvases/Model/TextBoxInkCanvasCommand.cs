@@ -9,5 +9,7 @@ namespace BizTalk.Resources.Controls.InkCanvases.Model
 
         private TextBox _textBox;
         #endregion Field
+
+        protected TextBox TextBox => _textBox;
     }
 }

@@ -7,5 +7,10 @@ namespace BizTalk.Resources.Controls.Samples.SamplesPopup
         #region Field 
 
         #endregion
+
+        public TextSamplePopup()
+        {
+            InitializeComponent();
+        }
     }
 }

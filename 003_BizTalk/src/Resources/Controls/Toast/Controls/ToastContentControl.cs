@@ -34,5 +34,36 @@ namespace BizTalk.Resources.Controls.Toast.Controls
         /// </summary>
         private bool isDisposed = false;
         #endregion
+
+        /// <summary>
+        /// Raised when closing the toast is asked for.
+        /// </summary>
+        public event RoutedEventHandler ToastCloseEventRaised
+        {
+            add { AddHandler(ToastCloseEventRaisedEvent, value); }
+            remove { RemoveHandler(ToastCloseEventRaisedEvent, value); }
+        }
+
+        /// <summary>
+        /// Raised when the toast has closed.
+        /// </summary>
+        public event RoutedEventHandler ToastClosed
+        {
+            add { AddHandler(ToastClosedEvent, value); }
+            remove { RemoveHandler(ToastClosedEvent, value); }
+        }
+
+        /// <summary>
+        /// Stops the timer that would close the toast; a second call does nothing.
+        /// </summary>
+        public void Dispose()
+        {
+            if (isDisposed)
+                return;
+
+            isDisposed = true;
+            _showTimer?.Stop();
+            _showTimer = null;
+        }
     }
 }

@@ -17,5 +17,10 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
         private readonly Thickness _topMargin;
         private readonly bool _isClosedAutomatically;
         #endregion
+
+        public override Style GetToastStyle()
+        {
+            return FindToastStyle("AlertToastStyle");
+        }
     }
 }

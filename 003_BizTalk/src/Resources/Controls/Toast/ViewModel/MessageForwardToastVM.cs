@@ -24,5 +24,10 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
 
         private ICommand _onConversationOpenCommand = null;
         #endregion
+
+        public override Style GetToastStyle()
+        {
+            return FindToastStyle("MessageForwardToastStyle");
+        }
     }
 }

@@ -17,5 +17,10 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
         private ICommand _onClickToastCommand;
         private ICommand _onCloseToastCommand;
         #endregion
+
+        public override System.Windows.Style GetToastStyle()
+        {
+            return FindToastStyle("SaveFileToastStyle");
+        }
     }
 }

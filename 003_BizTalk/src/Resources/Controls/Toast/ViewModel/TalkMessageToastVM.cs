@@ -73,5 +73,10 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
         private ICommand _onClickToastCommand;
         private ICommand _onCloseToastCommand;
         #endregion
+
+        public override Style GetToastStyle()
+        {
+            return FindToastStyle("TalkMessageToastStyle");
+        }
     }
 }

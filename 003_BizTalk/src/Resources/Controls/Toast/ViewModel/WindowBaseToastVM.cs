@@ -22,6 +22,45 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
         #endregion
 
         public abstract Style GetToastStyle();
+
+        #region IToastVM
+
+        /// <summary>
+        /// Any number may show at once unless a kind says otherwise.
+        /// </summary>
+        public virtual int MaxCount => int.MaxValue;
+
+        public IToastConfig ToastInfo => _toastInfo;
+
+        /// <summary>
+        /// A toast that pops up on the desktop, outside any window, must stay over the other
+        /// windows.
+        /// </summary>
+        public bool NeedSetTopmost()
+        {
+            return _toastInfo?.Position == ToastPositionEx.BottomRightPopup;
+        }
+
+        public long GetToastIdentifier()
+        {
+            return _toastId;
+        }
+
+        /// <summary>
+        /// The style of the given key from the application's resources, null when there is none.
+        /// </summary>
+        protected static Style FindToastStyle(string key)
+        {
+            return Application.Current?.TryFindResource(key) as Style;
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Base for toasts shown inside a window.
+    /// </summary>
+    public abstract class WindowInsideToastVM : WindowBaseToastVM
+    {
     }
 
     /// <summary>
@@ -43,5 +82,7 @@ namespace BizTalk.Resources.Controls.Toast.ViewModel
 
         private Action _closeAction;
         #endregion
+
+        public Action CloseAction => _closeAction;
     }
 }

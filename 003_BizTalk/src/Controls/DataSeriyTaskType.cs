@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace BizTalk.Controls
+{
+    /// <summary>
+    /// The texts a watermark repeats over a view (who is looking at it), kept so that a copy of
+    /// the screen tells where it came from.
+    /// </summary>
+    public class DataSeriyTaskType
+    {
+        public IList<string> Texts { get; } = new List<string>();
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Core.Model.Interface
+{
+    /// <summary>
+    /// A conversation as the views see it.
+    /// </summary>
+    public partial interface IConversationModel
+    {
+    }
+}

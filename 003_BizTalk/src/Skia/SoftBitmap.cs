@@ -1,0 +1,9 @@
+namespace BizTalk.Skia
+{
+    /// <summary>
+    /// A bitmap drawn in software.
+    /// </summary>
+    public class SoftBitmap
+    {
+    }
+}
