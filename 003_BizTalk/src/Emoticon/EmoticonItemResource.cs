@@ -42,5 +42,28 @@ namespace BizTalk.Emoticon
     /// Callbacks collected through OnResourceLoaded, one list per resource.
     /// </summary>
     private List<Action<IEmoticonItemResource>> _loadedHandlers;
+
+    public EmoticonResourceMeta ResourceMeta => _emoticonResourceMeta;
+
+    public AnimationItem Animation => _excResult;
+
+    public BitmapImage Sticker => _sticker;
+
+    public bool IsGif => _isGif;
+
+    public string SoundFilePath => _soundFilePath;
+
+    public void OnResourceLoaded( Action<IEmoticonItemResource> handler )
+    {
+      if (_bLoaded)
+      {
+        handler(this);
+        return;
+      }
+
+      if (_loadedHandlers == null)
+        _loadedHandlers = new List<Action<IEmoticonItemResource>>();
+      _loadedHandlers.Add(handler);
+    }
   }
 }

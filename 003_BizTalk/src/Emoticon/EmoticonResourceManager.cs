@@ -65,5 +65,21 @@ namespace BizTalk.Emoticon
     private bool _disposed;
     private readonly IPathService _pathService;
     private readonly IUserContext _userContext;
+
+    /// <summary>
+    /// Releases the cached resources and takes this manager out of the per-user map.
+    /// </summary>
+    public void Dispose()
+    {
+      if (_disposed)
+        return;
+
+      _disposed = true;
+      lock (_emoticonResources)
+        _emoticonResources.Remove(_userContext);
+      _compositeDisposable.Dispose();
+      _emoticonResourceMap.Dispose();
+      _emoticonThumbnailMap.Dispose();
+    }
   }
 }

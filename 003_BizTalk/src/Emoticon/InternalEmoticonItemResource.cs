@@ -41,5 +41,18 @@ namespace BizTalk.Emoticon
       Loading,
       Loaded,
     }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (_disposed)
+        return;
+
+      _disposed = true;
+      if (disposing)
+      {
+        _animationItem?.Dispose();
+        _gifStream?.Dispose();
+      }
+    }
   }
 }

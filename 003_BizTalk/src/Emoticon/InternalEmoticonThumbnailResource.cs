@@ -34,5 +34,15 @@ namespace BizTalk.Emoticon
       Loading,
       Loaded,
     }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (_disposed)
+        return;
+
+      _disposed = true;
+      if (disposing)
+        _rxImage?.Dispose();
+    }
   }
 }

@@ -15,5 +15,7 @@ namespace BizTalk.FileBox
     /// </summary>
     private bool _hasMoreItems;
     private AsyncOperation<LoadMoreItemsResult> _asyncOperation_Forward_LoadMore;
+
+    public bool HasMoreItems => _hasMoreItems;
   }
 }

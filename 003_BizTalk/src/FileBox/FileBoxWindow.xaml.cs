@@ -15,5 +15,7 @@ namespace BizTalk.FileBox
     /// Kept as a field so the window can read it after construction.
     /// </summary>
     private IWindowParam _param;
+
+    public IWindowParam Param => _param;
   }
 }

@@ -1,6 +1,7 @@
 using System;
 using BizTalk.MVVM;
 using BizTalk.Logger.Options.Filter;
+using log4net.Core;
 
 namespace BizTalk.Logger
 {
@@ -18,5 +19,34 @@ namespace BizTalk.Logger
         string _fileName;
         string _methodName;
         readonly string _location;
+
+        public LogItem(LoggingEvent loggingEvent)
+        {
+            _time = loggingEvent.TimeStamp;
+            _level = loggingEvent.Level?.Name;
+            _logger = loggingEvent.LoggerName;
+            _message = loggingEvent.RenderedMessage;
+            _thread = loggingEvent.ThreadName;
+            _exception = loggingEvent.GetExceptionString();
+
+            LocationInfo location = loggingEvent.LocationInformation;
+            _fileName = location.FileName;
+            _methodName = location.MethodName;
+            int.TryParse(location.LineNumber, out _lineNumber);
+            _location = location.FullInfo;
+        }
+
+        /// <summary>
+        /// True when a filter hides this item.
+        /// </summary>
+        public bool IsFiltered
+        {
+            get => _isFiltered;
+            set => SetProperty(ref _isFiltered, value);
+        }
+
+        public string Logger => _logger;
+
+        public string Message => _message;
     }
 }

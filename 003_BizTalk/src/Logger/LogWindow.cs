@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
@@ -8,5 +9,26 @@ namespace BizTalk.Logger
         private DispatcherTimer _scrollPender;
 
         internal DataGrid logDataGrid;
+
+        /// <summary>
+        /// Scrolls to the last row once the requests stop coming for a moment, so a burst of new
+        /// rows scrolls once.
+        /// </summary>
+        public void ScrollToEnd()
+        {
+            if (_scrollPender == null)
+            {
+                _scrollPender = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
+                _scrollPender.Tick += (sender, e) =>
+                {
+                    _scrollPender.Stop();
+                    if (logDataGrid.Items.Count > 0)
+                        logDataGrid.ScrollIntoView(logDataGrid.Items[logDataGrid.Items.Count - 1]);
+                };
+            }
+
+            _scrollPender.Stop();
+            _scrollPender.Start();
+        }
     }
 }

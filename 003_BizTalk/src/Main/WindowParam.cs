@@ -26,5 +26,15 @@ namespace BizTalk.Main
         /// </summary>
         private Rect _rectRestoredWindow;
         private WindowViewModelParam _windowViewModelParam;
+
+        public string WindowId { get => _windowId; set => _windowId = value; }
+        public Window Owner { get => _invocationSource; set => _invocationSource = value; }
+        public WindowType WindowType { get => _windowType; set => _windowType = value; }
+        public Action<object, bool> ContinueWithClose { get => _continueWithClose; set => _continueWithClose = value; }
+        public object OptionalParam { get => _optionalParam; set => _optionalParam = value; }
+        public object OptionalParam_2 { get => _optionalParam_2; set => _optionalParam_2 = value; }
+        public long OptionalValueTypeParam { get => _optionalValueTypeParam; set => _optionalValueTypeParam = value; }
+        public Rect RectWndPosition { get => _rectRestoredWindow; set => _rectRestoredWindow = value; }
+        public WindowViewModelParam ViewModelParam { get => _windowViewModelParam; set => _windowViewModelParam = value; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Controls;
 
 namespace BizTalk.TalkDebug
@@ -9,5 +10,16 @@ namespace BizTalk.TalkDebug
         /// </summary>
         private readonly int _min;
         private readonly int _max;
+
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo)
+        {
+            if (!int.TryParse(value as string, NumberStyles.Integer, cultureInfo, out var number))
+                return new ValidationResult(false, "Enter a whole number.");
+
+            if (number < _min || number > _max)
+                return new ValidationResult(false, $"Enter a number from {_min} to {_max}.");
+
+            return ValidationResult.ValidResult;
+        }
     }
 }

@@ -13,5 +13,7 @@ namespace BizTalk.VersionInfo
         /// Parameters passed in when the window is opened.
         /// </summary>
         private WindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -1,4 +1,6 @@
-namespace BizTalk.Windows.Template
+using BizTalk.Windows.Template;
+
+namespace BizTalk.Helper.ScreenCapture
 {
     /// <summary>
     /// Base of the windows that lay a capture surface over the screen.

@@ -1,0 +1,23 @@
+// Stand-in for EpBase (an outside library that no registry serves): the contract of a collection
+// that a virtualizing list asks for more items while it has more to give.
+namespace EpBase
+{
+    public interface ISupportIncrementalLoading
+    {
+        bool HasMoreItems { get; }
+    }
+
+    /// <summary>
+    /// A running load whose outcome is a TResult.
+    /// </summary>
+    public class AsyncOperation<TResult>
+    {
+    }
+
+    /// <summary>
+    /// The outcome of one load of more items.
+    /// </summary>
+    public struct LoadMoreItemsResult
+    {
+    }
+}
