@@ -7,6 +7,29 @@ namespace BizTalk.Core.Profile.Context.User
     /// </summary>
     public interface IUserContext
     {
+        /// <summary>
+        /// The signed-in user.
+        /// </summary>
+        long UserId { get; }
+
+        /// <summary>
+        /// The workspace the user works in.
+        /// </summary>
+        long SpaceId { get; }
+
+        /// <summary>
+        /// The users as this signed-in user sees them.
+        /// </summary>
+        BizTalk.Core.Service.Interface.IUserModelProvider UserModelProvider { get; }
+    }
+
+    /// <summary>
+    /// Holds the context of the user who works in the program now; it changes when the program
+    /// signs in or switches users.
+    /// </summary>
+    public static class UserContext
+    {
+        public static IUserContext CurrentContext { get; set; }
     }
 }
 
@@ -44,6 +67,17 @@ namespace BizTalk.Core.Model.Entity.Interface
 
     public interface IUserEntity
     {
+        bool IsBot { get; }
+
+        /// <summary>
+        /// True for a bot that acts for the signed-in user; null when not known.
+        /// </summary>
+        bool? IsMyActionBot { get; }
+
+        /// <summary>
+        /// Whether a conversation can be opened with the user.
+        /// </summary>
+        bool IsChatable { get; }
     }
 }
 

@@ -24,6 +24,9 @@ using log4net;
 using EpBase.Extensions.Rx.Iterate.AsyncAwait;
 using EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator;
 using EpBase.Rx.Disposables;
+using System.Collections.ObjectModel;
+using System.Windows.Controls;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem
 {
@@ -57,6 +60,30 @@ namespace BizTalk.Main.Member.Collection.CollectionItem
         private ICommand _onShowProfileCommand = null;
         private ICommand _onMenuFavoriteCommand = null;
         private ICommand _onMenuShowDeptOnOrganizationCommand = null;
+        private ObservableCollection<object> _contextMenu;
+        #endregion
+
+        #region Properties
+
+        public ICommand OnItemDoubleClickedCommand => _onItemDoubleClickedCommand ?? (_onItemDoubleClickedCommand = new RelayCommand<Window>(OnItemDoubleClicked));
+
+        public ObservableCollection<object> ContextMenu => _contextMenu ?? (_contextMenu = new ObservableCollection<object>
+        {
+            new MenuItem { Header = "조직도에서 보기", Command = _onMenuShowDeptOnOrganizationCommand ?? (_onMenuShowDeptOnOrganizationCommand = new RelayCommand<Window>(OnItemDoubleClicked)) },
+        });
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Shows the department in the organization chart.
+        /// </summary>
+        protected virtual void OnItemDoubleClicked(Window sourceWindow)
+        {
+            Messenger.Default.Send(new ShowDepartmentMessage(SpaceId, DeptId, sourceWindow));
+        }
+
         #endregion
     }
 }

@@ -11,6 +11,7 @@ using System.Runtime.CompilerServices;
 using EpBase.Rx;
 using GalaSoft.MvvmLight.CommandWpf;
 using log4net;
+using System.Collections.Generic;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.Department
 {
@@ -66,6 +67,43 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department
         private readonly IUserContext _ownerUserContext;
 
         private Action<DeptVM> _handler_FullyLoaded;
+        #endregion
+
+        #region Properties
+
+        public long Id => _id;
+        public long DeptId => _id;
+        public long SpaceId => _spaceId;
+        public string DisplayName => _displayName;
+        public int? UserCount => _userCount;
+        public bool? IsFavorite => _deptModel?.IsFavorite;
+        public string AncestorDept => _ancestorDept;
+        public SpaceType SpaceType => _spaceType;
+
+        /// <summary>
+        /// Known once the department has fully loaded.
+        /// </summary>
+        public bool? HasChild => _isFullyLoaded ? _hasChild : (bool?)null;
+        public IEnumerable<ILinkedDepartmentEntity> Ancestors => _deptModel?.Ancestors;
+        public IDepartmentModel DeptModel => _deptModel;
+
+        public IDecoratable Decorator
+        {
+            get => _decorated;
+            set => _decorated = value;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The department row follows no streams of its own, so unloading it releases nothing.
+        /// </summary>
+        public void Virtualizing_Unload()
+        {
+        }
+
         #endregion
     }
 }

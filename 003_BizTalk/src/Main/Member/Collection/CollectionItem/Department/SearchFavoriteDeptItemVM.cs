@@ -47,5 +47,40 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department
         /// </summary>
         private Action<Window> _onItemDoubleClicked;
         #endregion
+
+        #region Properties
+
+        public IObservable<long> DepertmentID => _rxDeptId;
+        public DepartmentType ItemType => DepartmentType.Department;
+
+        public ITiaraInfo TiaraInfo
+        {
+            get => _tiaraInfo;
+            set => _tiaraInfo = value;
+        }
+
+        public IEnumerable<string> MatchedTitle => _matchedTitle;
+
+        #endregion
+
+        #region Methods
+
+        public void OverrideItemDoubleClickedCommand(Action<Window> command)
+        {
+            _onItemDoubleClicked = command;
+        }
+
+        /// <summary>
+        /// The search list's own action when it gave one, else the favourite row's.
+        /// </summary>
+        protected override void OnItemDoubleClicked(Window sourceWindow)
+        {
+            if (_onItemDoubleClicked != null)
+                _onItemDoubleClicked(sourceWindow);
+            else
+                base.OnItemDoubleClicked(sourceWindow);
+        }
+
+        #endregion
     }
 }

@@ -6,6 +6,8 @@ using BizTalk.Main.Member.Home.MemberGallery;
 using BizTalk.Util;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
+using System.Reactive.Linq;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -14,5 +16,12 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
     /// </summary>
     public class AdditionalDepartmentCountRuleCommon : IUserRxRule<int>
     {
+        /// <summary>
+        /// The departments beyond the main one.
+        /// </summary>
+        public IObservable<int> GetValueAsObservable(IRxUserModel user)
+        {
+            return user.RxDepartmentNames.Select(names => Math.Max(0, names.Count - 1));
+        }
     }
 }

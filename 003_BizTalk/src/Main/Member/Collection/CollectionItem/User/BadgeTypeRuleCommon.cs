@@ -1,6 +1,8 @@
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
+using System;
+using System.Reactive.Linq;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -12,6 +14,27 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         #region Fields
 
         private readonly IUserContext _userContext;
+
+        #endregion
+
+        #region Constructor
+
+        public BadgeTypeRuleCommon(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The signed-in user's own row gets the Me badge.
+        /// </summary>
+        public IObservable<UserBadgeType> GetValueAsObservable(IRxUserModel user)
+        {
+            return Observable.Return(user.Id == _userContext.UserId ? UserBadgeType.Me : UserBadgeType.None);
+        }
 
         #endregion
     }

@@ -18,5 +18,23 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         private readonly IObservable<long> _rxHostId;
 
         #endregion
+
+        #region Constructor
+
+        public BadgeTypeRuleFromChatMember(IObservable<long> rxHostId)
+        {
+            _rxHostId = rxHostId;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public IObservable<UserBadgeType> GetValueAsObservable(IRxUserModel user)
+        {
+            return _rxHostId.Select(hostId => hostId == user.Id ? UserBadgeType.Host : UserBadgeType.None);
+        }
+
+        #endregion
     }
 }

@@ -13,7 +13,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         /// <summary>
         /// Each call gives a new stream for that user.
         /// </summary>
-        IObservable<T> Define(IRxUserModel user);
+        IObservable<T> GetValueAsObservable(IRxUserModel user);
 
         #endregion
     }

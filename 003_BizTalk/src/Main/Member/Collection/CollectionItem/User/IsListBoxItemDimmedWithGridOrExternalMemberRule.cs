@@ -2,6 +2,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -14,6 +15,28 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
 
         private readonly bool _needDimmedForOtherSpaceMember = false;
         private readonly IUserContext _userContext;
+
+        #endregion
+
+        #region Constructor
+
+        public IsListBoxItemDimmedWithGridOrExternalMemberRule(IUserContext userContext, bool needDimmedForOtherSpaceMember)
+        {
+            _userContext = userContext;
+            _needDimmedForOtherSpaceMember = needDimmedForOtherSpaceMember;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Members of another workspace are dimmed when asked.
+        /// </summary>
+        public IObservable<bool> Define(IUserVM userVM, IRxUserModel user)
+        {
+            return user.RxSpaceId.Select(spaceId => _needDimmedForOtherSpaceMember && spaceId != _userContext.SpaceId);
+        }
 
         #endregion
     }

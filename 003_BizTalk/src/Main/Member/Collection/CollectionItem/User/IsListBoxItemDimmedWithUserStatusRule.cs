@@ -8,6 +8,7 @@ using BizTalk.Core.Profile.Context.User;
 using BizTalk.Util;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -19,6 +20,27 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         #region Fields
 
         private readonly IUserContext _userContext;
+
+        #endregion
+
+        #region Constructor
+
+        public IsListBoxItemDimmedWithUserStatusRule(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Deactivated and withdrawn users are dimmed.
+        /// </summary>
+        public IObservable<bool> Define(IUserVM userVM, IRxUserModel user)
+        {
+            return user.RxStatus.Select(status => status == UserStatus.Deactivated || status == UserStatus.Withdrawal);
+        }
 
         #endregion
     }

@@ -8,6 +8,8 @@ using BizTalk.Core.Profile.Context.User;
 using BizTalk.Util;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
+using System.Windows.Media.Imaging;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -18,6 +20,35 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
     {
         #region Fields
         private readonly IUserContext _userContext;
+        #endregion
+
+        #region Constructor
+
+        public ProfileImageRuleCommon(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public IObservable<ImageSource> GetValueAsObservable(IRxUserModel user)
+        {
+            return user.RxProfileImageUrl.Select(ToImageSource);
+        }
+
+        /// <summary>
+        /// Null for a user without an image, so the view shows its default one.
+        /// </summary>
+        internal static ImageSource ToImageSource(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return null;
+
+            return new BitmapImage(new Uri(url, UriKind.RelativeOrAbsolute));
+        }
+
         #endregion
     }
 }

@@ -7,6 +7,7 @@ using BizTalk.Core.Profile.Context.User;
 using BizTalk.Util;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -18,6 +19,24 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         #region Fields
 
         private readonly IUserContext _userContext;
+        #endregion
+
+        #region Constructor
+
+        public ProfileImageRuleForChatMember(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public IObservable<ImageSource> GetValueAsObservable(IRxUserModel user)
+        {
+            return user.RxProfileImageUrl.Select(ProfileImageRuleCommon.ToImageSource);
+        }
+
         #endregion
     }
 }

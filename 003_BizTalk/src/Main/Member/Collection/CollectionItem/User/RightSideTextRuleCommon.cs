@@ -12,6 +12,7 @@ using BizTalk.Core.Model.Entity.Interface.ChatMember;
 using EpBase;
 using System.Reactive.Linq;
 using System.Reactive;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -20,5 +21,12 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
     /// </summary>
     public class RightSideTextRuleCommon : IUserRxRule<string>
     {
+        /// <summary>
+        /// The user's status message.
+        /// </summary>
+        public IObservable<string> GetValueAsObservable(IRxUserModel user)
+        {
+            return user.RxStatusMessage;
+        }
     }
 }

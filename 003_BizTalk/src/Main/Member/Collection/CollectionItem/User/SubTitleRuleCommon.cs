@@ -11,6 +11,7 @@ using BizTalk.MVVM.GraphVM;
 using BizTalk.Util;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -22,6 +23,27 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         #region Fields
 
         private readonly IUserContext _userContext;
+
+        #endregion
+
+        #region Constructor
+
+        public SubTitleRuleCommon(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The user's main department; the others are counted by AdditionalDepartmentCountRuleCommon.
+        /// </summary>
+        public IObservable<string> GetValueAsObservable(IRxUserModel user)
+        {
+            return user.RxDepartmentNames.Select(names => names.Count > 0 ? names[0] : string.Empty);
+        }
 
         #endregion
     }

@@ -3,6 +3,8 @@ using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
 using EpBase.Extensions.Rx;
 using EpBase.Rx;
+using System;
+using System.Reactive.Linq;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -23,6 +25,19 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         {
 
         }
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The main department, shown only on the user's own row.
+        /// </summary>
+        public IObservable<string> GetValueAsObservable(IRxUserModel user)
+        {
+            return Observable.CombineLatest(user.RxUserSetting.Value, user.RxDepartmentNames,
+                (userSetting, names) => userSetting.VisibleState == UserInfoVisibleState.MySelf && names.Count > 0 ? names[0] : string.Empty);
+        }
+
         #endregion
     }
 }

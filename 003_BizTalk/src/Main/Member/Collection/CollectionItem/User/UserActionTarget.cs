@@ -26,6 +26,8 @@ using GalaSoft.MvvmLight.Messaging;
 using BizTalk.Core.Event.EventArgs.Authentication;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Util.Log.Tiara;
+using System;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -44,6 +46,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
 
         #endregion
 
+        protected UserActionTarget()
+        {
+            _log = LogManager.GetLogger(GetType());
+        }
+
         #pragma warning disable
 
         #region Methods
@@ -54,6 +61,49 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         /// </summary>
         protected abstract bool Do(UserInputInfo userActionInfo, IInteractiveUserVM interactiveUserVM);
         #endregion
+
+        /// <summary>
+        /// Whether the action may run for the row; any row, unless a subclass narrows it.
+        /// </summary>
+        protected virtual bool GetCanExecute(IInteractiveUserVM userVM)
+        {
+            return true;
+        }
+
+        public bool CanExecute(IInteractiveUserVM userVM)
+        {
+            return GetCanExecute(userVM);
+        }
+
+        /// <summary>
+        /// The command stays on for every user; whether the action runs for a row is decided by
+        /// GetCanExecute when it is executed.
+        /// </summary>
+        public IObservable<bool> ObservableCanExecute(IRxUserModel userModel)
+        {
+            return Observable.Return(true);
+        }
+
+        public void Execute(UserInputInfo userInputInfo, IInteractiveUserVM user)
+        {
+            if (!GetCanExecute(user))
+            {
+                _log.Debug($"{GetType().Name} is not available for user {user.Id}");
+                return;
+            }
+
+            if (!Do(userInputInfo, user))
+                _log.Debug($"{GetType().Name} did not handle the input for user {user.Id}");
+        }
+
+        /// <summary>
+        /// Asks the window that opens conversations for the conversation with the row's user.
+        /// </summary>
+        protected bool OpenConversation(UserInputInfo userInputInfo, IInteractiveUserVM userVM)
+        {
+            Messenger.Default.Send(new OpenConversationMessage(userVM.UserContext, userVM.Id, userInputInfo.SourceWindow));
+            return true;
+        }
 
         #endregion
 

@@ -3,6 +3,9 @@ using System.Windows.Media;
 using BizTalk.Connectivity.Util.Service;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
+using System;
+using System.Reactive.Linq;
+using BizTalk.Main.Member.Collection.CollectionItem.User.RxRule;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -26,5 +29,86 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         private long _profileImageSideLength;
         private IUserRxRule<string> _toolTip;
         #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Starts with the common rules of the lists, in the context of the current user; a list
+        /// kind replaces those it decides otherwise.
+        /// </summary>
+        public UserVMPolicyPrototype()
+        {
+            var userContext = UserContext.CurrentContext;
+            _profileImageRule = new ProfileImageRuleCommon(userContext);
+            _isListBoxItemDimmedRule = new IsListBoxItemDimmedWithUserStatusRule(userContext);
+            _additionalDepartmentCountRule = new AdditionalDepartmentCountRuleCommon();
+            _titleRule = new DefineRxRule<string>(user => user.RxDisplayName);
+            _subTitleRule = new SubTitleRuleCommon(userContext);
+            _rightSideTextRule = new RightSideTextRuleCommon();
+            _badgeTypeRule = new BadgeTypeRuleCommon(userContext);
+            _visibleRule = new VacationIconVisibilityRuleCommon();
+        }
+
+        #endregion
+
+        #region Properties
+
+        public IUserRxRule<ImageSource> ProfileImageRule { get => _profileImageRule; set => _profileImageRule = value; }
+
+        /// <summary>
+        /// The list's dim rule, together with UserDimRegisterRule when one is set: a row is dimmed
+        /// when either says so.
+        /// </summary>
+        public IUserVmRxRule<bool> IsListBoxItemDimmedRule
+        {
+            get => UserDimRegisterRule == null ? _isListBoxItemDimmedRule : new DimmedWithRegisteredRule(_isListBoxItemDimmedRule, UserDimRegisterRule);
+            set => _isListBoxItemDimmedRule = value;
+        }
+
+        public IUserRxRule<int> AdditionalDepartmentCountRule { get => _additionalDepartmentCountRule; set => _additionalDepartmentCountRule = value; }
+        public IUserRxRule<string> TitleRule { get => _titleRule; set => _titleRule = value; }
+        public IUserRxRule<string> SubTitleRule { get => _subTitleRule; set => _subTitleRule = value; }
+        public IUserRxRule<string> RightSideTextRule { get => _rightSideTextRule; set => _rightSideTextRule = value; }
+        public IUserRxRule<string> DescriptionRule { get => _descriptionRule; set => _descriptionRule = value; }
+        public IUserRxRule<UserBadgeType> BadgeTypeRule { get => _badgeTypeRule; set => _badgeTypeRule = value; }
+        public IUserRxRule<Visibility> VacationIconVisibilityRule { get => _visibleRule; set => _visibleRule = value; }
+        public IUserRxRule<bool> UseDimmedFilterRule { get => _useDimmedFilterRule; set => _useDimmedFilterRule = value; }
+        public long ProfileImageSideLength { get => _profileImageSideLength; set => _profileImageSideLength = value; }
+        public IUserRxRule<string> ToolTip { get => _toolTip; set => _toolTip = value; }
+
+        /// <summary>
+        /// For rows that show a favourite button.
+        /// </summary>
+        public IUserRxRule<Visibility> FavoriteButtonVisibilityRule { get; set; }
+
+        /// <summary>
+        /// For rows that show the working hours.
+        /// </summary>
+        public IUserRxRule<string> WorkTimeTextRule { get; set; }
+
+        /// <summary>
+        /// A dim rule of the list kind added to IsListBoxItemDimmedRule.
+        /// </summary>
+        public IUserRxRule<bool> UserDimRegisterRule { get; set; }
+
+        #endregion
+
+        private sealed class DimmedWithRegisteredRule : IUserVmRxRule<bool>
+        {
+            private readonly IUserVmRxRule<bool> _dimmedRule;
+            private readonly IUserRxRule<bool> _registeredRule;
+
+            public DimmedWithRegisteredRule(IUserVmRxRule<bool> dimmedRule, IUserRxRule<bool> registeredRule)
+            {
+                _dimmedRule = dimmedRule;
+                _registeredRule = registeredRule;
+            }
+
+            public IObservable<bool> Define(IUserVM userVM, IRxUserModel user)
+            {
+                var registered = _registeredRule.GetValueAsObservable(user);
+                return _dimmedRule == null ? registered : Observable.CombineLatest(_dimmedRule.Define(userVM, user), registered, (isDimmed, isRegistered) => isDimmed || isRegistered);
+            }
+        }
     }
 }

@@ -23,5 +23,29 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department.Action
         private readonly Action<UserInputInfo, IDeptVM> _execute;
 
         #endregion
+
+        #region Constructor
+
+        public GeneralDeptAction(IObservable<bool> observableCanExecute, Action<UserInputInfo, IDeptVM> execute)
+        {
+            _observableCanExecute = observableCanExecute;
+            _execute = execute;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public IObservable<bool> ObservableCanExecute(IDepartmentModel userModel)
+        {
+            return _observableCanExecute;
+        }
+
+        public void Execute(UserInputInfo userInputInfo, IDeptVM deptVM)
+        {
+            _execute(userInputInfo, deptVM);
+        }
+
+        #endregion
     }
 }

@@ -15,6 +15,7 @@ using BizTalk.Core.Network.Request.Errors;
 using BizTalk.Main.Member.Collection.CollectionItem.Department.Interface;
 using EpBase.Disposables;
 using EpBase.Extensions.Rx;
+using System.Collections.Generic;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.Department.Decorator
 {
@@ -48,6 +49,56 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department.Decorator
         /// none.
         /// </summary>
         protected readonly CompositeDisposable _disposablesVirtualizingUnload = new CompositeDisposable();
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Wraps the view model, which points back at this decorator; its changes are told as
+        /// this decorator's.
+        /// </summary>
+        public DeptVMDecorator(IDeptVM baseVM)
+        {
+            _baseVM = baseVM;
+            _baseVM.Decorator = this;
+            _baseVM.PropertyChanged += (sender, e) => RaisePropertyChanged(e.PropertyName);
+        }
+
+        #endregion
+
+        #region Properties
+
+        public IDeptVM BaseVM => _baseVM;
+
+        public IDecoratable Decorator
+        {
+            get => _decorator;
+            set => _decorator = value;
+        }
+
+        public long Id => _baseVM.Id;
+        public long DeptId => _baseVM.DeptId;
+        public long SpaceId => _baseVM.SpaceId;
+        public string DisplayName => _baseVM.DisplayName;
+        public int? UserCount => _baseVM.UserCount;
+        public bool? IsFavorite => _baseVM.IsFavorite;
+        public string AncestorDept => _baseVM.AncestorDept;
+        public SpaceType SpaceType => _baseVM.SpaceType;
+        public bool? HasChild => _baseVM.HasChild;
+        public IEnumerable<ILinkedDepartmentEntity> Ancestors => _baseVM.Ancestors;
+        public IDepartmentModel DeptModel => _baseVM.DeptModel;
+
+        #endregion
+
+        #region Methods
+
+        public void Virtualizing_Unload()
+        {
+            _isVirtualizingLoad = false;
+            _disposablesVirtualizingUnload.Clear();
+            _baseVM.Virtualizing_Unload();
+        }
 
         #endregion
     }

@@ -5,7 +5,6 @@ using BizTalk.Main.Member.Collection.CollectionItem.Department.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
 using BizTalk.Main.Member.Home.MemberGallery;
-using BizTalk.Main.Window.WindowElement;
 using BizTalk.Util;
 using EpBase.Rx;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -30,6 +29,32 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department.Decorator
         private bool _isListBoxItemDimmed = false;
 
         private RxCommand<Window> _onItemSpaceKeyPressedCommand = null;
+        #endregion
+
+        #region Constructor
+
+        public SelectableDeptVMDecorator(IDeptVM baseVM, IDeptInputHandler singleClickedInputHandler, bool isAlreadySelected) : base(baseVM)
+        {
+            _singleClickedInputHandler = singleClickedInputHandler;
+            _isAlreadySelected = isAlreadySelected;
+            _isSelected = isAlreadySelected;
+            _isListBoxItemDimmed = isAlreadySelected;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public bool IsAlreadySelected => _isAlreadySelected;
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => Set(ref _isSelected, value);
+        }
+
+        public bool IsListBoxItemDimmed => _isListBoxItemDimmed;
+
         #endregion
     }
 }

@@ -12,5 +12,23 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
         private readonly Func<long, IInteractiveUserVM> _factoryDelegate;
 
         #endregion
+
+        #region Constructor
+
+        public DelegateInteractiveUserVMFactory(Func<long, IInteractiveUserVM> factoryDelegate)
+        {
+            _factoryDelegate = factoryDelegate;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public IInteractiveUserVM Create(long userId)
+        {
+            return _factoryDelegate(userId);
+        }
+
+        #endregion
     }
 }

@@ -30,5 +30,15 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
         private IInteractiveUserVMHandler _interactiveUserVMHandler = new InteractiveUserVMHandlerBuilder()
             .SetUserInputHandlerRules()
             .Build();
+
+        public InteractiveUserVMFactory(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        public IInteractiveUserVM Create(long userId)
+        {
+            return new InteractiveUserVM(_userContext, userId, _userVMPolicy, _interactiveUserVMHandler);
+        }
     }
 }

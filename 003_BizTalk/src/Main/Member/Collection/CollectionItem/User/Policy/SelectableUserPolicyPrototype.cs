@@ -11,5 +11,9 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Policy
         /// policy replaces it.
         /// </summary>
         private IUserRxRule<DataTemplate> _selectButtonDataTemplate = new DefineRxRule<DataTemplate>(m => Observable.Return<DataTemplate>(null));
+
+        public IUserRxRule<DataTemplate> SelectButtonDataTemplate { get => _selectButtonDataTemplate; set => _selectButtonDataTemplate = value; }
+
+        public IUserRxRule<DataTemplate> SelectButtonDataTemplateRule => _selectButtonDataTemplate;
     }
 }

@@ -12,5 +12,15 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
         /// lambdas.
         /// </summary>
         private readonly Func<IRxUserModel, IObservable<T>> _func;
+
+        public DefineRxRule(Func<IRxUserModel, IObservable<T>> func)
+        {
+            _func = func;
+        }
+
+        public IObservable<T> GetValueAsObservable(IRxUserModel user)
+        {
+            return _func(user);
+        }
     }
 }

@@ -1,4 +1,6 @@
 using BizTalk.Core.Model.Interface;
+using System;
+using System.Reactive.Linq;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
 {
@@ -8,5 +10,15 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
         /// Holds a fixed length for every user.
         /// </summary>
         private readonly long _length;
+
+        public LengthRuleCommon(long length)
+        {
+            _length = length;
+        }
+
+        public IObservable<long> GetValueAsObservable(IRxUserModel user)
+        {
+            return Observable.Return(_length);
+        }
     }
 }

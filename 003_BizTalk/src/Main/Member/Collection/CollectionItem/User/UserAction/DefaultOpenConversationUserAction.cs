@@ -1,5 +1,6 @@
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.EnumType;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
 {
@@ -24,6 +25,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
             var canExecute = isNotReentrant && isChatable && !isDimmed;
 
             return canExecute;
+        }
+
+        protected override bool Do(UserInputInfo userActionInfo, IInteractiveUserVM interactiveUserVM)
+        {
+            return OpenConversation(userActionInfo, interactiveUserVM);
         }
     }
 }

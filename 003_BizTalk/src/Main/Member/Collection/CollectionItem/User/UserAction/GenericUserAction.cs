@@ -14,5 +14,21 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
     {
         private readonly Action<UserInputInfo, IInteractiveUserVM> _executeDelegate;
         private readonly IObservable<bool> _observableCanExecute;
+
+        public GenericUserAction(Action<UserInputInfo, IInteractiveUserVM> executeDelegate, IObservable<bool> observableCanExecute)
+        {
+            _executeDelegate = executeDelegate;
+            _observableCanExecute = observableCanExecute;
+        }
+
+        public IObservable<bool> ObservableCanExecute(IRxUserModel userModel)
+        {
+            return _observableCanExecute;
+        }
+
+        public void Execute(UserInputInfo userInputInfo, IInteractiveUserVM user)
+        {
+            _executeDelegate(userInputInfo, user);
+        }
     }
 }

@@ -14,5 +14,21 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
     {
         private readonly Action<UserInputInfo, IInteractiveUserVM> _executeDelegate;
         private readonly IUserRxRule<bool> _canExecuteRule;
+
+        public GenericUserActionWithCanExecuteRule(Action<UserInputInfo, IInteractiveUserVM> executeDelegate, IUserRxRule<bool> canExecuteRule)
+        {
+            _executeDelegate = executeDelegate;
+            _canExecuteRule = canExecuteRule;
+        }
+
+        public IObservable<bool> ObservableCanExecute(IRxUserModel userModel)
+        {
+            return _canExecuteRule.GetValueAsObservable(userModel);
+        }
+
+        public void Execute(UserInputInfo userInputInfo, IInteractiveUserVM user)
+        {
+            _executeDelegate(userInputInfo, user);
+        }
     }
 }

@@ -3,6 +3,8 @@ using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel;
 using BizTalk.Main.Member.Profile.View;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
 {
@@ -11,5 +13,24 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
     public sealed class OpenProfileExceptDimmedUserAction : UserActionTarget
     {
         private readonly IUserContext _userContext;
+
+        public OpenProfileExceptDimmedUserAction()
+        {
+            _userContext = UserContext.CurrentContext;
+        }
+
+        protected override bool GetCanExecute(IInteractiveUserVM userVM)
+        {
+            return !userVM.IsListBoxItemDimmed;
+        }
+
+        /// <summary>
+        /// Asks the window that shows profiles for the profile of the row's user.
+        /// </summary>
+        protected override bool Do(UserInputInfo userActionInfo, IInteractiveUserVM interactiveUserVM)
+        {
+            Messenger.Default.Send(new OpenProfileMessage(_userContext, interactiveUserVM.Id, userActionInfo.SourceWindow));
+            return true;
+        }
     }
 }

@@ -9,6 +9,18 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interfac
     {
         private readonly Window _sourceWindow;
         private readonly UserInputType _userInputType;
+
+        public UserInputInfo(Window sourceWindow, UserInputType userInputType)
+        {
+            _sourceWindow = sourceWindow;
+            _userInputType = userInputType;
+        }
+
+        /// <summary>
+        /// The window where the input happened; null when it is not known.
+        /// </summary>
+        public Window SourceWindow => _sourceWindow;
+        public UserInputType UserInputType => _userInputType;
     }
 
     public enum UserInputType

@@ -25,5 +25,21 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Tiara
         private Enum _action;
         private Enum _page;
         private Dictionary<string, string> _customProps;
+
+        public InteractiveUserVMTiaraLog(Enum page, Enum action, Dictionary<string, string> customProps = null)
+        {
+            _page = page;
+            _action = action;
+            _customProps = customProps;
+        }
+
+        public Enum Page => _page;
+        public Enum Action => _action;
+
+        public Dictionary<string, string> CustomProps
+        {
+            get => _customProps;
+            set => _customProps = value;
+        }
     }
 }

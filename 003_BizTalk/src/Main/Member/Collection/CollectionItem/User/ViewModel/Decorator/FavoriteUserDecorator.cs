@@ -16,6 +16,7 @@ using BizTalk.Main.Member.Profile.RequestSource.Interface;
 using BizTalk.Main.Member.Profile.ViewModel.Profile.Building;
 using EpBase.Rx;
 using GalaSoft.MvvmLight;
+using System;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
 {
@@ -34,5 +35,39 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
         /// </summary>
         private Visibility _favoriteButtonVisibility = Visibility.Collapsed;
         private ICommand _onItemFavoriteClickedCommand;
+
+        public FavoriteUserDecorator(IInteractiveUserVM baseVM, IUserInputHandler onItemFavoriteClickedHandler, IUserRxRule<Visibility> favoriteButtonVisibilityRule) : base(baseVM)
+        {
+            _onItemFavoriteClickedHandler = onItemFavoriteClickedHandler;
+            _favoriteButtonVisibilityRule = favoriteButtonVisibilityRule;
+        }
+
+        public Visibility FavoriteButtonVisibility
+        {
+            get
+            {
+                if (!_favoriteButtonVisibilityLoaded)
+                {
+                    _favoriteButtonVisibilityLoaded = true;
+                    _isVirtualizingLoad = true;
+                    _favoriteButtonVisibilityRule.GetValueAsObservable(UserModel)
+                        .Subscribe(visibility => Set(ref _favoriteButtonVisibility, visibility, nameof(FavoriteButtonVisibility)))
+                        .AddTo(_disposablesVirtualizingUnload);
+                }
+                return _favoriteButtonVisibility;
+            }
+        }
+
+        public ICommand OnItemFavoriteClickedCommand => _onItemFavoriteClickedCommand ?? (_onItemFavoriteClickedCommand = new RxCommand<Window>(_onItemFavoriteClickedHandler.ObservableCanExecute(UserModel),
+            window => _onItemFavoriteClickedHandler.Execute(new UserInputInfo(window, UserInputType.Mouse), this)));
+
+        /// <summary>
+        /// The rule is followed again when the row is shown again.
+        /// </summary>
+        public override void Virtualizing_Unload()
+        {
+            base.Virtualizing_Unload();
+            _favoriteButtonVisibilityLoaded = false;
+        }
     }
 }

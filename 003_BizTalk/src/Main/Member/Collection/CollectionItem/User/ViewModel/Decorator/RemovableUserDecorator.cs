@@ -27,5 +27,13 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
         /// Built from _itemRemoveButtonClickedHandler on first use.
         /// </summary>
         private ICommand _onItemRemoveButtonClickedCommand;
+
+        public RemovableUserDecorator(IInteractiveUserVM baseVM, IUserInputHandler itemRemoveButtonClickedHandler) : base(baseVM)
+        {
+            _itemRemoveButtonClickedHandler = itemRemoveButtonClickedHandler;
+        }
+
+        public ICommand OnItemRemoveButtonClickedCommand => _onItemRemoveButtonClickedCommand ?? (_onItemRemoveButtonClickedCommand = new RxCommand<Window>(_itemRemoveButtonClickedHandler.ObservableCanExecute(UserModel),
+            window => _itemRemoveButtonClickedHandler.Execute(new UserInputInfo(window, UserInputType.Mouse), this)));
     }
 }

@@ -15,6 +15,8 @@ using BizTalk.Main.Member.Profile.ViewModel.Profile.Building;
 using EpBase.Rx;
 using GalaSoft.MvvmLight;
 using static EpBase.Rx.RxHelper;
+using System;
+using System.Windows.Input;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
 {
@@ -34,5 +36,44 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
         private bool _isSelectButtonDataTemplateLoaded = false;
         private DataTemplate _selectButtonDataTemplate;
         private RxCommand<Window> _onItemSpaceKeyPressedCommand;
+
+        public SelectableUserDecorator(IInteractiveUserVM baseVM, ISelectableUserPolicy policy, bool isAlreadySelected) : base(baseVM)
+        {
+            _policy = policy;
+            _isAlreadySelected = isAlreadySelected;
+            _isSelected = isAlreadySelected;
+        }
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => Set(ref _isSelected, value);
+        }
+
+        public bool IsAlreadySelected => _isAlreadySelected;
+
+        public DataTemplate SelectButtonDataTemplate
+        {
+            get
+            {
+                if (!_isSelectButtonDataTemplateLoaded && _policy.SelectButtonDataTemplateRule != null)
+                {
+                    _isSelectButtonDataTemplateLoaded = true;
+                    _policy.SelectButtonDataTemplateRule.GetValueAsObservable(UserModel)
+                        .Subscribe(template => Set(ref _selectButtonDataTemplate, template, nameof(SelectButtonDataTemplate)))
+                        .AddTo(_disposablesVirtualizingUnload);
+                }
+                return _selectButtonDataTemplate;
+            }
+        }
+
+        /// <summary>
+        /// The space key picks or drops the row; a row already in the selection stays picked.
+        /// </summary>
+        public override ICommand OnItemSpaceKeyPressedCommand => _onItemSpaceKeyPressedCommand ?? (_onItemSpaceKeyPressedCommand = new RxCommand<Window>(window =>
+        {
+            if (!_isAlreadySelected)
+                IsSelected = !IsSelected;
+        }));
     }
 }

@@ -23,5 +23,14 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
         /// </summary>
         private bool _isDone;
         private TaskStatus _taskStatus;
+
+        public TaskUserDecorator(IInteractiveUserVM baseVM, bool isDone, TaskStatus taskStatus) : base(baseVM)
+        {
+            _isDone = isDone;
+            _taskStatus = taskStatus;
+        }
+
+        public bool IsDone => _isDone;
+        public TaskStatus TaskStatus => _taskStatus;
     }
 }

@@ -1,0 +1,9 @@
+namespace BizTalk.Main.Tasks.Model
+{
+    /// <summary>
+    /// One task of the task list.
+    /// </summary>
+    public class TaskItemModel
+    {
+    }
+}
