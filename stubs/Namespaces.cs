@@ -6,8 +6,15 @@ namespace EmoticonOverlay { }
 namespace EpApp.Windows.LogService { }
 namespace EpBase.Capistream.Extension { }
 namespace EpBase.Dependencies { }
+namespace EpBase.Disposables { }
 namespace EpBase.Extensions { }
+namespace EpBase.Extensions.Reflect { }
+namespace EpBase.Extensions.Rx { }
+namespace EpBase.Extensions.Rx.Iterate.AsyncAwait { }
+namespace EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator { }
 namespace EpBase.Resources { }
+namespace EpBase.Rx.Combine { }
+namespace EpBase.Rx.Disposables { }
 namespace EpBase.Rx.Web { }
 namespace EpBase.Statics.API { }
 namespace EpBase.Util.Discoveries { }
@@ -28,4 +35,11 @@ namespace EpWpfBase.Statics { }
 namespace Microsoft.Practices.ServiceLocation { }
 namespace Microsoft.Xaml.Behaviors { }
 namespace Microsoft.Xaml.Behaviors.Core { }
+namespace ObnenixCorp.QUILL.Common.Types { }
+namespace Peltevio.QuillSDK.QuillManager { }
+namespace Tiara.Proto.Configuration { }
+namespace Tiara.Proto.Data { }
+namespace Tiara.Proto.Location { }
+namespace Tiara.Proto.Setting { }
+namespace Tiara.Proto.User { }
 namespace Vit.UI.Controls.VirtualizedUIGenerator { }
