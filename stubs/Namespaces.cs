@@ -1,5 +1,6 @@
 // Namespaces of outside libraries that BizTalk's files import and use nothing from yet; compiled
 // into BizTalk so that those imports resolve.
+namespace Colormixed { }
 namespace CyvaRa.D2DCLI { }
 namespace CyvaRa.WPF { }
 namespace EmoticonOverlay { }
@@ -32,6 +33,7 @@ namespace EpWpfBase.Mvvm.Behavior { }
 namespace EpWpfBase.Mvvm.Command { }
 namespace EpWpfBase.Rx.Extensions { }
 namespace EpWpfBase.Statics { }
+namespace Hotkeyer { }
 namespace Microsoft.Practices.ServiceLocation { }
 namespace Microsoft.Xaml.Behaviors { }
 namespace Microsoft.Xaml.Behaviors.Core { }

@@ -11,6 +11,12 @@ namespace BizTalk.Common.Setting.Context.UserSetting { }
 namespace BizTalk.Common.Setting.Interface { }
 namespace BizTalk.Connectivity.Util { }
 namespace BizTalk.Connectivity.Util.Service { }
+namespace BizTalk.Core.Config { }
+namespace BizTalk.Core.Data.Config { }
+namespace BizTalk.Core.Data.Config.App { }
+namespace BizTalk.Core.Data.Config.UserAttributeConverter { }
+namespace BizTalk.Core.Data.Member.User { }
+namespace BizTalk.Core.Data.Message { }
 namespace BizTalk.Core.DataModel.Adapter.User { }
 namespace BizTalk.Core.DataModel.Support { }
 namespace BizTalk.Core.DataModel.Util { }
@@ -25,7 +31,9 @@ namespace BizTalk.Core.Logger { }
 namespace BizTalk.Core.Logic { }
 namespace BizTalk.Core.Model.Adapter.Common_BizTalk { }
 namespace BizTalk.Core.Model.Constants { }
+namespace BizTalk.Core.Model.Entity.Admin { }
 namespace BizTalk.Core.Model.Entity.Interface.ChatMember { }
+namespace BizTalk.Core.Model.Entity.Setting { }
 namespace BizTalk.Core.Model.Util { }
 namespace BizTalk.Core.Network.Request { }
 namespace BizTalk.Core.Profile.Context.Space { }
@@ -55,6 +63,7 @@ namespace BizTalk.Core.Util.General { }
 namespace BizTalk.Core.Util.Log { }
 namespace BizTalk.CrashReport.Interface { }
 namespace BizTalk.CustomControls.Controls { }
+namespace BizTalk.Data.File { }
 namespace BizTalk.DataAcceccLayer.ExternalWeb.Operation { }
 namespace BizTalk.Drive { }
 namespace BizTalk.Drive.Tiara.ClientLog { }
@@ -67,9 +76,16 @@ namespace BizTalk.ForwardWaveEngine.Add_inAutomation.Win32 { }
 namespace BizTalk.FunctionHook { }
 namespace BizTalk.FunctionHook.WinAPI { }
 namespace BizTalk.Helper { }
+namespace BizTalk.Helper.Audio { }
+namespace BizTalk.Helper.Hotkey { }
 namespace BizTalk.Logic { }
 namespace BizTalk.Main { }
+namespace BizTalk.Main.BizTalkControl.Packets.Organization.Basic { }
 namespace BizTalk.Main.BotStore.Model.BizInfoWebModel { }
+namespace BizTalk.Main.Common { }
+namespace BizTalk.Main.Conversation.Base { }
+namespace BizTalk.Main.Conversation.Preview { }
+namespace BizTalk.Main.Login { }
 namespace BizTalk.Main.Member.Chat.ChatRoom.View { }
 namespace BizTalk.Main.Member.Chat.ChatRoom.ViewModel.RegistedChatRoom { }
 namespace BizTalk.Main.Member.Collection.CollectionItem.Department.Query { }
@@ -92,6 +108,7 @@ namespace BizTalk.Main.Util { }
 namespace BizTalk.Main.Util.Controller.Tiara { }
 namespace BizTalk.Main.ViewModel { }
 namespace BizTalk.Models.ViewModel.Conversation.MessageCreator { }
+namespace BizTalk.Modules { }
 namespace BizTalk.MVVM.GraphVM { }
 namespace BizTalk.Native.Windows.Update { }
 namespace BizTalk.Notifications { }
@@ -104,6 +121,7 @@ namespace BizTalk.Resources.Controls.Dimming { }
 namespace BizTalk.Resources.Controls.InkCanvases.Helper { }
 namespace BizTalk.Resources.Controls.Services { }
 namespace BizTalk.Resources.Controls.Toast.Controls.Converter { }
+namespace BizTalk.Resources.Controls.ToggleSwitch { }
 namespace BizTalk.Resources.Extensions { }
 namespace BizTalk.Resources.Internal { }
 namespace BizTalk.Resources.Messages { }
@@ -112,6 +130,8 @@ namespace BizTalk.Resources.ResourceProvider.Image.Interface { }
 namespace BizTalk.Resources.UIController { }
 namespace BizTalk.Reviewr.Chat.CreateThreadModal.ViewModel { }
 namespace BizTalk.Service.AccountService { }
+namespace BizTalk.Setting.App { }
+namespace BizTalk.Setting.SettingConversation.ConversationListThemeList { }
 namespace BizTalk.Settings { }
 namespace BizTalk.Share { }
 namespace BizTalk.Switch { }
@@ -129,4 +149,6 @@ namespace BizTalk.Util.Str { }
 namespace BizTalk.Utility { }
 namespace BizTalk.ViewModel { }
 namespace BizTalk.Views { }
+namespace BizTalk.Windows.Extension { }
 namespace BizTalk.Windows.Function.ProPlus { }
+namespace BizTalk.Windows.ViewModel { }

@@ -54,5 +54,25 @@ namespace BizTalk.Setting
 
         //About IDisposable
         private bool _disposed;
+
+        /// <summary>
+        /// Releases the page view models created so far.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            _settingGeneralVM?.Dispose();
+            _settingAccountVM?.Dispose();
+            _settingProfileVM?.Dispose();
+            _settingConversationVM?.Dispose();
+            _settingAlarmVM?.Dispose();
+            _settingSecurityVM?.Dispose();
+            _settingLabVM?.Dispose();
+            _settingAdvanceVM?.Dispose();
+            _settingUsageVM?.Dispose();
+        }
     }
 }

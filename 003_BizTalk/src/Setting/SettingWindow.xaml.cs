@@ -26,5 +26,7 @@ namespace BizTalk.Setting
         /// </summary>
         private SettingVM _settingVM;
         private IWindowParam _parameter;
+
+        public IWindowParam Param => _parameter;
     }
 }

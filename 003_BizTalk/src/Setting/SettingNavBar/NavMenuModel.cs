@@ -19,5 +19,12 @@ namespace BizTalk.Setting.SettingNavBar
         private ICommand _isCheckChangedCommand;
         private bool _isChecked;
         private SettingPage _menuPageType;
+
+        public string Header => _menuItem;
+
+        /// <summary>
+        /// Runs when the item is checked or unchecked.
+        /// </summary>
+        public ICommand MenuCommand => _isCheckChangedCommand;
     }
 }

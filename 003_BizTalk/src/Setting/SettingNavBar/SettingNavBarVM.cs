@@ -33,5 +33,7 @@ namespace BizTalk.Setting.SettingNavBar
         private IToastConfig _toastConfig;
         private ICommand _onNavBarSelectedCommand;
         #endregion
+
+        public IToastConfig ToastConfig => _toastConfig;
     }
 }

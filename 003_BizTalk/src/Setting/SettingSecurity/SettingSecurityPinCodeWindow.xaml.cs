@@ -13,5 +13,7 @@ namespace BizTalk.Setting.SettingSecurity
         /// Parameters passed to the PIN window.
         /// </summary>
         private IWindowParam _parameter;
+
+        public IWindowParam Param => _parameter;
     }
 }

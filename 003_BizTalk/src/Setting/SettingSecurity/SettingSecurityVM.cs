@@ -41,6 +41,8 @@ namespace BizTalk.Setting.SettingSecurity
         private IToastConfig _toastConfig;
         #endregion
 
+        public IToastConfig ToastConfig => _toastConfig;
+
         #region Command
         private ICommand _noFunctionCommand;
         private ICommand _lockModeSetPincodeCommand;

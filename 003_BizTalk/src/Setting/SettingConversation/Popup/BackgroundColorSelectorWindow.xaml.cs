@@ -15,5 +15,7 @@ namespace BizTalk.Setting.SettingConversation.Popup
         /// Parameters passed to the window.
         /// </summary>
         private WindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -32,5 +32,14 @@ namespace BizTalk.Setting.SettingLab.CollectionItem
         private ICommand _onRequestNavigateCommand;
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public string MenuText => _menuText;
+        public string MenuDescription => _menuDescription;
+        public string MenuFeedbackURL => _menuFeedbackURL;
+        public ICommand OnRequestNavigateCommand => _onRequestNavigateCommand;
+        public ICommand IsCheckChangedCommand => _isCheckChangedCommand;
+        public LabMenuItem MenuItem => _menuItem;
+        public bool IsCheck => _isCheck;
+        public bool IsEnabled => _isEnabled;
     }
 }

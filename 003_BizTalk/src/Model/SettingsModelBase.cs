@@ -1,0 +1,9 @@
+namespace BizTalk.Model
+{
+    /// <summary>
+    /// Base of the models that hold settings.
+    /// </summary>
+    public abstract class SettingsModelBase
+    {
+    }
+}
