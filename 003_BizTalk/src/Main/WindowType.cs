@@ -51,5 +51,8 @@ namespace BizTalk.Main
         ModelessSelectMember = 43,
         SelectMemberPicker = 44,
         ServiceCenterWindow = 45,
+        ToasterWindow = 46,
+        FeedDetailWindow = 47,
+        AIBotPageWindow = 48,
     }
 }

@@ -32,6 +32,11 @@ namespace BizTalk.Core.Model.Interface
         /// </summary>
         IObservable<string> RxProfileImageUrl { get; }
 
+        /// <summary>
+        /// The profile image to show; null when the user has none.
+        /// </summary>
+        IObservable<System.Windows.Media.ImageSource> RxProfileImageWpfSource { get; }
+
         IObservable<UserStatus> RxStatus { get; }
         IObservable<SpaceType> RxSpaceType { get; }
         IObservable<long> RxSpaceId { get; }

@@ -13,5 +13,10 @@ namespace BizTalk.Main.Conversation
         private long _regDt = default;
         private long _updatedDt = default;
         private long _revision = default;
+
+        public object Value { get => _textAccessory; set => Set(ref _textAccessory, value); }
+        public AccessoryType Type { get => _accessoryType; set => Set(ref _accessoryType, value); }
+        public long MessageId { get; set; }
+        public long ConversationId { get; set; }
     }
 }

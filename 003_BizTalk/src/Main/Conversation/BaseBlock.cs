@@ -9,5 +9,15 @@ namespace BizTalk.Main.Conversation
     {
         private BlockType _blockType = default;
         private long _structureId = default;
+
+        public BlockType BlockType { get => _blockType; set => Set(ref _blockType, value); }
+        public long MessageId { get => _structureId; set => Set(ref _structureId, value); }
+
+        /// <summary>
+        /// Blocks that hold streams or subscriptions release them here.
+        /// </summary>
+        public virtual void Cleanup()
+        {
+        }
     }
 }

@@ -92,5 +92,47 @@ namespace BizTalk.Main.Conversation
         private RelayCommand _onLinkScrapContextMenuOpenedCommand;
         private ICommand _onNotImplementedCommand;
         private ICommand _onClickUnreadReadAndTimeButtonCommand;
+
+        /// <summary>
+        /// Only a user's message can be a draft.
+        /// </summary>
+        public virtual bool IsDraftMessage => false;
+        public MessageBundleState MessageGroupState { get => _messageGroupState; set => Set(ref _messageGroupState, value); }
+        public string Sender => _sender;
+        public long SenderId => _rxUserModel_Sender?.Id ?? 0;
+        public IRxUserModel SenderRxUserModel => _rxUserModel_Sender;
+        public long MessageId => _msgId;
+        public long ConversationId => _conversationId;
+        /// <summary>
+        /// Only a message still being sent has a request id.
+        /// </summary>
+        public virtual string RequestId => null;
+        public string UnReadCount { get => _unreadCount; set => Set(ref _unreadCount, value); }
+        public long? SourceMessageId { get; protected set; }
+        public MessageDirection Direction => _messageDirection;
+        public MessageType Type => _messageType;
+        public DateTime TimeStamp => _timeStamp;
+        public ObservableCollection<IMessageBlock> Blocks => _blocks;
+        public ObservableDictionary<string, List<long>> Reactions => _reactions;
+        public bool NeedAnimation { get => _needAnimation; set => Set(ref _needAnimation, value); }
+        public MenuItemType MenuItemTypeMask => _messageMenuType;
+        public bool IsDecryptFailed => _isDecryptFailed;
+        public IToastConfig ToastConfig => _toastConfig;
+        public ObservableCollection<object> MessageMenuContextCollection => _messageMenuContextCollection;
+        public ICommand OnMessageContextMenuOpenedCommand => _onMessageContextMenuOpenedCommand;
+
+        /// <summary>
+        /// Ends the bubble's subscriptions and cleans up its blocks.
+        /// </summary>
+        public virtual void Cleanup()
+        {
+            _cdMessageMenuContext?.Dispose();
+            _compositeDisposable?.Dispose();
+            if (_blocks != null)
+            {
+                foreach (var block in _blocks)
+                    block.Cleanup();
+            }
+        }
     }
 }

@@ -21,5 +21,7 @@ namespace BizTalk.Main.Conversation
         private string _actionValue;
         private IActionEntity _actionEntity;
         private ICommand _command;
+
+        public bool IsEnable { get => _isEnable; set => Set(ref _isEnable, value); }
     }
 }

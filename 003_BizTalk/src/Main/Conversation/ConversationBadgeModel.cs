@@ -18,5 +18,24 @@ namespace BizTalk.Main.Conversation
         private ConversationBadgeType _badgeType;
         private bool disposedValue;
         private IConversationModel _conversationModel;
+
+        /// <summary>
+        /// Ends the badge's subscriptions.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposedValue)
+                return;
+
+            if (disposing)
+                _compositeDisposable?.Dispose();
+            disposedValue = true;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
+using System.Windows;
 using EpBase.Rx;
 
 namespace BizTalk.Main.Conversation
@@ -16,5 +18,51 @@ namespace BizTalk.Main.Conversation
         private readonly IConversationAttachFileValidator _attachFileValidator;
         private readonly IRxReadOnlyProperty<bool> _rxIsEnableDragDrop;
         private readonly Subject<List<string>> _subjectDragDropFiles;
+
+        public IObservable<List<string>> ObservableDragDropFileList => _subjectDragDropFiles;
+
+        public void OnPreviewDragOver(object sender, DragEventArgs e)
+        {
+            ShowDropEffect(e);
+        }
+
+        public void OnPreviewDragEnter(object sender, DragEventArgs e)
+        {
+            ShowDropEffect(e);
+        }
+
+        /// <summary>
+        /// Hands on the dropped files that pass validation; the validator names the others by
+        /// path or by file name.
+        /// </summary>
+        public void OnDragDrop(object sender, DragEventArgs e)
+        {
+            if (!CanDrop(e))
+                return;
+
+            e.Handled = true;
+            var files = ((string[])e.Data.GetData(DataFormats.FileDrop)).ToList();
+            var invalidFiles = _attachFileValidator.ValidateAttachmentFiles(files);
+            var acceptedFiles = files.Where(f => !invalidFiles.Contains(f) && !invalidFiles.Contains(System.IO.Path.GetFileName(f))).ToList();
+            if (acceptedFiles.Count > 0)
+                _subjectDragDropFiles.OnNext(acceptedFiles);
+        }
+
+        private bool CanDrop(DragEventArgs e)
+        {
+            return _rxIsEnableDragDrop.Value && e.Data.GetDataPresent(DataFormats.FileDrop);
+        }
+
+        private void ShowDropEffect(DragEventArgs e)
+        {
+            e.Effects = CanDrop(e) ? DragDropEffects.Copy : DragDropEffects.None;
+            e.Handled = true;
+        }
+
+        public void Dispose()
+        {
+            _compositeDisposable.Dispose();
+            _subjectDragDropFiles.Dispose();
+        }
     }
 }

@@ -7,7 +7,7 @@ using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls.Toast;
 using EpBase.Rx;
-using ZalvoVan.Api.Model;
+using ObnenixEmoticon.Api.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -136,5 +136,14 @@ namespace BizTalk.Main.Conversation
         private RxCommand<UIElement> _mentionPopupShiftEnterCommand = null;
         private RxCommand<UIElement> _mentionPopupTabCommand = null;
         private RxCommand _mentionPopupEscCommand = null;
+
+        /// <summary>
+        /// Queues the message and hands it on to be sent in order.
+        /// </summary>
+        public void DoSendMessage(string message)
+        {
+            _messageQueue.Enqueue(message);
+            _subjectMessageQueue.OnNext(message);
+        }
     }
 }

@@ -50,5 +50,13 @@ namespace BizTalk.Main.Conversation
         private RelayCommand<Tuple<Window, string>> _onProfilePicsClickCommand;
         private bool _canExecute_ProfileImageClickCommand;
         protected ICommand _onItemDoubleClickedCommand;
+
+        /// <summary>
+        /// Stops following the conversation while the row is not shown.
+        /// </summary>
+        public virtual void Virtualizing_Unload()
+        {
+            _compositeDisposable?.Clear();
+        }
     }
 }

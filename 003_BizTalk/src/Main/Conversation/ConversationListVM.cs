@@ -7,7 +7,10 @@ using BizTalk.Core.Model.Interface;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls.Toast;
 using BizTalk.Resources.Controls.Toast.ViewModel;
+using EpBase.Rx;
 using GalaSoft.MvvmLight.Command;
+using System.Linq;
+using System.Reactive.Linq;
 
 namespace BizTalk.Main.Conversation
 {
@@ -58,5 +61,30 @@ namespace BizTalk.Main.Conversation
         private RelayCommand _onNewConversationCommand;
         private ICommand _onShowMentionCommand;
         private ICommand _onReadAllConversationCommand;
+
+
+        /// <summary>
+        /// The conversations of the provider, each shown by a row.
+        /// </summary>
+        public ConversationListVM(IConversationModelProvider conversationModelProvider)
+        {
+            _conversationModelProvider = conversationModelProvider;
+            _conversationCollection = new ObservableCollection<ConversationItemVM>();
+        }
+
+        public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// Marks every conversation read; it can run while any message is unread.
+        /// </summary>
+        public ICommand ReadAllConversationCommand => _onReadAllConversationCommand ?? (_onReadAllConversationCommand = new RxCommand<object>(
+            _conversationModelProvider.RxTotalUnreadCount.Select(unreadCount => unreadCount > 0),
+            _ => ReadAllConversation()));
+
+        private void ReadAllConversation()
+        {
+            foreach (var conversation in _conversationModelProvider.Conversations.Where(c => c.RxUnreadCount.Value > 0))
+                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, conversation.Id);
+        }
     }
 }

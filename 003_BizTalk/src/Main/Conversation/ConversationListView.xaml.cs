@@ -13,6 +13,26 @@ namespace BizTalk.Main.Conversation
     {
         private readonly ILog _log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
+        public ConversationListView()
+        {
+            InitializeComponent();
+        }
+
+        #region IScrollContentControl
+
+        public void MainContent_ScrollTop()
+        {
+            if (ConversationListBox.Items.Count > 0)
+                ConversationListBox.ScrollIntoView(ConversationListBox.Items[0]);
+        }
+
+        public void MainContent_SetFocus()
+        {
+            ConversationListBox.Focus();
+        }
+
+        #endregion
+
         #region Events
 
         private void ButtonContextMenu_Opened(object sender, RoutedEventArgs e)

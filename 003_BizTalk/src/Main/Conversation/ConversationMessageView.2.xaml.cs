@@ -30,8 +30,8 @@ using EpBase.Rx;
 using EpWpfBase.Controls;
 using GalaSoft.MvvmLight.Command;
 
-using KakaoEmoticon.Api.Model;
-using KakaoEmoticon.Converter.EmoticonTotalConverter;
+using ObnenixEmoticon.Api.Model;
+using ObnenixEmoticon.Converter.EmoticonTotalConverter;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -102,6 +102,7 @@ namespace BizTalk.Main.Conversation
             _rxConversationModel = viewMessageDelegate.observableConversationModel.ToRxReadOnlyProperty(null);
             _rxConversationSettings = viewMessageDelegate.observableConversationSettings.ToRxReadOnlyProperty(ConversationSettings.Unknown);
             settings = GlobalApp.Client.Settings;
+            _viewModelNM = new ConversationMessageInteraction(_rxConversationModel, _subjectReplyMode);
 
             #endregion // Data from outside.
 
@@ -722,6 +723,273 @@ namespace BizTalk.Main.Conversation
         }
 
         #endregion Drag Drop
+
+
+        #region Message list
+
+        /// <summary>
+        /// Reaction given by a click on a message's face button, without the emoji popup.
+        /// </summary>
+        const string DefaultEmojiReaction = "like";
+        /// <summary>
+        /// Reaction that sends a message's emoticon again.
+        /// </summary>
+        const string ReEmotiTalkReaction = "re_emoticon";
+
+        readonly ConversationMessageInteraction _viewModelNM;
+        readonly ConversationMessageProcessor _conversationMassageProcessor = new ConversationMessageProcessor();
+        bool _isNeedToScrollBottom;
+        IMessageBubble _itemUnreadThreadView;
+        IMessageBubble _newMessagePreviewData;
+
+        public MessageListViewModel MessageListViewModel => _messageListViewModel;
+
+        /// <summary>
+        /// The newest message, shown under the list while it is out of sight; null while it shows.
+        /// </summary>
+        public IMessageBubble NewMessagePreviewData => _newMessagePreviewData;
+
+        /// <summary>
+        /// Replies the user starts from a message, for the input view.
+        /// </summary>
+        public IObservable<ReplyModeVM> ObservableReplyMode => _subjectReplyMode;
+
+        public bool IsNeedToScrollBottom { get => _isNeedToScrollBottom; set => _isNeedToScrollBottom = value; }
+        public IMessageBubble ItemUnreadThreadView => _itemUnreadThreadView;
+
+        /// <summary>
+        /// The view shows this view model from now on.
+        /// </summary>
+        internal void AttachView(ConversationMessageView view)
+        {
+            _messageView = view;
+        }
+
+        /// <summary>
+        /// A jump to a message that is not loaded reloads the list around it.
+        /// </summary>
+        void UiState_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName != nameof(ConversationUiState.LastJumpToMessageId))
+                return;
+
+            var jumpToMessageId = GlobalApp.UiState.Conversation.LastJumpToMessageId;
+            if (jumpToMessageId == _messageListViewModel.JumpToMessageId)
+                return;
+
+            var lastReadMessageId = _messageListViewModel._lastReadMessageIdOnConversationOpen;
+            _messageListViewModel = new MessageListViewModel(jumpToMessageId)
+            {
+                OwnerConversationModel = _rxConversationModel.Value,
+            };
+            _messageListViewModel._lastReadMessageIdOnConversationOpen = lastReadMessageId;
+            _itemUnreadThreadView = null;
+            NotifyPropertyChanged(nameof(MessageListViewModel));
+        }
+
+        /// <summary>
+        /// The list follows the conversation it shows, and the reactions the service confirms go to
+        /// their bubbles.
+        /// </summary>
+        void subscribeConversationModel()
+        {
+            Disposables.Add(_rxConversationModel.Subscribe(model =>
+            {
+                if (model == null)
+                    return;
+
+                _messageListViewModel.OwnerConversationModel = model;
+                TrySet_VisibleScrollBottomButton();
+            }));
+            Disposables.Add(GlobalApp.Signal.SubscribeEvent<ViewSignal.UpdateMessageReaction>(signal =>
+            {
+                var bubble = signal.Response.IsSuccess && signal.ConversationId == _rxConversationModel.Value?.Id
+                    ? _messageListViewModel.FirstOrDefault(b => b.MessageId == signal.MessageId)
+                    : null;
+                if (bubble?.Reactions == null)
+                    return;
+
+                if (!bubble.Reactions.TryGetValue(signal.Reaction, out List<long> userIds))
+                    userIds = new List<long>();
+                userIds = userIds.Where(id => id != signal.UserId).ToList();
+                if (signal.Add)
+                    userIds.Add(signal.UserId);
+
+                if (userIds.Count > 0)
+                    bubble.Reactions[signal.Reaction] = userIds;
+                else
+                    bubble.Reactions.Remove(signal.Reaction);
+                bubble.NeedAnimation = true;
+            }));
+        }
+
+        /// <summary>
+        /// The list is at its bottom and holds the conversation's newest message.
+        /// </summary>
+        bool isBottomMessage()
+        {
+            if (_scrollPosition != ConversationScrollState.Bottom)
+                return false;
+
+            var lastBubble = _messageListViewModel.LastOrDefault();
+            return lastBubble == null || lastBubble.MessageId >= (_rxConversationModel.Value?.MaxMessageId ?? 0);
+        }
+
+        void GoToNewMessage()
+        {
+            JumpTalk(_rxConversationModel.Value.MaxMessageId, JumpToDirection.Bot, true);
+        }
+
+        /// <summary>
+        /// Goes to the oldest message that mentions the user.
+        /// </summary>
+        void GoToNewMessageMyself()
+        {
+            var mentionMessageIds = _rxConversationModel.Value.MentionMessageIds;
+            if (mentionMessageIds.Count > 0)
+                ScrollToMessage(mentionMessageIds[0], _rxConversationModel.Value.MaxMessageId);
+        }
+
+        /// <summary>
+        /// Goes to the first message loaded, and the list is loaded again from the conversation's start.
+        /// </summary>
+        void GoToTopMessage()
+        {
+            var firstBubble = _messageListViewModel.FirstOrDefault();
+            JumpTalk(firstBubble?.MessageId ?? 0, JumpToDirection.Top, true);
+        }
+
+        void ScrollToMessage(long messageId, long maxMessageId)
+        {
+            JumpTalk(messageId, messageId >= maxMessageId ? JumpToDirection.Bot : JumpToDirection.Top, true);
+        }
+
+        /// <summary>
+        /// Scrolls to the message when the list holds it, otherwise loads the list again around it; a
+        /// jump to the conversation's start or end always reloads from there.
+        /// </summary>
+        void JumpTalk(long messageId, JumpToDirection direction, bool bAnimation)
+        {
+            var bubble = _messageListViewModel.FirstOrDefault(b => b.MessageId == messageId);
+            if (bubble == null || (direction == JumpToDirection.Top && messageId == 0))
+            {
+                GlobalApp.UiState.Conversation.LastJumpToMessageId = messageId;
+                return;
+            }
+
+            if (bAnimation)
+                bubble.NeedAnimation = true;
+            ScrollToSilentOrForced(bubble);
+        }
+
+        public void UpdateNewMessagePreviewData(IMessageBubble bubble)
+        {
+            if (bubble == null)
+                return;
+
+            var newestBubble = _messageListViewModel.LastOrDefault();
+            var previewData = newestBubble == null || bubble.MessageId >= newestBubble.MessageId ? null : newestBubble;
+            if (previewData != _newMessagePreviewData)
+            {
+                _newMessagePreviewData = previewData;
+                NotifyPropertyChanged(nameof(NewMessagePreviewData));
+            }
+        }
+
+        /// <summary>
+        /// Once the user has scrolled down to the newest message, the conversation is read.
+        /// </summary>
+        public void UpdateReadMessageID()
+        {
+            var conversation = _rxConversationModel.Value;
+            if (conversation != null && !conversation.IsTalkNoneConversationType && isBottomMessage())
+                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, conversation.Id);
+        }
+
+        public void ResetConversationMessageCollectionFrom(BizTalk.Resources.Controls.ScrollPosition position)
+        {
+            _messageListViewModel.ResetFrom(position);
+        }
+
+        /// <summary>
+        /// Finds the first message not read when the conversation was opened.
+        /// </summary>
+        public void InitItemUnreadThreadView()
+        {
+            var lastReadMessageId = _messageListViewModel._lastReadMessageIdOnConversationOpen;
+            _itemUnreadThreadView = lastReadMessageId > 0 ? _messageListViewModel.FirstOrDefault(b => b.MessageId > lastReadMessageId) : null;
+            NotifyPropertyChanged(nameof(ItemUnreadThreadView));
+        }
+
+        public void ScrollToSilentOrForced(IMessageBubble bubble)
+        {
+            _messageView?.ConversationMessageListBox.ScrollIntoViewByCode(bubble);
+        }
+
+        /// <summary>
+        /// After the first load the list goes to the message it was opened at; after every load or
+        /// scroll the scroll state and the scroll-bottom button follow the list.
+        /// </summary>
+        public System.Threading.Tasks.Task CompleteBubbleChangedToConversationListBox(ListBox listBox, ListBoxContainerEventArgs args)
+        {
+            if (!_bInitialMessageLoadAndScrollCompleted && _messageListViewModel.Count > 0)
+            {
+                _bInitialMessageLoadAndScrollCompleted = true;
+                var initialBubble = _messageListViewModel.FirstOrDefault(b => b.MessageId == _initialJumpToMessageId) ?? _messageListViewModel.Last();
+                ScrollToSilentOrForced(initialBubble);
+            }
+
+            var talkListBox = listBox as TalkListBox;
+            if (!args.CanScroll || talkListBox == null)
+                ScrollPosition = ConversationScrollState.NoScroll;
+            else
+            {
+                var position = talkListBox.GetScrollPosition();
+                ScrollPosition = position == BizTalk.Resources.Controls.ScrollPosition.Top ? ConversationScrollState.Top
+                    : position == BizTalk.Resources.Controls.ScrollPosition.Bottom ? ConversationScrollState.Bottom
+                    : ConversationScrollState.Middle;
+            }
+            TrySet_VisibleScrollBottomButton();
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
+        public bool IsTaskCancel()
+        {
+            return CancellationToken.IsCancellationRequested;
+        }
+
+        void _onExecuteEmojiReactionPopupImpl(IMessageBubble bubble)
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateEmojiReactionWindow(bubble));
+        }
+
+        /// <summary>
+        /// Gives the default reaction, or takes it back when the user gave it.
+        /// </summary>
+        void FaceClick_NonEmojiPopup(IMessageBubble bubble)
+        {
+            bool given = bubble.Reactions != null && bubble.Reactions.TryGetValue(DefaultEmojiReaction, out List<long> userIds)
+                && userIds.Contains(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext?.UserId ?? 0);
+            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, bubble.ConversationId, bubble.MessageId, DefaultEmojiReaction, !given);
+        }
+
+        void FaceClick_ReEmotiTalk(IMessageBubble bubble, bool add)
+        {
+            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, bubble.ConversationId, bubble.MessageId, ReEmotiTalkReaction, add);
+        }
+
+        void FeedWidget_Detail(long? feedId)
+        {
+            if (feedId.HasValue)
+                GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateFeedDetailWindow(feedId.Value));
+        }
+
+        void BubbleLongText_ShowFullText(IMessageBubble bubble)
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationLongTextViewer(bubble));
+        }
+
+        #endregion Message list
     }
 
 

@@ -17,6 +17,19 @@ namespace BizTalk.Main.Conversation
         private IConversationMessageViewModelDelegate _viewModelDelegator = default;
 
         /// <summary>
+        /// The list's handlers reach the view model that is the view's data context.
+        /// </summary>
+        public ConversationMessageView()
+        {
+            InitializeComponent();
+            DataContextChanged += (s, e) =>
+            {
+                _viewModelDelegator = e.NewValue as IConversationMessageViewModelDelegate;
+                (e.NewValue as ConversationMessageViewVM)?.AttachView(this);
+            };
+        }
+
+        /// <summary>
         /// Updates the new-message preview for each bubble as its container is generated.
         /// </summary>
         private void ConversationMessageListBox_ContainerGenerating(object sender, ListBoxContainerEventArgs e)

@@ -46,5 +46,19 @@ namespace BizTalk.Main.Conversation
         /// </summary>
         WindowParam _param;
 
+        public IWindowParam Param => _param;
+
+
+        /// <summary>
+        /// The window of the conversation the param carries; the message view shows its messages.
+        /// </summary>
+        public ConversationWindow(WindowParam param)
+        {
+            _param = param;
+            InitializeComponent();
+            var viewModel = new ConversationWindowVM(param.OptionalParam as IConversationModel);
+            DataContext = viewModel;
+            ConversationMessageView.DataContext = viewModel.ConversationMessageViewVM;
+        }
     }
 }

@@ -161,5 +161,106 @@ namespace BizTalk.Main.Conversation
 
         GalaSoft.MvvmLight.Command.RelayCommand _onNotImplementedCommand;
         #endregion
+
+
+        RxCommand _onAlwaysOnTopCommand;
+        RxCommand _onChangedNotificationCommand;
+
+        /// <summary>
+        /// The window of the conversation: its views get the conversation's state as streams; the
+        /// conversation is left once the service confirms it.
+        /// </summary>
+        public ConversationWindowVM(IConversationModel conversationModel)
+        {
+            _rxPreConversationModel = new RxProperty<PreConversationModel>(PreConversationModel.Unknown);
+            _rxConversationModel = new RxProperty<IConversationModel>(conversationModel);
+            _rxUserSettings = new RxProperty<UserSettings>(new UserSettings());
+            _rxConversationSettings = new RxProperty<ConversationSettings>(ConversationSettings.Unknown);
+            _rxChatTypeMetaDataForTiaraLog = new RxProperty<(Enum type, string text)>((DailyChat1000VChatType.Unknown, DailyChat1000VChatType.Unknown.ToString()));
+            _rxIsBlockedConversationInput = new RxProperty<bool>(conversationModel?.IsBlockUser ?? false);
+            _rxEmoticonItemResource = new RxProperty<BizTalk.Emoticon.IEmoticonItemResource>();
+            _rxBackgroundColor = new RxProperty<string>();
+            _rxProfileImageSource = new RxProperty<ImageSource>();
+
+            _conversationMessageViewVM = new ConversationMessageViewVM(new ConversationViewMessageDelegate
+            {
+                observableBackgroundColor = _rxBackgroundColor,
+                observableProfileImageSource = _rxProfileImageSource,
+                observablePreConversationModel = _rxPreConversationModel,
+                observableConversationModel = _rxConversationModel,
+                observableConversationSettings = _rxConversationSettings,
+                observableIsBlockedConversationInput = _rxIsBlockedConversationInput,
+                observableEmoticonItemResource = _rxEmoticonItemResource,
+                observableChatTypeMetaData = _rxChatTypeMetaDataForTiaraLog,
+                dragDropHandler = _dragDropHandler,
+            });
+            Disposables.Add(_conversationMessageViewVM);
+            Disposables.Add(GlobalApp.Signal.SubscribeEvent<BizTalk.Core.ViewSignal.LeaveConversation>(signal =>
+            {
+                if (signal.Response.IsSuccess && signal.ConversationId == _rxConversationModel.Value?.Id)
+                    CloseWindows();
+            }));
+        }
+
+        public ConversationMessageViewVM ConversationMessageViewVM => _conversationMessageViewVM;
+
+        public IToastConfig ToastConfig => _toastConfig;
+
+        public bool IsTopMostWindow => _isTopMostWindow;
+
+        public ICommand OnInviteCommand => _rxInviteCommand?.Value;
+
+        public ICommand OnShowConfigCommand => _rxShowConfigCommand?.Value;
+
+        public ICommand OnAlwaysOnTopCommand => _onAlwaysOnTopCommand ?? (_onAlwaysOnTopCommand = new RxCommand(() =>
+        {
+            _isTopMostWindow = !_isTopMostWindow;
+            RaisePropertyChanged(nameof(IsTopMostWindow));
+        }));
+
+        /// <summary>
+        /// Turns the conversation's notifications off, or on again.
+        /// </summary>
+        public ICommand OnChangedNotificationCommand => _onChangedNotificationCommand ?? (_onChangedNotificationCommand = new RxCommand(() =>
+        {
+            _rxConversationSettings.Value = new ConversationSettings { IsNotificationOff = !_rxConversationSettings.Value.IsNotificationOff };
+        }));
+
+        public void OnShowAIBotPageHandler()
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateAIBotPageWindow(_rxConversationModel.Value.Id));
+        }
+
+        public void OnShowNoticeHandler()
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationNoticeWindow(_rxConversationModel.Value.Id));
+        }
+
+        public void OnImageCollectionViewHandler()
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationImageLinkCollectionWindow(_rxConversationModel.Value.Id));
+        }
+
+        public void OnFileCollectionViewHandler()
+        {
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationImageLinkCollectionWindow(_rxConversationModel.Value.Id));
+        }
+
+        /// <summary>
+        /// Asks the service to take the user out of the conversation; the window closes when it has.
+        /// </summary>
+        public void OnExitConversationHandler()
+        {
+            GlobalApp.Request.LeaveConversation(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.Id);
+        }
+
+        /// <summary>
+        /// Shows the conversation's id in a toast.
+        /// </summary>
+        public void OnShowDebugInfoHandler()
+        {
+            _toastConfig = new ToastConfig { ContentMsg = $"ConversationId: {_rxConversationModel.Value?.Id}" };
+            RaisePropertyChanged(nameof(ToastConfig));
+        }
     }
 }

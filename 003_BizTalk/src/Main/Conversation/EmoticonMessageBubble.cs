@@ -6,10 +6,10 @@ using EpBase.Logger;
 using System.Reactive;
 using System.Reactive.Linq;
 using BizTalk.Core.Model.Entity.Interface;
-using KakaoEmoticon.Model;
-using KakaoEmoticon.Util;
-using KakaoEmoticon.Api.Model;
-using KakaoEmoticon.Converter.EmoticonTotalConverter;
+using ObnenixEmoticon.Model;
+using ObnenixEmoticon.Util;
+using ObnenixEmoticon.Api.Model;
+using ObnenixEmoticon.Converter.EmoticonTotalConverter;
 using BizTalk.Emoticon;
 using BizTalk.Helper;
 
@@ -22,7 +22,7 @@ namespace BizTalk.Main.Conversation
     public class EmoticonMessageBubble : MessageBubble
     {
 
-        private KakaoEmoticon.Api.Model.EmoticonResourceMeta ResourceMeta;
+        private ObnenixEmoticon.Api.Model.EmoticonResourceMeta ResourceMeta;
         string _emoticonInfoText;
 
 

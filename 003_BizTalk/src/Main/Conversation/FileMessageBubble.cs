@@ -68,5 +68,7 @@ namespace BizTalk.Main.Conversation
             /// <summary> 업로드 완료 </summary>
             UploadComplete,
         }
+
+        public bool IsUploading => _uploadTransferState == UploadTransferStateType.Uploading;
     }
 }

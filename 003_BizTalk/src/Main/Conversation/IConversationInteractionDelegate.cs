@@ -1,6 +1,6 @@
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Resources.Controls.Toast;
-using KakaoEmoticon.Model;
+using ObnenixEmoticon.Model;
 using System;
 using System.Windows;
 using System.Windows.Input;

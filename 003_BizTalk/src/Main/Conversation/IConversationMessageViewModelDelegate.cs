@@ -19,5 +19,32 @@ namespace BizTalk.Main.Conversation
         void TrySet_VisibleScrollBottomButton();
 
         void RearrangeEmojiPopup();
+
+
+        /// <summary>
+        /// Set when the list should be brought to its bottom once loading settles.
+        /// </summary>
+        bool IsNeedToScrollBottom { get; set; }
+
+        /// <summary>
+        /// The first message not read when the conversation was opened; null until it is found.
+        /// </summary>
+        IMessageBubble ItemUnreadThreadView { get; }
+
+        void UpdateNewMessagePreviewData(IMessageBubble bubble);
+        void UpdateReadMessageID();
+        void ResetConversationMessageCollectionFrom(BizTalk.Resources.Controls.ScrollPosition position);
+        void InitItemUnreadThreadView();
+        void ScrollToSilentOrForced(IMessageBubble bubble);
+
+        /// <summary>
+        /// Runs after every load or scroll of the list, once the bubbles are in place.
+        /// </summary>
+        System.Threading.Tasks.Task CompleteBubbleChangedToConversationListBox(System.Windows.Controls.ListBox listBox, BizTalk.Resources.Controls.ListBoxContainerEventArgs args);
+
+        /// <summary>
+        /// True once the view model is gone, so work it started stops.
+        /// </summary>
+        bool IsTaskCancel();
     }
 }

@@ -39,5 +39,15 @@ namespace BizTalk.Main.Conversation
 		int _imageCount;
 		string _moreImageText;
 		string _linkActionValue;
+
+		/// <summary>
+		/// Releases the stream of an animated GIF.
+		/// </summary>
+		public override void Cleanup()
+		{
+			_aniGifImageSourceStream?.Dispose();
+			_aniGifImageSourceStream = null;
+			base.Cleanup();
+		}
 	}
 }

@@ -71,5 +71,10 @@ namespace BizTalk.Main.Conversation
 		/// Command that switches a GIF to its fallback display.
 		/// </summary>
 		ICommand _onGifFallbackCommand;
+
+		/// <summary>
+		/// The images stay drafts until their upload ends.
+		/// </summary>
+		public bool IsUploading => _draftModel != null;
 	}
 }

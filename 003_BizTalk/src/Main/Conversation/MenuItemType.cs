@@ -17,5 +17,10 @@ namespace BizTalk.Main.Conversation
 		Forward = 1 << 5,
 		Download = 1 << 6,
 		Translate = 1 << 7,
+
+		/// <summary>
+		/// The items of a bubble not worked out yet: none.
+		/// </summary>
+		NotFound = None,
 	}
 }

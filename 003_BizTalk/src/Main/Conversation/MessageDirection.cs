@@ -5,5 +5,10 @@ namespace BizTalk.Main.Conversation
 		Me,
 		You,
 		Center,
+
+		/// <summary>
+		/// Not placed on a side yet.
+		/// </summary>
+		Normal,
 	}
 }

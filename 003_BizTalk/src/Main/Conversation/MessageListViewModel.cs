@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Threading.Tasks;
 using System.Windows.Threading;
@@ -33,7 +34,7 @@ namespace BizTalk.Main.Conversation
 	/// <summary>
 	/// 메세지 리스트용 ViewModel
 	/// </summary>
-	public partial class MessageListViewModel : ObservableCollection<IMessageBubble>, ISupportIncrementalLoading, IUnreadCountDelegate
+	public partial class MessageListViewModel : ObservableCollection<IMessageBubble>, ISupportIncrementalLoading, IUnreadCountDelegate, BizTalk.Resources.Controls.IListBoxDataSource
 	{
 		/// <summary>
 		/// Drafts not yet sent, shown alongside the loaded messages.
@@ -73,5 +74,72 @@ namespace BizTalk.Main.Conversation
 		/// Message that plays the jump animation after a move to it.
 		/// </summary>
 		BaseBubble _jumpAnimationMessage;
+
+		/// <summary>
+		/// Most bubbles a list keeps; a reset drops those beyond it from the other end.
+		/// </summary>
+		const int MaxBubbleCount = 300;
+
+		/// <summary>
+		/// The last message read when the conversation was opened; the unread mark goes after it.
+		/// </summary>
+		internal long _lastReadMessageIdOnConversationOpen;
+
+		/// <summary>
+		/// A list to be loaded around the message; 0 to load the newest.
+		/// </summary>
+		public MessageListViewModel(long jumpToMessageId)
+		{
+			_recentMessageId = jumpToMessageId;
+			_dicDraftMessageModels = new Dictionary<string, IDraftMessageModel>();
+		}
+
+		/// <summary>
+		/// The message the list is loaded around; 0 for the newest.
+		/// </summary>
+		public long JumpToMessageId => _recentMessageId;
+
+		public IConversationModel OwnerConversationModel
+		{
+			get => _ownerConversationModel;
+			set => _ownerConversationModel = value;
+		}
+
+		/// <summary>
+		/// Until the service's messages have come, the list holds those kept on this computer.
+		/// </summary>
+		public bool IsInitFromDatabase => !_bInitialMessageLoadComplete;
+
+		/// <summary>
+		/// More messages are to come until the first load completes.
+		/// </summary>
+		public bool HasMoreItems => !_bInitialMessageLoadComplete;
+
+		/// <summary>
+		/// Members who have not read the message yet.
+		/// </summary>
+		public int GetUnreadCount(long messageId)
+		{
+			return _ownerConversationModel?.Watermarks.Count(readId => readId < messageId) ?? 0;
+		}
+
+		public int GetUnreadCount(IMessageEntity message)
+		{
+			return GetUnreadCount(message.Id);
+		}
+
+		/// <summary>
+		/// Keeps the bubbles nearest the given end, cleaning up those beyond the most the list keeps.
+		/// </summary>
+		public void ResetFrom(BizTalk.Resources.Controls.ScrollPosition position)
+		{
+			while (Count > MaxBubbleCount)
+			{
+				int index = position == BizTalk.Resources.Controls.ScrollPosition.Top ? Count - 1 : 0;
+				var bubble = this[index];
+				RemoveAt(index);
+				bubble.Cleanup();
+			}
+		}
 	}
 }

@@ -38,5 +38,11 @@ namespace BizTalk.Main.Conversation
 		/// 대화의 이름 .
 		/// </summary>
 		string _name;
+
+
+		/// <summary>
+		/// Stands for no conversation being set up.
+		/// </summary>
+		public static readonly PreConversationModel Unknown = new PreConversationModel();
 	}
 }

@@ -30,5 +30,19 @@ namespace BizTalk.Main.Conversation
 
 	    IEmoticonThumbnailResource _emoticonThumbnail;
 	    System.Windows.Media.ImageSource _thumbnailImageSource;
+
+		/// <summary>
+		/// Reply to the message of the conversation, titled with its sender.
+		/// </summary>
+		public ReplyModeVM(long conversationId, long messageId, string title)
+		{
+			_conversationId = conversationId;
+			_messageId = messageId;
+			_title = title;
+		}
+
+		public long ConversationId => _conversationId;
+		public long MessageId => _messageId;
+		public string Title => _title;
 	}
 }

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows;
+using System.Windows.Input;
 using BizTalk.Main.Root;
 using EpBase.Rx;
 using EpWpfBase.ViewModel.ItemVM;
@@ -37,5 +38,9 @@ namespace BizTalk.Main.Conversation
 		/// Logging info for search results.
 		/// </summary>
 		ITiaraInfo _myTiaraInfo;
+
+		public ITiaraInfo TiaraInfo { get => _myTiaraInfo; set => _myTiaraInfo = value; }
+		public IEnumerable<string> MatchedTitle => _matchedTitle;
+		public ICommand OnItemDoubleClickedCommand => _onItemDoubleClickedCommand;
 	}
 }

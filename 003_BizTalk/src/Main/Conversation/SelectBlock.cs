@@ -6,6 +6,7 @@ using EpBase.Logger;
 using EpBase.Rx;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reactive.Disposables;
 using System.Windows.Controls;
@@ -34,5 +35,27 @@ namespace BizTalk.Main.Conversation
 		ObservableCollection<ComboBoxItem> _options;
 
 		bool _isInvalidInput;
+
+		public bool Required => _entity.Required;
+		public bool IsInvalidInput => _isInvalidInput;
+
+		public bool IsValidateInputValue()
+		{
+			return !Required || _selectedItem != null;
+		}
+
+		/// <summary>
+		/// The chosen option's value is kept in its Tag.
+		/// </summary>
+		public KeyValuePair<string, string> GetInputKeyValue()
+		{
+			return new KeyValuePair<string, string>(_entity.Key, _selectedItem?.Tag as string ?? string.Empty);
+		}
+
+		public void DisplayInvalidateInput()
+		{
+			_isInvalidInput = true;
+			RaisePropertyChanged(nameof(IsInvalidInput));
+		}
 	}
 }

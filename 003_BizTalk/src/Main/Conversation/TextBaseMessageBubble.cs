@@ -42,5 +42,19 @@ namespace BizTalk.Main.Conversation
 		long _translateMessageId;
 
 		ICommand _onTextBaseMessageLoadedCommand;
+
+		public string FileName { get; set; }
+		public string LongText { get => _longText; set => Set(ref _longText, value); }
+		public string FileUrl { get; set; }
+		public long SendersId { get; set; }
+
+		/// <summary>
+		/// Takes the full text and its sender from the message.
+		/// </summary>
+		public void FillLongTextData(IMessageEntity message)
+		{
+			LongText = message.Message;
+			SendersId = message.SenderId;
+		}
 	}
 }

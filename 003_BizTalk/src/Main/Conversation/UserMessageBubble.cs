@@ -1,4 +1,5 @@
 using System.Reactive.Disposables;
+using System.Windows.Input;
 using GalaSoft.MvvmLight;
 using System.Windows;
 using BizTalk.Core.Extension;
@@ -43,5 +44,15 @@ namespace BizTalk.Main.Conversation
 		RelayCommand<Window> _onClickLinkScrapCommand;
 
 		bool _isLoaded;
+
+		public override bool IsDraftMessage => _draftModel != null;
+		public override string RequestId => _draftModel?.RequestId;
+		public IRxReadOnlyProperty<ImageSource> RxProfileImage => _rxProfileImage;
+		public Visibility VacationIconVisiblity => _vacationIconVisiblity ?? Visibility.Collapsed;
+		public Visibility GridMemberBadgeVisiblity => _gridMemberBadgeVisiblity ?? Visibility.Collapsed;
+		public bool UseDimmedFilter => _useDimmedFilter ?? false;
+		public bool HasNonBubbleContent_Sub => _hasNonBubbleContentSub;
+		public bool HasNonBubbleContent_Main => _hasNonBubbleContentMain;
+		public ICommand OnClickedSenderProfileImageCommand => _onClickedSenderProfileImageCommand;
 	}
 }

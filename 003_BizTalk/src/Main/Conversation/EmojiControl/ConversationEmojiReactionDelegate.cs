@@ -14,5 +14,11 @@ namespace BizTalk.Main.Conversation.EmojiControl
 		IObservable<IConversationModel> _observableConversationModel;
 		IObservable<object> _observableRearrangeEmojiPopup;
 		ICommand _replyCommand;
+
+        public IUserContext UserContext => _userContext;
+        public IObservable<bool> observableIsBlockedConversationInput => _observableIsBlockedConversationInput;
+        public IObservable<IConversationModel> observableConversationModel => _observableConversationModel;
+        public IObservable<object> observableRearrangeEmojiPopup => _observableRearrangeEmojiPopup;
+        public ICommand ReplyCommand => _replyCommand;
     }
 }

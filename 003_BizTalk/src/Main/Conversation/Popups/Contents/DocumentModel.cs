@@ -206,6 +206,20 @@ namespace BizTalk.Main.Conversation.Popups.Contents
             private string _pageUrl;
             private string _localFilePath;
         }
+
+        /// <summary>
+        /// Releases the model's subscriptions and requests; a disposed model is not used again.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_isDisposed)
+                return;
+
+            _isDisposed = true;
+            _servingImageDispose?.Dispose();
+            _getHttpContentDispose?.Dispose();
+            _disposeBag?.Dispose();
+        }
     }
 
     #region Logics

@@ -1,0 +1,98 @@
+using System.Threading.Tasks;
+using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Profile.Context.User;
+using ChatServer;
+using EpBase;
+
+namespace BizTalk.Core
+{
+    /// <summary>
+    /// Sends requests to the messenger's server on a job server and publishes each answer as a
+    /// view signal, a failure included.
+    /// </summary>
+    public class AppRequest
+    {
+        private readonly AppSignal _signal;
+
+        public AppRequest(AppSignal signal)
+        {
+            _signal = signal;
+        }
+
+        public Task GetPreViewMessage(JobServer jobServer, long conversationId)
+        {
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.GetPreviewMessage(conversationId, out ChatLog preview);
+                _signal.Publish(new ViewSignal.GetPreViewMessage
+                {
+                    ConversationId = conversationId,
+                    PreViewMessage = preview == null ? new PreViewMessageEntity() : new PreViewMessageEntity
+                    {
+                        SenderId = preview.SenderId,
+                        SenderNickname = preview.SenderNickname,
+                        Message = preview.Message,
+                    },
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+
+        /// <summary>
+        /// Marks the conversation read up to its last message for the signed-in user.
+        /// </summary>
+        public Task UpdateLastReadchatlogs(JobServer jobServer, long conversationId)
+        {
+            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.UpdateLastReadChatLogs(conversationId, userId, out long lastReadId);
+                _signal.Publish(new ViewSignal.UpdateLastReadchatlogs
+                {
+                    ConversationId = conversationId,
+                    LastReadMessageId = lastReadId,
+                    Watermarks = ChatService.Instance.GetWatermarks(conversationId),
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+    
+        /// <summary>
+        /// Adds or takes back the signed-in user's reaction to a message.
+        /// </summary>
+        public Task UpdateMessageReaction(JobServer jobServer, long conversationId, long messageId, string reaction, bool add)
+        {
+            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.React(conversationId, messageId, userId, reaction, add);
+                _signal.Publish(new ViewSignal.UpdateMessageReaction
+                {
+                    ConversationId = conversationId,
+                    MessageId = messageId,
+                    UserId = userId,
+                    Reaction = reaction,
+                    Add = add,
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+
+        /// <summary>
+        /// Takes the signed-in user out of the conversation.
+        /// </summary>
+        public Task LeaveConversation(JobServer jobServer, long conversationId)
+        {
+            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.LeaveConversation(conversationId, userId);
+                _signal.Publish(new ViewSignal.LeaveConversation
+                {
+                    ConversationId = conversationId,
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Core.Model.Interface
+{
+    /// <summary>
+    /// A user picked for a conversation that is not created yet.
+    /// </summary>
+    public interface IUserModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Core.UseCase
+{
+    /// <summary>
+    /// Gets a conversation's messages from the service.
+    /// </summary>
+    public class TalkGetMessageListUseCase
+    {
+    }
+}

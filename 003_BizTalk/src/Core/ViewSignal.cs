@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using BizTalk.Core.Model.Entity;
+using EpBase;
+
+namespace BizTalk.Core
+{
+    /// <summary>
+    /// Answers of the service that views subscribe to.
+    /// </summary>
+    public static class ViewSignal
+    {
+        /// <summary>
+        /// The last message of a conversation, shown to one who has not joined it.
+        /// </summary>
+        public class GetPreViewMessage
+        {
+            public long ConversationId { get; set; }
+            public PreViewMessageEntity PreViewMessage { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The signed-in user has read a conversation up to its last message.
+        /// </summary>
+        public class UpdateLastReadchatlogs
+        {
+            public long ConversationId { get; set; }
+            public long LastReadMessageId { get; set; }
+
+            /// <summary>
+            /// How far each member has read, after the update.
+            /// </summary>
+            public IReadOnlyList<long> Watermarks { get; set; }
+            public Result Response { get; set; }
+        }
+    
+        /// <summary>
+        /// The signed-in user added or took back a reaction to a message.
+        /// </summary>
+        public class UpdateMessageReaction
+        {
+            public long ConversationId { get; set; }
+            public long MessageId { get; set; }
+            public long UserId { get; set; }
+            public string Reaction { get; set; }
+            public bool Add { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The signed-in user left a conversation.
+        /// </summary>
+        public class LeaveConversation
+        {
+            public long ConversationId { get; set; }
+            public Result Response { get; set; }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using BizTalk.Core;
+using BizTalk.Main;
+using BizTalk.Main.Conversation;
+using BizTalk.Windows;
+
+namespace BizTalk
+{
+    /// <summary>
+    /// The program's shared services, the same for every window.
+    /// </summary>
+    public static partial class GlobalApp
+    {
+        /// <summary>
+        /// The client's settings as the service handed them.
+        /// </summary>
+        public static AppClient Client { get; } = new AppClient();
+
+        /// <summary>
+        /// State of the views that outlives a single window.
+        /// </summary>
+        public static AppUiState UiState { get; } = new AppUiState();
+
+        /// <summary>
+        /// Answers of the service, handed to every view that subscribed to their kind.
+        /// </summary>
+        public static AppSignal Signal { get; } = new AppSignal();
+
+        /// <summary>
+        /// Requests to the service; each answer comes back through Signal.
+        /// </summary>
+        public static AppRequest Request { get; } = new AppRequest(Signal);
+
+        public static JobManager JobManager { get; } = new JobManager();
+
+        public static WindowSystem WindowSystem { get; } = CreateWindowSystem();
+
+        private static WindowSystem CreateWindowSystem()
+        {
+            var windowSystem = new WindowSystem();
+            windowSystem.Register(WindowType.ConversationWindow, param => new ConversationWindow((WindowParam)param));
+            return windowSystem;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BizTalk.Windows
+{
+    /// <summary>
+    /// Helpers on windows that the conversation window imports statically.
+    /// </summary>
+    public static class WindowExtensions
+    {
+    }
+}

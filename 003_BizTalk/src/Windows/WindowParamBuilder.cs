@@ -1,0 +1,75 @@
+using BizTalk.Main;
+using BizTalk.Resources.Controls.Toast;
+
+namespace BizTalk.Windows
+{
+    /// <summary>
+    /// Makes the window params that WindowSystem opens windows from.
+    /// </summary>
+    public static class WindowParamBuilder
+    {
+        /// <summary>
+        /// A toast of the active window.
+        /// </summary>
+        public static WindowParam CreateToasterWindow(IToastConfig toastConfig)
+        {
+            return new WindowParam { WindowType = WindowType.ToasterWindow, OptionalParam = toastConfig };
+        }
+
+        /// <summary>
+        /// The images, files and links shared in a conversation.
+        /// </summary>
+        public static WindowParam CreateConversationImageLinkCollectionWindow(long conversationId)
+        {
+            return new WindowParam { WindowType = WindowType.ConversationShowAllContents, OptionalValueTypeParam = conversationId };
+        }
+
+        /// <summary>
+        /// The members' emoji reactions to a message.
+        /// </summary>
+        public static WindowParam CreateEmojiReactionWindow(object messageBubble)
+        {
+            return new WindowParam { WindowType = WindowType.EmojiReactionWindow, OptionalParam = messageBubble };
+        }
+
+        /// <summary>
+        /// The whole text of a long message.
+        /// </summary>
+        public static WindowParam CreateConversationLongTextViewer(object longTextModel)
+        {
+            return new WindowParam { WindowType = WindowType.ConversationLongTextViewer, OptionalParam = longTextModel };
+        }
+
+        /// <summary>
+        /// A feed a message previews.
+        /// </summary>
+        public static WindowParam CreateFeedDetailWindow(long feedId)
+        {
+            return new WindowParam { WindowType = WindowType.FeedDetailWindow, OptionalValueTypeParam = feedId };
+        }
+
+        /// <summary>
+        /// Forwarding a message to other conversations, or to the user's own.
+        /// </summary>
+        public static WindowParam CreateForwardMessageWindow(object messageBubble, bool toMe)
+        {
+            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// The notices of a conversation.
+        /// </summary>
+        public static WindowParam CreateConversationNoticeWindow(long conversationId)
+        {
+            return new WindowParam { WindowType = WindowType.ConversationShowNotice, OptionalValueTypeParam = conversationId };
+        }
+
+        /// <summary>
+        /// The page of the conversation's AI bot.
+        /// </summary>
+        public static WindowParam CreateAIBotPageWindow(long conversationId)
+        {
+            return new WindowParam { WindowType = WindowType.AIBotPageWindow, OptionalValueTypeParam = conversationId };
+        }
+    }
+}

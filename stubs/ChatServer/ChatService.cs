@@ -1,0 +1,172 @@
+// Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
+// conversations it is told of, their members, their messages in the order written and how far
+// each member has read. It starts empty and answers only from what was written to it.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ChatServer
+{
+    public class ChatService
+    {
+        public static ChatService Instance { get; } = new ChatService();
+
+        private readonly object _lock = new object();
+        private readonly Dictionary<long, Room> _rooms = new Dictionary<long, Room>();
+        private long _lastConversationId;
+
+        private class Room
+        {
+            public readonly HashSet<long> Members = new HashSet<long>();
+            public readonly List<ChatLog> Logs = new List<ChatLog>();
+            public readonly Dictionary<long, long> LastReadIds = new Dictionary<long, long>();
+            public readonly Dictionary<(long messageId, string reaction), HashSet<long>> Reactions = new Dictionary<(long, string), HashSet<long>>();
+        }
+
+        /// <summary>
+        /// Opens a conversation of the given members and returns its id.
+        /// </summary>
+        public long CreateConversation(IEnumerable<long> memberIds)
+        {
+            lock (_lock)
+            {
+                var room = new Room();
+                room.Members.UnionWith(memberIds);
+                _rooms[++_lastConversationId] = room;
+                return _lastConversationId;
+            }
+        }
+
+        /// <summary>
+        /// Writes a message of a member; its id follows the conversation's last one, and the
+        /// writer has read it. Returns null when written, or why not.
+        /// </summary>
+        public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog)
+        {
+            chatLog = null;
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Contains(senderId))
+                    return "The sender is not a member of the conversation.";
+
+                long id = room.Logs.Count == 0 ? 1 : room.Logs[room.Logs.Count - 1].Id + 1;
+                chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message);
+                room.Logs.Add(chatLog);
+                room.LastReadIds[senderId] = id;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The conversation's last message, which anyone may see before joining. Returns null when
+        /// there is one, or why not.
+        /// </summary>
+        public string GetPreviewMessage(long conversationId, out ChatLog preview)
+        {
+            preview = null;
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (room.Logs.Count == 0)
+                    return "The conversation has no message.";
+
+                preview = room.Logs[room.Logs.Count - 1];
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Marks every message of the conversation read by the member. Returns null when marked, or
+        /// why not.
+        /// </summary>
+        public string UpdateLastReadChatLogs(long conversationId, long userId, out long lastReadId)
+        {
+            lastReadId = 0;
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Contains(userId))
+                    return "The user is not a member of the conversation.";
+
+                lastReadId = room.Logs.Count == 0 ? 0 : room.Logs[room.Logs.Count - 1].Id;
+                room.LastReadIds[userId] = lastReadId;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Takes the member out of the conversation. Returns null when done, or why not.
+        /// </summary>
+        public string LeaveConversation(long conversationId, long userId)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Remove(userId))
+                    return "The user is not a member of the conversation.";
+
+                room.LastReadIds.Remove(userId);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Adds or takes back a member's reaction to a message. Returns null when done, or why not.
+        /// </summary>
+        public string React(long conversationId, long messageId, long userId, string reaction, bool add)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Contains(userId))
+                    return "The user is not a member of the conversation.";
+                if (!room.Logs.Any(l => l.Id == messageId))
+                    return "No such message.";
+
+                if (!room.Reactions.TryGetValue((messageId, reaction), out HashSet<long> userIds))
+                    room.Reactions[(messageId, reaction)] = userIds = new HashSet<long>();
+                if (add)
+                    userIds.Add(userId);
+                else
+                    userIds.Remove(userId);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// How far each member has read: the last message id read, 0 for none.
+        /// </summary>
+        public IReadOnlyList<long> GetWatermarks(long conversationId)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return new long[0];
+                return room.Members.Select(m => room.LastReadIds.TryGetValue(m, out long id) ? id : 0).ToList();
+            }
+        }
+    }
+
+    public class ChatLog
+    {
+        public ChatLog(long id, long conversationId, long senderId, string senderNickname, string message)
+        {
+            Id = id;
+            ConversationId = conversationId;
+            SenderId = senderId;
+            SenderNickname = senderNickname;
+            Message = message;
+        }
+
+        public long Id { get; }
+        public long ConversationId { get; }
+        public long SenderId { get; }
+        public string SenderNickname { get; }
+        public string Message { get; }
+    }
+}
