@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
-// Cursor, and the image types their fields and signatures name). Copied beside the example and the
-// control's tests; everything compiles against the real reference assemblies.
+// Cursor, and the image types their fields and signatures name), and UIElement, which BizTalk's
+// conversation view models name in their fields. Copied beside the example and the tests;
+// everything compiles against the real reference assemblies.
 namespace System.Windows.Media
 {
     public abstract class ImageSource
@@ -51,5 +52,12 @@ namespace System.Windows.Input
     {
         /// <summary>The cursor shown over the whole application, or null for none.</summary>
         public static Cursor OverrideCursor { get; set; }
+    }
+}
+
+namespace System.Windows
+{
+    public class UIElement
+    {
     }
 }

@@ -1,10 +1,36 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
-// D2DWinFormImageControl's buttons hold. Copied beside the example and the control's tests;
+// D2DWinFormImageControl's buttons hold, and the control and view types that BizTalk's
+// conversation view models hold in their fields. Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
     public class ToolTip
     {
         public bool IsOpen { get; set; }
+    }
+}
+
+namespace System.Windows
+{
+    public class Window
+    {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class UserControl
+    {
+    }
+
+    public class ListBox
+    {
+    }
+}
+
+namespace System.Windows.Data
+{
+    public class ListCollectionView
+    {
     }
 }

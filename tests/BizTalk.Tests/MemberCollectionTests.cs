@@ -35,6 +35,7 @@ namespace BizTalk.Tests
             public IObservable<IReadOnlyList<string>> RxDepartmentNames => Observable.Never<IReadOnlyList<string>>();
             public IObservable<string> RxStatusMessage => Observable.Never<string>();
             public IObservable<string> RxProfileImageUrl => Observable.Never<string>();
+            public IObservable<System.Windows.Media.ImageSource> RxProfileImageWpfSource => Observable.Never<System.Windows.Media.ImageSource>();
             public IObservable<UserStatus> RxStatus => Observable.Never<UserStatus>();
             public IObservable<SpaceType> RxSpaceType => Observable.Never<SpaceType>();
             public IObservable<long> RxSpaceId => Observable.Never<long>();
