@@ -14,7 +14,6 @@ namespace EpBase.Extensions.Reflect { }
 namespace EpBase.Extensions.Rx { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator { }
-namespace EpBase.Logger { }
 namespace EpBase.Resources { }
 namespace EpBase.Rx.Combine { }
 namespace EpBase.Rx.Disposables { }
@@ -33,14 +32,11 @@ namespace EpControlBase.Menu { }
 namespace EpCoreWpf.Converters { }
 namespace EpCoreWpf.Dependencies { }
 namespace EpWindow.Rx { }
-namespace EpWpfBase.ContextMenuFactory { }
-namespace EpWpfBase.Controls { }
 namespace EpWpfBase.DataBinding.CustomAttributeSet { }
 namespace EpWpfBase.Extension.Binding { }
 namespace EpWpfBase.Extensions { }
 namespace EpWpfBase.Helper { }
 namespace EpWpfBase.LabServices { }
-namespace EpWpfBase.Models.ScrollTimeModel.Interface { }
 namespace EpWpfBase.Mvvm.Behavior { }
 namespace EpWpfBase.Mvvm.Command { }
 namespace EpWpfBase.Rx.Extensions { }
