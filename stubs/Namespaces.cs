@@ -12,6 +12,10 @@ namespace EpBase.Extensions.Reflect { }
 namespace EpBase.Extensions.Rx { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator { }
+namespace EpBase.Extensions.Windows.Data { }
+namespace EpBase.Extensions.Windows.Input { }
+namespace EpBase.Extensions.Windows.Shapes { }
+namespace EpBase.Extensions.Windows.Threading { }
 namespace EpBase.Resources { }
 namespace EpBase.Rx.Combine { }
 namespace EpBase.Rx.Disposables { }
@@ -24,6 +28,8 @@ namespace EpBase.Utility { }
 namespace EpConfig.Rx { }
 namespace EpCoreWpf.Converters { }
 namespace EpCoreWpf.Dependencies { }
+namespace EpdotNet { }
+namespace EpFramework.UI.Behaviors.Util { }
 namespace EpWindow.Rx { }
 namespace EpWpfBase.Extension.Binding { }
 namespace EpWpfBase.Helper { }
@@ -37,6 +43,7 @@ namespace Microsoft.Xaml.Behaviors { }
 namespace Microsoft.Xaml.Behaviors.Core { }
 namespace ObnenixCorp.QUILL.Common.Types { }
 namespace Peltevio.QuillSDK.QuillManager { }
+namespace Primitives { }
 namespace Tiara.Proto.Configuration { }
 namespace Tiara.Proto.Data { }
 namespace Tiara.Proto.Location { }

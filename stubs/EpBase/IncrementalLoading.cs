@@ -1,5 +1,7 @@
 // Stand-in for EpBase (an outside library that no registry serves): the contract of a collection
 // that a virtualizing list asks for more items while it has more to give.
+using System.Threading.Tasks;
+
 namespace EpBase
 {
     public interface ISupportIncrementalLoading
@@ -12,6 +14,12 @@ namespace EpBase
     /// </summary>
     public class AsyncOperation<TResult>
     {
+        public AsyncOperation(Task<TResult> task)
+        {
+            Task = task;
+        }
+
+        public Task<TResult> Task { get; }
     }
 
     /// <summary>
@@ -19,5 +27,14 @@ namespace EpBase
     /// </summary>
     public struct LoadMoreItemsResult
     {
+        public LoadMoreItemsResult(uint count)
+        {
+            Count = count;
+        }
+
+        /// <summary>
+        /// How many items the load added.
+        /// </summary>
+        public uint Count { get; }
     }
 }

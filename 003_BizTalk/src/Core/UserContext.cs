@@ -40,6 +40,11 @@ namespace BizTalk.Core.Profile.User
     /// </summary>
     public interface IUserProfile : IUserContext
     {
+        /// <summary>
+        /// The address of the user's business card, in parts separated by ';'; null when the user
+        /// has none.
+        /// </summary>
+        string BusinessCardURL { get; }
     }
 }
 

@@ -68,6 +68,7 @@ namespace BizTalk.Core.Model.Interface
     {
         bool IsFavorite { get; }
         IEnumerable<ILinkedDepartmentEntity> Ancestors { get; }
+        IEnumerable<long> LeaderIds { get; }
     }
 
     /// <summary>

@@ -82,7 +82,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker
             {
                 // Matching is by ID because CreateUser builds a new wrapper each time, so an
                 // equality check alone would not catch repeats.
-                var IsHardRejected = SelectedUsers.Where(user1 => user1.ID == user.getID).Any();
+                var IsHardRejected = SelectedUsers.Where(user1 => user1.Id == user.getID).Any();
                 if (IsHardRejected) continue;
 
 

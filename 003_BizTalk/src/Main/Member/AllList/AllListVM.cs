@@ -9,8 +9,6 @@ using BizTalk.Main.Member.Home.MemberGallery;
 using BizTalk.Main.Util.Controller.EventNotification.Member;
 using BizTalk.Main.Util.Controller.EventNotification.Window;
 using BizTalk.Main.Util.Controller.Window.Size;
-using BizTalk.Main.Window;
-using BizTalk.Main.Window.Template.Main;
 using BizTalk.MVVM;
 using BizTalk.Util;
 using EpBase;

@@ -7,7 +7,6 @@ using BizTalk.Main.Space.MenuCollapse;
 using BizTalk.Main.Util;
 using BizTalk.Main.Util.Controller.EventNotification.Member;
 using BizTalk.Main.Util.Controller.Window.Size;
-using BizTalk.Main.Window;
 using EpBase.Extensions.Windows.Threading;
 
 namespace BizTalk.Main.Member.AllList
@@ -25,5 +24,7 @@ namespace BizTalk.Main.Member.AllList
         private IWindowParam _windowParam;
 
         #endregion
+
+        public IWindowParam Param => _windowParam;
     }
 }

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using BizTalk.MVVM;
 using BizTalk.Connectivity.Util;
 using BizTalk.Connectivity.Util.Service;
 using BizTalk.Core.Event.EventArgs;

@@ -11,6 +11,11 @@ using EpBase.Rx;
 using GalaSoft.MvvmLight.Messaging;
 using System;
 using System.Threading;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using BizTalk.MVVM;
+using SignIn;
 
 namespace BizTalk.Main.Member.AllList
 {
@@ -45,6 +50,71 @@ namespace BizTalk.Main.Member.AllList
         /// Guards Dispose so it runs only once.
         /// </summary>
         private bool disposedValue;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Pages the external users of the signed-in user, fifty at a time until Limit says otherwise; it is
+        /// disposed with the view model that owns it.
+        /// </summary>
+        public GetExternalUserListAsyncMethod(BaseViewModel owner)
+        {
+            _userContext = UserContext.CurrentContext;
+            _memberList_limit = 50;
+            _hasMoreItem = true;
+            owner.Disposables.Add(this);
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public async Task<IEnumerable<long>> GetMoreUserIdListAsync()
+        {
+            if (!_hasMoreItem)
+                return Enumerable.Empty<long>();
+
+            _ctsMemberListLoadMore?.Cancel();
+            var cts = _ctsMemberListLoadMore = new CancellationTokenSource();
+            var page = await MemberDirectoryService.Instance.GetExternalUsersAsync(_userContext.UserId, _memberList_cursor, _memberList_limit, cts.Token);
+            _memberList_cursor = page.NextCursor;
+            _hasMoreItem = page.NextCursor != null;
+            return page.UserIds;
+        }
+
+        public void CleanUp()
+        {
+            _ctsMemberListLoadMore?.Cancel();
+            _memberList_cursor = null;
+            _hasMoreItem = true;
+        }
+
+        public bool HasMoreItem()
+        {
+            return _hasMoreItem;
+        }
+
+        public void Dispose()
+        {
+            if (disposedValue)
+                return;
+
+            disposedValue = true;
+            _ctsMemberListLoadMore?.Cancel();
+            _ctsMemberListLoadMore?.Dispose();
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        public int Limit
+        {
+            get => _memberList_limit;
+            set => _memberList_limit = value;
+        }
 
         #endregion
     }

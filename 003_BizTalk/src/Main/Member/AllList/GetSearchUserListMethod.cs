@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using BizTalk.Connectivity.Util;
 using BizTalk.Core.Event.EventArgs;
 using BizTalk.Core.Global;
@@ -40,6 +42,65 @@ namespace BizTalk.Main.Member.AllList
         /// Full search result; pages are taken from it in order.
         /// </summary>
         private IEnumerable<ICollectionEntity> _searchResult;
+
+        /// <summary>
+        /// How many results have been handed out.
+        /// </summary>
+        private int _offset;
+        #endregion
+
+        #region Constructor
+
+        public GetSearchUserListMethod(IUserContext userContext, IEnumerable<ICollectionEntity> searchResult)
+        {
+            _userContext = userContext;
+            _searchResult = searchResult;
+            _memberList_limit = 50;
+            _hasMoreItem = true;
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public Task<IEnumerable<long>> GetMoreUserIdListAsync()
+        {
+            if (!_hasMoreItem || disposedValue)
+                return Task.FromResult(Enumerable.Empty<long>());
+
+            var page = _searchResult.Skip(_offset).Take(_memberList_limit).Select(entity => entity.Id).ToList();
+            _offset += page.Count;
+            _hasMoreItem = _searchResult.Skip(_offset).Any();
+            return Task.FromResult<IEnumerable<long>>(page);
+        }
+
+        public void CleanUp()
+        {
+            _offset = 0;
+            _hasMoreItem = true;
+        }
+
+        public bool HasMoreItem()
+        {
+            return _hasMoreItem;
+        }
+
+        public void Dispose()
+        {
+            disposedValue = true;
+            _hasMoreItem = false;
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        public int Limit
+        {
+            get => _memberList_limit;
+            set => _memberList_limit = value;
+        }
+
         #endregion
     }
 }

@@ -2,6 +2,7 @@ using GalaSoft.MvvmLight.CommandWpf;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using BizTalk.MVVM;
 using BizTalk.Connectivity.Util.Service;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.Util.Disposable;

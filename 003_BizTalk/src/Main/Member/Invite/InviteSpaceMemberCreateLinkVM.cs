@@ -25,5 +25,12 @@ namespace BizTalk.Main.Member.Invite
         private IInviteSpaceMemberViewModelDelegate _delegate;
         private ICommand _loadedCommand;
         private ICommand _createInviteSpaceMemberLinkCommand;
+
+        public InviteSpaceMemberCreateLinkVM(IInviteSpaceMemberViewModelDelegate @delegate)
+        {
+            _delegate = @delegate;
+        }
+
+        public ICommand CreateInviteSpaceMemberLinkCommand => _createInviteSpaceMemberLinkCommand ?? (_createInviteSpaceMemberLinkCommand = new RelayCommand(_delegate.CreateInviteMemberLink));
     }
 }

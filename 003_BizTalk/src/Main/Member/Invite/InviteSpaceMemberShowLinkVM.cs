@@ -28,5 +28,13 @@ namespace BizTalk.Main.Member.Invite
         private ICommand _copyInviteLinkCommand;
         private ICommand _closeWindowCommand;
         private RelayCommand<Window> _openAdminPageCommand;
+
+        public InviteSpaceMemberShowLinkVM(IInviteSpaceMemberViewModelDelegate @delegate, IUserInvitationEntity userInvitaionLink)
+        {
+            _delegate = @delegate;
+            _userInvitaionLink = userInvitaionLink;
+        }
+
+        public ICommand DeleteInviteLinkCommand => _deleteInviteLinkCommand ?? (_deleteInviteLinkCommand = new RelayCommand(_delegate.DeleteInviteMemberLink));
     }
 }

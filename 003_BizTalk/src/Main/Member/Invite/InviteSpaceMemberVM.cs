@@ -4,6 +4,7 @@ using BizTalk.Common.General;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.Space;
 using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.UseCase;
 using BizTalk.Core.Service.Interface;
 using BizTalk.Core.Service.Provider;
 using BizTalk.Main.Member.Profile.RequestSource;
@@ -28,5 +29,63 @@ namespace BizTalk.Main.Member.Invite
         /// </summary>
         private NetworkErrorPageVM _errorPage;
         private ICommand _loadedCommand;
+
+        /// <summary>
+        /// Starts on the page that makes a link.
+        /// </summary>
+        public InviteSpaceMemberVM()
+        {
+            _errorPage = new NetworkErrorPageVM();
+            _contentsView = new InviteSpaceMemberCreateLinkVM(this);
+        }
+
+        public BaseViewModel ContentsView
+        {
+            get => _contentsView;
+            private set => SetProperty(ref _contentsView, value);
+        }
+
+        /// <summary>
+        /// Makes a link to the workspace and shows it, or the error page.
+        /// </summary>
+        public async void CreateInviteMemberLink()
+        {
+            var cancel = RenewRequest();
+            var useCase = new TalkCreateUserInvitationUseCase(SpaceId);
+            var result = await useCase.ExecuteAsync();
+            if (cancel.IsCancellationRequested)
+                return;
+
+            ContentsView = result.IsSuccess ? new InviteSpaceMemberShowLinkVM(this, useCase.Invitation) : (BaseViewModel)_errorPage;
+        }
+
+        /// <summary>
+        /// Deletes the workspace's link and goes back to the page that makes one, or shows the
+        /// error page.
+        /// </summary>
+        public async void DeleteInviteMemberLink()
+        {
+            var cancel = RenewRequest();
+            var result = await new TalkDeleteUserInvitationUseCase(SpaceId).ExecuteAsync();
+            if (cancel.IsCancellationRequested)
+                return;
+
+            ContentsView = result.IsSuccess ? new InviteSpaceMemberCreateLinkVM(this) : (BaseViewModel)_errorPage;
+        }
+
+        /// <summary>
+        /// The workspace of the user who works in the program now.
+        /// </summary>
+        private static long SpaceId => BizTalk.Core.Profile.Context.User.UserContext.CurrentContext.SpaceId;
+
+        /// <summary>
+        /// A new request drops the answer of the one before.
+        /// </summary>
+        private System.Threading.CancellationToken RenewRequest()
+        {
+            _requestCancelSource?.Cancel();
+            _requestCancelSource = new System.Threading.CancellationTokenSource();
+            return _requestCancelSource.Token;
+        }
     }
 }

@@ -12,5 +12,7 @@ namespace BizTalk.Main.Member.Invite
         /// Parameters supplied when the window is opened.
         /// </summary>
         private IWindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -31,19 +31,17 @@ namespace BizTalk.Main.Member.MyList
     /// <summary>
     /// Code-behind for the own member list, hosting the list box and the tutorial overlay elements.
     /// </summary>
-    public class MyListView : BaseUserControl, IComponentConnector, IScrollContentControl
+    public partial class MyListView : BaseUserControl, IComponentConnector, IScrollContentControl
     {
-        /// <summary>
-        /// Named elements below are assigned when the XAML connects, so they are null until the
-        /// component is initialized.
-        /// </summary>
-        internal ListBox MyListBox;
-        internal System.Windows.Controls.Grid TutorialSampleItem;
-        internal System.Windows.Controls.Grid TutorialToolTip;
-        internal System.Windows.Controls.Border TutorialPopup;
-        /// <summary>
-        /// Guards against loading the XAML content more than once.
-        /// </summary>
-        private bool _contentLoaded;
+        public void MainContent_ScrollTop()
+        {
+            if (MyListBox.Items.Count > 0)
+                MyListBox.ScrollIntoView(MyListBox.Items[0]);
+        }
+
+        public void MainContent_SetFocus()
+        {
+            MyListBox.Focus();
+        }
     }
 }

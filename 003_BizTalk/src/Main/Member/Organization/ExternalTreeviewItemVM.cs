@@ -23,5 +23,20 @@ namespace BizTalk.Main.Member.Organization
         /// </summary>
         private int? _userCount;
         private bool _isSelected;
+
+        public long Id => _itemId;
+        public IEnumerable<long> LeaderIds => _leaderIds;
+        public IEnumerable<long> UserIds => _userIds;
+        public int? UserCount => _userCount;
+        public IEnumerable<long> DeptIds => _deptIds;
+        public string DisplayName => _itemTitle;
+        public string ItemTitle => _itemTitle;
+        public ITreeviewItemVM ParentNode => _parentNode;
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => SetProperty(ref _isSelected, value);
+        }
     }
 }

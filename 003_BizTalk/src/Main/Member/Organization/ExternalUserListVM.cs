@@ -5,6 +5,7 @@ using BizTalk.Core.Statistics;
 using BizTalk.Helper.Env;
 using BizTalk.Helper.ExternalSpace;
 using BizTalk.Main.Member.AllList;
+using BizTalk.Main.Member.Collection;
 using BizTalk.Main.Member.Collection.CollectionItem;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.RobbyUserActions;
@@ -40,5 +41,22 @@ namespace BizTalk.Main.Member.Organization
         #region Command Handlers 
         private ICommand _onProfileLinkCommand;
         #endregion
+
+        public ExternalUserListVM(MemberListCollectionVM<IListBasedVM> collectionVM)
+        {
+            _externalListCollection = collectionVM;
+            _getExternalUserListAsyncMethod = new GetExternalUserListAsyncMethod(this);
+        }
+
+        public ObservableItemCollection<IListBasedVM> MemberListCollection => _externalListCollection;
+
+        /// <summary>
+        /// The shared collection pages the external users of the signed-in user; the id is not needed from the first page.
+        /// </summary>
+        public void InitialLoad(long id)
+        {
+            _externalListCollection.UserListAsyncMethod = _getExternalUserListAsyncMethod;
+            _externalListCollection.LoadFirstAsync();
+        }
     }
 }

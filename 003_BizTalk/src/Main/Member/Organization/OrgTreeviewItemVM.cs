@@ -8,6 +8,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows.Threading;
@@ -40,5 +41,24 @@ namespace BizTalk.Main.Member.Organization
         /// </summary>
         private Action<Action> _dispatchAction;
         private IEnumerable<long> _userIds;
+
+        /// <summary>
+        /// The leaders of the department, as its model knows them.
+        /// </summary>
+        public IEnumerable<long> LeaderIds => DeptModel?.LeaderIds ?? Enumerable.Empty<long>();
+        public IEnumerable<long> UserIds => _userIds;
+
+        /// <summary>
+        /// The sub departments loaded so far.
+        /// </summary>
+        public IEnumerable<long> DeptIds => _children.Select(child => child.Id);
+        public string ItemTitle => DisplayName;
+        public ITreeviewItemVM ParentNode => _parentNode;
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => Set(ref _isSelected, value);
+        }
     }
 }

@@ -26,33 +26,12 @@ namespace BizTalk.Main.Member.Organization
     /// <summary>
     /// OrganizationWindow.xaml에 대한 상호 작용 논리
     /// </summary>
-    public class OrganizationWindow : TopWindow, IComponentConnector, IWindow
+    public partial class OrganizationWindow : TopWindow, IComponentConnector, IWindow
     {
         /// <summary>
         /// The parameter that opened the window.
         /// </summary>
         private IWindowParam _windowParam;
-        /// <summary>
-        /// Named elements are assigned when the XAML connects and are null before that.
-        /// </summary>
-        internal OrganizationWindow OrgWindow;
-        internal Grid theDummyGrid;
-        internal Grid Grid_MainHeader;
-        internal SearchTextBox theSearchTextBox;
-        internal SuggestPopup theSuggestPopup;
-        internal Grid theGrid;
-        internal Grid theDummyFavoriteDeptGrid;
-        /// <summary>
-        /// The tree whose selection drives the member list.
-        /// </summary>
-        internal TreeView orgTreeview;
-        internal TextBlock theDisplayNameTextBlock;
-        internal ListBox MyListBox;
-        internal Grid TutorialSampleItem;
-        internal Grid TutorialToolTip;
-        /// <summary>
-        /// Guards against loading the XAML content more than once.
-        /// </summary>
-        private bool _contentLoaded;
+        public IWindowParam Param => _windowParam;
     }
 }

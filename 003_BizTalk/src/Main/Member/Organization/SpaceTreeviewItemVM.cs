@@ -22,5 +22,20 @@ namespace BizTalk.Main.Member.Organization
         private string _displayName;
         private readonly ITreeviewItemVM _parentNode;
         private bool _isSelected;
+
+        public long Id => _itemId;
+        public IEnumerable<long> LeaderIds => _leaderIds;
+        public IEnumerable<long> UserIds => _userIds;
+        public int? UserCount => _userCount;
+        public IEnumerable<long> DeptIds => _deptIds;
+        public string DisplayName => _displayName;
+        public string ItemTitle => _itemTitle;
+        public ITreeviewItemVM ParentNode => _parentNode;
+
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set => SetProperty(ref _isSelected, value);
+        }
     }
 }

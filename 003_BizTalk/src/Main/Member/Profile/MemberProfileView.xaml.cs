@@ -31,32 +31,22 @@ namespace BizTalk.Main.Member.Profile
     /// Popup window for one member's profile, with title bar buttons, a share guide popup and a
     /// toast area.
     /// </summary>
-    public class MemberProfileWindow : PopupTemporaryWindow, IComponentConnector, IStyleConnector, IWindow
+    public partial class MemberProfileWindow : PopupTemporaryWindow, IComponentConnector, IStyleConnector, IWindow
     {
         /// <summary>
         /// Text currently selected in the profile content.
         /// </summary>
         private string _selText;
         private IWindowParam _windowParam;
+
+        public IWindowParam Param => _windowParam;
+
         /// <summary>
-        /// Named grids are assigned when the XAML connects; loading, content and error each get a
-        /// separate area.
+        /// The window's styles and templates hook no events, so no connection id is known.
         /// </summary>
-        internal Grid Grid_Loading;
-        internal Grid Grid_Content;
-        internal Grid Grid_Content_TitleBar;
-        internal StateImageButton ProfileLinkBtn;
-        internal StateImageButton EditBtn;
-        internal TwoStateImageButton ToggleFavoriteBtn;
-        internal StateImageButton CloseBtn;
-        internal Grid Grid_Content_Content;
-        internal Grid LogoGrid;
-        internal Popup Grid_Share_Guide_Popup;
-        internal Grid Grid_Share_Guide;
-        internal Grid Grid_Toast;
-        internal TextToast TextToast;
-        internal Grid Grid_Error;
-        internal StateImageButton Error_CloseBtn;
-        private bool _contentLoaded;
+        void IStyleConnector.Connect(int connectionId, object target)
+        {
+            throw new System.ArgumentOutOfRangeException(nameof(connectionId));
+        }
     }
 }

@@ -15,17 +15,10 @@ namespace BizTalk.Main.Member.Profile
     /// <summary>
     /// Modeless window for editing the user's own profile.
     /// </summary>
-    public class MyProfileEditWindow : PopupModelessWindow, IComponentConnector, IWindow
+    public partial class MyProfileEditWindow : PopupModelessWindow, IComponentConnector, IWindow
     {
         private IWindowParam _windowParam;
-        internal MyProfileEditWindow itemPannel;
-        internal Grid Grid_Root;
-        internal Grid Grid_Loading;
-        internal Grid Grid_Content;
-        internal Grid Grid_Error;
-        /// <summary>
-        /// Guards against loading the XAML content more than once.
-        /// </summary>
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _windowParam;
     }
 }

@@ -15,6 +15,9 @@ using log4net;
 using System;
 using System.Windows;
 using EpBase.Rx;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main.Member.Collection.CollectionItem.User.UserAction;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace BizTalk.Main.Member.RobbyUserActions
 {
@@ -30,5 +33,25 @@ namespace BizTalk.Main.Member.RobbyUserActions
         /// </summary>
         private Enum _pageName;
         private Enum _actionName;
+
+        /// <summary>
+        /// The page and action names tell where the toggle was asked for.
+        /// </summary>
+        public DefaultUserActionTarget_ToggleFavorite(IRxUserModel rxUserModel, IRxReadOnlyProperty<bool> rxCanExecute, Enum pageName, Enum actionName) : base(rxCanExecute)
+        {
+            _rxUserModel = rxUserModel;
+            _rxCanExecute = rxCanExecute;
+            _pageName = pageName;
+            _actionName = actionName;
+        }
+
+        /// <summary>
+        /// Asks the window that keeps the favourites to turn the user's favourite on or off.
+        /// </summary>
+        protected override bool Do(UserInputInfo userActionInfo)
+        {
+            Messenger.Default.Send(new ToggleFavoriteMessage(UserContext.CurrentContext, _rxUserModel.Id, userActionInfo.FocusWindow, _pageName, _actionName));
+            return true;
+        }
     }
 }

@@ -9,5 +9,17 @@ namespace BizTalk.Main.Member.RobbyUserActions
     {
         private readonly Window _focusWindow;
         private readonly UserInputType _inputType;
+
+        public UserInputInfo(Window focusWindow, UserInputType inputType)
+        {
+            _focusWindow = focusWindow;
+            _inputType = inputType;
+        }
+
+        /// <summary>
+        /// Null when no window had the focus.
+        /// </summary>
+        public Window FocusWindow => _focusWindow;
+        public UserInputType InputType => _inputType;
     }
 }

@@ -1,5 +1,6 @@
 using BizTalk.Helper.ExternalSpace;
 using BizTalk.Main.Member.AllList;
+using BizTalk.Main.Member.Collection;
 using BizTalk.Main.Member.Collection.CollectionItem.ExternalPickItem;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.MVVM;
@@ -33,6 +34,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
         #region Property
 
         public MemberListCollectionVM<IListItemPick> MemberListCollection { get { return _externalListCollection; } }
+
+        ObservableItemCollection<IListItemPick> IListViewVM<IListItemPick>.MemberListCollection => _externalListCollection;
 
         public IRxReadOnlyProperty<string> AugmentedSearchTextBoxPrompt { get; }
 
@@ -101,6 +104,21 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
 
         #region ToggleReceiveMore()
         private ICommand _onProfileLinkCommand;
+
+        /// <summary>
+        /// On, the shared collection pages the external users from the first page; off, it keeps
+        /// the rows it has and asks for no more.
+        /// </summary>
+        private void ToggleReceiveMore(bool isReceiveMore)
+        {
+            if (isReceiveMore)
+            {
+                _externalListCollection.UserListAsyncMethod = _getExternalUserListAsyncMethod;
+                _externalListCollection.LoadFirstAsync();
+            }
+            else
+                _externalListCollection.StopLoadMore();
+        }
         #endregion
 
         #region SearchTextChangecommand

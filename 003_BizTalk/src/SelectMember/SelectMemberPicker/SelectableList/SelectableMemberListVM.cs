@@ -12,6 +12,7 @@ using EpBase.Rx;
 using System.Reactive.Linq;
 using BizTalk.Main.Member.AllList;
 using BizTalk.Main.Member.Collection;
+using System;
 using System.Threading;
 using BizTalk.Helper;
 using System.Collections.Generic;
@@ -63,6 +64,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
             set { SetProperty(ref _memberListCollection, value); }
         }
 
+        ObservableItemCollection<IListItemPick> IListViewVM<IListItemPick>.MemberListCollection => _memberListCollection;
+
         #endregion
 
         #region Property - Command
@@ -108,6 +111,47 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
             #endregion
 
             #endregion
+        }
+
+        #endregion
+
+        #region InitialLoad
+
+        /// <summary>
+        /// Lists the members that belong to the department or workspace of the id; a later load
+        /// replaces a running one, and select-all starts off again.
+        /// </summary>
+        public async void InitialLoad(long id)
+        {
+            _updateListCts?.Cancel();
+            var cts = _updateListCts = new CancellationTokenSource();
+            IEnumerable<IListItemPick> items;
+            try
+            {
+                items = await _deptBelongUsersManager.GetBelongItemsAsync(id, cts.Token);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
+            if (cts.IsCancellationRequested)
+                return;
+
+            _isAlreadySelectAll = false;
+            MemberListCollection = new SelectableObservableItemCollection<IListItemPick>(items);
+        }
+
+        #endregion
+
+        #region SelectAllCommand
+
+        /// <summary>
+        /// Picks every pickable member, or drops them all on the next toggle.
+        /// </summary>
+        public void ToggleSelectAll()
+        {
+            _isAlreadySelectAll = !_isAlreadySelectAll;
+            _memberListCollection?.SelectAll(_isAlreadySelectAll);
         }
 
         #endregion

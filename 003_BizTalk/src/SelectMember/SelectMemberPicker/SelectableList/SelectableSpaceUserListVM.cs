@@ -1,5 +1,6 @@
 using BizTalk.Helper.Member;
 using BizTalk.Main.Member.AllList;
+using BizTalk.Main.Member.Collection;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.SpacePickItem;
 using BizTalk.MVVM;
@@ -18,5 +19,28 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
     {
         private readonly MemberListCollectionVM<IListItemPick> _spaceUserListCollection;
         private readonly GetSpaceUserListAsyncMethod _getSpaceUserListAsyncMethod;
+
+        public SelectableSpaceUserListVM(MemberListCollectionVM<IListItemPick> collectionVM)
+        {
+            _spaceUserListCollection = collectionVM;
+            _getSpaceUserListAsyncMethod = new GetSpaceUserListAsyncMethod(this);
+        }
+
+        public ObservableItemCollection<IListItemPick> MemberListCollection => _spaceUserListCollection;
+
+        /// <summary>
+        /// The shared collection pages the members of the workspace of the id from the first page.
+        /// </summary>
+        public void InitialLoad(long id)
+        {
+            _getSpaceUserListAsyncMethod.SpaceId = id;
+            _spaceUserListCollection.UserListAsyncMethod = _getSpaceUserListAsyncMethod;
+            _spaceUserListCollection.LoadFirstAsync();
+        }
+
+        public void ToggleSelectAll()
+        {
+            _spaceUserListCollection.ToggleSelected();
+        }
     }
 }

@@ -127,5 +127,51 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         private bool _allowNull;
         private bool _isEditable;
+
+        public ProfileEditFildType Type
+        {
+            get => _type;
+            private set => _type = value;
+        }
+
+        public string Title
+        {
+            get => _title;
+            private set => _title = value;
+        }
+
+        public int MaxTextLength
+        {
+            get => _maxTextLength;
+            private set => _maxTextLength = value;
+        }
+
+        public bool AllowLineBreak
+        {
+            get => _allowLineBreak;
+            private set => _allowLineBreak = value;
+        }
+
+        /// <summary>
+        /// The text shown in an empty entry; null for none.
+        /// </summary>
+        public string Placeholder
+        {
+            get => _placeholder;
+            private set => _placeholder = value;
+        }
+
+        public bool AllowNull
+        {
+            get => _allowNull;
+            private set => _allowNull = value;
+        }
+
+        /// <summary>
+        /// The fewest characters an entered text may have; 0 for no floor.
+        /// </summary>
+        public int Min { get; private set; }
+
+        public bool IsEditable => _isEditable;
     }
 }

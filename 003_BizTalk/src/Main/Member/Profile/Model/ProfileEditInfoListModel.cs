@@ -4,24 +4,13 @@ using BizTalk.Main.Member.Profile.Model.Component;
 using BizTalk.MVVM;
 using GalaSoft.MvvmLight.Command;
 using System;
+using System.Linq;
 using System.Windows.Input;
 using BizTalk.Main.Member.Profile.Model.Interface;
 using log4net;
 
 namespace BizTalk.Main.Member.Profile.Model
 {
-    /// <summary>
-    /// Which profile field a list edits; the enum name's spelling is part of the public surface, so
-    /// renaming it touches every user.
-    /// </summary>
-    public enum ProfileEditFildType
-    {
-        ProfileName,
-        EmployeeNumber,
-        ProfilePhone,
-        ProfileExtraInfo
-    }
-
     public sealed partial class ProfileEditInfoListModel : BaseViewModel, IEquatable<ProfileEditInfoListModel>
     {
         /// <summary>
@@ -188,6 +177,14 @@ namespace BizTalk.Main.Member.Profile.Model
                 _onItemLostFocusedCommand = value;
                 RaisePropertyChanged(nameof(OnItemLostFocusedCommand));
             }
+        }
+
+        /// <summary>
+        /// The same field with equal entries in the same order.
+        /// </summary>
+        public bool Equals(ProfileEditInfoListModel other)
+        {
+            return other != null && other._type == _type && other._bodyCollection.SequenceEqual(_bodyCollection);
         }
     }
 }

@@ -12,5 +12,7 @@ namespace BizTalk.Main.Member.Profile.Popups
         /// </summary>
         internal ConversationListWithWindow self;
         internal ListBox ListBox;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -29,5 +29,12 @@ namespace BizTalk.Main.Member.Profile.Popups
         /// Read-only busy state that the view observes.
         /// </summary>
         private readonly IRxReadOnlyProperty<bool> RxIsBusy;
+
+        private static readonly IRxReadOnlyProperty<bool> _noWaterMark = new RxProperty<bool>(false);
+
+        /// <summary>
+        /// A profile image is shown without the watermark that guards shared files.
+        /// </summary>
+        public override IRxReadOnlyProperty<bool> RxIsEnableWaterMark => _noWaterMark;
     }
 }

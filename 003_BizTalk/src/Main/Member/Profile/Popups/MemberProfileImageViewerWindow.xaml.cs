@@ -11,5 +11,7 @@ namespace BizTalk.Main.Member.Profile.Popups
         /// Window parameters kept for the life of the popup.
         /// </summary>
         private IWindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -24,4 +24,11 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList.Interface
         /// </summary>
         void ToggleSelectAll();
     }
+
+    /// <summary>
+    /// List of member rows of the organization window.
+    /// </summary>
+    public interface IListBasedViewVM : IListViewVM<IListBasedVM>
+    {
+    }
 }

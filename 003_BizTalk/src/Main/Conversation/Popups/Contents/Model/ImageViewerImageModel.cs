@@ -37,5 +37,14 @@ namespace BizTalk.Main.Conversation.Popups.Contents.Model
         /// </summary>
         private Stream _imageStream;
         private ImageSource _normalImageSource;
+
+        /// <summary>
+        /// Closes the image stream; the image source is left to the garbage collector.
+        /// </summary>
+        public void Dispose()
+        {
+            _imageStream?.Dispose();
+            _imageStream = null;
+        }
     }
 }

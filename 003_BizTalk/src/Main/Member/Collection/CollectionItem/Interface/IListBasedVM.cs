@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace BizTalk.Main.Member.Collection.CollectionItem.Interface
 {
     /// <summary>
     /// Row of a member list (header, user, department); lists hold rows by this type.
     /// </summary>
-    public interface IListBasedVM
+    public interface IListBasedVM : INotifyPropertyChanged
     {
     }
 

@@ -1,5 +1,6 @@
 using System.Windows;
 using BizTalk.Core.Model.Entity.Interface;
+using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -7,7 +8,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
     /// User row that takes the user's input: clicks, keys and the context menu go to the handlers
     /// its factory gave it.
     /// </summary>
-    public interface IInteractiveUserVM : IUserVM, IInteractiveUser, IInteractiveContextMenu, IDecoratable
+    public interface IInteractiveUserVM : IUserVM, IInteractiveUser, IInteractiveContextMenu, IDecoratable, IListBasedVM
     {
         IUserEntity BaseUser { get; }
         bool IsChatable { get; }

@@ -74,6 +74,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         IRxUserModel UserModelInternal { get; }
         string ToolTip { get; }
         IUserVmItemParam Param { get; set; }
+
+        /// <summary>
+        /// The rules the row is shown by; a new policy shows it anew.
+        /// </summary>
+        IUserVMPolicy Policy { get; set; }
         
         #endregion
 

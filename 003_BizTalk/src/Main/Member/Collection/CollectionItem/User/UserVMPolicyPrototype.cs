@@ -6,6 +6,7 @@ using BizTalk.Core.Profile.Context.User;
 using System;
 using System.Reactive.Linq;
 using BizTalk.Main.Member.Collection.CollectionItem.User.RxRule;
+using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User
 {
@@ -28,6 +29,8 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         private IUserRxRule<bool> _useDimmedFilterRule;
         private long _profileImageSideLength;
         private IUserRxRule<string> _toolTip;
+        private IInteractiveUserVMFactory _userVMFactory;
+        private UserVMPolicyAction _policyAction;
         #endregion
 
         #region Constructor
@@ -47,6 +50,16 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
             _rightSideTextRule = new RightSideTextRuleCommon();
             _badgeTypeRule = new BadgeTypeRuleCommon(userContext);
             _visibleRule = new VacationIconVisibilityRuleCommon();
+        }
+
+        /// <summary>
+        /// A policy whose rows the factory makes; the action, when given, says what a click on
+        /// them does.
+        /// </summary>
+        public UserVMPolicyPrototype(IInteractiveUserVMFactory userVMFactory, UserVMPolicyAction policyAction) : this()
+        {
+            _userVMFactory = userVMFactory;
+            _policyAction = policyAction;
         }
 
         #endregion
@@ -90,6 +103,42 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         /// A dim rule of the list kind added to IsListBoxItemDimmedRule.
         /// </summary>
         public IUserRxRule<bool> UserDimRegisterRule { get; set; }
+
+        public IInteractiveUserVMFactory UserVMFactory => _userVMFactory;
+
+        /// <summary>
+        /// Null for a policy that leaves the clicks to the rows' own handlers.
+        /// </summary>
+        public UserVMPolicyAction PolicyAction => _policyAction;
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// A copy of this policy, of the same kind, whose rows act as the action says: an
+        /// unavailable action dims them, and the dimmed filter covers their image when it asks.
+        /// </summary>
+        public UserVMPolicyPrototype CloneAs(UserVMPolicyAction policyAction)
+        {
+            var clone = (UserVMPolicyPrototype)MemberwiseClone();
+            clone._policyAction = policyAction;
+            if (!policyAction.IsAvailable)
+                clone.UserDimRegisterRule = new IsListBoxDimmedTrueRule();
+            if (policyAction.UseDimmedFilter)
+                clone.UseDimmedFilterRule = new IsListBoxDimmedTrueRule();
+            return clone;
+        }
+
+        /// <summary>
+        /// The row of the user, made by the factory and shown as this policy shows users.
+        /// </summary>
+        public virtual IUserVM CreateUser(InteractiveUser user)
+        {
+            var userVM = _userVMFactory.Create(user.ID);
+            userVM.Policy = this;
+            return userVM;
+        }
 
         #endregion
 

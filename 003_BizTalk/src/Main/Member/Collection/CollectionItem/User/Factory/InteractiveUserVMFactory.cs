@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reactive.Linq;
 using BizTalk.Core.Model.Entity.Interface;
@@ -36,9 +37,23 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
             _userContext = userContext;
         }
 
+        public InteractiveUserVMFactory() : this(UserContext.CurrentContext)
+        {
+        }
+
+        /// <summary>
+        /// Hands the making of a row to whoever projects the users, such as a picker that keeps
+        /// its own rows.
+        /// </summary>
+        public event Func<InteractiveUser, IUserVM> userProjectAction;
+
+        /// <summary>
+        /// The row the projection gives for the user, or this factory's own row when none is set.
+        /// </summary>
         public IInteractiveUserVM Create(long userId)
         {
-            return new InteractiveUserVM(_userContext, userId, _userVMPolicy, _interactiveUserVMHandler);
+            var projected = userProjectAction?.Invoke(new InteractiveUser(userId)) as IInteractiveUserVM;
+            return projected ?? new InteractiveUserVM(_userContext, userId, _userVMPolicy, _interactiveUserVMHandler);
         }
     }
 }

@@ -53,5 +53,19 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
                 userVM.RaiseItemRemoveButtonClickedAction(info.SourceWindow);
             },
             new DefineRxRule<bool>(m => Observable.Return(true)));
+
+        public RemovableUserDecoratorFactory()
+        {
+            _userContext = UserContext.CurrentContext;
+        }
+
+        /// <summary>
+        /// The row of a picked user, with its remove button.
+        /// </summary>
+        public IUserVM CreateUser(IAugmentedItemPickItem item)
+        {
+            var userVM = new InteractiveUserVM(_userContext, item.getID, _userVMPolicy, _interactiveUserVMHandler);
+            return new RemovableUserDecorator(userVM, _itemRemoveButtonClickedHandler);
+        }
     }
 }

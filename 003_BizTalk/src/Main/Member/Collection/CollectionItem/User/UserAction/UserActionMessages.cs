@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using BizTalk.Core.Profile.Context.User;
 
@@ -32,6 +33,22 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
         public OpenConversationMessage(IUserContext userContext, long userId, Window sourceWindow) : base(userContext, userId, sourceWindow)
         {
         }
+    }
+
+    /// <summary>
+    /// Turn the signed-in user's favourite of the user on or off; the page and action say where
+    /// it was asked for.
+    /// </summary>
+    public sealed class ToggleFavoriteMessage : UserActionMessage
+    {
+        public ToggleFavoriteMessage(IUserContext userContext, long userId, Window sourceWindow, Enum pageName, Enum actionName) : base(userContext, userId, sourceWindow)
+        {
+            PageName = pageName;
+            ActionName = actionName;
+        }
+
+        public Enum PageName { get; }
+        public Enum ActionName { get; }
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
     {
         private readonly IUserContext _userContext;
         private long _userId;
-        private readonly IUserVMPolicy _userVMPolicy;
+        private IUserVMPolicy _userVMPolicy;
         private readonly IUserModelProvider _userProvider;
         /// <summary>
         /// Tracks whether the item is currently realized by list virtualization. Subscriptions for
@@ -88,6 +88,22 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
         {
             get => _param;
             set => Set(ref _param, value);
+        }
+
+        public IUserVMPolicy Policy
+        {
+            get => _userVMPolicy;
+            set
+            {
+                if (_userVMPolicy == value)
+                    return;
+
+                // The values follow the new rules from the next read on.
+                _userVMPolicy = value;
+                _profileImageSideLength = value.ProfileImageSideLength;
+                Virtualizing_Unload();
+                RaisePropertyChanged(string.Empty);
+            }
         }
 
         // The values below follow the user while the row is shown: reading one starts following.

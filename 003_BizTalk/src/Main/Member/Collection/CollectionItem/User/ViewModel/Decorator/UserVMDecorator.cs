@@ -63,6 +63,12 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
             set => _baseVM.Param = value;
         }
 
+        public IUserVMPolicy Policy
+        {
+            get => _baseVM.Policy;
+            set => _baseVM.Policy = value;
+        }
+
         public IUserContext UserContext => _baseVM.UserContext;
         public long Id => _baseVM.Id;
         public bool IsListBoxItemDimmed => _baseVM.IsListBoxItemDimmed;

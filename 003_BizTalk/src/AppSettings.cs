@@ -1,0 +1,9 @@
+namespace BizTalk
+{
+    /// <summary>
+    /// The program's settings.
+    /// </summary>
+    public partial class AppSettings
+    {
+    }
+}
