@@ -62,9 +62,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.Factory
             FavoriteButtonVisibilityRule = rules.FavoriteButtonVisibilityRule;
             UserDimRegisterRule = isAvailable ? rules.UserDimRegisterRule : new IsListBoxDimmedTrueRule();
 
+            var itemClicked = new GenericUserAction(OnItemClicked, Observable.Return(true));
             _interactiveUserVMHandler = new InteractiveUserVMHandlerBuilder()
                 .SetUserInputHandlerRules()
-                .SetItemSingleClickedHandler(new GenericUserAction(OnItemClicked, Observable.Return(true)))
+                .SetItemSingleClickedHandler(itemClicked)
+                .SetItemDoubleClickedHandler(itemClicked)
                 .Build();
         }
 
