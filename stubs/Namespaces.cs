@@ -15,6 +15,10 @@ namespace EpBase.Extensions.Reflect { }
 namespace EpBase.Extensions.Rx { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator { }
+namespace EpBase.Extensions.Windows.Data { }
+namespace EpBase.Extensions.Windows.Input { }
+namespace EpBase.Extensions.Windows.Shapes { }
+namespace EpBase.Extensions.Windows.Threading { }
 namespace EpBase.Resources { }
 namespace EpBase.Rx.Combine { }
 namespace EpBase.Rx.Disposables { }
@@ -32,6 +36,8 @@ namespace EpControlBase.ImageStorage { }
 namespace EpControlBase.Menu { }
 namespace EpCoreWpf.Converters { }
 namespace EpCoreWpf.Dependencies { }
+namespace EpdotNet { }
+namespace EpFramework.UI.Behaviors.Util { }
 namespace EpWindow.Rx { }
 namespace EpWpfBase.DataBinding.CustomAttributeSet { }
 namespace EpWpfBase.Extension.Binding { }
@@ -55,6 +61,7 @@ namespace ObnenixEmoticon.Converter.EmoticonTotalConverter { }
 namespace ObnenixEmoticon.Model { }
 namespace ObnenixEmoticon.Util { }
 namespace Peltevio.QuillSDK.QuillManager { }
+namespace Primitives { }
 namespace Tiara.Proto.Configuration { }
 namespace Tiara.Proto.Data { }
 namespace Tiara.Proto.Location { }

@@ -73,6 +73,7 @@ namespace BizTalk.Core.Model.Interface
     {
         bool IsFavorite { get; }
         IEnumerable<ILinkedDepartmentEntity> Ancestors { get; }
+        IEnumerable<long> LeaderIds { get; }
     }
 
     /// <summary>

@@ -149,7 +149,7 @@ namespace BizTalk.Main.Conversation
 
             subscribePreViewMessage();
 
-            Log.d("called.");
+            EpBase.Logger.Log.d("called.");
         }
 
         #endregion Constructor/Destructor

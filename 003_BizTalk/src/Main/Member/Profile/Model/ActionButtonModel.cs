@@ -16,5 +16,9 @@ namespace BizTalk.Main.Member.Profile.Model
         private DrawingImage _displayImage;
         private DrawingImage _displayOverImage;
         private DrawingImage _displayHideImage;
+
+        public string Header => _displayName;
+
+        public ICommand MenuCommand => _onBtnClickedItemCommand;
     }
 }
