@@ -1,5 +1,7 @@
 // Namespaces of outside libraries that BizTalk's files import and use nothing from yet; compiled
 // into BizTalk so that those imports resolve.
+namespace Basement.Converter { }
+namespace Bugsnag.Clients { }
 namespace Colormixed { }
 namespace ControlzEx { }
 namespace CyvaRa.D2DCLI { }
@@ -15,6 +17,7 @@ namespace EpBase.Extensions.Reflect { }
 namespace EpBase.Extensions.Rx { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait { }
 namespace EpBase.Extensions.Rx.Iterate.AsyncAwait.Generator { }
+namespace EpBase.Logging { }
 namespace EpBase.Resources { }
 namespace EpBase.Rx.Combine { }
 namespace EpBase.Rx.Disposables { }
@@ -32,6 +35,7 @@ namespace EpControlBase.ImageStorage { }
 namespace EpControlBase.Menu { }
 namespace EpCoreWpf.Converters { }
 namespace EpCoreWpf.Dependencies { }
+namespace EpFramework.UI.Behaviors.Util { }
 namespace EpWindow.Rx { }
 namespace EpWpfBase.DataBinding.CustomAttributeSet { }
 namespace EpWpfBase.Extension.Binding { }
@@ -45,8 +49,11 @@ namespace EpWpfBase.Statics { }
 namespace EpWpfBase.ViewModel { }
 namespace EpWpfBase.ViewModel.ContextMenuFactory { }
 namespace EpWpfBase.ViewModel.ItemVM { }
+namespace EpWpfBase.Widget.ModalWindow { }
 namespace EpWpfControl.Menu { }
+namespace Guard { }
 namespace Hotkeyer { }
+namespace ImageProcessor.Imaging { }
 namespace Microsoft.Practices.ServiceLocation { }
 namespace Microsoft.Xaml.Behaviors { }
 namespace Microsoft.Xaml.Behaviors.Core { }

@@ -48,7 +48,7 @@ namespace BizTalk.Model
     /// <summary>
     /// Settings of one signed-in user.
     /// </summary>
-    public class UserSettings
+    public partial class UserSettings
     {
     }
 }

@@ -13,7 +13,7 @@ namespace BizTalk.Helper
         /// The session's cache folder, one for each signed-in user.
         /// </summary>
         public static string CacheFolderPath => Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BizTalk", "Cache",
+            System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "BizTalk", "Cache",
             UserContext.CurrentContext.UserId.ToString());
     }
 }

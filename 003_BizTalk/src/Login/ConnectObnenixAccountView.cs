@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class ConnectObnenixAccountView : BaseUserControl
     {
-        internal System.Windows.Controls.Image GifImageCtrl;
+        public ConnectObnenixAccountView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -20,5 +20,7 @@ namespace BizTalk.Login
         {
             _loginDelegate = loginDelegate;
         }
+
+        public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }
 }

@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class CreateWorkSpaceView : BaseUserControl
     {
-        internal System.Windows.Controls.TextBox TextBox;
+        public CreateWorkSpaceView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -1,4 +1,7 @@
+using System;
 using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 
 namespace BizTalk.Login
 {
@@ -12,5 +15,24 @@ namespace BizTalk.Login
         LOGOUT_COMMAND,
         [Description("admin_auth_by_emergency_key")]
         ADMIN_AUTH_BY_EMERGENCY_KEY_COMMAND
+    }
+
+    /// <summary>
+    /// The menu command names that the descriptions give.
+    /// </summary>
+    public static class DeviceAuthActionTypeExtensions
+    {
+        public static string GetCommandName(this DeviceAuthActionType actionType)
+        {
+            return typeof(DeviceAuthActionType).GetField(actionType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description;
+        }
+
+        /// <summary>
+        /// The action named; null for a name none has.
+        /// </summary>
+        public static DeviceAuthActionType? FromCommandName(string commandName)
+        {
+            return Enum.GetValues(typeof(DeviceAuthActionType)).Cast<DeviceAuthActionType?>().FirstOrDefault(a => a.Value.GetCommandName() == commandName);
+        }
     }
 }

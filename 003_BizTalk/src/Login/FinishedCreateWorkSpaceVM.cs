@@ -19,5 +19,11 @@ namespace BizTalk.Login
             _loginDelegate = loginDelegate;
             _workspaceName = workspaceName;
         }
+
+        public string WorkspaceName => _workspaceName;
+
+        public ICommand SkipInviteMemberCommand => _skipInviteMemberCommand ?? (_skipInviteMemberCommand = new RelayCommand(() => _loginDelegate.FinishCreateWorkspace(false)));
+
+        public ICommand InviteMemberCommand => _inviteMemberCommand ?? (_inviteMemberCommand = new RelayCommand(() => _loginDelegate.FinishCreateWorkspace(true)));
     };
 }

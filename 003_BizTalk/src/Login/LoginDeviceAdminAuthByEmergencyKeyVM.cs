@@ -33,5 +33,14 @@ namespace BizTalk.Login
         private ICommand _reissueRecoveryKeyCommand;
         private bool _canExecute_CompleteConfirmCommand;
         private RelayCommand _onCompleteConfirmCommand;
+
+        public LoginDeviceAdminAuthByEmergencyKeyVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+        }
+
+        public ICommand OnPreviousPageCommand => _onPreviousPageCommand ?? (_onPreviousPageCommand = new RelayCommand(() => _loginDelegate.CancelAdminEmergencyRecoveryRequest()));
+
+        public ICommand OnLogoutCommand => _onLogoutCommand ?? (_onLogoutCommand = new RelayCommand(() => _loginDelegate.DeviceAuthenticationMoreMenuCommand(UserContext, DeviceAuthActionType.LOGOUT_COMMAND.GetCommandName())));
     }
 }

@@ -19,5 +19,12 @@ namespace BizTalk.Login
         private ICommand _onRestoreKeyDetailCommand;
         private ICommand _onGotKeyboardFocusCommand;
         private ICommand _onResetRestoreKeyInputCommand;
+
+        public LoginDeviceAdminAuthByRecoveryKeyVM(ILoginViewDelegate loginDelegate)
+        {
+            _loginDelegate = loginDelegate;
+        }
+
+        public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }
 }

@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class LoginDeviceAdminAuthByRecoveryKeyView : BaseUserControl
     {
-        internal System.Windows.Controls.TextBox TextBox;
+        public LoginDeviceAdminAuthByRecoveryKeyView()
+        {
+            InitializeComponent();
+        }
     }
 }

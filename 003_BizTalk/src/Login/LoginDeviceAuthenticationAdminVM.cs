@@ -1,3 +1,4 @@
+using GalaSoft.MvvmLight.Command;
 using System.Windows.Input;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
@@ -18,5 +19,9 @@ namespace BizTalk.Login
         {
             _loginDelegate = loginDelegate;
         }
+
+        public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
+
+        public ICommand OnCancelRequestCommand => _onCancelRequestCommand ?? (_onCancelRequestCommand = new RelayCommand(() => _loginDelegate.CancelRequestRecovery()));
     }
 }

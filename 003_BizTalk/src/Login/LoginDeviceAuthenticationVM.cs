@@ -1,3 +1,4 @@
+using GalaSoft.MvvmLight.Command;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -31,6 +32,19 @@ namespace BizTalk.Login
         public LoginDeviceAuthenticationVM(ILoginViewDelegate loginDelegate)
         {
             _loginDelegate = loginDelegate;
+        }
+
+        public ICommand OnRequestToAdminCommand => _onRequestToAdminCommand ?? (_onRequestToAdminCommand = new RelayCommand(() => MoreMenu(DeviceAuthActionType.REQUEST_ADMIN_COMMAND)));
+
+        public ICommand OnRequestRecoveryKeyCommand => _onRequestRecoveryKeyCommand ?? (_onRequestRecoveryKeyCommand = new RelayCommand(() => MoreMenu(DeviceAuthActionType.ADMIN_AUTH_BY_RECOVERY_KEY_COMMAND)));
+
+        public ICommand OnLostRecoveryKeyCommand => _onLostRecoveryKeyCommand ?? (_onLostRecoveryKeyCommand = new RelayCommand(() => MoreMenu(DeviceAuthActionType.ADMIN_AUTH_BY_EMERGENCY_KEY_COMMAND)));
+
+        public ICommand OnLogoutCommand => _onLogoutCommand ?? (_onLogoutCommand = new RelayCommand(() => MoreMenu(DeviceAuthActionType.LOGOUT_COMMAND)));
+
+        private void MoreMenu(DeviceAuthActionType actionType)
+        {
+            _loginDelegate.DeviceAuthenticationMoreMenuCommand(UserContext, actionType.GetCommandName());
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reactive.Disposables;
 using System.Windows;
@@ -27,7 +28,43 @@ namespace BizTalk.Login
         {
             _loginDelegate = loginDelegate;
             _confirmCanExecuteDisposable = new SerialDisposable();
-            _loginTypeVMDictionary = new Dictionary<LoginType, ILoginTypeVM>();
+            _loginTypeVMDictionary = new Dictionary<LoginType, ILoginTypeVM>
+            {
+                { LoginType.Email, new EmailTypeVM(loginDelegate) },
+                { LoginType.URL, new OrgTypeVM(loginDelegate, "https://") },
+                { LoginType.EmailnUrl, new EmailAndOrgTypeVM(loginDelegate) },
+            };
+            SwitchLoginType(LoginType.Email);
+        }
+
+        /// <summary>
+        /// The way of signing in that the page shows now.
+        /// </summary>
+        public ILoginTypeVM CurrentLoginTypeVM => _loginTypeVMDictionary[_currentLoginType];
+
+        /// <summary>
+        /// Runs the confirm of the way shown; it can run when that one's can.
+        /// </summary>
+        public ICommand ConfirmCommand => _confirmCommand ?? (_confirmCommand = new RelayCommand<UIElement>(
+            element => CurrentLoginTypeVM.ConfirmCommand.Execute(null),
+            element => CurrentLoginTypeVM.ConfirmCommand.CanExecute(null)));
+
+        public ICommand SwitchLoginTypeCommand => _switchLoginTypeCommand ?? (_switchLoginTypeCommand = new RelayCommand(() => SwitchLoginType(CurrentLoginTypeVM.NextSwitchableType)));
+
+        public ICommand CreateWorkSpaceCommand => _createWorkSpaceCommand ?? (_createWorkSpaceCommand = new RelayCommand(() => _loginDelegate.CreateWorkSpace()));
+
+        /// <summary>
+        /// Shows the other way of signing in; the confirm button follows that way's confirm.
+        /// </summary>
+        private void SwitchLoginType(LoginType loginType)
+        {
+            _currentLoginType = loginType;
+            ICommand typeConfirmCommand = CurrentLoginTypeVM.ConfirmCommand;
+            EventHandler handler = (s, e) => _confirmCommand?.RaiseCanExecuteChanged();
+            typeConfirmCommand.CanExecuteChanged += handler;
+            _confirmCanExecuteDisposable.Disposable = Disposable.Create(() => typeConfirmCommand.CanExecuteChanged -= handler);
+            RaisePropertyChanged(nameof(CurrentLoginTypeVM));
+            _confirmCommand?.RaiseCanExecuteChanged();
         }
     }
 }

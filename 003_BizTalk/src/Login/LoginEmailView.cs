@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class LoginEmailView : BaseUserControl
     {
-        internal System.Windows.Controls.TextBox InputTextBox;
+        public LoginEmailView()
+        {
+            InitializeComponent();
+        }
     }
 }

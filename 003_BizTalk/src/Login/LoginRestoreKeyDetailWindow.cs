@@ -8,7 +8,7 @@ namespace BizTalk.Login
     {
         private IWebBrowserEx _webBrowser;
         private IWindowParam _param;
-        internal BizTalk.Resources.Controls.TalkWindowsFormsHost browserContainer;
-        internal BizTalk.Resources.Controls.WebView2Ex webView;
+
+        public IWindowParam Param => _param;
     }
 }

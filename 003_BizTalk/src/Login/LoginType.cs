@@ -4,6 +4,7 @@ namespace BizTalk.Login
     {
         Email            = 0,
         URL              = 1,
-        EmailnUrl        = 2
+        EmailnUrl        = 2,
+        Continue         = 3
     }
 }

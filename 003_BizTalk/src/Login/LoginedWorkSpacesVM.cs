@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Input;
+using BizTalk.Core.Model.Entity.Interface;
 using System.Collections.ObjectModel;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
@@ -14,5 +17,33 @@ namespace BizTalk.Login
         private RelayCommand _verifyOtherIdCommand;
         private RelayCommand<WorkSpaceItemModel> _selectWorkSpaceItemCommand;
         private RelayCommand<IdentifyVerificationItemsModel> _unlinkIdentifyVerificationCommand;
+
+        /// <summary>
+        /// The verified identification and the workspace it signs in to.
+        /// </summary>
+        public LoginedWorkSpacesVM(ILoginViewDelegate loginDelegate, IIdentificationEntity identification)
+        {
+            _loginDelegate = loginDelegate;
+            Enum.TryParse(identification.Type, out LoginType type);
+            _identifyVerificationItems = new ObservableCollection<IdentifyVerificationItemsModel>
+            {
+                new IdentifyVerificationItemsModel(type, identification.Value, new[] { new WorkSpaceItemModel(identification) }, true)
+            };
+        }
+
+        public ObservableCollection<IdentifyVerificationItemsModel> IdentifyVerificationItems => _identifyVerificationItems;
+
+        public ICommand VerifyOtherIdCommand => _verifyOtherIdCommand ?? (_verifyOtherIdCommand = new RelayCommand(() => _loginDelegate.VerifyOtherIdentifyVerification()));
+
+        public ICommand SelectWorkSpaceItemCommand => _selectWorkSpaceItemCommand ?? (_selectWorkSpaceItemCommand = new RelayCommand<WorkSpaceItemModel>(item => _loginDelegate.SelectWorkSpace(item.WorkspaceEntity)));
+
+        /// <summary>
+        /// Forgets the identification; its workspaces leave the list.
+        /// </summary>
+        public ICommand UnlinkIdentifyVerificationCommand => _unlinkIdentifyVerificationCommand ?? (_unlinkIdentifyVerificationCommand = new RelayCommand<IdentifyVerificationItemsModel>(item =>
+        {
+            _identifyVerificationItems.Remove(item);
+            _loginDelegate.ResetIdentifyVerification(item.IdentifyVerificationValue);
+        }, item => item != null && item.IsAllowResendAndReset));
     }
 }

@@ -4,6 +4,9 @@ namespace BizTalk.Login
 {
     public partial class LoginedWorkSpacesView : BaseUserControl
     {
-        internal System.Windows.Controls.ListBox IdentifyVerificationItemListBox;
+        public LoginedWorkSpacesView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -118,7 +118,10 @@ namespace BizTalk.Login
             Run(useCase, result =>
             {
                 if (result.IsSuccess)
+                {
                     _currentIdentification = useCase.Identification;
+                    _viewModelStack.Push(new LoginedWorkSpacesVM(this, _currentIdentification));
+                }
                 completion?.Invoke(result);
             });
         }
@@ -179,9 +182,13 @@ namespace BizTalk.Login
             _viewModelStack.PopToRoot();
         }
 
+        /// <summary>
+        /// Goes on to sign in to the workspace the identification reaches.
+        /// </summary>
         public void SelectWorkSpace(IIdentificationEntity identification)
         {
             _currentIdentification = identification;
+            _viewModelStack.Push(new SpaceLoginVM(this, identification));
         }
 
         /// <summary>
@@ -214,13 +221,28 @@ namespace BizTalk.Login
         }
 
         /// <summary>
-        /// The device page's menu: every item there leaves the device authentication and signs
+        /// The device page's menu, named by the descriptions of DeviceAuthActionType: an
+        /// administrator's approval, the recovery key or the emergency key; anything else signs
         /// out of the identification.
         /// </summary>
         public void DeviceAuthenticationMoreMenuCommand(IUserContext userContenxt, string type)
         {
             _log.Info($"Device authentication menu: {type}");
-            LogoutOnWindowTitleBar();
+            switch (DeviceAuthActionTypeExtensions.FromCommandName(type))
+            {
+                case DeviceAuthActionType.REQUEST_ADMIN_COMMAND:
+                    _viewModelStack.Push(new LoginDeviceAuthenticationAdminVM(this));
+                    break;
+                case DeviceAuthActionType.ADMIN_AUTH_BY_RECOVERY_KEY_COMMAND:
+                    _viewModelStack.Push(new LoginDeviceAdminAuthByRecoveryKeyVM(this));
+                    break;
+                case DeviceAuthActionType.ADMIN_AUTH_BY_EMERGENCY_KEY_COMMAND:
+                    _viewModelStack.Push(new LoginDeviceAdminAuthByEmergencyKeyVM(this));
+                    break;
+                default:
+                    LogoutOnWindowTitleBar();
+                    break;
+            }
         }
 
         public void OnComplete_RestoreUserKeyBySpaceMasterPassword()

@@ -8,6 +8,7 @@ namespace BizTalk.Login
         private static RestoreSpaceAdminKeyBySpaceMasterPasswordWindow _instance;
 
         private IWindowParam _param;
-        internal System.Windows.Controls.TextBox TextBox_InputRestoreKey;
+
+        public IWindowParam Param => _param;
     }
 }

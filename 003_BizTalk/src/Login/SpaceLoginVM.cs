@@ -1,6 +1,7 @@
 using System.Reflection;
 using System.Threading;
 using System.Windows.Input;
+using GalaSoft.MvvmLight.Command;
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
@@ -34,5 +35,23 @@ namespace BizTalk.Login
         /// starts.
         /// </summary>
         private CancellationTokenSource _validateLoginUrlsCancellationSource;
+
+        /// <summary>
+        /// The page that signs in to the workspace the identification reaches.
+        /// </summary>
+        public SpaceLoginVM(ILoginViewDelegate loginDelegate, IIdentificationEntity workspaceEntity)
+        {
+            _loginDelegate = loginDelegate;
+            _workspaceEntity = workspaceEntity;
+            _spaceName = workspaceEntity.Value;
+        }
+
+        public IIdentificationEntity WorkspaceEntity => _workspaceEntity;
+
+        public string SpaceName => _spaceName;
+
+        public bool IsLoading => _isLoading;
+
+        public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }
 }

@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using BizTalk.MVVM;
+using GalaSoft.MvvmLight.Command;
 
 namespace BizTalk.Login
 {
@@ -45,5 +46,7 @@ namespace BizTalk.Login
             _loginDelegate = loginDelegate;
             _workspaceName = workspaceName;
         }
+
+        public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }
 }

@@ -8,5 +8,9 @@ namespace BizTalk.Login
     /// </summary>
     public partial class StoreRecoveryKeyView : BaseUserControl, IComponentConnector
     {
+        public StoreRecoveryKeyView()
+        {
+            InitializeComponent();
+        }
     }
 }

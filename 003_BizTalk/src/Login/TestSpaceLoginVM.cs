@@ -2,6 +2,7 @@ using System.Security;
 using System.Windows;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
+using BizTalk.Core.Model.Entity.Interface;
 
 namespace BizTalk.Login
 {
@@ -40,5 +41,10 @@ namespace BizTalk.Login
         private ICommand _previousPageCommand;
         private RelayCommand<Window> _onLoginCommand;
         #endregion Fields
+
+        public TestSpaceLoginVM(ILoginViewDelegate loginDelegate, IIdentificationEntity workspaceEntity) : base(loginDelegate, workspaceEntity)
+        {
+            _loginDelegate = loginDelegate;
+        }
     }
 }

@@ -8,5 +8,9 @@ namespace BizTalk.Login
     /// </summary>
     public partial class TestSpaceLoginView : BaseUserControl, IComponentConnector
     {
+        public TestSpaceLoginView()
+        {
+            InitializeComponent();
+        }
     }
 }

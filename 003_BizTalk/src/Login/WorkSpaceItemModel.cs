@@ -13,7 +13,15 @@ namespace BizTalk.Login
         private readonly LoginType _loginType = LoginType.Continue;
         #endregion Fields
 
+        public WorkSpaceItemModel(IIdentificationEntity workspaceEntity)
+        {
+            _workspaceEntity = workspaceEntity;
+        }
+
         #region Properties
+        public IIdentificationEntity WorkspaceEntity => _workspaceEntity;
+
+        public LoginType LoginType => _loginType;
         #endregion Properties
     }
 }

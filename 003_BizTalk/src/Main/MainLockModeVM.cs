@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using System.Windows.Input;
+using BizTalk.Model;
 using System.Windows.Media;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls.Toast;
@@ -40,7 +42,64 @@ namespace BizTalk.Main
         private RelayCommand _onReleaseLockModeCommand;
         private RelayCommand _resetPincodeCommand;
         private ConfirmViewState _viewState;
+        private readonly UserSettings _userSettings;
+        /// <summary>
+        /// The main window's lock; set back to false when the PIN is right.
+        /// </summary>
+        private readonly IRxProperty<bool> _rxIsMainWindowLockMode;
 
         #endregion Fields
+
+        public MainLockModeVM(UserSettings userSettings, IRxProperty<bool> rxIsMainWindowLockMode)
+        {
+            _userSettings = userSettings;
+            _rxIsMainWindowLockMode = rxIsMainWindowLockMode;
+        }
+
+        public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// The digits typed, one a box; a box not typed in holds "*".
+        /// </summary>
+        public string[] Pincode => _pincode;
+
+        public string[] PincodeMask => _pincodeMask;
+
+        public bool IsIncorrectedPassword => _isIncorrectedPassword;
+
+        public ConfirmViewState ViewState => _viewState;
+
+        /// <summary>
+        /// Ends the lock when the PIN typed is the user's; a wrong one is told and the boxes
+        /// empty. Without a PIN set nothing ends the lock.
+        /// </summary>
+        public ICommand OnReleaseLockModeCommand => _onReleaseLockModeCommand ?? (_onReleaseLockModeCommand = new RelayCommand(() =>
+        {
+            string pincode = _userSettings.LockModePincode;
+            if (!string.IsNullOrEmpty(pincode) && string.Concat(_pincode) == pincode)
+            {
+                _rxIsMainWindowLockMode.Value = false;
+                return;
+            }
+
+            _isIncorrectedPassword = true;
+            _viewState = ConfirmViewState.Failed;
+            RaisePropertyChanged(nameof(IsIncorrectedPassword));
+            RaisePropertyChanged(nameof(ViewState));
+            ResetPincode();
+        }));
+
+        public ICommand ResetPincodeCommand => _resetPincodeCommand ?? (_resetPincodeCommand = new RelayCommand(ResetPincode));
+
+        private void ResetPincode()
+        {
+            for (int i = 0; i < _pincode.Length; i++)
+            {
+                _pincode[i] = "*";
+                _pincodeMask[i] = "*";
+            }
+            RaisePropertyChanged(nameof(Pincode));
+            RaisePropertyChanged(nameof(PincodeMask));
+        }
     }
 }

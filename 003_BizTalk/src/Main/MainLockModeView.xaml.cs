@@ -7,5 +7,10 @@ namespace BizTalk.Main
     public partial class MainLockModeView : BaseUserControl, IComponentConnector
     {
         private CompositeDisposable _disposables;
+
+        public MainLockModeView()
+        {
+            InitializeComponent();
+        }
     }
 }

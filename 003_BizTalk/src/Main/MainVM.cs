@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using BizTalk.Core.Model.Entity.Interface.WorkBoard;
 using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.User;
 using BizTalk.Core.UseCase.NewBadge;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
@@ -92,6 +93,11 @@ namespace BizTalk.Main
 
         private IWorkBoardProvider _workBoardModelProvider;
 
+        /// <summary>
+        /// The main window's lock, which the lock menu sets.
+        /// </summary>
+        private readonly IRxProperty<bool> _rxIsMainWindowLockMode;
+
         #region Commands
         private ICommand _onMenuClicked_NewMsgAlarmOffCommand;
         private ICommand _onMenuClicked_NewMsgAlarmOff30MinCommand;
@@ -134,6 +140,44 @@ namespace BizTalk.Main
 
         #endregion Commands
         #endregion Fields
+
+        /// <summary>
+        /// The main page of the signed-in user, with its inner pages; the lock menu locks the
+        /// main window through its lock property.
+        /// </summary>
+        public MainVM(IUserProfile userProfile, UserSettings userSettings, IRxProperty<bool> rxIsMainWindowLockMode)
+        {
+            _userProfile = userProfile;
+            _userSettings = userSettings;
+            _rxIsMainWindowLockMode = rxIsMainWindowLockMode;
+            _mainPageModel = new MainPageModel(userProfile);
+            _notificationItems = new ObservableCollection<NotificationItemModel>();
+            _suggestRecentKeywordsCollection = new ObservableCollection<RecentKeywordItemVM>();
+            _switchableWorkspaceItems = new ObservableCollection<SwitchableWorkspaceItem>();
+        }
+
+        public MainPageModel MainPageModel => _mainPageModel;
+
+        /// <summary>
+        /// Shows the inner page of the type given.
+        /// </summary>
+        public ICommand MovePageCommand => _movePageCommand ?? (_movePageCommand = new RelayCommand<MainPageType>(pageType => _mainPageModel.MovePage(pageType)));
+
+        /// <summary>
+        /// Locks the main window; only a user who has set a lock PIN can.
+        /// </summary>
+        public ICommand OnMenuClickedLockMode => _onMenuClickedLockMode ?? (_onMenuClickedLockMode = new RelayCommand(
+            () => _rxIsMainWindowLockMode.Value = true,
+            () => !string.IsNullOrEmpty(_userSettings.LockModePincode)));
+
+        public ICommand OnMenuClickedExitCommand => _onMenuClickedExitCommand ?? (_onMenuClickedExitCommand = new RelayCommand(() => Application.Current.Shutdown()));
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _mainPageModel.Dispose();
+            base.Dispose(disposing);
+        }
 
         /// <summary>
         /// Values map one to one to the alarm off menu commands below.

@@ -10,5 +10,10 @@ namespace BizTalk.Main
     public partial class MainView : BaseUserControl, IComponentConnector
     {
         private ICommand _setFocusToListViewCommand;
+
+        public MainView()
+        {
+            InitializeComponent();
+        }
     }
 }

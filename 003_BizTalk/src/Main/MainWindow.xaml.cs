@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using System.Windows.Markup;
 using BizTalk.Helper;
 using BizTalk.Resources.Controls.Toast;
@@ -40,5 +41,34 @@ namespace BizTalk.Main
 
         private BeforeLockMode _beforeLockMode;
         #endregion
+
+        /// <summary>
+        /// The main window of the signed-in user, showing the view model's current page.
+        /// </summary>
+        internal MainWindow(MainWindowVM viewModel)
+        {
+            InitializeComponent();
+            _instance = this;
+            DataContext = viewModel;
+        }
+
+        /// <summary>
+        /// Shows the toast over the screen's work area, where it is seen even when the main window
+        /// is small or covered.
+        /// </summary>
+        public void ShowOutsideToast(IToastConfig toastVM)
+        {
+            if (_outsideOverlayWindow == null)
+                _outsideOverlayWindow = new ToastOverlayWindow(null) { Owner = this };
+
+            Rect area = SystemParameters.WorkArea;
+            _outsideOverlayWindow.Left = area.Left;
+            _outsideOverlayWindow.Top = area.Top;
+            _outsideOverlayWindow.Width = area.Width;
+            _outsideOverlayWindow.Height = area.Height;
+            _outsideOverlayWindow.ToastControl.Position = toastVM.Position;
+            _outsideOverlayWindow.ToastControl.AddToast(toastVM);
+            _outsideOverlayWindow.Show();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.User;
 using BizTalk.Model;
@@ -26,5 +27,58 @@ namespace BizTalk.Main
         private readonly NotifyAnimationToastVM _notificationAnimationToastVM;
 
         #endregion
+
+        /// <summary>
+        /// The main window of the signed-in user: the main page first; the lock mode page in its
+        /// place while the window is locked.
+        /// </summary>
+        public MainWindowVM(IUserProfile userProfile, UserSettings userSettings)
+        {
+            _userProfile = userProfile;
+            _userSettings = userSettings;
+            _rxIsMainWindowLockMode = new RxProperty<bool>(false);
+            _mainVM = new MainVM(userProfile, userSettings, _rxIsMainWindowLockMode);
+            _rxIsMainWindowLockMode.Subscribe(SwitchMainViewModel).AddTo(Disposables);
+        }
+
+        /// <summary>
+        /// The page the window shows: MainVM, or MainLockModeVM while locked.
+        /// </summary>
+        public BaseViewModel CurrentMainViewModel => _currentMainViewModel;
+
+        public bool IsMainWindowLockMode => _rxIsMainWindowLockMode.Value;
+
+        public MainVM MainVM => _mainVM;
+
+        /// <summary>
+        /// A lock makes a new lock page; the end of the lock drops it and shows the main page again.
+        /// </summary>
+        private void SwitchMainViewModel(bool isLockMode)
+        {
+            if (isLockMode)
+            {
+                _mainLockModeVM = new MainLockModeVM(_userSettings, _rxIsMainWindowLockMode);
+                _currentMainViewModel = _mainLockModeVM;
+            }
+            else
+            {
+                _mainLockModeVM?.Dispose();
+                _mainLockModeVM = null;
+                _currentMainViewModel = _mainVM;
+            }
+            RaisePropertyChanged(nameof(CurrentMainViewModel));
+            RaisePropertyChanged(nameof(IsMainWindowLockMode));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _mainLockModeVM?.Dispose();
+                _mainVM.Dispose();
+                _rxIsMainWindowLockMode.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

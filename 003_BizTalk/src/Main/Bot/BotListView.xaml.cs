@@ -8,5 +8,9 @@ namespace BizTalk.Main.Bot
     /// </summary>
     public partial class BotListView : BaseUserControl, IComponentConnector
     {
+        public BotListView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -9,5 +9,7 @@ namespace BizTalk.Main.Bot
     public partial class BotRequestModalWindow : PopupModalWindow, IComponentConnector, IWindow
     {
         private WindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

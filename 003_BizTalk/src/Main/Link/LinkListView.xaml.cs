@@ -15,5 +15,9 @@ namespace BizTalk.Main.Link
 {
     public partial class LinkListView : BaseUserControl
     {
+        public LinkListView()
+        {
+            InitializeComponent();
+        }
     }
 }

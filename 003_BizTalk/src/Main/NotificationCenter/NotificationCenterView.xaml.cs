@@ -11,9 +11,5 @@ namespace BizTalk.Main.NotificationCenter
     /// </summary>
     public partial class NotificationCenterView : BaseUserControl
     {
-        /// <summary>
-        /// Field generated from XAML.
-        /// </summary>
-        internal ListBox NotificaionListBox;
     }
 }

@@ -11,5 +11,7 @@ namespace BizTalk.Main.NotificationCenter
         /// Window parameters kept for the life of the window.
         /// </summary>
         private IWindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

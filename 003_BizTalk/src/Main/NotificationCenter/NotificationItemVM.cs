@@ -25,5 +25,15 @@ namespace BizTalk.Main.NotificationCenter
         /// Message entity behind the preview title and text.
         /// </summary>
         private readonly IMessageEntity _messageEntity;
+
+        /// <summary>
+        /// A notification of the message, shown as a row of its sender.
+        /// </summary>
+        public NotificationItemVM(IUserContext userContext, IMessageEntity messageEntity, int messageIndex, IUserVMPolicy policy, IInteractiveUserVMHandler handler)
+            : base(userContext, messageEntity.SenderId, policy, handler)
+        {
+            _messageEntity = messageEntity;
+            _messageIndex = messageIndex;
+        }
     }
 }

@@ -13,12 +13,7 @@ namespace BizTalk.Main.Search
         /// </summary>
         private SearchVM _vm;
         private IWindowParam _param;
-        /// <summary>
-        /// Fields generated from XAML, which the window positions popups against.
-        /// </summary>
-        internal SearchTextBox theSearchTextBox;
-        internal SuggestPopup theSuggestPopup;
-        internal SuggestRecentKeywordsPopup theKeywordsPopup;
-        internal Grid theGrid;
+
+        public IWindowParam Param => _param;
     }
 }

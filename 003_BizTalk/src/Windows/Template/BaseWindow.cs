@@ -654,7 +654,7 @@ namespace BizTalk.Windows.Template
 
         public void ShowMessageBox(NonDisposableBaseViewModel source, ButtonType btnType, string title, string subTitle, string msg, Action<MessageBoxResult> callback = null)
         {
-            string text = string.IsNullOrEmpty(subTitle) ? msg : subTitle + Environment.NewLine + msg;
+            string text = string.IsNullOrEmpty(subTitle) ? msg : subTitle + System.Environment.NewLine + msg;
             var result = MessageBox.Show(this, text, title, (MessageBoxButton)btnType);
             callback?.Invoke(result);
         }

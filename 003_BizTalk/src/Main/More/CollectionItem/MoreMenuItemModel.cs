@@ -34,5 +34,21 @@ namespace BizTalk.Main.More.CollectionItem
         private string _menuDescription;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public MoreMenuItemModel(MoreMenuItem menuItem, string menuText, string menuDescription, ICommand menuCommand)
+        {
+            _menuItem = menuItem;
+            _menuText = menuText;
+            _menuDescription = menuDescription;
+            _menuCommand = menuCommand;
+        }
+
+        public string MenuText => _menuText;
+        public ICommand MenuCommand => _menuCommand;
+        public MoreMenuItem MenuItem => _menuItem;
+        public ImageSource MenuIcon => _menuIcon;
+        public ImageSource MenuIconHover => _menuIconHover;
+        public string MenuDescription => _menuDescription;
+        public bool HasNewsFeed => _hasNewsFeed;
     }
 }

@@ -14,7 +14,7 @@ namespace BizTalk.Main.More.Popups
         private IWindowParam _param;
         private ScrollViewer _requestScrollViewer;
         private ScrollViewer _completeScrollViewer;
-        internal ListBox RequestUserListBox;
-        internal ListBox CompleteUserListBox;
+
+        public IWindowParam Param => _param;
     }
 }

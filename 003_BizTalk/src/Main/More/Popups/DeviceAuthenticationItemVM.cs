@@ -76,5 +76,17 @@ namespace BizTalk.Main.More.Popups
             Rejected = 4,
             Canceled = 5,
         }
+
+        public IRxReadOnlyProperty<ImageSource> RxProfileImage => _rxProfileImage;
+
+        /// <summary>
+        /// A device request tells nothing of the member's vacation.
+        /// </summary>
+        public Visibility VacationIconVisiblity => Visibility.Collapsed;
+
+        /// <summary>
+        /// A request that was answered is shown dimmed.
+        /// </summary>
+        public bool UseDimmedFilter => _isComplete;
     }
 }

@@ -12,8 +12,7 @@ namespace BizTalk.Main.More.Popups
         /// Concrete WindowParam, not the IWindowParam that other popups keep.
         /// </summary>
         private WindowParam _param;
-        internal Grid Grid_Root;
-        internal Separator Top_Separator;
-        internal Grid Grid_Content;
+
+        public IWindowParam Param => _param;
     }
 }

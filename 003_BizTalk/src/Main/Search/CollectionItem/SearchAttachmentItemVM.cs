@@ -69,5 +69,19 @@ namespace BizTalk.Main.Search.CollectionItem
         /// </summary>
         private ITiaraInfo _tiaraInfo;
         private ICommand _onItemDoubleClickedCommand;
+
+        public ITiaraInfo TiaraInfo { get => _tiaraInfo; set => _tiaraInfo = value; }
+
+        public IEnumerable<string> MatchedTitle => _matchedTitle;
+
+        public ICommand OnItemDoubleClickedCommand => _onItemDoubleClickedCommand;
+
+        /// <summary>
+        /// A row scrolled out of the list drops what it registered for while shown.
+        /// </summary>
+        public void Virtualizing_Unload()
+        {
+            Cleanup();
+        }
     }
 }
