@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
-// Cursor, and the image types their fields and signatures name), and UIElement, which BizTalk's
-// conversation view models name in their fields. Copied beside the example and the tests;
+// Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
+// conversation view models name in their fields, and Visibility, which its login pages hold.
+// Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media
 {
@@ -58,6 +59,10 @@ namespace System.Windows.Input
 namespace System.Windows
 {
     public class UIElement
+    {
+    }
+
+    public enum Visibility
     {
     }
 }

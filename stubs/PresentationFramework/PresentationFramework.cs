@@ -1,6 +1,7 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
-// D2DWinFormImageControl's buttons hold, and the control and view types that BizTalk's
-// conversation view models hold in their fields. Copied beside the example and the tests;
+// D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
+// conversation view models hold in their fields, and the popup placement and margin that its main
+// page and member list hold. Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
@@ -13,6 +14,10 @@ namespace System.Windows.Controls
 namespace System.Windows
 {
     public class Window
+    {
+    }
+
+    public struct Thickness
     {
     }
 }
@@ -31,6 +36,13 @@ namespace System.Windows.Controls
 namespace System.Windows.Data
 {
     public class ListCollectionView
+    {
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public enum PlacementMode
     {
     }
 }
