@@ -46,10 +46,6 @@ namespace BizTalk.Main
         /// </summary>
         public BaseViewModel CurrentMainViewModel => _currentMainViewModel;
 
-        public bool IsMainWindowLockMode => _rxIsMainWindowLockMode.Value;
-
-        public MainVM MainVM => _mainVM;
-
         /// <summary>
         /// A lock makes a new lock page; the end of the lock drops it and shows the main page again.
         /// </summary>
@@ -67,7 +63,6 @@ namespace BizTalk.Main
                 _currentMainViewModel = _mainVM;
             }
             RaisePropertyChanged(nameof(CurrentMainViewModel));
-            RaisePropertyChanged(nameof(IsMainWindowLockMode));
         }
 
         protected override void Dispose(bool disposing)

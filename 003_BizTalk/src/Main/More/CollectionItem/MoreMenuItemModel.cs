@@ -35,14 +35,6 @@ namespace BizTalk.Main.More.CollectionItem
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public MoreMenuItemModel(MoreMenuItem menuItem, string menuText, string menuDescription, ICommand menuCommand)
-        {
-            _menuItem = menuItem;
-            _menuText = menuText;
-            _menuDescription = menuDescription;
-            _menuCommand = menuCommand;
-        }
-
         public string MenuText => _menuText;
         public ICommand MenuCommand => _menuCommand;
         public MoreMenuItem MenuItem => _menuItem;
