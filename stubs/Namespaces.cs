@@ -1,5 +1,7 @@
 // Namespaces of outside libraries that BizTalk's files import and use nothing from yet; compiled
 // into BizTalk so that those imports resolve.
+namespace Basement.Converter { }
+namespace Bugsnag.Clients { }
 namespace Colormixed { }
 namespace ControlzEx { }
 namespace CyvaRa.D2DCLI { }
@@ -19,6 +21,7 @@ namespace EpBase.Extensions.Windows.Data { }
 namespace EpBase.Extensions.Windows.Input { }
 namespace EpBase.Extensions.Windows.Shapes { }
 namespace EpBase.Extensions.Windows.Threading { }
+namespace EpBase.Logging { }
 namespace EpBase.Resources { }
 namespace EpBase.Rx.Combine { }
 namespace EpBase.Rx.Disposables { }
@@ -51,8 +54,11 @@ namespace EpWpfBase.Statics { }
 namespace EpWpfBase.ViewModel { }
 namespace EpWpfBase.ViewModel.ContextMenuFactory { }
 namespace EpWpfBase.ViewModel.ItemVM { }
+namespace EpWpfBase.Widget.ModalWindow { }
 namespace EpWpfControl.Menu { }
+namespace Guard { }
 namespace Hotkeyer { }
+namespace ImageProcessor.Imaging { }
 namespace Microsoft.Practices.ServiceLocation { }
 namespace Microsoft.Xaml.Behaviors { }
 namespace Microsoft.Xaml.Behaviors.Core { }

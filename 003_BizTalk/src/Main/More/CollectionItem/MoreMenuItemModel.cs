@@ -34,5 +34,13 @@ namespace BizTalk.Main.More.CollectionItem
         private string _menuDescription;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public string MenuText => _menuText;
+        public ICommand MenuCommand => _menuCommand;
+        public MoreMenuItem MenuItem => _menuItem;
+        public ImageSource MenuIcon => _menuIcon;
+        public ImageSource MenuIconHover => _menuIconHover;
+        public string MenuDescription => _menuDescription;
+        public bool HasNewsFeed => _hasNewsFeed;
     }
 }
