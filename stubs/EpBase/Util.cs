@@ -1,5 +1,5 @@
-// Stand-in for EpBase.Util (an outside library that no registry serves): text building helpers
-// and time-zone lookup that does not throw.
+// Stand-in for EpBase.Util (an outside library that no registry serves): text building helpers,
+// time-zone lookup that does not throw, and a size in bytes.
 using System;
 using System.Text;
 
@@ -51,5 +51,12 @@ namespace EpBase.Util
 
             return TimeZoneInfo.Utc;
         }
+    }
+
+    /// <summary>
+    /// A size in bytes, as limits on files are given.
+    /// </summary>
+    public struct ByteSize
+    {
     }
 }

@@ -3,6 +3,7 @@ using System.Reactive.Disposables;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using BizTalk.Core.Profile.Context.User;
 
 namespace BizTalk.MVVM
 {
@@ -32,6 +33,16 @@ namespace BizTalk.MVVM
         #endregion
 
         protected BaseViewModel()
+        {
+            _compositeDisposable = new CompositeDisposable();
+            _cancellationDisposable = new CancellationDisposable();
+            _compDisposableForTargetEvent = new CompositeDisposable();
+        }
+
+        /// <summary>
+        /// A view model that works for the signed-in user of userContext.
+        /// </summary>
+        protected BaseViewModel(IUserContext userContext) : base(userContext)
         {
             _compositeDisposable = new CompositeDisposable();
             _cancellationDisposable = new CancellationDisposable();

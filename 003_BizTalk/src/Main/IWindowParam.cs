@@ -21,6 +21,11 @@ namespace BizTalk.Main
         long OptionalValueTypeParam { get; set; }
         Rect RectWndPosition { get; set; }
         WindowViewModelParam ViewModelParam { get; set; }
+
+        /// <summary>
+        /// Id of the team (workspace) the window works for.
+        /// </summary>
+        long? SelectedTeam { get; set; }
     }
 
 }

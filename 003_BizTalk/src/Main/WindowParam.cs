@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using BizTalk.Core.Profile.Context.Team;
 
 namespace BizTalk.Main
 {
@@ -26,6 +27,7 @@ namespace BizTalk.Main
         /// </summary>
         private Rect _rectRestoredWindow;
         private WindowViewModelParam _windowViewModelParam;
+        private TeamContext _team;
 
         public string WindowId { get => _windowId; set => _windowId = value; }
         public Window Owner { get => _invocationSource; set => _invocationSource = value; }
@@ -36,5 +38,21 @@ namespace BizTalk.Main
         public long OptionalValueTypeParam { get => _optionalValueTypeParam; set => _optionalValueTypeParam = value; }
         public Rect RectWndPosition { get => _rectRestoredWindow; set => _rectRestoredWindow = value; }
         public WindowViewModelParam ViewModelParam { get => _windowViewModelParam; set => _windowViewModelParam = value; }
+
+        /// <summary>
+        /// The owner window under the name some windows read it by.
+        /// </summary>
+        public Window OwnerWindow { get => _invocationSource; set => _invocationSource = value; }
+
+        /// <summary>
+        /// The team (workspace) the window works for.
+        /// </summary>
+        public TeamContext Team { get => _team; set => _team = value; }
+
+        public long? SelectedTeam
+        {
+            get => _team?.TeamId;
+            set => _team = value.HasValue ? new TeamContext(value.Value) : null;
+        }
     }
 }

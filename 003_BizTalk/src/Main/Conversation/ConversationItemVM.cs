@@ -3,9 +3,11 @@ using System.Reactive.Disposables;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Emoticon;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Model.ProfileImage;
 using BizTalk.MVVM;
 using EpBase.Rx;
@@ -50,6 +52,24 @@ namespace BizTalk.Main.Conversation
         private RelayCommand<Tuple<Window, string>> _onProfilePicsClickCommand;
         private bool _canExecute_ProfileImageClickCommand;
         protected ICommand _onItemDoubleClickedCommand;
+
+        public ConversationItemVM()
+        {
+            _compositeDisposable = new CompositeDisposable();
+            _rxIsSelected = new RxProperty<bool>(false);
+        }
+
+        /// <summary>
+        /// The row of a conversation of the signed-in user of userContext, as the service lists it.
+        /// </summary>
+        public ConversationItemVM(IUserContext userContext, IConversationEntity convEntity) : base(userContext)
+        {
+            _compositeDisposable = new CompositeDisposable();
+            _rxIsSelected = new RxProperty<bool>(false);
+            _type = convEntity.Type;
+        }
+
+        public ConversationType Type => _type;
 
         /// <summary>
         /// Stops following the conversation while the row is not shown.

@@ -6,7 +6,6 @@ using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Profile.Context.Team;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.DesignToolkit.Profile;
-using BizTalk.Environment.Service;
 using BizTalk.Event;
 using BizTalk.Extensions;
 using BizTalk.Main.Conversation.Input;

@@ -17,5 +17,10 @@ namespace BizTalk.Main.ForwardMessage
         readonly IReadOnlyList<SourceMessageInfo> _sourceMessageList;
         long _targetConvId;
         long _targetUserId;
+
+        public long ConvId => _convId;
+        public IReadOnlyList<SourceMessageInfo> SourceMessageList => _sourceMessageList;
+        public long TargetConvId { get => _targetConvId; set => _targetConvId = value; }
+        public long TargetUserId { get => _targetUserId; set => _targetUserId = value; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Input;
 using BizTalk.Windows.Template;
@@ -12,6 +13,8 @@ namespace BizTalk.Main.ForwardMessage
     public partial class ForwardMessageWindow : PopupModalWindow, IWindow
     {
         private WindowParam _param;
+
+        public IWindowParam Param => _param;
 
         public ForwardMessageWindow(WindowParam param)
         {

@@ -28,6 +28,42 @@ namespace BizTalk.Main.ForwardMessage
             _conversationId = convEntity.ConvID;
             // Called on pick changes, so the owning view model can update the selection it holds.
             pOnPickChanged = onPickChanged;
+            _isEnabled = true;
         }
+
+        public long Id => _conversationId;
+
+        /// <summary>
+        /// A conversation is never picked before the forward window opens.
+        /// </summary>
+        public bool IsAlreadySelected => false;
+
+        /// <summary>
+        /// Picking or dropping the conversation is told to the owning view model.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => _isSelected;
+            set
+            {
+                if (SetProperty(ref _isSelected, value))
+                    pOnPickChanged?.Invoke(this);
+            }
+        }
+
+        /// <summary>
+        /// A conversation that cannot be picked is dimmed.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get => _isEnabled;
+            set
+            {
+                if (SetProperty(ref _isEnabled, value))
+                    NotifyPropertyChanged(nameof(IsListBoxItemDimmed));
+            }
+        }
+
+        public bool IsListBoxItemDimmed => !_isEnabled;
     }
 }

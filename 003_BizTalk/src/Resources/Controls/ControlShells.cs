@@ -75,9 +75,23 @@ namespace BizTalk.Resources.Controls
     }
 
     /// <summary>
+    /// The rich text box in which the text of a new task is edited.
+    /// </summary>
+    public class TaskRichTextBox : RichTextBox
+    {
+    }
+
+    /// <summary>
+    /// Shows the image being edited in the image editor.
+    /// </summary>
+    public class ImageEditorViewer : ContentControl
+    {
+    }
+
+    /// <summary>
     /// Page shown in place of a view when the network cannot be reached.
     /// </summary>
-    public class NetworkErrorPageVM : BaseViewModel
+    public class NetworkErrorPageVM : NetworkErrorPageVMBase
     {
     }
 

@@ -15,5 +15,9 @@ namespace BizTalk.Main.Conversation.Popups
 		readonly string _name;
 		readonly string _filePath;
 		readonly long _fileSize;
+
+		public AttachmentItemType Type => _itemType;
+		public string FilePath => _filePath;
+		public long File_size => _fileSize;
 	}
 }

@@ -6,5 +6,7 @@ using BizTalk.Windows.Template;
 namespace BizTalk.Main.Conversation.Popups {
 	public partial class ConversationAttachmentConfirmWindow : PopupModalWindow, IWindow {
 		WindowParam _param;
+
+		public IWindowParam Param => _param;
 	}
 }

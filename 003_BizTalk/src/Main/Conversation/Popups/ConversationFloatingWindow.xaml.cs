@@ -8,5 +8,7 @@ namespace BizTalk.Main.Conversation.Popups
 	public partial class ConversationFloatingWindow : Window, IWindow
 	{
 		WindowParam _param;
+
+		public IWindowParam Param => _param;
 	}
 }

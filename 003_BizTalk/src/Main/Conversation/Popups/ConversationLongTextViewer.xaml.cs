@@ -12,5 +12,7 @@ namespace BizTalk.Main.Conversation.Popups
 		/// Parameters passed when the window was opened.
 		/// </summary>
 		WindowParam _param;
+
+		public IWindowParam Param => _param;
 	}
 }

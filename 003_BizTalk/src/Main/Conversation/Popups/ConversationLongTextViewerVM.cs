@@ -55,5 +55,7 @@ namespace BizTalk.Main.Conversation.Popups
 
 		RelayCommand _onSaveCommand;
 		RelayCommand _onForwardCommand;
+
+		public IToastConfig ToastConfig => _toastConfig;
 	}
 }

@@ -16,5 +16,7 @@ namespace BizTalk.Main.Conversation.Popups
 		/// Scroll viewer of the notice list, kept for scrolling.
 		/// </summary>
 		ScrollViewer _itemsScrollViewer;
+
+		public IWindowParam Param => _param;
 	}
 }

@@ -9,5 +9,7 @@ namespace BizTalk.Main.Conversation.Popups
 	    /// Parameters passed when the window was opened.
 	    /// </summary>
 	    private WindowParam _param;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -10,8 +10,9 @@ namespace BizTalk.Main.Conversation.Popups {
     /// Popup window for the read and unread lists of one message; it keeps the window parameter it
     /// was opened with.
     /// </summary>
-    public class ConversationUnreadReadWindow : BizTalk.Windows.Template.PopupTemporaryWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class ConversationUnreadReadWindow : BizTalk.Windows.Template.PopupTemporaryWindow, System.Windows.Markup.IComponentConnector, IWindow {
         private WindowParam _param;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -13,14 +13,9 @@ namespace BizTalk.Main.Conversation.Popups {
     /// Modeless popup that turns a chat message into a task, with an editable text, assignees and a
     /// due day picked from a calendar popup.
     /// </summary>
-    public class CreateTaskWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class CreateTaskWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
         private WindowParam _param;
-        internal Border TaskTextBorder;
-        internal TaskRichTextBox TaskMessageTextBlock;
-        internal StackPanel TaskEditIconStackPanel;
-        internal Grid DueDayHintGrid;
-        internal System.Windows.Controls.Image CalendarImage;
-        internal Popup CalendarPopup;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

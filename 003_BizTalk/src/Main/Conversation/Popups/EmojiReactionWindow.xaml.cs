@@ -9,8 +9,9 @@ namespace BizTalk.Main.Conversation.Popups {
     /// <summary>
     /// Temporary popup listing who reacted to a message with which emoji.
     /// </summary>
-    public class EmojiReactionWindow : BizTalk.Windows.Template.PopupTemporaryWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class EmojiReactionWindow : BizTalk.Windows.Template.PopupTemporaryWindow, System.Windows.Markup.IComponentConnector, IWindow {
         private WindowParam _param;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

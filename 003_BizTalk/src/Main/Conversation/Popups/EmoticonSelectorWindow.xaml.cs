@@ -8,16 +8,13 @@ namespace BizTalk.Main.Conversation.Popups {
     /// Modeless emoticon picker with a list of emoticon sets and a scrollable list of the items in
     /// the chosen set.
     /// </summary>
-    public class EmoticonSelectorWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class EmoticonSelectorWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
         private IWindowParam _param;
         /// <summary>
         /// Dependency property so the view can be dimmed through a binding.
         /// </summary>
         public static readonly DependencyProperty DimmedProperty;
-        internal EmoticonSelectorWindow itemPannel;
-        internal ListBox EmoticonSetList;
-        internal System.Windows.Controls.ScrollViewer ContainerScrollViewer;
-        internal ListBox EmoticonItemList;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

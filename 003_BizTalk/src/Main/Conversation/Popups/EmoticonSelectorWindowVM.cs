@@ -2,7 +2,6 @@ using BizTalk.Commands;
 using BizTalk.Helper;
 using BizTalk.Helper.ObnenixAccount;
 using BizTalk.Helper.Utils;
-using BizTalk.Log;
 using BizTalk.Main.Conversation.Input.Render;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;

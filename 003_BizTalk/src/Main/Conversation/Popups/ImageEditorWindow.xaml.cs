@@ -12,7 +12,7 @@ namespace BizTalk.Main.Conversation.Popups {
     /// <summary>
     /// Modal image editor with undo, redo, copy, save-as and forward.
     /// </summary>
-    public class ImageEditorWindow : PopupModalWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class ImageEditorWindow : PopupModalWindow, System.Windows.Markup.IComponentConnector, IWindow {
         /// <summary>
         /// Close flag checked when the window closes.
         /// </summary>
@@ -33,8 +33,7 @@ namespace BizTalk.Main.Conversation.Popups {
         private ICommand _onCopyToClipboardCommand;
         private ICommand _onSaveAsFilePathCommand;
         private ICommand _onForwardCommand;
-        internal ImageEditorViewer theImageEditorViewer;
-        internal StateImageButton theSaveBtn;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

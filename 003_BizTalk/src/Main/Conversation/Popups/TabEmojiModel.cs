@@ -19,5 +19,19 @@ namespace BizTalk.Main.Conversation.Popups {
         /// Keeps Dispose idempotent, so a second call does nothing.
         /// </summary>
         private bool _disposed;
+
+        /// <summary>
+        /// Releases the user rows of the tab.
+        /// </summary>
+        public void Dispose()
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            foreach (var user in _users)
+                user.Dispose();
+            _users.Clear();
+        }
     }
 }

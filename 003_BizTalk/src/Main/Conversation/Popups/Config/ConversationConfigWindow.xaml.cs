@@ -10,13 +10,9 @@ namespace BizTalk.Main.Conversation.Popups.Config {
     /// <summary>
     /// Modeless window hosting the room settings pages, with a loading grid shown while they load.
     /// </summary>
-    public class ConversationConfigWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
+    public partial class ConversationConfigWindow : BizTalk.Windows.Template.PopupModelessWindow, System.Windows.Markup.IComponentConnector, IWindow {
         private WindowParam _param;
-        internal ConversationConfigWindow itemPannel;
-        /// <summary>
-        /// Loading overlay shown while page content is prepared.
-        /// </summary>
-        internal Grid Grid_Loading;
-        private bool _contentLoaded;
+
+        public IWindowParam Param => _param;
     }
 }

@@ -10,7 +10,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
     /// <summary>
     /// Shared photos and files view with infinite scroll lists and a selection bar.
     /// </summary>
-    public class ContentsView : BizTalk.MVVM.BaseUserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class ContentsView : BizTalk.MVVM.BaseUserControl, System.Windows.Markup.IComponentConnector {
         private ScrollViewer _filesScrollViewer;
         private System.Windows.Data.CollectionView _mediaListCollectionView;
         private System.Windows.Data.CollectionView _filesListCollectionView;
@@ -28,14 +28,5 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         /// View model set when the view loads and used by the code behind.
         /// </summary>
         private ContentsViewVM _contentsWindowVM;
-        internal ContentsInfiniteScrollListBox MediaListBox;
-        internal ContentsInfiniteScrollListBox FilesListBox;
-        internal Border MediaSelectedBorder;
-        internal StateImageButton XButton;
-        internal StateImageButton ViewChatBtn;
-        internal StateImageButton ForwardBtn;
-        internal StateImageButton SaveBtn;
-        internal Border FileSelectedBorder;
-        private bool _contentLoaded;
     }
 }

@@ -5,7 +5,6 @@ using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Helper;
 using BizTalk.Helper.ProfileImage;
-using BizTalk.Log;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
 using BizTalk.Resources.Controls.Toast.ViewModel;
@@ -98,5 +97,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         private ICommand _onFileListBoxContextMenuOpenedCommand;
         private ICommand _onMediaListBoxContextMenuOpenedCommand;
         private ICommand _openImageViewerCommand;
+
+        public BizTalk.Resources.Controls.Toast.IToastConfig ToastConfig => _toastConfig;
     }
 }

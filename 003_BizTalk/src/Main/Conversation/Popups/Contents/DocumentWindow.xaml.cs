@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using BizTalk.DesignToolkit.Profile;
-using BizTalk.Environment.Service;
 using BizTalk.Main.Conversation.Popups.Contents.Resources;
 using BizTalk.Main.ManageChat;
 using BizTalk.Main.SignIn;
@@ -17,6 +16,8 @@ namespace BizTalk.Main.Conversation.Popups.Contents
     public partial class DocumentWindow : TopWindow, IWindow
     {
         private readonly IWindowParam _winParam;
+
+        public IWindowParam Param => _winParam;
 
         public DocumentWindow(IWindowParam param)
         {
@@ -55,6 +56,17 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         public void HideWindow(string nextWindow = null)
         {
             Hide();
+        }
+
+        /// <summary>
+        /// Sets the window up for its owner; the progress panel shows until the document is ready.
+        /// </summary>
+        private void InitControl()
+        {
+            InitWindow();
+            inProgressStackPanel.Visibility = Visibility.Visible;
+            errorStackPanel.Visibility = Visibility.Collapsed;
+            doneGrid.Visibility = Visibility.Collapsed;
         }
     }
 }

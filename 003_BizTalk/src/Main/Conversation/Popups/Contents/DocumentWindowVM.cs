@@ -9,7 +9,6 @@ using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase;
 using BizTalk.DesignToolkit.Profile;
-using BizTalk.Environment.Service;
 using BizTalk.Event;
 using BizTalk.Helper;
 using BizTalk.Main.Conversation.Popups.Contents.Resources;

@@ -41,5 +41,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         /// </summary>
         private long _lastInsertedTime;
         private long _moreInsertedTime;
+
+        public bool HasMoreItems => _hasMoreItems;
     }
 }

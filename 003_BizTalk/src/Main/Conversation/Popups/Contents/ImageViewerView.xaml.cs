@@ -5,7 +5,6 @@ using BizTalk.Core.Model.Entity;
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.DesignToolkit.Profile;
-using BizTalk.Environment.Service;
 using BizTalk.Extensions;
 using BizTalk.Media;
 using BizTalk.Util;

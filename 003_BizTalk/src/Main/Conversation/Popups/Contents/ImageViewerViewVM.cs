@@ -7,7 +7,6 @@ using BizTalk.Core.Model.Collection;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase;
-using BizTalk.Environment.Service;
 using BizTalk.Event;
 using BizTalk.Extensions;
 using BizTalk.Model;
@@ -128,5 +127,197 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private RelayCommand _imageViewerNextMediaCommand;
         private RelayCommand _imageViewerPreviousMediaCommand;
         #endregion
+
+        /// <summary>
+        /// Shows the image of mediaEntity, one of the conversation's media in mediaListModel; the
+        /// previous and next buttons step through that list, no faster than one step every
+        /// navigateThresholdMs milliseconds. After a viewer failed to draw with Direct2D, later
+        /// viewers start on the normal image path.
+        /// </summary>
+        public ImageViewerViewVM(long conversationId, MediaListViewModel mediaListModel, IMediaEntity mediaEntity, long navigateThresholdMs)
+        {
+            _conversationId = conversationId;
+            _mediaListModel = mediaListModel;
+            _mediaEntity = mediaEntity;
+            _navigateThresholdMs = navigateThresholdMs;
+            _lastNavigateTime = DateTime.MinValue;
+            UseD2DImage = _lastRenderingResult == D2DRenderingResultCode.NoError;
+
+            // More media loaded into the list can give the current image a neighbour.
+            _mediaListModel.CollectionChanged += MediaListModel_CollectionChanged;
+            Disposables.Add(Disposable.Create(() => _mediaListModel.CollectionChanged -= MediaListModel_CollectionChanged));
+        }
+
+        public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// The media whose image is shown now.
+        /// </summary>
+        public IMediaEntity CurrentMediaEntity => _mediaEntity;
+
+        #region IBaseD2DImageViewerVM
+
+        /// <summary>
+        /// Asks the Direct2D control to copy the image it shows; true when it did.
+        /// </summary>
+        public event Func<bool> BitmapCopyToClipboard;
+
+        public Action PreviousMediaBtnStatusChanged { get; set; }
+
+        public Action NextMediaBtnStatusChanged { get; set; }
+
+        public Action<bool> UseD2DImageChanged { get; set; }
+
+        /// <summary>
+        /// The control switches between Direct2D and the normal image with this view model.
+        /// </summary>
+        bool IBaseD2DImageViewerVM.UseD2DImage
+        {
+            get => UseD2DImage;
+            set
+            {
+                if (UseD2DImage == value)
+                    return;
+
+                UseD2DImage = value;
+                UseD2DImageChanged?.Invoke(value);
+            }
+        }
+
+        /// <summary>
+        /// The control decoded the image: loading is complete, and the image is turned as its
+        /// stored orientation says.
+        /// </summary>
+        public void ImageSourceLoaded(Action<System.Windows.Media.Imaging.Rotation> action)
+        {
+            IsImageLoadComplete = true;
+            action(GetStoredRotation(_imageMemoryStream));
+        }
+
+        /// <summary>
+        /// A click in the Direct2D control does not reach WPF, so a viewer that is not active is
+        /// told to become so.
+        /// </summary>
+        public void MouseButtonUp()
+        {
+            if (_isViewerActiveFunc != null && !_isViewerActiveFunc())
+                _viewerStateChangedAction?.Invoke(true);
+        }
+
+        public void PrevButtonClicked()
+        {
+            NavigateTo(_mediaListModel.IndexOf(_mediaEntity as MediaEntity) - 1);
+        }
+
+        /// <summary>
+        /// There is an earlier media in the list.
+        /// </summary>
+        public bool ImageViewerPreviousMediaButtonCanExecute()
+        {
+            return _mediaListModel.IndexOf(_mediaEntity as MediaEntity) > 0;
+        }
+
+        public void NextButtonClicked()
+        {
+            NavigateTo(_mediaListModel.IndexOf(_mediaEntity as MediaEntity) + 1);
+        }
+
+        /// <summary>
+        /// There is a later media in the list.
+        /// </summary>
+        public bool ImageViewerNextMediaButtonCanExecute()
+        {
+            int index = _mediaListModel.IndexOf(_mediaEntity as MediaEntity);
+            return index >= 0 && index < _mediaListModel.Count - 1;
+        }
+
+        /// <summary>
+        /// Direct2D could not draw the image: the result is kept for later viewers, and this one
+        /// goes on with the normal image.
+        /// </summary>
+        public void BizTalkD2DImage_D2DRenderingFailed(object sender, CyvaRa.D2DRenderingFailedEventArgs e)
+        {
+            _lastRenderingResult = e.D2DRenderingResultCode;
+            Log.Warn($"D2D rendering failed: {e.D2DRenderingResultCode}, hr=0x{e.HResult:X8}");
+            ((IBaseD2DImageViewerVM)this).UseD2DImage = false;
+        }
+
+        #endregion
+
+        #region Commands
+
+        public ICommand ImageViewerPreviousMediaCommand => _imageViewerPreviousMediaCommand ?? (_imageViewerPreviousMediaCommand = new RelayCommand(PrevButtonClicked, ImageViewerPreviousMediaButtonCanExecute));
+
+        public ICommand ImageViewerNextMediaCommand => _imageViewerNextMediaCommand ?? (_imageViewerNextMediaCommand = new RelayCommand(NextButtonClicked, ImageViewerNextMediaButtonCanExecute));
+
+        /// <summary>
+        /// Copies the image shown to the clipboard.
+        /// </summary>
+        public ICommand OnCopyImageCommand => _onCopyImageCommand ?? (_onCopyImageCommand = new RelayCommand(() =>
+        {
+            if (BitmapCopyToClipboard?.Invoke() != true)
+                Log.Warn("the image could not be copied to the clipboard");
+        }));
+
+        #endregion
+
+        /// <summary>
+        /// Shows the media at index of the list, when there is one there and the last step was
+        /// not too recent.
+        /// </summary>
+        private void NavigateTo(int index)
+        {
+            if (index < 0 || index >= _mediaListModel.Count)
+                return;
+
+            DateTime now = DateTime.Now;
+            if ((now - _lastNavigateTime).TotalMilliseconds < _navigateThresholdMs)
+                return;
+
+            _lastNavigateTime = now;
+            _mediaEntity = _mediaListModel[index];
+            IsImageLoadComplete = false;
+            NotifyPropertyChanged(nameof(CurrentMediaEntity));
+            NotifyMediaButtonStatusChanged();
+        }
+
+        private void MediaListModel_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            NotifyMediaButtonStatusChanged();
+        }
+
+        private void NotifyMediaButtonStatusChanged()
+        {
+            PreviousMediaBtnStatusChanged?.Invoke();
+            NextMediaBtnStatusChanged?.Invoke();
+            _imageViewerPreviousMediaCommand?.RaiseCanExecuteChanged();
+            _imageViewerNextMediaCommand?.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>
+        /// The turn that the image's Exif orientation asks for; none when the image has none.
+        /// </summary>
+        private static System.Windows.Media.Imaging.Rotation GetStoredRotation(Stream imageStream)
+        {
+            if (imageStream == null)
+                return System.Windows.Media.Imaging.Rotation.Rotate0;
+
+            imageStream.Position = 0;
+            var decoder = System.Windows.Media.Imaging.BitmapDecoder.Create(imageStream, System.Windows.Media.Imaging.BitmapCreateOptions.DelayCreation, System.Windows.Media.Imaging.BitmapCacheOption.None);
+            var metadata = decoder.Frames[0].Metadata as System.Windows.Media.Imaging.BitmapMetadata;
+            object orientation = metadata != null && metadata.ContainsQuery("/app1/ifd/{ushort=274}") ? metadata.GetQuery("/app1/ifd/{ushort=274}") : null;
+            imageStream.Position = 0;
+            switch (orientation as ushort?)
+            {
+                case 6:
+                    return System.Windows.Media.Imaging.Rotation.Rotate90;
+                case 3:
+                    return System.Windows.Media.Imaging.Rotation.Rotate180;
+                case 8:
+                    return System.Windows.Media.Imaging.Rotation.Rotate270;
+                default:
+                    return System.Windows.Media.Imaging.Rotation.Rotate0;
+            }
+        }
     }
 }

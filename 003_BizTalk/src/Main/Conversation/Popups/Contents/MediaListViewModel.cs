@@ -11,7 +11,6 @@ using BizTalk.DesignToolkit.Profile;
 using BizTalk.Extensions;
 using BizTalk.Main.Account.Popups.Menu;
 using BizTalk.Message;
-using BizTalk.Environment.Service;
 using BizTalk.ApiDefs;
 using BizTalk.Core.UseCase;
 using BizTalk.Helper;
@@ -64,5 +63,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private long  _lastInsertedTime;
         private long  _previousInsertedTime;
         #endregion
+
+        public bool HasMoreItems => _hasMoreItems;
     }
 }

@@ -8,7 +8,6 @@ using BizTalk.Core.Model.Private;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase;
 using BizTalk.Event;
-using BizTalk.Environment.Service;
 using BizTalk.ApiDefs;
 using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel;
 using BizTalk.Main.Member.Popups;
@@ -53,6 +52,29 @@ namespace BizTalk.Main.Conversation.Popups.Notice
 
         #endregion 
 
+        /// <summary>
+        /// The row of a notice of a conversation, shown with its writer. The writer and the
+        /// conversation's managers may delete it.
+        /// </summary>
+        public ConversationNoticeItemVM(IUserContext userContext, long writerId, BizTalk.Main.Member.Collection.CollectionItem.User.IUserVMPolicy userVMPolicy, BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Interface.IInteractiveUserVMHandler inputHandlers,
+            long convId, long noticeId, string content, DateTime insertedTime, long? sourceMessageUserId, bool isManager)
+            : base(userContext, writerId, userVMPolicy, inputHandlers)
+        {
+            _pnConvId = convId;
+            _pNoticeId = noticeId;
+            _pContent = content;
+            _pInsertedTime = insertedTime;
+            _sourceMessageUserId = sourceMessageUserId;
+            _isManager = isManager;
+            _rxUserModel = UserModel;
+
+            IsShowDeleteButton = _isManager || writerId == userContext.UserId;
+            BottomText = _pInsertedTime.ToString("g");
+        }
+
+        public long NoticeId => _pNoticeId;
+        public string Content => _pContent;
+
         #region Properties
 
         /// <summary>
@@ -74,5 +96,14 @@ namespace BizTalk.Main.Conversation.Popups.Notice
             private set => SetProperty(ref _bottomText, value);
         }
         #endregion
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged when it differs, as view models do through
+        /// SetProperty.
+        /// </summary>
+        private bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            return Set(ref field, value, propertyName);
+        }
     }
 }

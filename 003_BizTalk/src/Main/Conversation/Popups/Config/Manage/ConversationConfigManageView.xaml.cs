@@ -7,7 +7,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.Manage {
     /// <summary>
     /// View for the manage settings page.
     /// </summary>
-    public class ConversationConfigManageView : BizTalk.MVVM.BaseUserControl, System.Windows.Markup.IComponentConnector {
-        private bool _contentLoaded;
+    public partial class ConversationConfigManageView : BizTalk.MVVM.BaseUserControl, System.Windows.Markup.IComponentConnector {
     }
 }

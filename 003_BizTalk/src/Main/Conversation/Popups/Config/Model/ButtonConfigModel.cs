@@ -18,5 +18,11 @@ namespace BizTalk.Main.Conversation.Popups.Config.Model {
         private ICommand _menuCommand;
         private object _menuCommandParameter;
         private bool _isEnabled;
+
+        public string Header { get => _header; set => Set(ref _header, value); }
+        public string SubHeader { get => _subHeader; set => Set(ref _subHeader, value); }
+        public ICommand MenuCommand => _menuCommand;
+        public object MenuCommandParameter { get => _menuCommandParameter; set => Set(ref _menuCommandParameter, value); }
+        public bool IsEnabled { get => _isEnabled; set => Set(ref _isEnabled, value); }
     }
 }

@@ -20,5 +20,11 @@ namespace BizTalk.Main.Conversation.Popups.Config.Model {
         private object _menuCommandParameter;
         private bool _isEnabled;
         private ObservableCollection<string> _items;
+
+        public string Header { get => _header; set => _header = value; }
+        public string SubHeader { get => _subHeader; set => _subHeader = value; }
+        public ICommand MenuCommand => _menuCommand;
+        public object MenuCommandParameter { get => _menuCommandParameter; set => _menuCommandParameter = value; }
+        public bool IsEnabled { get => _isEnabled; set => _isEnabled = value; }
     }
 }

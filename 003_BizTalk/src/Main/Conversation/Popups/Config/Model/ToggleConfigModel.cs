@@ -20,5 +20,11 @@ namespace BizTalk.Main.Conversation.Popups.Config.Model {
         /// Current toggle state; the row command is expected to apply it.
         /// </summary>
         private bool _isChecked;
+
+        public string Header { get => _header; set => Set(ref _header, value); }
+        public string SubHeader { get => _subHeader; set => Set(ref _subHeader, value); }
+        public ICommand MenuCommand => _menuCommand;
+        public object MenuCommandParameter { get => _menuCommandParameter; set => Set(ref _menuCommandParameter, value); }
+        public bool IsEnabled { get => _isEnabled; set => Set(ref _isEnabled, value); }
     }
 }

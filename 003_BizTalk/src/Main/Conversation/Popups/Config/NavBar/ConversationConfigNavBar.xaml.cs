@@ -8,7 +8,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.NavBar {
     /// <summary>
     /// Navigation bar for the settings pages.
     /// </summary>
-    public class ConversationConfigNavBar : BaseUserControl, System.Windows.Markup.IComponentConnector {
-        private bool _contentLoaded;
+    public partial class ConversationConfigNavBar : BaseUserControl, System.Windows.Markup.IComponentConnector {
     }
 }

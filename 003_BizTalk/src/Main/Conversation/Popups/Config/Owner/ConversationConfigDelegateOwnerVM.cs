@@ -17,7 +17,6 @@ using BizTalk.Commands;
 using BizTalk.MVVM;
 using System.Windows.Input;
 using BizTalk.Core.Model.Entity;
-using BizTalk.Enum;
 using BizTalk.Main.Member.Collection.CollectionItem.Base;
 using log4net;
 using BizTalk.Core.Manager.Account;
@@ -89,5 +88,17 @@ namespace BizTalk.Main.Conversation.Popups.Config.Owner {
         /// </summary>
         private ICommand _onConfirmDelegateOwnerCommand;
         private ICommand _onCancelDelegateOwnerCommand;
+
+        /// <summary>
+        /// Ownership goes to one member: the clicked member becomes the only one selected.
+        /// </summary>
+        protected override void OnListBoxItemClicked(BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator.SelectableUserDecorator vm)
+        {
+            if (_selectedUser != null && _selectedUser != vm)
+                _selectedUser.IsSelected = false;
+
+            _selectedUser = vm;
+            vm.IsSelected = true;
+        }
     }
 }

@@ -16,7 +16,6 @@ using BizTalk.Commands;
 using BizTalk.MVVM;
 using System.Windows.Input;
 using BizTalk.Core.Model.Entity;
-using BizTalk.Enum;
 using BizTalk.Main.Member.Collection.CollectionItem.Base;
 using log4net;
 using BizTalk.Core.Manager.Account;
@@ -88,5 +87,13 @@ namespace BizTalk.Main.Conversation.Popups.Config.Owner {
         /// </summary>
         private ICommand _onConfirmKickMembersCommand;
         private ICommand _onCancelKickMembersCommand;
+
+        /// <summary>
+        /// A click checks or unchecks the member for removal.
+        /// </summary>
+        protected override void OnListBoxItemClicked(BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator.SelectableUserDecorator vm)
+        {
+            vm.IsSelected = !vm.IsSelected;
+        }
     }
 }

@@ -16,7 +16,6 @@ using EpWpfBase.Helpers;
 using BizTalk.Commands;
 using BizTalk.MVVM;
 using BizTalk.Core.Model.Entity;
-using BizTalk.Enum;
 using BizTalk.Main.Member.Collection.CollectionItem.Base;
 using log4net;
 using BizTalk.Core.Manager.Account;

@@ -8,8 +8,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.Owner {
     /// <summary>
     /// Modal window for the owner detail popups, with a search box over the member list.
     /// </summary>
-    public class ConversationConfigOwnerDetailWindow : BizTalk.Windows.Template.PopupModalWindow, System.Windows.Markup.IComponentConnector {
-        internal BizTalk.Resources.Controls.SearchTextBox SearchTextBox;
-        private bool _contentLoaded;
+    public partial class ConversationConfigOwnerDetailWindow : BizTalk.Windows.Template.PopupModalWindow, System.Windows.Markup.IComponentConnector {
     }
 }

@@ -8,7 +8,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.Owner {
     /// <summary>
     /// View for the owner tools page.
     /// </summary>
-    public class ConversationConfigOwnerView : BaseUserControl, System.Windows.Markup.IComponentConnector {
-        private bool _contentLoaded;
+    public partial class ConversationConfigOwnerView : BaseUserControl, System.Windows.Markup.IComponentConnector {
     }
 }

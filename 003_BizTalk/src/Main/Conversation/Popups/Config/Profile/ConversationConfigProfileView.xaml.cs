@@ -9,8 +9,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.Profile {
     /// <summary>
     /// View for the profile page, with the text box for the room name.
     /// </summary>
-    public class ConversationConfigProfileView : BaseUserControl, System.Windows.Markup.IComponentConnector {
-        internal TextBox InputTextBox;
-        private bool _contentLoaded;
+    public partial class ConversationConfigProfileView : BaseUserControl, System.Windows.Markup.IComponentConnector {
     }
 }

@@ -11,8 +11,6 @@ namespace BizTalk.Main.Conversation.Popups.Config.Space {
     /// <summary>
     /// View for the space page with the joined spaces list.
     /// </summary>
-    public class ConversationConfigSpaceView : BaseUserControl, System.Windows.Markup.IComponentConnector {
-        internal ListBox JoinedSpaceListBox;
-        private bool _contentLoaded;
+    public partial class ConversationConfigSpaceView : BaseUserControl, System.Windows.Markup.IComponentConnector {
     }
 }

@@ -37,5 +37,16 @@ namespace BizTalk.Main.Conversation.Popups.Contents.Model
         /// </summary>
         private Stream _imageStream;
         private ImageSource _normalImageSource;
+
+        /// <summary>
+        /// Releases the image stream; the model holds no image afterwards.
+        /// </summary>
+        public void Dispose()
+        {
+            _imageStream?.Dispose();
+            _imageStream = null;
+            _normalImageSource = null;
+            _rxApplyImageSource = false;
+        }
     }
 }

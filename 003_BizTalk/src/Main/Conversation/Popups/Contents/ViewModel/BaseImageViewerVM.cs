@@ -4,7 +4,6 @@ using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.Collection;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
-using BizTalk.Environment.Service;
 using BizTalk.Extensions;
 using BizTalk.Helper;
 using BizTalk.Main.Conversation.Popups.Contents.Model;

@@ -1,0 +1,9 @@
+namespace BizTalk.Core.Enums
+{
+    /// <summary>
+    /// Order in which a list is fetched.
+    /// </summary>
+    public enum SortOrder
+    {
+    }
+}

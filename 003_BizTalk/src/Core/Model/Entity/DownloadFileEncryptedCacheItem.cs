@@ -1,0 +1,9 @@
+namespace BizTalk.Core.Model.Entity
+{
+    /// <summary>
+    /// A downloaded file kept encrypted on this machine while it is shown.
+    /// </summary>
+    public class DownloadFileEncryptedCacheItem
+    {
+    }
+}
