@@ -1,6 +1,7 @@
 using BizTalk.Core;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
+using BizTalk.Main.Conversation.Popups.Contents;
 using BizTalk.Windows;
 
 namespace BizTalk
@@ -38,6 +39,8 @@ namespace BizTalk
         {
             var windowSystem = new WindowSystem();
             windowSystem.Register(WindowType.ConversationWindow, param => new ConversationWindow((WindowParam)param));
+            windowSystem.Register(WindowType.ForwardMessage, param => CreateForwardMessageWindow((WindowParam)param));
+            windowSystem.Register(WindowType.DocumentWindow, param => new DocumentWindow(param));
             return windowSystem;
         }
     }

@@ -139,6 +139,51 @@ namespace ChatServer
         }
 
         /// <summary>
+        /// The conversations the user is a member of, the oldest first, with how many members
+        /// each has.
+        /// </summary>
+        public IReadOnlyList<(long ConversationId, int MemberCount)> GetConversations(long userId)
+        {
+            lock (_lock)
+            {
+                return _rooms.Where(r => r.Value.Members.Contains(userId)).OrderBy(r => r.Key)
+                    .Select(r => (r.Key, r.Value.Members.Count)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Writes the messages of one conversation again in another, as the forwarding member's;
+        /// the member has to be in both. Returns null when done, or why not.
+        /// </summary>
+        public string Forward(long sourceConversationId, IEnumerable<long> messageIds, long targetConversationId, long senderId, string senderNickname)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(sourceConversationId, out Room source))
+                    return "No such conversation.";
+                if (!source.Members.Contains(senderId))
+                    return "The sender is not a member of the conversation.";
+
+                var logs = new List<ChatLog>();
+                foreach (long messageId in messageIds)
+                {
+                    ChatLog log = source.Logs.FirstOrDefault(l => l.Id == messageId);
+                    if (log == null)
+                        return "No such message.";
+                    logs.Add(log);
+                }
+
+                foreach (ChatLog log in logs)
+                {
+                    string error = Write(targetConversationId, senderId, senderNickname, log.Message, out _);
+                    if (error != null)
+                        return error;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
         /// How far each member has read: the last message id read, 0 for none.
         /// </summary>
         public IReadOnlyList<long> GetWatermarks(long conversationId)

@@ -1,6 +1,11 @@
+using System;
+using System.Linq;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main.ForwardMessage;
 using ChatServer;
 using EpBase;
 
@@ -90,6 +95,48 @@ namespace BizTalk.Core
                 _signal.Publish(new ViewSignal.LeaveConversation
                 {
                     ConversationId = conversationId,
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+    
+        /// <summary>
+        /// The conversations of the signed-in user of userContext; one member is the user alone,
+        /// two a direct conversation.
+        /// </summary>
+        public Task GetConversationList(JobServer jobServer, IUserContext userContext)
+        {
+            long userId = userContext.UserId;
+            return jobServer.Enqueue(() =>
+            {
+                _signal.Publish(new ViewSignal.GetConversationList
+                {
+                    Conversations = ChatService.Instance.GetConversations(userId).Select(c => new ConversationEntity
+                    {
+                        ConvID = c.ConversationId,
+                        Type = c.MemberCount == 1 ? ConversationType.MyTalk : c.MemberCount == 2 ? ConversationType.Direct : ConversationType.Group,
+                    }).ToList(),
+                    Response = Result.Success(),
+                });
+            });
+        }
+
+        /// <summary>
+        /// Writes the messages forwardInfo names again in its target conversation, as those of
+        /// the signed-in user of userContext under the name the user has now.
+        /// </summary>
+        public Task ForwardMessage(JobServer jobServer, IUserContext userContext, IForwardInfo forwardInfo)
+        {
+            long userId = userContext.UserId;
+            string nickname = null;
+            // The user model hands its current name on subscription.
+            userContext.UserModelProvider.GetUserModel(userId)?.RxDisplayName.Take(1).Subscribe(name => nickname = name).Dispose();
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.Forward(forwardInfo.ConvId, forwardInfo.SourceMessageList.Select(m => m.MessageId), forwardInfo.TargetConvId, userId, nickname);
+                _signal.Publish(new ViewSignal.ForwardMessage
+                {
+                    ConversationId = forwardInfo.TargetConvId,
                     Response = error == null ? Result.Success() : Result.Fail(error),
                 });
             });

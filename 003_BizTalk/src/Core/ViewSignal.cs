@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Model.Entity.Interface;
 using EpBase;
 
 namespace BizTalk.Core
@@ -51,6 +52,24 @@ namespace BizTalk.Core
         /// The signed-in user left a conversation.
         /// </summary>
         public class LeaveConversation
+        {
+            public long ConversationId { get; set; }
+            public Result Response { get; set; }
+        }
+    
+        /// <summary>
+        /// The conversations of the signed-in user.
+        /// </summary>
+        public class GetConversationList
+        {
+            public IReadOnlyList<IConversationEntity> Conversations { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// Messages were forwarded to a conversation.
+        /// </summary>
+        public class ForwardMessage
         {
             public long ConversationId { get; set; }
             public Result Response { get; set; }

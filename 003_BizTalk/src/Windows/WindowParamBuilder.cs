@@ -1,3 +1,4 @@
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Resources.Controls.Toast;
 
@@ -49,11 +50,12 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
-        /// Forwarding a message to other conversations, or to the user's own.
+        /// Forwarding a message to other conversations, or to the user's own, in the signed-in
+        /// user's team.
         /// </summary>
         public static WindowParam CreateForwardMessageWindow(object messageBubble, bool toMe)
         {
-            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0 };
+            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0, SelectedTeam = UserContext.CurrentContext?.SpaceId };
         }
 
         /// <summary>

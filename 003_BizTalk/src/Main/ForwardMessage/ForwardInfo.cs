@@ -9,6 +9,17 @@ namespace BizTalk.Main.ForwardMessage
     {
         readonly long _pMessageId;
         readonly string _pFileId;
+
+        /// <summary>
+        /// fileId is null unless a file of the message is forwarded.
+        /// </summary>
+        public SourceMessageInfo(long messageId, string fileId)
+        {
+            _pMessageId = messageId;
+            _pFileId = fileId;
+        }
+
+        public long MessageId => _pMessageId;
     }
 
     internal partial class ForwardInfo : IForwardInfo
@@ -17,6 +28,15 @@ namespace BizTalk.Main.ForwardMessage
         readonly IReadOnlyList<SourceMessageInfo> _sourceMessageList;
         long _targetConvId;
         long _targetUserId;
+
+        /// <summary>
+        /// The messages of the conversation convId to forward; the target is picked later.
+        /// </summary>
+        public ForwardInfo(long convId, IReadOnlyList<SourceMessageInfo> sourceMessageList)
+        {
+            _convId = convId;
+            _sourceMessageList = sourceMessageList;
+        }
 
         public long ConvId => _convId;
         public IReadOnlyList<SourceMessageInfo> SourceMessageList => _sourceMessageList;

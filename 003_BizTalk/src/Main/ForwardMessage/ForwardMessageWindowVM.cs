@@ -114,5 +114,88 @@ namespace BizTalk.Main.ForwardMessage
         private ICommand _onListBoxConversationItemClickedCommand;
 
         #endregion        
+
+        /// <summary>
+        /// Lists the conversations of the signed-in user of userContext to pick the one to forward
+        /// to; OK hands forwardInfo, with the pick as its target, to onForward.
+        /// </summary>
+        public ForwardMessageWindowVM(IUserContext userContext, IForwardInfo forwardInfo, Action<IForwardInfo> onForward)
+        {
+            _forwardInfo = forwardInfo;
+            _onForward = onForward;
+            _conversationItemList = new ObservableCollection<SelectableConversationItemVM>();
+            _conversationItemsDisposable = new CompositeDisposable();
+            Disposables.Add(_conversationItemsDisposable);
+
+            // The list comes back on the job server; rows are added where the window was made.
+            var uiContext = System.Threading.SynchronizationContext.Current;
+            GlobalApp.Signal.SubscribeEvent<Core.ViewSignal.GetConversationList>(signal =>
+            {
+                if (uiContext == null)
+                    OnConversationList(userContext, signal);
+                else
+                    uiContext.Post(_ => OnConversationList(userContext, signal), null);
+            }).AddTo(Disposables);
+            GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
+        }
+
+        public ObservableCollection<SelectableConversationItemVM> ConversationItemList => _conversationItemList;
+
+        /// <summary>
+        /// The conversation or user picked; null while none is.
+        /// </summary>
+        public IListItemPick SelectedItem => _selectedItem;
+
+        /// <summary>
+        /// Forwards to the pick; the parameter is the ForwardType of the tab the pick is on.
+        /// </summary>
+        public ICommand OkButtonCommand => _okButtonCommand ?? (_okButtonCommand = new RelayCommand<int>(Forward, _ => _selectedItem != null));
+
+        public ICommand OnCancelCommand => _onCancelCommand ?? (_onCancelCommand = new RelayCommand(CloseWindows));
+
+        private void OnConversationList(IUserContext userContext, Core.ViewSignal.GetConversationList signal)
+        {
+            if (!signal.Response.IsSuccess || Disposables.IsDisposed)
+                return;
+
+            foreach (IConversationEntity conversation in signal.Conversations)
+            {
+                var item = new SelectableConversationItemVM(userContext, conversation, OnConversationPickChanged);
+                _conversationItemsDisposable.Add(item);
+                _conversationItemList.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// One conversation is picked at a time: picking one drops the one picked before.
+        /// </summary>
+        private void OnConversationPickChanged(SelectableConversationItemVM item)
+        {
+            if (item.IsSelected)
+            {
+                IListItemPick previous = _selectedItem;
+                _selectedItem = item;
+                if (previous != null && previous != item)
+                    previous.IsSelected = false;
+            }
+            else if (_selectedItem == item)
+            {
+                _selectedItem = null;
+            }
+
+            RaisePropertyChanged(nameof(SelectedItem));
+            _okButtonCommand?.RaiseCanExecuteChanged();
+        }
+
+        private void Forward(int forwardType)
+        {
+            if ((ForwardType)forwardType == ForwardType.User)
+                _forwardInfo.TargetUserId = _selectedItem.Id;
+            else
+                _forwardInfo.TargetConvId = _selectedItem.Id;
+
+            _onForward?.Invoke(_forwardInfo);
+            CloseWindows();
+        }
     }
 }

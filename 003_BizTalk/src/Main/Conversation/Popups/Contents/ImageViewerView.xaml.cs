@@ -55,5 +55,25 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private bool _bScrollViewerXOn = false;
         private bool _bScrollViewerYOn = false;
         #endregion
+
+        /// <summary>
+        /// The Direct2D image control works with the view model that is the view's data context:
+        /// it calls the view model's image viewer members and reports its rendering failures.
+        /// </summary>
+        public ImageViewerView()
+        {
+            InitializeComponent();
+            DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM oldViewModel)
+                    BizTalkD2DImage.D2DRenderingFailed -= oldViewModel.BizTalkD2DImage_D2DRenderingFailed;
+
+                if (e.NewValue is CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM viewModel)
+                {
+                    BizTalkD2DImage.D2DWinFormImage.SetBaseImageViewerVM(viewModel);
+                    BizTalkD2DImage.D2DRenderingFailed += viewModel.BizTalkD2DImage_D2DRenderingFailed;
+                }
+            };
+        }
     }
 }
