@@ -53,16 +53,6 @@ namespace BizTalk.Core.Model.Entity.Interface
     }
 }
 
-namespace BizTalk.Core.Model.EnumType
-{
-    /// <summary>
-    /// Whether a window shows its loading, content or error part.
-    /// </summary>
-    public enum LoadingStatus
-    {
-    }
-}
-
 namespace BizTalk.Core.UseCase
 {
     /// <summary>

@@ -13,11 +13,4 @@ namespace BizTalk.Core.Model.Entity.Interface
     public interface ISearchAttachmentEntity
     {
     }
-
-    /// <summary>
-    /// A media file attached to a message.
-    /// </summary>
-    public interface IMediaAttachmentEntity
-    {
-    }
 }

@@ -16,7 +16,6 @@ using EpWpfBase.Helpers;
 using BizTalk.Commands;
 using BizTalk.MVVM;
 using BizTalk.Core.Model.Entity;
-using BizTalk.Enum;
 using BizTalk.Main.Member.Collection.CollectionItem.Base;
 using log4net;
 using BizTalk.Core.Manager.Account;
@@ -81,6 +80,7 @@ using System.Reactive.Subjects;
 using BizTalk.Helper.Logger;
 using EpWpfBase.Components;
 using System.Reactive.Disposables;
+using BizTalk.Main.Member.Collection;
 
 namespace BizTalk.Main.Conversation.Popups.Config.Owner {
     /// <summary>

@@ -39,12 +39,14 @@ namespace BizTalk.Main.Conversation.Popups.Contents.Model
         private ImageSource _normalImageSource;
 
         /// <summary>
-        /// Closes the image stream; the image source is left to the garbage collector.
+        /// Releases the image stream; the model holds no image afterwards.
         /// </summary>
         public void Dispose()
         {
             _imageStream?.Dispose();
             _imageStream = null;
+            _normalImageSource = null;
+            _rxApplyImageSource = false;
         }
     }
 }
