@@ -64,5 +64,8 @@ namespace System.Windows
 
     public enum Visibility
     {
+        Visible,
+        Hidden,
+        Collapsed
     }
 }

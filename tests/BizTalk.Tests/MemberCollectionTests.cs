@@ -28,6 +28,8 @@ namespace BizTalk.Tests
             public readonly BehaviorSubject<long> WorkTimeFrom = new BehaviorSubject<long>(0);
             public readonly BehaviorSubject<long> WorkTimeTo = new BehaviorSubject<long>(0);
             public readonly BehaviorSubject<IUserSettingEntity> Setting = new BehaviorSubject<IUserSettingEntity>(new UserSetting { VisibleState = UserInfoVisibleState.MySelf });
+            public readonly BehaviorSubject<UserStatus> Status = new BehaviorSubject<UserStatus>(UserStatus.Active);
+            public readonly BehaviorSubject<bool> Visible = new BehaviorSubject<bool>(true);
 
             public long Id => 1;
             public IUserEntity BaseUser => null;
@@ -36,7 +38,7 @@ namespace BizTalk.Tests
             public IObservable<string> RxStatusMessage => Observable.Never<string>();
             public IObservable<string> RxProfileImageUrl => Observable.Never<string>();
             public IObservable<System.Windows.Media.ImageSource> RxProfileImageWpfSource => Observable.Never<System.Windows.Media.ImageSource>();
-            public IObservable<UserStatus> RxStatus => Observable.Never<UserStatus>();
+            public IObservable<UserStatus> RxStatus => Status;
             public IObservable<SpaceType> RxSpaceType => Observable.Never<SpaceType>();
             public IObservable<long> RxSpaceId => Observable.Never<long>();
             public IObservable<bool> RxIsFavorite => Observable.Never<bool>();
@@ -45,7 +47,7 @@ namespace BizTalk.Tests
             public IObservable<long> RxWorkTimeFrom => WorkTimeFrom;
             public IObservable<long> RxWorkTimeTo => WorkTimeTo;
             public Lazy<IObservable<IUserSettingEntity>> RxUserSetting => new Lazy<IObservable<IUserSettingEntity>>(() => Setting);
-            public Lazy<IObservable<bool>> RxVisibility => new Lazy<IObservable<bool>>(Observable.Never<bool>);
+            public Lazy<IObservable<bool>> RxVisibility => new Lazy<IObservable<bool>>(() => Visible);
         }
 
         // 00:30 to 09:15 UTC on 2024-01-01, in Unix milliseconds.
@@ -131,6 +133,35 @@ namespace BizTalk.Tests
 
             var displayName = TimeZoneInfo.FindSystemTimeZoneById(timezoneId).DisplayName;
             Assert.Equal($"{offsetText} ({displayName}){Environment.NewLine}{StringResource.UserWorkTimeStatusVocation}", Text(user));
+        }
+
+        [Fact]
+        public void VacationIcon_ShowsOnlyWhileTheUserIsOnVacation()
+        {
+            var user = User(true, false, new UserSetting());
+            var values = new List<System.Windows.Visibility>();
+            using (new VacationIconVisibilityRuleCommon().GetValueAsObservable(user).Subscribe(values.Add))
+            {
+                user.OnVacation.OnNext(true);
+                user.OnVacation.OnNext(false);
+            }
+            Assert.Equal(new List<System.Windows.Visibility> { System.Windows.Visibility.Hidden, System.Windows.Visibility.Visible, System.Windows.Visibility.Hidden }, values);
+        }
+
+        [Fact]
+        public void FavoriteButton_ShowsForVisibleUsersThatAreNeitherDeactivatedNorWithdrawn()
+        {
+            var user = new UserModel();
+            var values = new List<System.Windows.Visibility>();
+            using (new FavoriteButtonVisibilityRuleCommon().GetValueAsObservable(user).Subscribe(values.Add))
+            {
+                user.Status.OnNext(UserStatus.Deactivated);
+                user.Status.OnNext(UserStatus.Withdrawal);
+                user.Status.OnNext(UserStatus.Active);
+                user.Visible.OnNext(false);
+            }
+            Assert.Equal(new List<System.Windows.Visibility> { System.Windows.Visibility.Visible, System.Windows.Visibility.Hidden,
+                System.Windows.Visibility.Hidden, System.Windows.Visibility.Visible, System.Windows.Visibility.Hidden }, values);
         }
     }
 }
