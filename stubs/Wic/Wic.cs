@@ -40,14 +40,14 @@ namespace SeldaRex
         public readonly Dictionary<string, uint> Metadata = new Dictionary<string, uint>();
         public uint[] Palette;
 
-        private WicDecoder(SKData data, SKCodec codec)
+        private WicDecoder(byte[] bytes, SKData data, SKCodec codec)
         {
             _data = data;
             _codec = codec;
             Metadata["/logscrdesc/Width"] = (uint)codec.Info.Width;
             Metadata["/logscrdesc/Height"] = (uint)codec.Info.Height;
             if (codec.EncodedFormat == SKEncodedImageFormat.Gif)
-                ReadGifBlocks(data.ToArray());
+                ReadGifBlocks(bytes);
         }
 
         public static WicDecoder Create(byte[] bytes)
@@ -59,7 +59,7 @@ namespace SeldaRex
                 data.Dispose();
                 return null;
             }
-            return new WicDecoder(data, codec);
+            return new WicDecoder(bytes, data, codec);
         }
 
         public int FrameCount => Math.Max(1, _codec.FrameCount);
