@@ -1,7 +1,9 @@
 using BizTalk.Core;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
+using BizTalk.Main.Conversation.Popups;
 using BizTalk.Main.Conversation.Popups.Contents;
+using BizTalk.Setting;
 using BizTalk.Windows;
 
 namespace BizTalk
@@ -41,6 +43,10 @@ namespace BizTalk
             windowSystem.Register(WindowType.ConversationWindow, param => new ConversationWindow((WindowParam)param));
             windowSystem.Register(WindowType.ForwardMessage, param => CreateForwardMessageWindow((WindowParam)param));
             windowSystem.Register(WindowType.DocumentWindow, param => new DocumentWindow(param));
+            windowSystem.Register(WindowType.ConversationLongTextViewer, param => new ConversationLongTextViewer((WindowParam)param));
+            windowSystem.Register(WindowType.EmojiReactionWindow, param => new EmojiReactionWindow((WindowParam)param));
+            windowSystem.Register(WindowType.ConversationShowAllContents, param => new ConversationShowAllContentsWindow((WindowParam)param));
+            windowSystem.Register(WindowType.SettingWindow, param => new SettingWindow(param));
             return windowSystem;
         }
     }

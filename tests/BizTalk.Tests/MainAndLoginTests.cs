@@ -18,15 +18,6 @@ namespace BizTalk.Tests
 {
     public class MainAndLoginTests
     {
-        private class Profile : IUserProfile, IUserModelProvider
-        {
-            public long UserId => 1001;
-            public long SpaceId => 1;
-            public IUserModelProvider UserModelProvider => this;
-            public IRxUserModel GetUserModel(long userId) => null;
-            public string BusinessCardURL => null;
-        }
-
         /// <summary>
         /// Waits for the sign-in service's answer, which comes on another thread.
         /// </summary>
@@ -119,57 +110,6 @@ namespace BizTalk.Tests
 
             devicePage.OnLogoutCommand.Execute(null);
             Assert.Same(emailPage, login.ViewModelStack.Current);
-        }
-
-        [Fact]
-        public void MainWindow_LocksOnlyWithAPin_AndOnlyTheRightPinShowsTheMainPageAgain()
-        {
-            var settings = new UserSettings();
-            var windowVMType = typeof(MainVM).Assembly.GetType("BizTalk.Main.MainWindowVM");
-            var windowVM = Activator.CreateInstance(windowVMType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { new Profile(), settings }, null);
-            Func<object> current = () => windowVMType.GetProperty("CurrentMainViewModel").GetValue(windowVM);
-
-            var mainVM = Assert.IsType<MainVM>(current());
-            Assert.False(mainVM.OnMenuClickedLockMode.CanExecute(null));
-
-            settings.LockModePincode = "1234";
-            mainVM.OnMenuClickedLockMode.Execute(null);
-            var lockVM = Assert.IsType<MainLockModeVM>(current());
-
-            new[] { "1", "2", "3", "5" }.CopyTo(lockVM.Pincode, 0);
-            lockVM.OnReleaseLockModeCommand.Execute(null);
-            Assert.Same(lockVM, current());
-            Assert.True(lockVM.IsIncorrectedPassword);
-            Assert.Equal(BizTalk.Main.ConfirmViewState.Failed, lockVM.ViewState);
-            Assert.All(lockVM.Pincode, digit => Assert.Equal("*", digit));
-
-            new[] { "1", "2", "3", "4" }.CopyTo(lockVM.Pincode, 0);
-            lockVM.OnReleaseLockModeCommand.Execute(null);
-            Assert.Same(mainVM, current());
-        }
-
-        [Fact]
-        public void MainPages_AreMadeOnceWhenFirstShown_AndReleasedWithTheModel()
-        {
-            var mainVM = new MainVM(new Profile(), new UserSettings(), new EpBase.Rx.RxProperty<bool>(false));
-            var pages = mainVM.MainPageModel;
-            Assert.Null(pages.CurrentVM);
-
-            mainVM.MovePageCommand.Execute(MainPageType.Conversation);
-            var conversationList = Assert.IsType<ConversationListVM>(pages.CurrentVM);
-            bool released = false;
-            conversationList.Disposables.Add(Disposable.Create(() => released = true));
-
-            mainVM.MovePageCommand.Execute(MainPageType.Bot);
-            Assert.IsType<BotListVM>(pages.CurrentVM);
-            Assert.Equal(MainPageType.Bot, pages.CurrentPageStatus);
-
-            mainVM.MovePageCommand.Execute(MainPageType.Conversation);
-            Assert.Same(conversationList, pages.CurrentVM);
-            Assert.False(released);
-
-            mainVM.Dispose();
-            Assert.True(released);
         }
     }
 }

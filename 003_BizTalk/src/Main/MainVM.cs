@@ -15,6 +15,7 @@ using BizTalk.Main.Search.CollectionItem;
 using BizTalk.Main.SwitchWorkspace;
 using BizTalk.Model;
 using BizTalk.MVVM;
+using BizTalk.Windows;
 using EpBase.Rx;
 using GalaSoft.MvvmLight.Command;
 
@@ -142,8 +143,8 @@ namespace BizTalk.Main
         #endregion Fields
 
         /// <summary>
-        /// The main page of the signed-in user, with its inner pages; the lock menu locks the
-        /// main window through its lock property.
+        /// The main page of the signed-in user, opening on the member page; the lock menu locks
+        /// the main window through its lock property.
         /// </summary>
         public MainVM(IUserProfile userProfile, UserSettings userSettings, IRxProperty<bool> rxIsMainWindowLockMode)
         {
@@ -151,6 +152,7 @@ namespace BizTalk.Main
             _userSettings = userSettings;
             _rxIsMainWindowLockMode = rxIsMainWindowLockMode;
             _mainPageModel = new MainPageModel(userProfile);
+            _mainPageModel.MovePage(MainPageType.Member);
             _notificationItems = new ObservableCollection<NotificationItemModel>();
             _suggestRecentKeywordsCollection = new ObservableCollection<RecentKeywordItemVM>();
             _switchableWorkspaceItems = new ObservableCollection<SwitchableWorkspaceItem>();
@@ -169,6 +171,12 @@ namespace BizTalk.Main
         public ICommand OnMenuClickedLockMode => _onMenuClickedLockMode ?? (_onMenuClickedLockMode = new RelayCommand(
             () => _rxIsMainWindowLockMode.Value = true,
             () => !string.IsNullOrEmpty(_userSettings.LockModePincode)));
+
+        /// <summary>
+        /// Opens the setting window over the main window.
+        /// </summary>
+        public ICommand OnBtnClickedShowSettingCommand => _onBtnClickedShowSettingCommand ?? (_onBtnClickedShowSettingCommand = new RelayCommand(
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingWindow())));
 
         public ICommand OnMenuClickedExitCommand => _onMenuClickedExitCommand ?? (_onMenuClickedExitCommand = new RelayCommand(() => Application.Current.Shutdown()));
 

@@ -10,5 +10,12 @@ namespace BizTalk.Setting
         /// Navigation bar view model backing the window.
         /// </summary>
         private readonly SettingNavBarVM _settingNavBarVM;
+
+        public SettingVM()
+        {
+            _settingNavBarVM = new SettingNavBarVM();
+        }
+
+        public SettingNavBarVM SettingNavBarVM => _settingNavBarVM;
     }
 }

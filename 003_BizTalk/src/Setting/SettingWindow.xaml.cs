@@ -28,5 +28,17 @@ namespace BizTalk.Setting
         private IWindowParam _parameter;
 
         public IWindowParam Param => _parameter;
+
+        /// <summary>
+        /// The settings, over the window that asked for them.
+        /// </summary>
+        public SettingWindow(IWindowParam param)
+        {
+            InitializeComponent();
+            _parameter = param;
+            Owner = param.Owner;
+            _settingVM = new SettingVM();
+            DataContext = _settingVM;
+        }
     }
 }

@@ -73,5 +73,13 @@ namespace BizTalk.Windows
         {
             return new WindowParam { WindowType = WindowType.AIBotPageWindow, OptionalValueTypeParam = conversationId };
         }
+
+        /// <summary>
+        /// The settings of the signed-in user.
+        /// </summary>
+        public static WindowParam CreateSettingWindow()
+        {
+            return new WindowParam { WindowType = WindowType.SettingWindow };
+        }
     }
 }

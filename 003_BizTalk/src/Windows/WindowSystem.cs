@@ -22,14 +22,15 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
-        /// Shows the window the param asks for; false when no window could show it.
+        /// Shows the window the param asks for, owned by the active window when the param names
+        /// no owner; false when no window could show it.
         /// </summary>
         public bool ShowDialog(IWindowParam param)
         {
+            param.Owner = param.Owner ?? Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive);
             if (param.WindowType == WindowType.ToasterWindow)
             {
-                var owner = param.Owner ?? Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive);
-                if (!(owner is IToastableView toastableView) || !(param.OptionalParam is IToastConfig toastConfig))
+                if (!(param.Owner is IToastableView toastableView) || !(param.OptionalParam is IToastConfig toastConfig))
                     return false;
 
                 toastableView.ShowToast(toastConfig);

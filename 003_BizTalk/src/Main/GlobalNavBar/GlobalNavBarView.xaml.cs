@@ -11,5 +11,9 @@ namespace BizTalk.Main.GlobalNavBar
     /// </summary>
     public partial class GlobalNavBarView : BaseUserControl
     { 
+        public GlobalNavBarView()
+        {
+            InitializeComponent();
+        }
     }
 }

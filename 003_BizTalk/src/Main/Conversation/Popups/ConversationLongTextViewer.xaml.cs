@@ -14,5 +14,16 @@ namespace BizTalk.Main.Conversation.Popups
 		WindowParam _param;
 
 		public IWindowParam Param => _param;
+
+		/// <summary>
+		/// The whole text of the message the param carries, over the window that asked for it.
+		/// </summary>
+		public ConversationLongTextViewer(WindowParam param)
+		{
+			InitializeComponent();
+			_param = param;
+			Owner = param.Owner;
+			DataContext = new ConversationLongTextViewerVM(param);
+		}
 	}
 }

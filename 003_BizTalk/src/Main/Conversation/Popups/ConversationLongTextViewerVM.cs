@@ -56,6 +56,21 @@ namespace BizTalk.Main.Conversation.Popups
 		RelayCommand _onSaveCommand;
 		RelayCommand _onForwardCommand;
 
+		/// <summary>
+		/// Takes the text from the long text model that the param carries.
+		/// </summary>
+		public ConversationLongTextViewerVM(WindowParam param)
+		{
+			_param = param;
+			var longTextModel = param.OptionalParam as IConversationLongTextModel;
+			_longText = longTextModel?.LongText;
+			_fileName = longTextModel?.FileName;
+		}
+
 		public IToastConfig ToastConfig => _toastConfig;
+
+		public string LongText => _longText;
+
+		public string FileName => _fileName;
 	}
 }

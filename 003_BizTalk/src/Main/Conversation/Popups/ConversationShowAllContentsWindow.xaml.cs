@@ -1,4 +1,5 @@
 using BizTalk.Context.Window;
+using BizTalk.Main.Conversation.Popups.Contents;
 using BizTalk.Windows.Template;
 
 namespace BizTalk.Main.Conversation.Popups
@@ -11,5 +12,16 @@ namespace BizTalk.Main.Conversation.Popups
 	    private WindowParam _param;
 
         public IWindowParam Param => _param;
+
+        /// <summary>
+        /// The contents shared in the conversation whose id the param carries.
+        /// </summary>
+        public ConversationShowAllContentsWindow(WindowParam param)
+        {
+            InitializeComponent();
+            _param = param;
+            Owner = param.Owner;
+            DataContext = new ContentsViewVM(param.OptionalValueTypeParam);
+        }
     }
 }

@@ -13,5 +13,16 @@ namespace BizTalk.Main.Conversation.Popups {
         private WindowParam _param;
 
         public IWindowParam Param => _param;
+
+        /// <summary>
+        /// The reactions to the message bubble that the param carries.
+        /// </summary>
+        public EmojiReactionWindow(WindowParam param)
+        {
+            InitializeComponent();
+            _param = param;
+            Owner = param.Owner;
+            DataContext = new EmojiReactionWindowVM((IMessageBubble)param.OptionalParam);
+        }
     }
 }

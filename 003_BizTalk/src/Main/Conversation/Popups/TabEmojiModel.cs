@@ -4,6 +4,7 @@ using BizTalk.MVVM;
 using EpBase;
 using EpBase.Entity;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 
@@ -19,6 +20,16 @@ namespace BizTalk.Main.Conversation.Popups {
         /// Keeps Dispose idempotent, so a second call does nothing.
         /// </summary>
         private bool _disposed;
+
+        public TabEmojiModel(string emojiName, IEnumerable<IInteractiveUserVM> users)
+        {
+            _emojiName = emojiName;
+            _users = new ObservableCollection<IInteractiveUserVM>(users);
+        }
+
+        public string EmojiName => _emojiName;
+
+        public ObservableCollection<IInteractiveUserVM> Users => _users;
 
         /// <summary>
         /// Releases the user rows of the tab.

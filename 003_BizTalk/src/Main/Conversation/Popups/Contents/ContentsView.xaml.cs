@@ -28,5 +28,9 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         /// View model set when the view loads and used by the code behind.
         /// </summary>
         private ContentsViewVM _contentsWindowVM;
+
+        public ContentsView() {
+            InitializeComponent();
+        }
     }
 }

@@ -98,6 +98,13 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         private ICommand _onMediaListBoxContextMenuOpenedCommand;
         private ICommand _openImageViewerCommand;
 
+        /// <summary>
+        /// The media and files shared in the conversation.
+        /// </summary>
+        public ContentsViewVM(long conversationId) {
+            _conversationId = conversationId;
+        }
+
         public BizTalk.Resources.Controls.Toast.IToastConfig ToastConfig => _toastConfig;
     }
 }
