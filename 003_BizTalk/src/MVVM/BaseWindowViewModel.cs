@@ -1,3 +1,4 @@
+using System.Linq;
 using BizTalk.Resources.Controls;
 using BizTalk.Resources.Controls.Toast.ViewModel;
 
@@ -21,6 +22,29 @@ namespace BizTalk.MVVM
         #endregion
 
         public bool WindowClosed => _windowClosed;
+
+        /// <summary>
+        /// The title bar of the windows that show this view model; its buttons act on them.
+        /// </summary>
+        public WindowTitleBarVM WindowTitleBarVM => _myWindowTitleBarVM ?? (_myWindowTitleBarVM = new WindowTitleBarVM(this));
+
+        public void WindowMinimize(NonDisposableBaseViewModel source)
+        {
+            foreach (var window in _viewPresenters.OfType<IRootViewPresenter>().ToArray())
+                window.WindowMinimize(source);
+        }
+
+        public void WindowAdjustSize(NonDisposableBaseViewModel source)
+        {
+            foreach (var window in _viewPresenters.OfType<IRootViewPresenter>().ToArray())
+                window.WindowAdjustSize(source);
+        }
+
+        public void CloseWindow(NonDisposableBaseViewModel source, bool bByKeyboardInput)
+        {
+            foreach (var window in _viewPresenters.OfType<IRootViewPresenter>().ToArray())
+                window.CloseWindow(source, bByKeyboardInput);
+        }
 
         public virtual void Window_OnInitialized()
         {

@@ -24,8 +24,6 @@ namespace BizTalk.Main.ForwardMessage
             // development builds use the main window.
             Owner = Gpf.IsDevelopment ? Application.Current.MainWindow : _param.OwnerWindow ?? UserContextResolver.Resolve(_param.Team.TeamId).GetSingleton<ManageChatWindowManager>().GetTopWindow();
 
-            InitWindow();
-
             var userContext = UserContextResolver.Resolve(_param.Team.TeamId);
             // An expired token closes the popup; the subscription lives as long as Disposables.
             userContext.GetSingleton<BizSignInEventToUIContext>().RxTokenExpired.Subscribe(x => CloseWindow()).AddTo(Disposables);

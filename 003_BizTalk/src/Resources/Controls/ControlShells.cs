@@ -100,6 +100,9 @@ namespace BizTalk.Resources.Controls
     /// </summary>
     public interface IWindowTitleBarDelegate
     {
+        void WindowMinimize(NonDisposableBaseViewModel source);
+        void WindowAdjustSize(NonDisposableBaseViewModel source);
+        void CloseWindow(NonDisposableBaseViewModel source, bool bByKeyboardInput);
     }
 
     /// <summary>
@@ -107,5 +110,6 @@ namespace BizTalk.Resources.Controls
     /// </summary>
     public interface IWindowTitleBarViewModelProvider
     {
+        WindowTitleBarVM WindowTitleBarVM { get; }
     }
 }

@@ -49,5 +49,22 @@ namespace BizTalk.Resources.Controls
         protected RelayCommand _windowAdjustSizeCommand;
         protected RelayCommand _windowCloseCommand;
         #endregion
+
+        /// <summary>
+        /// The title bar of the window that windowTitleBarDelegate stands for.
+        /// </summary>
+        public WindowTitleBarVM(IWindowTitleBarDelegate windowTitleBarDelegate = null)
+        {
+            _delegate = windowTitleBarDelegate;
+        }
+
+        public RelayCommand WindowMinimizeCommand => _windowMinimizeCommand ?? (_windowMinimizeCommand = new RelayCommand(() => _delegate?.WindowMinimize(this)));
+
+        /// <summary>
+        /// Maximizes the window, or restores it when it is maximized.
+        /// </summary>
+        public RelayCommand WindowAdjustSizeCommand => _windowAdjustSizeCommand ?? (_windowAdjustSizeCommand = new RelayCommand(() => _delegate?.WindowAdjustSize(this)));
+
+        public RelayCommand WindowCloseCommand => _windowCloseCommand ?? (_windowCloseCommand = new RelayCommand(() => _delegate?.CloseWindow(this, false)));
     }
 }

@@ -76,7 +76,7 @@ namespace BizTalk.Windows.Template
         /// the taskbar, a popup opens centred on its owner, a modal popup dims its owner while it
         /// is open, and a temporary popup closes when it loses the focus.
         /// </summary>
-        protected void InitWindow()
+        private void InitWindow()
         {
             _rootOwner = Owner;
             while (_rootOwner?.Owner != null)
@@ -98,6 +98,15 @@ namespace BizTalk.Windows.Template
                         Close();
                 };
             }
+        }
+
+        /// <summary>
+        /// Every window is set up for its type when it is first shown, once its owner is set.
+        /// </summary>
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            InitWindow();
+            base.OnSourceInitialized(e);
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)

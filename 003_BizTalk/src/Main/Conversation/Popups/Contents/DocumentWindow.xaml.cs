@@ -59,11 +59,10 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         }
 
         /// <summary>
-        /// Sets the window up for its owner; the progress panel shows until the document is ready.
+        /// The progress panel shows until the document is ready.
         /// </summary>
         private void InitControl()
         {
-            InitWindow();
             inProgressStackPanel.Visibility = Visibility.Visible;
             errorStackPanel.Visibility = Visibility.Collapsed;
             doneGrid.Visibility = Visibility.Collapsed;
