@@ -5,6 +5,10 @@ using log4net;
 using EpWpfBase.Util;
 using BizTalk.Core.UseCase;
 using BizTalk.Login;
+using BizTalk.Main;
+using BizTalk.Model;
+using BizTalk.Core.Profile.User;
+using BizTalk.Core.Profile.Context.User;
 
 namespace BizTalk
 {
@@ -77,6 +81,27 @@ namespace BizTalk
             var loginWindow = new NewLoginWindow { DataContext = new NewLoginVM(true) };
             MainWindow = loginWindow;
             loginWindow.Show();
+        }
+
+        /// <summary>
+        /// Keeps the signed-in user, makes the user's context the current one and makes the view
+        /// model of the user's main window.
+        /// </summary>
+        internal MainWindowVM SignIn(long userId, long spaceId)
+        {
+            var appUser = new AppUser(new UserProfile(userId, spaceId, null), new UserSettings());
+            _appUsers[userId] = appUser;
+            UserContext.CurrentContext = appUser.UserContext;
+            return new MainWindowVM(appUser.UserProfile, appUser.UserSettings);
+        }
+
+        /// <summary>
+        /// Opens the signed-in user's main window; the program runs while it is open.
+        /// </summary>
+        internal void ShowMainWindow(MainWindowVM mainWindowVM)
+        {
+            MainWindow = new MainWindow { DataContext = mainWindowVM };
+            MainWindow.Show();
         }
     }
 }

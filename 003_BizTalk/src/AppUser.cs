@@ -62,6 +62,12 @@ namespace BizTalk
         DispatcherTimer _dlpCheckTimer = null;
         #endregion
 
+        public AppUser(IUserProfile userProfile, UserSettings userSettings)
+        {
+            _userProfile = userProfile;
+            _userSettings = userSettings;
+        }
+
         public IUserContext UserContext => _userProfile;
 
         public IUserProfile UserProfile => _userProfile;

@@ -1,9 +1,13 @@
 // Stand-in for the messenger's sign-in service, a server that is not here: it issues
-// verification codes and keeps, in memory, the codes it issued and the identifications confirmed
-// with them. It delivers no code to anyone and knows no organization, so nothing is confirmed
-// unless the code it issued is given back.
+// verification codes, delivers each to a mailbox file in the user's temp folder (Mailbox), and
+// keeps, in memory, the codes it issued, the identifications confirmed with them and their
+// workspaces. It knows the organization addresses it is told of. It plays the workspaces'
+// sign-in page too: for a confirmed identification or a known organization it answers the
+// program's custom-scheme address with the user's id, the workspace's id and new tokens.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 
 namespace SignIn
@@ -16,6 +20,31 @@ namespace SignIn
         private readonly Dictionary<string, string> _issuedCodes = new Dictionary<string, string>();
         private readonly HashSet<string> _confirmed = new HashSet<string>();
         private readonly HashSet<string> _organizationLoginUrls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, List<Workspace>> _workspaces = new Dictionary<string, List<Workspace>>();
+        private long _lastId = 1000;
+
+        /// <summary>
+        /// The file each issued code is written to, a line "identification code", as a mail.
+        /// </summary>
+        public static string Mailbox => Path.Combine(Path.GetTempPath(), "BizTalk sign-in codes.txt");
+
+        /// <summary>
+        /// A workspace that an identification reaches, and the user's id in it.
+        /// </summary>
+        public class Workspace
+        {
+            public long Id;
+            public string Name;
+            public long UserId;
+        }
+
+        private static string NewSecret()
+        {
+            var bytes = new byte[4];
+            using (var random = RandomNumberGenerator.Create())
+                random.GetBytes(bytes);
+            return BitConverter.ToUInt32(bytes, 0).ToString();
+        }
 
         private static string Key(string type, string value)
         {
@@ -31,13 +60,13 @@ namespace SignIn
             if (string.IsNullOrWhiteSpace(value))
                 return "No identification was given.";
 
-            var bytes = new byte[4];
-            using (var random = RandomNumberGenerator.Create())
-                random.GetBytes(bytes);
-            string code = (BitConverter.ToUInt32(bytes, 0) % 1000000).ToString("D6");
+            string code = (uint.Parse(NewSecret()) % 1000000).ToString("D6");
 
             lock (_lock)
+            {
                 _issuedCodes[Key(type, value)] = code;
+                File.AppendAllText(Mailbox, value.Trim() + " " + code + Environment.NewLine);
+            }
             return null;
         }
 
@@ -83,6 +112,64 @@ namespace SignIn
         {
             lock (_lock)
                 return _organizationLoginUrls.Contains((url ?? "").Trim()) ? null : "No organization signs in at this address.";
+        }
+
+        /// <summary>
+        /// Makes the organization sign in at the address.
+        /// </summary>
+        public void AddOrganizationLoginUrl(string url)
+        {
+            lock (_lock)
+                _organizationLoginUrls.Add(url.Trim());
+        }
+
+        /// <summary>
+        /// The workspaces of a confirmed identification or a known organization; the first time,
+        /// one named after it is made. Empty for any other.
+        /// </summary>
+        public List<Workspace> GetWorkspaces(string type, string value)
+        {
+            string key = Key(type, value);
+            lock (_lock)
+            {
+                if (!_confirmed.Contains(key) && CheckOrganizationLoginUrl(value) != null)
+                    return new List<Workspace>();
+                if (!_workspaces.TryGetValue(key, out var workspaces))
+                    _workspaces[key] = workspaces = new List<Workspace> { new Workspace { Id = ++_lastId, Name = value.Trim(), UserId = ++_lastId } };
+                return workspaces.ToList();
+            }
+        }
+
+        /// <summary>
+        /// Makes a workspace for a confirmed identification. Returns null when made, or why not.
+        /// </summary>
+        public string CreateWorkspace(string type, string value, string name, out Workspace workspace)
+        {
+            workspace = null;
+            if (string.IsNullOrWhiteSpace(name))
+                return "No workspace name was given.";
+            if (!IsConfirmed(type, value))
+                return "The identification is not verified.";
+
+            GetWorkspaces(type, value);
+            lock (_lock)
+                _workspaces[Key(type, value)].Add(workspace = new Workspace { Id = ++_lastId, Name = name.Trim(), UserId = ++_lastId });
+            return null;
+        }
+
+        /// <summary>
+        /// The workspace's sign-in page: the program's custom-scheme address with the user's id,
+        /// the workspace's id (0 for the first) and new tokens; null when the identification
+        /// reaches no such workspace.
+        /// </summary>
+        public string SignInToWorkspace(string type, string value, long spaceId)
+        {
+            var workspace = GetWorkspaces(type, value).FirstOrDefault(w => spaceId == 0 || w.Id == spaceId);
+            if (workspace == null)
+                return null;
+
+            long accessTokenExpire = DateTime.Now.AddHours(1).Ticks, refreshTokenExpire = DateTime.Now.AddDays(30).Ticks;
+            return $"biztalk://signin?userId={workspace.UserId}&spaceId={workspace.Id}&accessToken={NewSecret()}&accessTokenExpire={accessTokenExpire}&refreshToken={NewSecret()}&refreshTokenExpire={refreshTokenExpire}";
         }
     }
 }

@@ -111,4 +111,19 @@ namespace BizTalk.Core.Model.Entity
         public string Type { get; }
         public string Value { get; }
     }
+
+    /// <summary>
+    /// A workspace that a verified identification signs in to.
+    /// </summary>
+    public class WorkspaceEntity : IdentificationEntity
+    {
+        public WorkspaceEntity(IIdentificationEntity identification, long spaceId, string spaceName) : base(identification.Type, identification.Value)
+        {
+            SpaceId = spaceId;
+            SpaceName = spaceName;
+        }
+
+        public long SpaceId { get; }
+        public string SpaceName { get; }
+    }
 }

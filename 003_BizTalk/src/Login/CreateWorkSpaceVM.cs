@@ -21,6 +21,25 @@ namespace BizTalk.Login
             _loginDelegate = loginDelegate;
         }
 
+        public string WorkspaceName
+        {
+            get => _workspaceName;
+            set => SetProperty(ref _workspaceName, value);
+        }
+
+        public bool IsInvalidWorkspaceName => _isInvalidWorkspaceName;
+
+        /// <summary>
+        /// Hands the typed name on to make the workspace; an empty name is refused and shown.
+        /// </summary>
+        public ICommand CreateWorkSpaceCommand => _createWorkSpaceCommand ?? (_createWorkSpaceCommand = new RelayCommand<Window>(window =>
+        {
+            _isInvalidWorkspaceName = string.IsNullOrWhiteSpace(_workspaceName);
+            RaisePropertyChanged(nameof(IsInvalidWorkspaceName));
+            if (!_isInvalidWorkspaceName)
+                _loginDelegate.SuccessCreateWorkSpace(_workspaceName.Trim());
+        }));
+
         public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }
 }

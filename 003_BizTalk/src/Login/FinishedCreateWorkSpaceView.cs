@@ -4,5 +4,9 @@ namespace BizTalk.Login
 {
     public partial class FinishedCreateWorkSpaceView : BaseUserControl
     {
+        public FinishedCreateWorkSpaceView()
+        {
+            InitializeComponent();
+        }
     }
 };

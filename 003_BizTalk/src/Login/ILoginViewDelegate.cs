@@ -12,6 +12,8 @@ namespace BizTalk.Login
     {
         bool IsLoading { get; }
 
+        System.Windows.Input.ICommand CustomSchemeCommand { get; }
+
         void IdentifyVerificationInitAsync(string type, string value, Action<Result> handler);
         void ConfirmOrganizationURL(string organizationURL, Action<Result> handler);
         void IdentifyVerificationConfirm(string type, string value, string code, Action<Result> completion);

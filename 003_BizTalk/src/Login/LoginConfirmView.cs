@@ -4,5 +4,9 @@ namespace BizTalk.Login
 {
     public partial class LoginConfirmView : BaseUserControl
     {
+        public LoginConfirmView()
+        {
+            InitializeComponent();
+        }
     }
 }

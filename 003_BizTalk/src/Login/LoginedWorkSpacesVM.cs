@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows.Input;
+using BizTalk.Core.Model.Entity;
 using BizTalk.Core.Model.Entity.Interface;
 using System.Collections.ObjectModel;
 using BizTalk.MVVM;
@@ -19,7 +21,7 @@ namespace BizTalk.Login
         private RelayCommand<IdentifyVerificationItemsModel> _unlinkIdentifyVerificationCommand;
 
         /// <summary>
-        /// The verified identification and the workspace it signs in to.
+        /// The verified identification and the workspaces the sign-in service keeps for it.
         /// </summary>
         public LoginedWorkSpacesVM(ILoginViewDelegate loginDelegate, IIdentificationEntity identification)
         {
@@ -27,7 +29,7 @@ namespace BizTalk.Login
             Enum.TryParse(identification.Type, out LoginType type);
             _identifyVerificationItems = new ObservableCollection<IdentifyVerificationItemsModel>
             {
-                new IdentifyVerificationItemsModel(type, identification.Value, new[] { new WorkSpaceItemModel(identification) }, true)
+                new IdentifyVerificationItemsModel(type, identification.Value, SignIn.SignInService.Instance.GetWorkspaces(identification.Type, identification.Value).Select(w => new WorkSpaceItemModel(new WorkspaceEntity(identification, w.Id, w.Name))), true)
             };
         }
 

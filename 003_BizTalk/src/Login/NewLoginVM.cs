@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Windows.Input;
 using log4net;
 using BizTalk.MVVM;
 using BizTalk.Behavior;
@@ -12,6 +14,7 @@ using BizTalk.Resources.Controls.Toast.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using BizTalk.Core.Profile.Context.User;
 using EpBase;
+using BizTalk.Main;
 
 namespace BizTalk.Login
 {
@@ -49,9 +52,11 @@ namespace BizTalk.Login
 
         private RelayCommand<string> _customSchemeCommand;
 
+        private MainWindowVM _mainWindowVM;
+
         /// <summary>
         /// isAppStartup tells that the program starts with this window, so closing it without
-        /// signing in ends the program.
+        /// signing in ends the program, and signing in opens the main window in its place.
         /// </summary>
         public NewLoginVM(bool isAppStartup)
         {
@@ -75,6 +80,22 @@ namespace BizTalk.Login
         public bool IsLoading => _isLoading;
 
         public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// The signed-in user's main window view model; null until the sign-in succeeds.
+        /// </summary>
+        internal MainWindowVM MainWindowVM => _mainWindowVM;
+
+        /// <summary>
+        /// Reads the workspace sign-in page's answer, a custom-scheme address carrying the user id,
+        /// workspace id and tokens, and signs in with it.
+        /// </summary>
+        public ICommand CustomSchemeCommand => _customSchemeCommand ?? (_customSchemeCommand = new RelayCommand<string>(url =>
+        {
+            var query = new Uri(url).Query.TrimStart('?').Split('&').Select(part => part.Split('=')).ToDictionary(part => part[0], part => Uri.UnescapeDataString(part[1]));
+            SuccessSpaceAuthentication(long.Parse(query["userId"]), long.Parse(query["spaceId"]), _currentIdentification, false,
+                query["accessToken"], new DateTime(long.Parse(query["accessTokenExpire"])), query["refreshToken"], new DateTime(long.Parse(query["refreshTokenExpire"])));
+        }));
 
         /// <summary>
         /// Runs the use case with the loading view shown and hands its result on. A result that
@@ -192,7 +213,7 @@ namespace BizTalk.Login
         }
 
         /// <summary>
-        /// The workspace sign-in succeeded: its tokens are kept and the window closes signed in.
+        /// The workspace sign-in succeeded: its tokens are kept and the user is signed in.
         /// </summary>
         public void SuccessSpaceAuthentication(long userId, long spaceId, IIdentificationEntity identification, bool isAutoLogin, string accessToken, DateTime accessTokenExpire, string refreshToken, DateTime refreshTokenExpire)
         {
@@ -207,6 +228,19 @@ namespace BizTalk.Login
                 RefreshToken = refreshToken,
                 RefreshTokenExpire = refreshTokenExpire.Ticks
             };
+            SignedIn();
+        }
+
+        /// <summary>
+        /// The program keeps the signed-in user and makes the main window's view model; a program
+        /// that starts with this window opens the main window before this one closes, so it runs on.
+        /// </summary>
+        private void SignedIn()
+        {
+            var app = (App)System.Windows.Application.Current;
+            _mainWindowVM = app.SignIn(_spaceInfo.UserId, _spaceInfo.SpaceId);
+            if (_isAppStartup)
+                app.ShowMainWindow(_mainWindowVM);
             WindowCloseState(CloseState.CloseWithTrue);
         }
 
@@ -274,10 +308,20 @@ namespace BizTalk.Login
             _spaceInfo = spaceInfo;
         }
 
+        /// <summary>
+        /// Makes the workspace for the verified identification and goes on to its recovery key;
+        /// without a verified identification the page stays.
+        /// </summary>
         public void SuccessCreateWorkSpace(string workspaceName)
         {
-            if (_spaceInfo != null)
-                _spaceInfo.SpaceName = workspaceName;
+            string failure = SignIn.SignInService.Instance.CreateWorkspace(_currentIdentification?.Type, _currentIdentification?.Value, workspaceName, out var workspace);
+            if (failure != null)
+            {
+                _log.Info(failure);
+                return;
+            }
+
+            _spaceInfo = new CreateSpaceInfo { UserId = workspace.UserId, SpaceId = workspace.Id, SpaceName = workspace.Name };
             _viewModelStack.Push(new StoreRecoveryKeyVM(this, workspaceName));
         }
 
@@ -288,7 +332,7 @@ namespace BizTalk.Login
 
         public void FinishCreateWorkspace(bool isInviteMember)
         {
-            WindowCloseState(CloseState.CloseWithTrue);
+            SignedIn();
         }
 
         public void Send_RegisterDevice()

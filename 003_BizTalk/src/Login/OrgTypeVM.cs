@@ -15,8 +15,12 @@ namespace BizTalk.Login
         private bool _inputEnabled;
         private RelayCommand _confirmCommand;
 
+        /// <summary>
+        /// The program's organization signs in at defaultOrgUrl; the sign-in service is told so.
+        /// </summary>
         public OrgTypeVM(ILoginViewDelegate loginDelegate, string defaultOrgUrl)
         {
+            SignIn.SignInService.Instance.AddOrganizationLoginUrl(defaultOrgUrl);
             _loginDelegate = loginDelegate;
             _defaultOrgUrl = defaultOrgUrl;
             _inputEnabled = true;

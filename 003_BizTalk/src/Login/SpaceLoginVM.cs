@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
+using BizTalk.Core.Model.Entity;
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
@@ -51,6 +52,17 @@ namespace BizTalk.Login
         public string SpaceName => _spaceName;
 
         public bool IsLoading => _isLoading;
+
+        /// <summary>
+        /// Opens the workspace's sign-in page; its answer, a custom-scheme address, goes to the
+        /// login window's custom-scheme command. No answer leaves the page as it is.
+        /// </summary>
+        public ICommand LoadedCommand => _loadedCommand ?? (_loadedCommand = new RelayCommand(() =>
+        {
+            string answer = SignIn.SignInService.Instance.SignInToWorkspace(_workspaceEntity.Type, _workspaceEntity.Value, (_workspaceEntity as WorkspaceEntity)?.SpaceId ?? 0);
+            if (answer != null)
+                _loginDelegate.CustomSchemeCommand.Execute(answer);
+        }));
 
         public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));
     }

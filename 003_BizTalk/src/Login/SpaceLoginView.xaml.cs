@@ -17,5 +17,14 @@ namespace BizTalk.Login
         /// Window height kept by the view alongside the login window it sizes.
         /// </summary>
         private double _windowHeight;
+
+        /// <summary>
+        /// The workspace's sign-in page opens when the page is shown.
+        /// </summary>
+        public SpaceLoginView()
+        {
+            InitializeComponent();
+            Loaded += (sender, e) => ((SpaceLoginVM)DataContext).LoadedCommand.Execute(null);
+        }
     }
 }

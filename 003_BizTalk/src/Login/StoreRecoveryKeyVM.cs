@@ -1,3 +1,6 @@
+using System;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using System.Windows.Input;
 using BizTalk.MVVM;
 using GalaSoft.MvvmLight.Command;
@@ -45,6 +48,32 @@ namespace BizTalk.Login
         {
             _loginDelegate = loginDelegate;
             _workspaceName = workspaceName;
+            IssueRecoveryKey();
+        }
+
+        public string RecoveryKey => _recoveryKey;
+
+        public string IssueDate => _issueDate;
+
+        /// <summary>
+        /// The key is kept: the workspace's creation goes on.
+        /// </summary>
+        public ICommand StoreRecoveryKeyCommand => _storeRecoveryKeyCommand ?? (_storeRecoveryKeyCommand = new RelayCommand(() => _loginDelegate.SuccessSaveRecoveryKey(null, _workspaceName, _recoveryKey)));
+
+        public ICommand ReissueRecoveryKeyCommand => _reissueRecoveryKeyCommand ?? (_reissueRecoveryKeyCommand = new RelayCommand(IssueRecoveryKey));
+
+        /// <summary>
+        /// A new random key of 16 bytes, written as hexadecimal in groups of four, and its date.
+        /// </summary>
+        private void IssueRecoveryKey()
+        {
+            var bytes = new byte[16];
+            using (var random = RandomNumberGenerator.Create())
+                random.GetBytes(bytes);
+            _recoveryKey = Regex.Replace(BitConverter.ToString(bytes).Replace("-", ""), ".{4}(?!$)", "$0-");
+            _issueDate = DateTime.Now.ToString("yyyy-MM-dd");
+            RaisePropertyChanged(nameof(RecoveryKey));
+            RaisePropertyChanged(nameof(IssueDate));
         }
 
         public ICommand PreviousPageCommand => _previousPageCommand ?? (_previousPageCommand = new RelayCommand(() => _loginDelegate.OnPreviousView()));

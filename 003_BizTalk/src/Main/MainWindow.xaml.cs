@@ -45,11 +45,10 @@ namespace BizTalk.Main
         /// <summary>
         /// The main window of the signed-in user, showing the view model's current page.
         /// </summary>
-        internal MainWindow(MainWindowVM viewModel)
+        public MainWindow()
         {
             InitializeComponent();
             _instance = this;
-            DataContext = viewModel;
         }
 
         /// <summary>

@@ -1,0 +1,33 @@
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.Service.Interface;
+
+namespace BizTalk.Core.Profile.User
+{
+    /// <summary>
+    /// The signed-in user's profile in the workspace signed in to; it is that user's work context.
+    /// </summary>
+    public class UserProfile : IUserProfile
+    {
+        private readonly long _userId;
+        private readonly long _spaceId;
+        private readonly IUserModelProvider _userModelProvider;
+
+        public UserProfile(long userId, long spaceId, IUserModelProvider userModelProvider)
+        {
+            _userId = userId;
+            _spaceId = spaceId;
+            _userModelProvider = userModelProvider;
+        }
+
+        public long UserId => _userId;
+
+        public long SpaceId => _spaceId;
+
+        public IUserModelProvider UserModelProvider => _userModelProvider;
+
+        /// <summary>
+        /// The sign-in gives no business card, so the user has none.
+        /// </summary>
+        public string BusinessCardURL => null;
+    }
+}
