@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
 // conversation view models hold in their fields, and the popup placement and margin that its main
-// page and member list hold. Copied beside the example and the tests;
+// page and member list hold, and the Application that BizTalk's App derives from (the first one
+// made is Current, as in WPF). Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
@@ -14,6 +15,20 @@ namespace System.Windows.Controls
 namespace System.Windows
 {
     public class Window
+    {
+    }
+
+    public class Application
+    {
+        public Application()
+        {
+            Current = Current ?? this;
+        }
+
+        public static Application Current { get; private set; }
+    }
+
+    public class StartupEventArgs : EventArgs
     {
     }
 

@@ -1,8 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Reactive.Disposables;
 using System.Reflection;
-using System.Threading;
+using System.Linq;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.User;
 using BizTalk.Core.Service.Interface;
@@ -27,45 +27,54 @@ namespace BizTalk.Tests
             public string BusinessCardURL => null;
         }
 
-        /// <summary>
-        /// Waits for the sign-in service's answer, which comes on another thread.
-        /// </summary>
-        private static T WaitFor<T>(Func<T> value)
+        [Fact]
+        public void Login_ByEmailWithTheDeliveredCode_OpensTheSignedInUsersMainWindow()
         {
-            var watch = Stopwatch.StartNew();
-            T result;
-            while ((result = value()) == null || result.Equals(false))
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "No answer came.");
-                Thread.Sleep(10);
-            }
-            return result;
+            var mainWindowVM = SignedIn.As("someone@example.com");
+
+            Assert.IsType<MainVM>(mainWindowVM.CurrentMainViewModel);
+            Assert.NotNull(UserContext.CurrentContext);
+            Assert.Same(UserContext.CurrentContext, App.Profile);
         }
 
         [Fact]
-        public void Login_AnEmailGetsTheCodePage_AndACodeNotIssuedIsRefused()
+        public void Login_AWrongCodeIsRefused_AndThePageStays()
         {
             var login = new NewLoginVM(false);
-            var emailPage = Assert.IsType<LoginEmailVM>(login.ViewModelStack.Current);
-            Assert.IsType<EmailTypeVM>(emailPage.CurrentLoginTypeVM);
+            var confirmPage = SignedIn.CodePage(login, "wrong@example.com");
+            string code = SignedIn.DeliveredCode("wrong@example.com");
 
-            emailPage.CurrentLoginTypeVM.InputField = "someone@example.com";
-            Assert.True(emailPage.ConfirmCommand.CanExecute(null));
-            emailPage.ConfirmCommand.Execute(null);
-            var confirmPage = WaitFor(() => login.ViewModelStack.Current as LoginConfirmVM);
-
-            new[] { "a", "b", "c", "d", "e", "f" }.CopyTo(confirmPage.VerificationCode, 0);
+            code.Select(digit => ((digit - '0' + 1) % 10).ToString()).ToArray().CopyTo(confirmPage.VerificationCode, 0);
             confirmPage.VerificationConfirmCommand.Execute(null);
-            WaitFor(() => confirmPage.ViewState == BizTalk.Login.ConfirmViewState.Failed);
+            SignedIn.WaitFor(() => confirmPage.ViewState == BizTalk.Login.ConfirmViewState.Failed);
 
             Assert.NotNull(confirmPage.VerificationErrorMessage);
             Assert.All(confirmPage.VerificationCode, Assert.Null);
             Assert.Same(confirmPage, login.ViewModelStack.Current);
-            Assert.False(login.IsEnableResetAllIdentifyVerificationMenu());
-            Assert.Null(login.SpaceInfo);
+            Assert.Null(login.MainWindowVM);
+        }
 
-            confirmPage.PreviousPageCommand.Execute(null);
-            Assert.Same(emailPage, login.ViewModelStack.Current);
+        [Fact]
+        public void Login_AWorkspaceCreatedByAVerifiedEmail_IsSignedInto()
+        {
+            var login = SignedIn.Verified("creator@example.com");
+            login.VerifyOtherIdentifyVerification();
+            ((LoginEmailVM)login.ViewModelStack.Current).CreateWorkSpaceCommand.Execute(null);
+            var createPage = (CreateWorkSpaceVM)login.ViewModelStack.Current;
+
+            createPage.CreateWorkSpaceCommand.Execute(null);
+            Assert.True(createPage.IsInvalidWorkspaceName);
+            Assert.Same(createPage, login.ViewModelStack.Current);
+
+            createPage.WorkspaceName = "Team";
+            createPage.CreateWorkSpaceCommand.Execute(null);
+            ((StoreRecoveryKeyVM)login.ViewModelStack.Current).StoreRecoveryKeyCommand.Execute(null);
+            ((FinishedCreateWorkSpaceVM)login.ViewModelStack.Current).SkipInviteMemberCommand.Execute(null);
+
+            Assert.NotNull(login.MainWindowVM);
+            Assert.Equal(login.SpaceInfo.SpaceId, UserContext.CurrentContext.SpaceId);
+            Assert.Contains(new LoginedWorkSpacesVM(login, new BizTalk.Core.Model.Entity.IdentificationEntity("Email", "creator@example.com")).IdentifyVerificationItems[0].WorkSpaceItems,
+                item => ((BizTalk.Core.Model.Entity.WorkspaceEntity)item.WorkspaceEntity).SpaceName == "Team");
         }
 
         [Fact]
@@ -85,7 +94,7 @@ namespace BizTalk.Tests
             Assert.True(emailPage.ConfirmCommand.CanExecute(null));
 
             emailPage.ConfirmCommand.Execute(null);
-            WaitFor(() => orgType.InputEnabled);
+            SignedIn.WaitFor(() => orgType.InputEnabled);
             Assert.Same(emailPage, login.ViewModelStack.Current);
 
             emailPage.SwitchLoginTypeCommand.Execute(null);
