@@ -68,7 +68,11 @@ namespace BizTalk.Tests
 
             createPage.WorkspaceName = "Team";
             createPage.CreateWorkSpaceCommand.Execute(null);
-            ((StoreRecoveryKeyVM)login.ViewModelStack.Current).StoreRecoveryKeyCommand.Execute(null);
+            var keyPage = (StoreRecoveryKeyVM)login.ViewModelStack.Current;
+            keyPage.CheckPrecautionCommand.Execute(null);
+            Assert.False(keyPage.StoreRecoveryKeyCommand.CanExecute(null));
+            keyPage.ReadPrecautionCommand.Execute(null);
+            keyPage.StoreRecoveryKeyCommand.Execute(null);
             ((FinishedCreateWorkSpaceVM)login.ViewModelStack.Current).SkipInviteMemberCommand.Execute(null);
 
             Assert.NotNull(login.MainWindowVM);

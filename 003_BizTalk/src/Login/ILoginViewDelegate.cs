@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Input;
 using EpBase;
 using BizTalk.Behavior;
 using BizTalk.Core.Model.Entity.Interface;
@@ -12,7 +13,7 @@ namespace BizTalk.Login
     {
         bool IsLoading { get; }
 
-        System.Windows.Input.ICommand CustomSchemeCommand { get; }
+        ICommand CustomSchemeCommand { get; }
 
         void IdentifyVerificationInitAsync(string type, string value, Action<Result> handler);
         void ConfirmOrganizationURL(string organizationURL, Action<Result> handler);

@@ -55,12 +55,27 @@ namespace BizTalk.Login
 
         public string IssueDate => _issueDate;
 
+        public ICommand CheckPrecautionCommand => _checkPrecautionCommand ?? (_checkPrecautionCommand = new RelayCommand(() => SetPrecaution(ref _isCheckPrecaution)));
+
+        public ICommand ReadPrecautionCommand => _readPrecautionCommand ?? (_readPrecautionCommand = new RelayCommand(() => SetPrecaution(ref _isReadPrecaution)));
+
         /// <summary>
-        /// The key is kept: the workspace's creation goes on.
+        /// The key is kept: the workspace's creation goes on, once both precautions are checked.
         /// </summary>
-        public ICommand StoreRecoveryKeyCommand => _storeRecoveryKeyCommand ?? (_storeRecoveryKeyCommand = new RelayCommand(() => _loginDelegate.SuccessSaveRecoveryKey(null, _workspaceName, _recoveryKey)));
+        public ICommand StoreRecoveryKeyCommand => _storeRecoveryKeyCommand ?? (_storeRecoveryKeyCommand = new RelayCommand(
+            () => _loginDelegate.SuccessSaveRecoveryKey(null, _workspaceName, _recoveryKey),
+            () => _isCheckPrecaution && _isReadPrecaution));
 
         public ICommand ReissueRecoveryKeyCommand => _reissueRecoveryKeyCommand ?? (_reissueRecoveryKeyCommand = new RelayCommand(IssueRecoveryKey));
+
+        /// <summary>
+        /// Turns the precaution over; the store button follows.
+        /// </summary>
+        private void SetPrecaution(ref bool precaution)
+        {
+            precaution = !precaution;
+            ((RelayCommand)StoreRecoveryKeyCommand).RaiseCanExecuteChanged();
+        }
 
         /// <summary>
         /// A new random key of 16 bytes, written as hexadecimal in groups of four, and its date.
