@@ -44,7 +44,7 @@ namespace BizTalk.Tests
         [Fact]
         public void MainWindow_OpensOnTheMemberPage_AndThePageCommandShowsEachPageOnce()
         {
-            var mainVM = Assert.IsType<MainVM>(CreateMainWindowVM(new UserSettings()).current());
+            var mainVM = Assert.IsType<MainVM>(SignedIn.As("pages@example.com").CurrentMainViewModel);
             var pages = mainVM.MainPageModel;
             Assert.IsType<MyListVM>(pages.CurrentVM);
             Assert.Equal(MainPageType.Member, pages.CurrentPageStatus);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Input;
 using EpBase;
 using BizTalk.Behavior;
 using BizTalk.Core.Model.Entity.Interface;
@@ -11,6 +12,8 @@ namespace BizTalk.Login
     public interface ILoginViewDelegate : INotifyPropertyChanged
     {
         bool IsLoading { get; }
+
+        ICommand CustomSchemeCommand { get; }
 
         void IdentifyVerificationInitAsync(string type, string value, Action<Result> handler);
         void ConfirmOrganizationURL(string organizationURL, Action<Result> handler);
