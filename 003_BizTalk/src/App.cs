@@ -73,6 +73,7 @@ namespace BizTalk
         protected override void OnStartup(System.Windows.StartupEventArgs e)
         {
             base.OnStartup(e);
+            GlobalApp.RegisterMemberMessages();
 
             var loginWindow = new NewLoginWindow { DataContext = new NewLoginVM(true) };
             MainWindow = loginWindow;

@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using BizTalk.Core.Model;
 using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.ForwardMessage;
@@ -140,6 +142,25 @@ namespace BizTalk.Core
                     Response = error == null ? Result.Success() : Result.Fail(error),
                 });
             });
+        }
+
+        /// <summary>
+        /// The one-to-one conversation of the signed-in user of userContext with the user, or the
+        /// user's own conversation with themselves; made on the chat server when there is none.
+        /// </summary>
+        public Task<IConversationModel> GetDirectConversation(JobServer jobServer, IUserContext userContext, long userId)
+        {
+            long myId = userContext.UserId;
+            long conversationId = 0;
+            return jobServer.Enqueue(() =>
+            {
+                var memberCount = myId == userId ? 1 : 2;
+                var theirs = ChatService.Instance.GetConversations(userId).Select(c => c.ConversationId);
+                conversationId = ChatService.Instance.GetConversations(myId).Where(c => c.MemberCount == memberCount && theirs.Contains(c.ConversationId))
+                    .Select(c => c.ConversationId).DefaultIfEmpty(0).First();
+                if (conversationId == 0)
+                    conversationId = ChatService.Instance.CreateConversation(new[] { myId, userId }.Distinct());
+            }).ContinueWith(_ => (IConversationModel)new ConversationModel(userContext, conversationId, myId == userId ? ConversationType.MyTalk : ConversationType.Direct));
         }
     }
 }

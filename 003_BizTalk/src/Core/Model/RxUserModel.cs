@@ -43,9 +43,10 @@ namespace BizTalk.Core.Model.Interface
         IObservable<bool> RxIsFavorite { get; }
 
         /// <summary>
-        /// True while the user is within the working hours, false outside them.
+        /// True while the user is within the working hours, false outside them; null while they
+        /// are not known.
         /// </summary>
-        IObservable<bool> RxWorkHour { get; }
+        IObservable<bool?> RxWorkHour { get; }
         IObservable<bool> RxOnVacation { get; }
 
         /// <summary>

@@ -58,8 +58,24 @@ namespace BizTalk.Core.UseCase
     /// <summary>
     /// Saves the edits of the signed-in user's profile.
     /// </summary>
-    public partial class TalkEditProfileUseCase
+    public partial class TalkEditProfileUseCase : TalkUseCase
     {
+        private readonly long _userId;
+        private readonly System.Collections.Generic.IReadOnlyDictionary<string, string> _fields;
+
+        /// <summary>
+        /// The fields by name; a field left out is cleared.
+        /// </summary>
+        public TalkEditProfileUseCase(long userId, System.Collections.Generic.IReadOnlyDictionary<string, string> fields)
+        {
+            _userId = userId;
+            _fields = fields;
+        }
+
+        protected override EpBase.Result Execute()
+        {
+            return ToResult(SignIn.MemberDirectoryService.Instance.SetProfile(_userId, _fields));
+        }
     }
 
     /// <summary>

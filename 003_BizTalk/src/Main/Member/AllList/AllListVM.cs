@@ -14,6 +14,7 @@ using BizTalk.Util;
 using EpBase;
 using EpBase.Extensions.Windows.Data;
 using GalaSoft.MvvmLight.Command;
+using EpBase.Rx;
 
 namespace BizTalk.Main.Member.AllList
 {
@@ -40,5 +41,23 @@ namespace BizTalk.Main.Member.AllList
 
         private ICommand _onInviteSpaceMemberCommand;
         #endregion
+
+        public AllListVM()
+        {
+            _gridMemberListVM = new GridMemberListVM().AddTo(Disposables);
+            _externalMemberListVM = new ExternalMemberListVM().AddTo(Disposables);
+        }
+
+        public GridMemberListVM GridMemberListVM => _gridMemberListVM;
+        public ExternalMemberListVM ExternalMemberListVM => _externalMemberListVM;
+
+        public int SelectTabIndex
+        {
+            get => _selectTabIndex;
+            set => SetProperty(ref _selectTabIndex, value);
+        }
+
+        public ICommand OnInviteSpaceMemberCommand => _onInviteSpaceMemberCommand ?? (_onInviteSpaceMemberCommand =
+            new RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow })));
     }
 }

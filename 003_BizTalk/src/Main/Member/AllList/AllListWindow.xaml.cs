@@ -26,5 +26,13 @@ namespace BizTalk.Main.Member.AllList
         #endregion
 
         public IWindowParam Param => _windowParam;
+
+        public AllListWindow(IWindowParam param)
+        {
+            _windowParam = param;
+            InitializeComponent();
+            Owner = param.Owner;
+            DataContext = new AllListVM();
+        }
     }
 }

@@ -64,5 +64,18 @@ namespace BizTalk.Main.Member.AllList
         private readonly IRxReadOnlyProperty<bool> _isSearching;
 
         #endregion
+
+        /// <summary>
+        /// The external users of the signed-in user, from the first page on.
+        /// </summary>
+        public ExternalMemberListVM()
+        {
+            _getExternalUserListAsyncMethod = new GetExternalUserListAsyncMethod(this);
+            _externalMemberListCollection = new MemberListCollectionVM<IInteractiveUserVM>(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext,
+                new InteractiveUserVMFactory(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext), _getExternalUserListAsyncMethod).AddTo(Disposables);
+            _externalMemberListCollection.LoadFirstAsync();
+        }
+
+        public MemberListCollectionVM<IInteractiveUserVM> MemberListCollection => _externalMemberListCollection;
     }
 }

@@ -10,6 +10,11 @@ namespace BizTalk.Main.Member.AllList
     {
         #region Ctors
 
+        public ExternalMemberListView()
+        {
+            InitializeComponent();
+        }
+
         #endregion
     }
 }

@@ -83,5 +83,33 @@ namespace BizTalk.Main.Member.AllList
         /// </summary>
         private TalkGetQueryableSpacesUseCase _getQueryableSpacesUseCase;
         #endregion
+
+        /// <summary>
+        /// The members of the signed-in user's workspace, with their favourite buttons, from the
+        /// first page on.
+        /// </summary>
+        public GridMemberListVM()
+        {
+            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            var policy = new UserVMPolicyPrototype
+            {
+                FavoriteButtonVisibilityRule = new Collection.CollectionItem.User.RxRule.FavoriteButtonVisibilityRuleCommon(),
+                WorkTimeTextRule = Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create(),
+            };
+            _favoriteUserFactory = new FavoriteUserDecoratorFactory(userContext, policy, new Collection.CollectionItem.User.UserAction.DefaultOpenConversationUserAction(),
+                policy.FavoriteButtonVisibilityRule, ToggleFavoriteUserAction);
+            _getSpaceUserListAsyncMethod = new GetSpaceUserListAsyncMethod(this) { SpaceId = userContext.SpaceId };
+            _allListCollection = new MemberListCollectionVM<IInteractiveUserVM>(userContext, _favoriteUserFactory, _getSpaceUserListAsyncMethod).AddTo(Disposables);
+            _allListCollection.LoadFirstAsync();
+        }
+
+        public MemberListCollectionVM<IInteractiveUserVM> MemberListCollection => _allListCollection;
+
+        /// <summary>
+        /// A row's favourite button asks for its user's favourite to be turned on or off.
+        /// </summary>
+        internal static IUserInputHandler ToggleFavoriteUserAction { get; } = new Collection.CollectionItem.User.UserAction.GenericUserAction(
+            (info, user) => Messenger.Default.Send(new Collection.CollectionItem.User.UserAction.ToggleFavoriteMessage(user.UserContext, user.Id, info.SourceWindow, null, null)),
+            System.Reactive.Linq.Observable.Return(true));
     }
 }

@@ -25,6 +25,11 @@ namespace BizTalk.Main.Member.AllList
     {
         #region Ctors
 
+        public GridMemberListView()
+        {
+            InitializeComponent();
+        }
+
         #endregion
     }
 }

@@ -33,7 +33,20 @@ namespace BizTalk.Main.Member.Invite
         {
             _delegate = @delegate;
             _userInvitaionLink = userInvitaionLink;
+            _inviteLinkExpiredDate = userInvitaionLink.ExpiresAt.ToLocalTime().ToString("g");
         }
+
+        /// <summary>
+        /// The link, which is the invitation's code.
+        /// </summary>
+        public string InviteLink => _userInvitaionLink.Code;
+
+        /// <summary>
+        /// The time the link stops working, in local time.
+        /// </summary>
+        public string InviteLinkExpiredDate => _inviteLinkExpiredDate;
+
+        public ICommand CopyInviteLinkCommand => _copyInviteLinkCommand ?? (_copyInviteLinkCommand = new RelayCommand(() => Clipboard.SetText(InviteLink)));
 
         public ICommand DeleteInviteLinkCommand => _deleteInviteLinkCommand ?? (_deleteInviteLinkCommand = new RelayCommand(_delegate.DeleteInviteMemberLink));
     }

@@ -14,5 +14,13 @@ namespace BizTalk.Main.Member.Invite
         private IWindowParam _param;
 
         public IWindowParam Param => _param;
+
+        public InviteSpaceMemberWindow(IWindowParam param)
+        {
+            _param = param;
+            InitializeComponent();
+            Owner = param.Owner;
+            DataContext = new InviteSpaceMemberVM();
+        }
     }
 }

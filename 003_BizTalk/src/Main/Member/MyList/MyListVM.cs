@@ -17,6 +17,9 @@ using BizTalk.Resources.Controls;
 using BizTalk.Resources.Controls.Measurable;
 using log4net;
 using System.Collections.Generic;
+using System.Linq;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using EpBase.Rx;
 using System.Collections.ObjectModel;
 using System.Reactive.Disposables;
 using System.Threading;
@@ -68,5 +71,69 @@ namespace BizTalk.Main.Member.MyList
         private ICommand _onBtnClickedShowAllListCommand;
         private ICommand _onBtnClickedInviteMemberCommand;
         private ICommand _onCloseGuidePopupCommand;
+
+        /// <summary>
+        /// The page of the user who works in the program now: their own row, their working hours,
+        /// then their favourite users, which follow the directory.
+        /// </summary>
+        public MyListVM()
+        {
+            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            _generalInteractiveUserVMFactory = new InteractiveUserVMFactory(userContext);
+            _myRxUserModel = userContext.UserModelProvider.GetUserModel(userContext.UserId);
+            _itemVM_MyProfileWorkTime = new UserWorkTimeVM(_myRxUserModel).AddTo(Disposables);
+            _collection.Add(_generalInteractiveUserVMFactory.Create(userContext.UserId));
+            _collection.Add(_itemVM_MyProfileWorkTime);
+            global::SignIn.MemberDirectoryService.Instance.MemberChanged += OnMemberChanged;
+            OnMemberChanged(userContext.UserId);
+        }
+
+        public ObservableCollection<IListBasedVM> Collection => _collection;
+        public UserWorkTimeVM MyProfileWorkTime => _itemVM_MyProfileWorkTime;
+        public IReadOnlyList<long> FavoriteUserIds => _favoriteUserIds;
+
+        public bool IsEmptyFavoriteListImageVisible
+        {
+            get => _isEmptyFavoriteListImageVisible;
+            private set => SetProperty(ref _isEmptyFavoriteListImageVisible, value);
+        }
+
+        public ICommand OnBtnClickedShowAllListCommand => _onBtnClickedShowAllListCommand ?? (_onBtnClickedShowAllListCommand =
+            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.AllListWindow })));
+
+        public ICommand OnBtnClickedInviteMemberCommand => _onBtnClickedInviteMemberCommand ?? (_onBtnClickedInviteMemberCommand =
+            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow })));
+
+        /// <summary>
+        /// The favourite rows follow the user's favourites in the directory: rows of users no
+        /// longer favourite go, new ones come after the rows kept.
+        /// </summary>
+        private void OnMemberChanged(long userId)
+        {
+            if (userId != _myRxUserModel.Id)
+                return;
+
+            var favoriteUserIds = global::SignIn.MemberDirectoryService.Instance.GetMember(userId).Favorites;
+            foreach (var row in _collection.OfType<IInteractiveUserVM>().Skip(1).Where(row => !favoriteUserIds.Contains(row.Id)).ToList())
+            {
+                _collection.Remove(row);
+                row.Dispose();
+            }
+            foreach (var favoriteUserId in favoriteUserIds.Where(id => _favoriteUserIds?.Contains(id) != true))
+                _collection.Add(_generalInteractiveUserVMFactory.Create(favoriteUserId));
+            _favoriteUserIds = favoriteUserIds;
+            IsEmptyFavoriteListImageVisible = favoriteUserIds.Count == 0;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                global::SignIn.MemberDirectoryService.Instance.MemberChanged -= OnMemberChanged;
+                foreach (var row in _collection.OfType<IInteractiveUserVM>())
+                    row.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

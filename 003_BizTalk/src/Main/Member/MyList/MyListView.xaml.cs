@@ -33,6 +33,11 @@ namespace BizTalk.Main.Member.MyList
     /// </summary>
     public partial class MyListView : BaseUserControl, IComponentConnector, IScrollContentControl
     {
+        public MyListView()
+        {
+            InitializeComponent();
+        }
+
         public void MainContent_ScrollTop()
         {
             if (MyListBox.Items.Count > 0)

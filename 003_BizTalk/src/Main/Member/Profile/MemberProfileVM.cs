@@ -23,6 +23,7 @@ using BizTalk.Strings.MemberNames.Profile;
 using EpBase.Rx;
 using GalaSoft.MvvmLight.Command;
 using log4net;
+using System;
 using System.Collections.ObjectModel;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
@@ -123,5 +124,89 @@ namespace BizTalk.Main.Member.Profile
         #region UserActionTargets
         private DefaultUserActionTarget_ToggleFavorite _userActionTarget_ToggleFavorite;
         #endregion
+
+        private readonly BizTalk.Core.Profile.Context.User.IUserContext _userContext;
+
+        /// <summary>
+        /// The profile of the user as the signed-in user of the context sees it; it follows the
+        /// member directory.
+        /// </summary>
+        public MemberProfileVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, long userId)
+        {
+            _userContext = userContext;
+            _disposablesForCleanup = new CompositeDisposable();
+            _rxUserModel = userContext.UserModelProvider.GetUserModel(userId);
+            _itemVM = new UserVM(userContext, userId, new BizTalk.Main.Member.Collection.CollectionItem.User.UserVMPolicyPrototype
+            {
+                WorkTimeTextRule = BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create(),
+            }).AddTo(_disposablesForCleanup);
+            _detailProfileCollection = new ObservableCollection<ProfileCategoryModel>();
+            _userActionTarget_ToggleFavorite = new DefaultUserActionTarget_ToggleFavorite(_rxUserModel, new RxProperty<bool>(true), null, null).AddTo(_disposablesForCleanup);
+            _rxUserModel.RxIsFavorite.Subscribe(isFavorite => IsFavorite = isFavorite).AddTo(_disposablesForCleanup);
+            global::SignIn.MemberDirectoryService.Instance.MemberChanged += OnMemberChanged;
+            OnMemberChanged(userId);
+        }
+
+        /// <summary>
+        /// The user's row: the name, the departments and the working hours.
+        /// </summary>
+        public UserVM ItemVM => _itemVM;
+        public ObservableCollection<ProfileCategoryModel> DetailProfileCollection => _detailProfileCollection;
+
+        public string Introduction
+        {
+            get => _introduction;
+            private set => SetProperty(ref _introduction, value);
+        }
+
+        public bool IsFavorite
+        {
+            get => _isFavorite;
+            private set => SetProperty(ref _isFavorite, value);
+        }
+
+        /// <summary>
+        /// Only the signed-in user's own profile is edited.
+        /// </summary>
+        public ICommand OnEditCommand => _onEditCommand ?? (_onEditCommand = new RelayCommand<Window>(window => BizTalk.GlobalApp.WindowSystem.ShowDialog(new BizTalk.Main.WindowParam
+        {
+            WindowType = BizTalk.Main.WindowType.ProfileEditWindow,
+            Owner = window,
+            OptionalParam = _userContext,
+        }), window => _rxUserModel.Id == _userContext.UserId));
+
+        public ICommand ToggleFavoriteStateCommand => _toggleFavoriteStateCommand ?? (_toggleFavoriteStateCommand = new RelayCommand<Window>(window =>
+            _userActionTarget_ToggleFavorite.Execute(new UserInputInfo(window, UserInputType.Mouse))));
+
+        public ICommand OnChatOneOnOneCommand => _onChatOneOnOneCommand ?? (_onChatOneOnOneCommand = new RelayCommand<Window>(window =>
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.OpenConversationMessage(_userContext, _rxUserModel.Id, window))));
+
+        public ICommand OnCloseCommand => _onCloseCommand ?? (_onCloseCommand = new RelayCommand(CloseWindows));
+
+        /// <summary>
+        /// The fields the user wrote, each under the title of its field.
+        /// </summary>
+        private void OnMemberChanged(long userId)
+        {
+            if (userId != _rxUserModel.Id)
+                return;
+
+            var profile = global::SignIn.MemberDirectoryService.Instance.GetMember(userId).Profile;
+            Introduction = profile.TryGetValue(ProfileEditFieldInfo.Introduction.Type.ToString(), out var introduction) ? introduction : null;
+            _detailProfileCollection.Clear();
+            foreach (var field in ProfileEditFieldInfo.All)
+                if (field != ProfileEditFieldInfo.Introduction && profile.TryGetValue(field.Type.ToString(), out var text) && !string.IsNullOrEmpty(text))
+                    _detailProfileCollection.Add(new ProfileCategoryModel(field.Title, text));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                global::SignIn.MemberDirectoryService.Instance.MemberChanged -= OnMemberChanged;
+                _disposablesForCleanup.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -42,6 +42,17 @@ namespace BizTalk.Main.Member.Profile
         public IWindowParam Param => _windowParam;
 
         /// <summary>
+        /// The profile of the user the param names, for the user context it carries.
+        /// </summary>
+        public MemberProfileWindow(IWindowParam param)
+        {
+            _windowParam = param;
+            InitializeComponent();
+            Owner = param.Owner;
+            DataContext = new MemberProfileVM((BizTalk.Core.Profile.Context.User.IUserContext)param.OptionalParam, param.OptionalValueTypeParam);
+        }
+
+        /// <summary>
         /// The window's styles and templates hook no events, so no connection id is known.
         /// </summary>
         void IStyleConnector.Connect(int connectionId, object target)

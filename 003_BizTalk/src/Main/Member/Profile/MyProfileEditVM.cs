@@ -19,6 +19,8 @@ using EpBase.Rx;
 using EpBase.Util;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
+using BizTalk.Core.Profile.Context.User;
 using System.Reactive.Disposables;
 using System.Windows;
 using System.Windows.Input;
@@ -82,6 +84,42 @@ namespace BizTalk.Main.Member.Profile
         private ICommand _onEditAvatarSelectCommand;
         private ICommand _onEditAvatarDefaultCommand;
         #endregion
+
+        private readonly IUserContext _userContext;
+
+        /// <summary>
+        /// The fields of the signed-in user's profile as the directory holds them, one list per
+        /// field of the table.
+        /// </summary>
+        public MyProfileEditVM(IUserContext userContext)
+        {
+            _userContext = userContext;
+            var profile = global::SignIn.MemberDirectoryService.Instance.GetMember(userContext.UserId).Profile;
+            _detailProfileCollection = new ObservableCollection<ProfileEditInfoListModel>(ProfileEditFieldInfo.All
+                .Select(field => new ProfileEditInfoListModel(field, profile.TryGetValue(field.Type.ToString(), out var text) ? text : null)));
+        }
+
+        public ObservableCollection<ProfileEditInfoListModel> DetailProfileCollection => _detailProfileCollection;
+
+        /// <summary>
+        /// Saves while no entry is in error, then closes the window.
+        /// </summary>
+        public ICommand OnButtonSaveCommand => _onButtonSaveCommand ?? (_onButtonSaveCommand = new GalaSoft.MvvmLight.Command.RelayCommand(Save,
+            () => _detailProfileCollection.All(list => list.BodyCollection.All(entry => !entry.IsError))));
+
+        public ICommand OnButtonCancelCommand => _onButtonCancelCommand ?? (_onButtonCancelCommand = new GalaSoft.MvvmLight.Command.RelayCommand(CloseWindows));
+
+        private async void Save()
+        {
+            if (!OnButtonSaveCommand.CanExecute(null))
+                return;
+
+            _talkEditProfileUseCase = new TalkEditProfileUseCase(_userContext.UserId, _detailProfileCollection
+                .ToDictionary(list => list.Type.ToString(), list => list.BodyCollection[0].Display));
+            if ((await _talkEditProfileUseCase.ExecuteAsync()).IsSuccess)
+                CloseWindows();
+        }
+
         /// <summary>
         /// Where the avatar comes from: the server's current image, the default image, or a file
         /// the user picked.

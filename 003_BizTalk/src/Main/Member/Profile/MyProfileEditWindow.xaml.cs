@@ -20,5 +20,16 @@ namespace BizTalk.Main.Member.Profile
         private IWindowParam _windowParam;
 
         public IWindowParam Param => _windowParam;
+
+        /// <summary>
+        /// The edit of the profile of the signed-in user of the context the param carries.
+        /// </summary>
+        public MyProfileEditWindow(IWindowParam param)
+        {
+            _windowParam = param;
+            InitializeComponent();
+            Owner = param.Owner;
+            DataContext = new MyProfileEditVM((BizTalk.Core.Profile.Context.User.IUserContext)param.OptionalParam);
+        }
     }
 }

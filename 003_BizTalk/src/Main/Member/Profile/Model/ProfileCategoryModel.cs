@@ -1,3 +1,4 @@
+using System.Linq;
 using BizTalk.Strings.MemberNames.Profile;
 using GalaSoft.MvvmLight.Command;
 using System.Collections.ObjectModel;
@@ -17,5 +18,14 @@ namespace BizTalk.Main.Member.Profile.Model
     {
         private string _item;
         private ObservableCollection<ProfileTextModel> _detailModel;
+
+        public ProfileCategoryModel(string item, params string[] texts)
+        {
+            _item = item;
+            _detailModel = new ObservableCollection<ProfileTextModel>(texts.Select(text => new ProfileTextModel(text)));
+        }
+
+        public string Item => _item;
+        public ObservableCollection<ProfileTextModel> DetailModel => _detailModel;
     }
 }

@@ -1,5 +1,6 @@
 using BizTalk.Strings.MemberNames.Profile;
 using System;
+using System.Collections.Generic;
 
 namespace BizTalk.Main.Member.Profile.Model
 {
@@ -24,6 +25,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Introduction = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Introduction,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Introduction),
             MaxTextLength = 320,
@@ -36,6 +38,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Name = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Name,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Name),
             MaxTextLength = 50,
@@ -45,6 +48,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Nickname = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Nickname,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Nickname),
             MaxTextLength = 50
@@ -52,6 +56,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Position = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.DisplayPosition,
             Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.PositionResponsibility),
             MaxTextLength = 50
@@ -72,6 +77,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Mobiles = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Mobiles,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Mobiles)),
             MaxTextLength = _mobileMaxLength,
@@ -80,6 +86,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Tels = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Tels,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Phones)),
             MaxTextLength = _telMaxLength,
@@ -88,6 +95,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Emails = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Emails,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Emails)),
             MaxTextLength = _emailMaxLength,
@@ -102,6 +110,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Location = new ProfileEditFieldInfo
         {
+            IsEditable = true,
             Type = ProfileEditFildType.Location,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Location),
             MaxTextLength = 300
@@ -172,6 +181,11 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public int Min { get; private set; }
 
-        public bool IsEditable => _isEditable;
+        public bool IsEditable { get => _isEditable; private set => _isEditable = value; }
+
+        /// <summary>
+        /// The fields in the order the edit shows them.
+        /// </summary>
+        public static IReadOnlyList<ProfileEditFieldInfo> All { get; } = new[] { Introduction, Name, Nickname, Position, DepartmentInfos, Tels, Mobiles, Emails, Location, Birthday };
     }
 }

@@ -30,17 +30,20 @@ namespace BizTalk.Main.Member.Profile.Model
         private ICommand _onItemLostFocusedCommand;
 
         /// <summary>
-        /// Every list starts with one non-removable, last, add-enabled entry capped at 255
-        /// characters, so the view never binds to an empty list.
+        /// Every list starts with one non-removable, last, add-enabled entry of the field, with its
+        /// text and under the field's limit, so the view never binds to an empty list.
         /// </summary>
-        public ProfileEditInfoListModel()
+        public ProfileEditInfoListModel(ProfileEditFieldInfo fieldInfo, string display)
         {
+            _type = fieldInfo.Type;
             _bodyCollection = new ObservableCollection<IProfileEditContentModel>();
             _bodyCollection.Add(new ProfilePlainContentModel
             {
+                Type = fieldInfo.Type,
+                IsEditAble = fieldInfo.IsEditable,
                 IsRemoveAble = false,
-                Display = null,
-                MaxLength = 255,
+                Display = display,
+                MaxLength = fieldInfo.MaxTextLength,
                 TextType = null,
                 IsLastInfo = true,
                 IsAddEnabled = true

@@ -7,5 +7,12 @@ namespace BizTalk.Main.Member.Profile.Model
     public class ProfileTextModel : ViewModelBase
     {
         private string _outText;
+
+        public ProfileTextModel(string outText = null)
+        {
+            _outText = outText;
+        }
+
+        public string OutText => _outText;
     }
 }

@@ -56,6 +56,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         string SubTitle { get; }
         string RightSideText { get; }
         string Description { get; }
+
+        /// <summary>
+        /// The working hours as the policy's work-time rule tells them; null without that rule.
+        /// </summary>
+        string WorkTimeText { get; }
         long ProfileImageSideLength { get; }
         /// <summary>
         /// Re-declared with new, so IUserVM.BadgeType and ISupportUserBadgeType.BadgeType are

@@ -23,6 +23,10 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User
         IUserRxRule<string> DescriptionRule { get; }
         IUserRxRule<UserBadgeType> BadgeTypeRule { get; }
         IUserRxRule<Visibility> VacationIconVisibilityRule { get; }
+        /// <summary>
+        /// Null for rows that show no working hours.
+        /// </summary>
+        IUserRxRule<string> WorkTimeTextRule { get; }
         IUserRxRule<bool> UseDimmedFilterRule { get; }
         /// <summary>
         /// Fixed value, not a rule.

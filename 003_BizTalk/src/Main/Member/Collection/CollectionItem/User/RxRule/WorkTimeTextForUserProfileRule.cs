@@ -33,7 +33,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
                     else if (workHour != WorkTimeDefaultData.workTimeNull)
                     {
                         // Once past the null check, true maps to InWorkingHour and false to OFF.
-                        workTimeState = workHour ? WorkTimeState.InWorkingHour : WorkTimeState.OFF;
+                        workTimeState = workHour.Value ? WorkTimeState.InWorkingHour : WorkTimeState.OFF;
                     }
 
                     return workTimeState;

@@ -53,6 +53,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
         private string _description;
         private UserBadgeType _badgeType;
         private Visibility _vacationIconVisiblity;
+        private string _workTimeText;
         private bool _useDimmedFilter;
         /// <summary>
         /// Starts as Disable until the user model provides a real state.
@@ -124,6 +125,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
         public string ToolTip => Loaded(ref _toolTip);
         public IRxReadOnlyProperty<ImageSource> RxProfileImage => Loaded(ref _rxProfileImage);
         public Visibility VacationIconVisiblity => Loaded(ref _vacationIconVisiblity);
+        public string WorkTimeText => Loaded(ref _workTimeText);
         public bool UseDimmedFilter => Loaded(ref _useDimmedFilter);
 
         /// <summary>
@@ -182,6 +184,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
             Follow(_userVMPolicy.DescriptionRule, description => Set(ref _description, description, nameof(Description)));
             Follow(_userVMPolicy.BadgeTypeRule, badgeType => Set(ref _badgeType, badgeType, nameof(BadgeType)));
             Follow(_userVMPolicy.VacationIconVisibilityRule, visibility => Set(ref _vacationIconVisiblity, visibility, nameof(VacationIconVisiblity)));
+            Follow(_userVMPolicy.WorkTimeTextRule, text => Set(ref _workTimeText, text, nameof(WorkTimeText)));
             Follow(_userVMPolicy.UseDimmedFilterRule, useDimmedFilter => Set(ref _useDimmedFilter, useDimmedFilter, nameof(UseDimmedFilter)));
             Follow(_userVMPolicy.ToolTip, toolTip => Set(ref _toolTip, toolTip, nameof(ToolTip)));
         }

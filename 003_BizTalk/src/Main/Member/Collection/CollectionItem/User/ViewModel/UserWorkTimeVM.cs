@@ -18,5 +18,19 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
         private IRxReadOnlyProperty<string> _rxWorkTime;
         private IRxUserModel _userModel;
         private string _toolTip;
+
+        /// <summary>
+        /// The row of the user's working hours, as the work-time rule tells them.
+        /// </summary>
+        public UserWorkTimeVM(IRxUserModel userModel)
+        {
+            _id = userModel.Id;
+            _userModel = userModel;
+            _rxWorkTime = BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create().GetValueAsObservable(userModel).ToRxReadOnlyProperty(null).AddTo(Disposables);
+        }
+
+        public long Id => _id;
+        public IRxReadOnlyProperty<string> RxWorkTime => _rxWorkTime;
+        public string ToolTip => _toolTip;
     }
 }

@@ -77,6 +77,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
         public SpaceType SpaceType => _baseVM.SpaceType;
         public bool IsBot => _baseVM.IsBot;
         public bool IsFavorite => _baseVM.IsFavorite;
+        public string WorkTimeText => _baseVM.WorkTimeText;
         public UserStatus UserStatus => _baseVM.UserStatus;
         public int AdditionalDepartmentCount => _baseVM.AdditionalDepartmentCount;
         public string Title => _baseVM.Title;
