@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
 // Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
-// conversation view models name in their fields, and Visibility, which its login pages hold.
+// conversation view models name in their fields, Visibility, which its login pages hold, and
+// MouseButtonEventArgs and BitmapImage, which its user rows name.
 // Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media
@@ -19,6 +20,13 @@ namespace System.Windows.Media.Imaging
 {
     public abstract class BitmapSource : ImageSource
     {
+    }
+
+    public sealed class BitmapImage : BitmapSource
+    {
+        public BitmapImage(Uri uriSource)
+        {
+        }
     }
 
     public enum Rotation
@@ -67,5 +75,12 @@ namespace System.Windows
         Visible,
         Hidden,
         Collapsed
+    }
+}
+
+namespace System.Windows.Input
+{
+    public class MouseButtonEventArgs
+    {
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
 // conversation view models hold in their fields, and the popup placement and margin that its main
-// page and member list hold. Copied beside the example and the tests;
+// page and member list hold, the Control and ContextMenuEventArgs of the user rows' menus, and the
+// IStyleConnector of the profile window. Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
@@ -44,5 +45,24 @@ namespace System.Windows.Controls.Primitives
 {
     public enum PlacementMode
     {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class Control
+    {
+    }
+
+    public sealed class ContextMenuEventArgs
+    {
+    }
+}
+
+namespace System.Windows.Markup
+{
+    public interface IStyleConnector
+    {
+        void Connect(int connectionId, object target);
     }
 }

@@ -23,7 +23,7 @@ namespace BizTalk.Tests
 
         private class UserModel : IRxUserModel
         {
-            public readonly BehaviorSubject<bool> WorkHour = new BehaviorSubject<bool>(false);
+            public readonly BehaviorSubject<bool?> WorkHour = new BehaviorSubject<bool?>(false);
             public readonly BehaviorSubject<bool> OnVacation = new BehaviorSubject<bool>(false);
             public readonly BehaviorSubject<long> WorkTimeFrom = new BehaviorSubject<long>(0);
             public readonly BehaviorSubject<long> WorkTimeTo = new BehaviorSubject<long>(0);
@@ -42,7 +42,7 @@ namespace BizTalk.Tests
             public IObservable<SpaceType> RxSpaceType => Observable.Never<SpaceType>();
             public IObservable<long> RxSpaceId => Observable.Never<long>();
             public IObservable<bool> RxIsFavorite => Observable.Never<bool>();
-            public IObservable<bool> RxWorkHour => WorkHour;
+            public IObservable<bool?> RxWorkHour => WorkHour;
             public IObservable<bool> RxOnVacation => OnVacation;
             public IObservable<long> RxWorkTimeFrom => WorkTimeFrom;
             public IObservable<long> RxWorkTimeTo => WorkTimeTo;
@@ -61,7 +61,7 @@ namespace BizTalk.Tests
             return StringResource.FormatWorkTimeIn(from.Hour, from.Minute, to.Hour, to.Minute);
         }
 
-        private static UserModel User(bool workHour, bool onVacation, UserSetting setting, long from = From, long to = To)
+        private static UserModel User(bool? workHour, bool onVacation, UserSetting setting, long from = From, long to = To)
         {
             var user = new UserModel();
             user.WorkHour.OnNext(workHour);
@@ -110,7 +110,7 @@ namespace BizTalk.Tests
         }
 
         [Fact]
-        public void WorkTimeText_HidesEverythingButTheVacationFromHiddenUsers_AndNeedsBothEndsOfTheHours()
+        public void WorkTimeText_HidesEverythingButTheVacationFromHiddenUsers_AndNeedsKnownHoursWithBothEnds()
         {
             var hidden = new UserSetting { VisibleState = UserInfoVisibleState.Disable, IsShowWorkTime = true };
             Assert.Equal(StringResource.UserWorkTimeStatusUnknown, Text(User(true, false, hidden)));
@@ -118,6 +118,7 @@ namespace BizTalk.Tests
             Assert.Equal(StringResource.UserWorkTimeStatusVocation, Text(User(false, true, hidden)));
 
             var mySelf = new UserSetting { VisibleState = UserInfoVisibleState.MySelf };
+            Assert.Equal(StringResource.UserWorkTimeStatusUnknown, Text(User(null, false, mySelf)));
             Assert.Equal(StringResource.UserWorkTimeStatusUnknown, Text(User(true, false, mySelf, from: 0)));
             Assert.Equal(StringResource.UserWorkTimeStatusUnknown, Text(User(true, false, mySelf, to: 0)));
         }

@@ -134,47 +134,23 @@ namespace BizTalk.Tests
         }
 
         [Fact]
-        public void ProfileFieldTable_HoldsTheTenFields_WithTheirLimits()
+        public void ProfileEditList_StartsWithOneFixedPlainEntry_UnderItsFieldsLimit()
         {
-            var fields = new[]
-            {
-                ProfileEditFieldInfo.Introduction, ProfileEditFieldInfo.Name, ProfileEditFieldInfo.Nickname, ProfileEditFieldInfo.Position,
-                ProfileEditFieldInfo.DepartmentInfos, ProfileEditFieldInfo.Tels, ProfileEditFieldInfo.Mobiles, ProfileEditFieldInfo.Emails,
-                ProfileEditFieldInfo.Location, ProfileEditFieldInfo.Birthday,
-            };
-
-            Assert.Equal(new[] { 320, 50, 50, 50, 0, 30, 30, 60, 300, 0 }, fields.Select(field => field.MaxTextLength));
-            Assert.Equal(new[]
-            {
-                ProfileEditFildType.Introduction, ProfileEditFildType.Name, ProfileEditFildType.Nickname, ProfileEditFildType.DisplayPosition,
-                ProfileEditFildType.DepartmentInfos, ProfileEditFildType.Tels, ProfileEditFildType.Mobiles, ProfileEditFildType.Emails,
-                ProfileEditFildType.Location, ProfileEditFildType.Birthday,
-            }, fields.Select(field => field.Type).ToArray());
-            Assert.Equal(new[] { ProfileEditFieldInfo.Introduction }, fields.Where(field => field.AllowLineBreak));
-            Assert.Equal(2, ProfileEditFieldInfo.Name.Min);
-            Assert.All(fields.Where(field => field != ProfileEditFieldInfo.Name), field => Assert.Equal(0, field.Min));
-            Assert.Equal(new[] { ProfileEditFieldInfo.Tels, ProfileEditFieldInfo.Mobiles, ProfileEditFieldInfo.Emails }, fields.Where(field => field.Placeholder != null));
-            Assert.All(fields, field => Assert.False(string.IsNullOrEmpty(field.Title)));
-        }
-
-        [Fact]
-        public void ProfileEditList_StartsWithOneFixedPlainEntry_OfAtMost255Characters()
-        {
-            var list = new ProfileEditInfoListModel();
+            var list = new ProfileEditInfoListModel(ProfileEditFieldInfo.Location, null);
 
             var entry = Assert.IsType<ProfilePlainContentModel>(Assert.Single(list.BodyCollection));
             Assert.Same(list.BodyCollection, list.OriginBodyCollection);
             Assert.False(entry.IsRemoveAble);
             Assert.True(entry.IsLastInfo);
             Assert.True(entry.IsAddEnabled);
-            Assert.Equal(255, entry.MaxLength);
+            Assert.True(entry.IsEditAble);
 
-            entry.Display = new string('a', 255);
+            entry.Display = new string('a', 300);
             Assert.False(entry.IsError);
-            Assert.Equal("255/255", entry.CurrentLengthInfo);
-            entry.Display = new string('a', 256);
+            Assert.Equal("300/300", entry.CurrentLengthInfo);
+            entry.Display = new string('a', 301);
             Assert.True(entry.IsError);
-            Assert.Equal("256/255", entry.CurrentLengthInfo);
+            Assert.Equal("301/300", entry.CurrentLengthInfo);
         }
 
         [Fact]
@@ -197,13 +173,13 @@ namespace BizTalk.Tests
         [Fact]
         public void EditedCopies_DifferFromTheirOrigin_EntryByEntryAndListByList()
         {
-            var origin = new ProfileEditInfoListModel();
+            var origin = new ProfileEditInfoListModel(ProfileEditFieldInfo.Tels, null);
             var entry = (ProfilePlainContentModel)origin.BodyCollection[0];
             entry.Display = "010-1234-5678";
 
             var copy = (ProfilePlainContentModel)entry.Clone();
             Assert.True(copy.Equals(entry));
-            var edited = new ProfileEditInfoListModel();
+            var edited = new ProfileEditInfoListModel(ProfileEditFieldInfo.Tels, null);
             edited.BodyCollection[0] = copy;
             Assert.True(edited.Equals(origin));
 

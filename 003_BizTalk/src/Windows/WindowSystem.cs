@@ -27,19 +27,25 @@ namespace BizTalk.Windows
         public bool ShowDialog(IWindowParam param)
         {
             if (param.WindowType == WindowType.ToasterWindow)
-            {
-                var owner = param.Owner ?? Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive);
-                if (!(owner is IToastableView toastableView) || !(param.OptionalParam is IToastConfig toastConfig))
-                    return false;
-
-                toastableView.ShowToast(toastConfig);
-                return true;
-            }
+                return ShowToast(param);
 
             if (!_factories.TryGetValue(param.WindowType, out var factory))
                 return false;
 
             factory(param).Show();
+            return true;
+        }
+
+        /// <summary>
+        /// A method of its own, so the other kinds open where WPF's application is not loaded.
+        /// </summary>
+        private static bool ShowToast(IWindowParam param)
+        {
+            var owner = param.Owner ?? Application.Current?.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive);
+            if (!(owner is IToastableView toastableView) || !(param.OptionalParam is IToastConfig toastConfig))
+                return false;
+
+            toastableView.ShowToast(toastConfig);
             return true;
         }
     }

@@ -1,3 +1,5 @@
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel;
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.User;
 using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
@@ -60,7 +62,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         {
             var USER = _selectedRemovableUserFactory.CreateUser(userVM);
 
-            this.SelectedUsers.Add(USER);
+            Add(USER);
         }
 
         /// <summary>
@@ -90,8 +92,25 @@ namespace BizTalk.SelectMember.SelectMemberPicker
 
                 // Second guard on the wrapper itself; the ID check above already filters repeats.
                 if (!this.SelectedUsers.Contains(USER))
-                    this.SelectedUsers.Add(USER);
+                    Add(USER);
             }
+        }
+
+        /// <summary>
+        /// The row leaves the list when its remove button is clicked.
+        /// </summary>
+        private void Add(IUserVM user)
+        {
+            var row = user;
+            while (row is UserVMDecorator decorator)
+                row = decorator.BaseVM;
+            if (row is InteractiveUserVM interactiveUser)
+                interactiveUser.ItemRemoveButtonClicked += (removed, window) =>
+                {
+                    SelectedUsers.Remove(removed);
+                    removed.Dispose();
+                };
+            SelectedUsers.Add(user);
         }
     }
 }

@@ -1,0 +1,127 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Collections.Concurrent;
+using BizTalk.Common.General;
+using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main;
+using BizTalk.Main.Member.AllList;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator;
+using BizTalk.Main.Member.MyList;
+using BizTalk.Main.Member.Profile;
+using BizTalk.Main.Member.Profile.Model;
+using ChatServer;
+using Xunit;
+
+namespace BizTalk.Tests
+{
+    public class MemberTests
+    {
+        private class OpenedWindow : IWindow
+        {
+            public IWindowParam Param { get; set; }
+            public void Show() { }
+        }
+
+        private static MyListVM MemberPage(MainWindowVM mainWindow)
+        {
+            var main = (MainVM)mainWindow.CurrentMainViewModel;
+            main.MovePageCommand.Execute(MainPageType.Member);
+            return (MyListVM)main.MainPageModel.CurrentVM;
+        }
+
+        private static IInteractiveUserVM Row(AllListVM allList, string title)
+        {
+            return allList.GridMemberListVM.MemberListCollection.Single(row => row.Title == title);
+        }
+
+        private static void WaitUntil(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "Nothing came.");
+                Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void MemberPage_ShowsTheUsersOwnRowAndWorkTime_AndAllMembersListsAnotherSignedInUser()
+        {
+            SignedIn.As("lee@page.test");
+            var page = MemberPage(SignedIn.As("kim@page.test"));
+
+            Assert.Equal("kim@page.test", ((IInteractiveUserVM)page.Collection[0]).Title);
+            Assert.Equal(StringResource.UserWorkTimeStatusUnknown, page.MyProfileWorkTime.RxWorkTime.Value);
+            var lee = Row(new AllListVM(), "lee@page.test");
+            Assert.Equal(StringResource.UserWorkTimeStatusUnknown, lee.WorkTimeText);
+        }
+
+        [Fact]
+        public void FavouriteToggledFromARow_ShowsInTheMemberPage_UntilToggledAgain()
+        {
+            GlobalApp.RegisterMemberMessages();
+            SignedIn.As("lee@favourite.test");
+            var page = MemberPage(SignedIn.As("kim@favourite.test"));
+            var lee = (FavoriteUserDecorator)Row(new AllListVM(), "lee@favourite.test");
+            Assert.Equal(System.Windows.Visibility.Visible, lee.FavoriteButtonVisibility);
+
+            lee.OnItemFavoriteClickedCommand.Execute(null);
+            Assert.True(lee.IsFavorite);
+            Assert.Equal(new[] { lee.Id }, page.Collection.OfType<IInteractiveUserVM>().Skip(1).Select(row => row.Id));
+
+            lee.OnItemFavoriteClickedCommand.Execute(null);
+            Assert.False(lee.IsFavorite);
+            Assert.Empty(page.Collection.OfType<IInteractiveUserVM>().Skip(1));
+        }
+
+        [Fact]
+        public void DoubleClickingARow_OpensTheOneToOneConversation_MadeOnTheChatServerOnce()
+        {
+            GlobalApp.RegisterMemberMessages();
+            var opened = new BlockingCollection<IWindowParam>();
+            GlobalApp.WindowSystem.Register(WindowType.ConversationWindow, param =>
+            {
+                opened.Add(param);
+                return new OpenedWindow { Param = param };
+            });
+            SignedIn.As("lee@conversation.test");
+            SignedIn.As("kim@conversation.test");
+            var lee = Row(new AllListVM(), "lee@conversation.test");
+
+            lee.OnItemDoubleClickedCommand.Execute(null);
+            Assert.True(opened.TryTake(out var first, TimeSpan.FromSeconds(10)));
+            var conversation = (IConversationModel)first.OptionalParam;
+            Assert.Contains((conversation.Id, 2), ChatService.Instance.GetConversations(lee.Id));
+            Assert.Contains((conversation.Id, 2), ChatService.Instance.GetConversations(UserContext.CurrentContext.UserId));
+
+            lee.OnItemDoubleClickedCommand.Execute(null);
+            Assert.True(opened.TryTake(out var second, TimeSpan.FromSeconds(10)));
+            Assert.Equal(conversation.Id, ((IConversationModel)second.OptionalParam).Id);
+        }
+
+        [Fact]
+        public void ProfileEdit_RefusesAnOverLongEntry_AndWhatItSavesShowsInTheRowAndTheProfile()
+        {
+            SignedIn.As("lee@profile.test");
+            var page = MemberPage(SignedIn.As("park@profile.test"));
+            var own = (IInteractiveUserVM)page.Collection[0];
+            var profile = new MemberProfileVM(UserContext.CurrentContext, own.Id);
+            Assert.True(profile.OnEditCommand.CanExecute(null));
+            Assert.False(new MemberProfileVM(UserContext.CurrentContext, Row(new AllListVM(), "lee@profile.test").Id).OnEditCommand.CanExecute(null));
+
+            var edit = new MyProfileEditVM(UserContext.CurrentContext);
+            var nickname = (ProfilePlainContentModel)edit.DetailProfileCollection.Single(list => list.Type == ProfileEditFildType.Nickname).BodyCollection[0];
+            nickname.Display = new string('a', ProfileEditFieldInfo.Nickname.MaxTextLength + 1);
+            Assert.False(edit.OnButtonSaveCommand.CanExecute(null));
+
+            nickname.Display = "Park";
+            edit.OnButtonSaveCommand.Execute(null);
+            WaitUntil(() => own.Title == "Park");
+            Assert.Equal("Park", profile.ItemVM.Title);
+        }
+    }
+}
