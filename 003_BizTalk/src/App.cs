@@ -77,6 +77,7 @@ namespace BizTalk
         protected override void OnStartup(System.Windows.StartupEventArgs e)
         {
             base.OnStartup(e);
+            GlobalApp.RegisterMemberMessages();
 
             var loginWindow = new NewLoginWindow { DataContext = new NewLoginVM(true) };
             MainWindow = loginWindow;
@@ -89,7 +90,7 @@ namespace BizTalk
         /// </summary>
         internal MainWindowVM SignIn(long userId, long spaceId)
         {
-            var appUser = new AppUser(new UserProfile(userId, spaceId, null), new UserSettings());
+            var appUser = new AppUser(new UserProfile(userId, spaceId), new UserSettings());
             _appUsers[userId] = appUser;
             UserContext.CurrentContext = appUser.UserContext;
             return new MainWindowVM(appUser.UserProfile, appUser.UserSettings);

@@ -47,6 +47,7 @@ namespace BizTalk
             windowSystem.Register(WindowType.EmojiReactionWindow, param => new EmojiReactionWindow((WindowParam)param));
             windowSystem.Register(WindowType.ConversationShowAllContents, param => new ConversationShowAllContentsWindow((WindowParam)param));
             windowSystem.Register(WindowType.SettingWindow, param => new SettingWindow(param));
+            RegisterMemberWindows(windowSystem);
             return windowSystem;
         }
     }

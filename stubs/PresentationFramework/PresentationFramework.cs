@@ -1,8 +1,9 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
 // conversation view models hold in their fields, and the popup placement and margin that its main
-// page and member list hold, and the Application that BizTalk's App derives from (the first one
-// made is Current, as in WPF). Copied beside the example and the tests;
+// page and member list hold, the Control and ContextMenuEventArgs of the user rows' menus, the
+// IStyleConnector of the profile window, and the Application that BizTalk's App derives from (the
+// first one made is Current, as in WPF). Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
@@ -16,6 +17,11 @@ namespace System.Windows
 {
     public class Window
     {
+        public bool IsActive => false;
+    }
+
+    public class WindowCollection : System.Collections.Generic.List<Window>
+    {
     }
 
     public class Application
@@ -26,6 +32,8 @@ namespace System.Windows
         }
 
         public static Application Current { get; private set; }
+
+        public WindowCollection Windows { get; } = new WindowCollection();
     }
 
     public class StartupEventArgs : EventArgs
@@ -59,5 +67,24 @@ namespace System.Windows.Controls.Primitives
 {
     public enum PlacementMode
     {
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class Control
+    {
+    }
+
+    public sealed class ContextMenuEventArgs
+    {
+    }
+}
+
+namespace System.Windows.Markup
+{
+    public interface IStyleConnector
+    {
+        void Connect(int connectionId, object target);
     }
 }

@@ -3,7 +3,9 @@
 // keeps, in memory, the codes it issued, the identifications confirmed with them and their
 // workspaces. It knows the organization addresses it is told of. It plays the workspaces'
 // sign-in page too: for a confirmed identification or a known organization it answers the
-// program's custom-scheme address with the user's id, the workspace's id and new tokens.
+// program's custom-scheme address with the user's id, the workspace's id and new tokens, and adds
+// the user to the workspace's member directory. A first-time identification reaches the workspace
+// of its mail domain.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +23,7 @@ namespace SignIn
         private readonly HashSet<string> _confirmed = new HashSet<string>();
         private readonly HashSet<string> _organizationLoginUrls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, List<Workspace>> _workspaces = new Dictionary<string, List<Workspace>>();
+        private readonly Dictionary<string, long> _domainSpaceIds = new Dictionary<string, long>();
         private long _lastId = 1000;
 
         /// <summary>
@@ -125,7 +128,8 @@ namespace SignIn
 
         /// <summary>
         /// The workspaces of a confirmed identification or a known organization; the first time,
-        /// one named after it is made. Empty for any other.
+        /// the workspace of its mail domain (or address), made for the first identification of
+        /// that domain. Empty for any other.
         /// </summary>
         public List<Workspace> GetWorkspaces(string type, string value)
         {
@@ -135,13 +139,19 @@ namespace SignIn
                 if (!_confirmed.Contains(key) && CheckOrganizationLoginUrl(value) != null)
                     return new List<Workspace>();
                 if (!_workspaces.TryGetValue(key, out var workspaces))
-                    _workspaces[key] = workspaces = new List<Workspace> { new Workspace { Id = ++_lastId, Name = value.Trim(), UserId = ++_lastId } };
+                {
+                    string domain = value.Trim().ToLowerInvariant().Split('@').Last();
+                    if (!_domainSpaceIds.TryGetValue(domain, out long spaceId))
+                        _domainSpaceIds[domain] = spaceId = ++_lastId;
+                    _workspaces[key] = workspaces = new List<Workspace> { new Workspace { Id = spaceId, Name = domain, UserId = ++_lastId } };
+                }
                 return workspaces.ToList();
             }
         }
 
         /// <summary>
-        /// Makes a workspace for a confirmed identification. Returns null when made, or why not.
+        /// Makes a workspace for a confirmed identification, with the identification's user its
+        /// first member. Returns null when made, or why not.
         /// </summary>
         public string CreateWorkspace(string type, string value, string name, out Workspace workspace)
         {
@@ -154,6 +164,7 @@ namespace SignIn
             GetWorkspaces(type, value);
             lock (_lock)
                 _workspaces[Key(type, value)].Add(workspace = new Workspace { Id = ++_lastId, Name = name.Trim(), UserId = ++_lastId });
+            MemberDirectoryService.Instance.AddSignedInUser(workspace.Id, workspace.UserId, value.Trim());
             return null;
         }
 
@@ -167,6 +178,8 @@ namespace SignIn
             var workspace = GetWorkspaces(type, value).FirstOrDefault(w => spaceId == 0 || w.Id == spaceId);
             if (workspace == null)
                 return null;
+
+            MemberDirectoryService.Instance.AddSignedInUser(workspace.Id, workspace.UserId, value.Trim());
 
             long accessTokenExpire = DateTime.Now.AddHours(1).Ticks, refreshTokenExpire = DateTime.Now.AddDays(30).Ticks;
             return $"biztalk://signin?userId={workspace.UserId}&spaceId={workspace.Id}&accessToken={NewSecret()}&accessTokenExpire={accessTokenExpire}&refreshToken={NewSecret()}&refreshTokenExpire={refreshTokenExpire}";

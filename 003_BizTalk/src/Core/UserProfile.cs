@@ -12,11 +12,11 @@ namespace BizTalk.Core.Profile.User
         private readonly long _spaceId;
         private readonly IUserModelProvider _userModelProvider;
 
-        public UserProfile(long userId, long spaceId, IUserModelProvider userModelProvider)
+        public UserProfile(long userId, long spaceId)
         {
             _userId = userId;
             _spaceId = spaceId;
-            _userModelProvider = userModelProvider;
+            _userModelProvider = new BizTalk.Core.Model.UserModelProvider(this);
         }
 
         public long UserId => _userId;
