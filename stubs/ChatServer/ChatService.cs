@@ -1,6 +1,7 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
 // conversations it is told of, their members, their messages in the order written and how far
-// each member has read. It starts empty and answers only from what was written to it.
+// each member has read, the name and bytes of a message's file, and each workspace's storage
+// quota. It starts empty and answers only from what was written to it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,6 +14,11 @@ namespace ChatServer
         private readonly object _lock = new object();
         private readonly Dictionary<long, Room> _rooms = new Dictionary<long, Room>();
         private long _lastConversationId;
+
+        /// <summary>
+        /// Bytes of files that each workspace may hold.
+        /// </summary>
+        public const long StorageQuota = 10L * 1024 * 1024;
 
         private class Room
         {
@@ -40,7 +46,7 @@ namespace ChatServer
         /// Writes a message of a member; its id follows the conversation's last one, and the
         /// writer has read it. Returns null when written, or why not.
         /// </summary>
-        public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog)
+        public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog, string emoticonId = null, string fileName = null, byte[] fileBytes = null)
         {
             chatLog = null;
             lock (_lock)
@@ -51,7 +57,7 @@ namespace ChatServer
                     return "The sender is not a member of the conversation.";
 
                 long id = room.Logs.Count == 0 ? 1 : room.Logs[room.Logs.Count - 1].Id + 1;
-                chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message);
+                chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message, emoticonId, fileName, fileBytes);
                 room.Logs.Add(chatLog);
                 room.LastReadIds[senderId] = id;
                 return null;
@@ -195,12 +201,24 @@ namespace ChatServer
                 return room.Members.Select(m => room.LastReadIds.TryGetValue(m, out long id) ? id : 0).ToList();
             }
         }
+
+        /// <summary>
+        /// Bytes of the files of the messages the user wrote.
+        /// </summary>
+        public long GetSentFileBytes(long userId)
+        {
+            lock (_lock)
+                return _rooms.Values.SelectMany(r => r.Logs).Where(l => l.SenderId == userId && l.FileBytes != null).Sum(l => (long)l.FileBytes.Length);
+        }
     }
 
     public class ChatLog
     {
-        public ChatLog(long id, long conversationId, long senderId, string senderNickname, string message)
+        public ChatLog(long id, long conversationId, long senderId, string senderNickname, string message, string emoticonId = null, string fileName = null, byte[] fileBytes = null)
         {
+            EmoticonId = emoticonId;
+            FileName = fileName;
+            FileBytes = fileBytes;
             Id = id;
             ConversationId = conversationId;
             SenderId = senderId;
@@ -213,5 +231,12 @@ namespace ChatServer
         public long SenderId { get; }
         public string SenderNickname { get; }
         public string Message { get; }
+
+        /// <summary>
+        /// The emoticon the message shows; null for none.
+        /// </summary>
+        public string EmoticonId { get; }
+        public string FileName { get; }
+        public byte[] FileBytes { get; }
     }
 }

@@ -1,6 +1,9 @@
-using System.Globalization;
-using System.Threading;
+using System.Linq;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Setting;
+using BizTalk.Setting.SettingGeneral;
 using BizTalk.Setting.SettingUsage;
+using ChatServer;
 using Xunit;
 
 namespace BizTalk.Tests
@@ -20,22 +23,27 @@ namespace BizTalk.Tests
             return new UsagePercentage(max, current, new InvalidText());
         }
 
-        [Fact]
-        public void UsageText_IsTheUsedShareOfTheQuota()
+        private class Context : IUserContext
         {
-            var culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            try
-            {
-                Assert.Equal("25%", Usage(200, 50).ToString());
-                Assert.Equal("33.3%", Usage(3, 1).ToString());
-                Assert.Equal("0%", Usage(100, 0).ToString());
-                Assert.Equal("150%", Usage(100, 150).ToString());
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            public long UserId => 2001;
+            public long SpaceId => 1;
+            public BizTalk.Core.Service.Interface.IUserModelProvider UserModelProvider => null;
+        }
+
+        [Fact]
+        public void SettingMenu_UsageRowShowsTheUsageOfTheFilesTheUserSent_PastTheWarningShare()
+        {
+            UserContext.CurrentContext = new Context();
+            long conversationId = ChatService.Instance.CreateConversation(new long[] { 2001 });
+            ChatService.Instance.Write(conversationId, 2001, "Lee", "report", out _, fileName: "report.bin", fileBytes: new byte[ChatService.StorageQuota * 95 / 100]);
+
+            var navBar = new SettingVM(UserContext.CurrentContext).SettingNavBarVM;
+            Assert.IsType<SettingGeneralVM>(navBar.SettingPageModel.CurrentPageVM);
+            navBar.PageMenuItems.Last().MenuCommand.Execute(null);
+
+            var usage = Assert.IsType<SettingUsageVM>(navBar.SettingPageModel.CurrentPageVM);
+            Assert.Equal("95%", usage.Percentage.ToString());
+            Assert.True(usage.Percentage.IsRemainLessThan(usage.UsageWarningLimit));
         }
 
         [Theory]

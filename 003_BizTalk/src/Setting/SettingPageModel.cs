@@ -55,6 +55,55 @@ namespace BizTalk.Setting
         //About IDisposable
         private bool _disposed;
 
+        public SettingPageModel(IUserContext userContext)
+        {
+            _userContext = userContext;
+        }
+
+        public SettingPage CurrentPage => _currentPage;
+        public BaseViewModel CurrentPageVM => _currentPageVM;
+
+        /// <summary>
+        /// Shows the page, creating its view model the first time it is shown.
+        /// </summary>
+        public void MovePage(SettingPage page)
+        {
+            if (page == _currentPage)
+                return;
+
+            _currentPageVM = GetOrCreatePage(page);
+            _currentPage = page;
+            RaisePropertyChanged(nameof(CurrentPage));
+            RaisePropertyChanged(nameof(CurrentPageVM));
+        }
+
+        private BaseViewModel GetOrCreatePage(SettingPage page)
+        {
+            switch (page)
+            {
+                case SettingPage.General:
+                    return _settingGeneralVM ?? (_settingGeneralVM = new SettingGeneralVM());
+                case SettingPage.Account:
+                    return _settingAccountVM ?? (_settingAccountVM = new SettingAccountVM());
+                case SettingPage.Profile:
+                    return _settingProfileVM ?? (_settingProfileVM = new SettingProfileVM());
+                case SettingPage.Conversation:
+                    return _settingConversationVM ?? (_settingConversationVM = new SettingConversationVM());
+                case SettingPage.Alarm:
+                    return _settingAlarmVM ?? (_settingAlarmVM = new SettingAlarmVM());
+                case SettingPage.Security:
+                    return _settingSecurityVM ?? (_settingSecurityVM = new SettingSecurityVM());
+                case SettingPage.Advance:
+                    return _settingAdvanceVM ?? (_settingAdvanceVM = new SettingAdvanceVM());
+                case SettingPage.DeveloperLab:
+                    return _settingLabVM ?? (_settingLabVM = new SettingLabVM());
+                case SettingPage.Usage:
+                    return _settingUsageVM ?? (_settingUsageVM = new SettingUsageVM(_userContext));
+                default:
+                    return null;
+            }
+        }
+
         /// <summary>
         /// Releases the page view models created so far.
         /// </summary>

@@ -1,3 +1,4 @@
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.MVVM;
 using BizTalk.Setting.SettingNavBar;
@@ -10,5 +11,12 @@ namespace BizTalk.Setting
         /// Navigation bar view model backing the window.
         /// </summary>
         private readonly SettingNavBarVM _settingNavBarVM;
+
+        public SettingVM(IUserContext userContext)
+        {
+            _settingNavBarVM = new SettingNavBarVM(userContext);
+        }
+
+        public SettingNavBarVM SettingNavBarVM => _settingNavBarVM;
     }
 }

@@ -28,5 +28,17 @@ namespace BizTalk.Setting
         private IWindowParam _parameter;
 
         public IWindowParam Param => _parameter;
+
+        /// <summary>
+        /// The settings of the signed-in user, opened on the first page of the menu.
+        /// </summary>
+        public SettingWindow(IWindowParam param)
+        {
+            InitializeComponent();
+
+            _parameter = param;
+            Owner = param.Owner;
+            DataContext = _settingVM = new SettingVM(Core.Profile.Context.User.UserContext.CurrentContext);
+        }
     }
 }

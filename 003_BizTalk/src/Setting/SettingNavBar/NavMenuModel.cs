@@ -1,5 +1,7 @@
+using System;
 using System.Windows.Input;
 using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
 using EpWpfBase.Models.MenuModel;
 
 namespace BizTalk.Setting.SettingNavBar
@@ -7,12 +9,13 @@ namespace BizTalk.Setting.SettingNavBar
     public class NavMenuModel : ViewModelBase, IMenuModel
     {
         /// <summary>
-        /// Header text and the page it opens.
+        /// Header text, the page it opens and what shows that page.
         /// </summary>
-        public NavMenuModel(string menuHeader, SettingPage pageType)
+        public NavMenuModel(string menuHeader, SettingPage pageType, Action<SettingPage> showPage)
         {
             _menuItem = menuHeader;
             _menuPageType = pageType;
+            _isCheckChangedCommand = new RelayCommand(() => showPage(_menuPageType));
         }
 
         private string _menuItem;

@@ -35,5 +35,29 @@ namespace BizTalk.Setting.SettingNavBar
         #endregion
 
         public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// One menu row per settings page; the window opens on the first.
+        /// </summary>
+        public SettingNavBarVM(IUserContext userContext) : base(userContext)
+        {
+            _settingPageModel = new SettingPageModel(userContext);
+            _pageMenuItems = new ObservableCollection<NavMenuModel>
+            {
+                new NavMenuModel("일반", SettingPage.General, _settingPageModel.MovePage),
+                new NavMenuModel("계정", SettingPage.Account, _settingPageModel.MovePage),
+                new NavMenuModel("프로필", SettingPage.Profile, _settingPageModel.MovePage),
+                new NavMenuModel("대화", SettingPage.Conversation, _settingPageModel.MovePage),
+                new NavMenuModel("알림", SettingPage.Alarm, _settingPageModel.MovePage),
+                new NavMenuModel("보안", SettingPage.Security, _settingPageModel.MovePage),
+                new NavMenuModel("고급", SettingPage.Advance, _settingPageModel.MovePage),
+                new NavMenuModel("실험실", SettingPage.DeveloperLab, _settingPageModel.MovePage),
+                new NavMenuModel("사용량", SettingPage.Usage, _settingPageModel.MovePage),
+            };
+            _settingPageModel.MovePage(SettingPage.General);
+        }
+
+        public SettingPageModel SettingPageModel => _settingPageModel;
+        public ObservableCollection<NavMenuModel> PageMenuItems => _pageMenuItems;
     }
 }

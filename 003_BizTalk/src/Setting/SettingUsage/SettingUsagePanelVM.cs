@@ -12,6 +12,7 @@ using Hotkeyer;
 using System.Windows;
 using System.Windows.Controls;
 using Markdig;
+using ChatServer;
 
 namespace BizTalk.Setting.SettingUsage
 {
@@ -26,7 +27,7 @@ namespace BizTalk.Setting.SettingUsage
     /// <summary>
     /// Storage usage page; a warning is shown when use nears the limit.
     /// </summary>
-    public class SettingUsageVM : BaseViewModel
+    public class SettingUsageVM : BaseViewModel, IInvalidPercentageStringProvider
     {
         #region Private Member
 
@@ -48,5 +49,24 @@ namespace BizTalk.Setting.SettingUsage
         #region Command
         private RelayCommand _goToHelpCommand;
         #endregion
+
+        /// <summary>
+        /// The signed-in user's usage: the bytes of the files the user sent, of the workspace's
+        /// quota; the warning shows when less than a tenth of it is left.
+        /// </summary>
+        public SettingUsageVM(IUserContext userContext) : base(userContext)
+        {
+            _usageWarningLimit = 10f;
+            _percentage = new UsagePercentage(ChatService.StorageQuota, ChatService.Instance.GetSentFileBytes(userContext.UserId), this);
+        }
+
+        public UsagePercentage Percentage => _percentage;
+        public float UsageWarningLimit => _usageWarningLimit;
+        public long Quota => ChatService.StorageQuota;
+
+        public string GetString()
+        {
+            return "-";
+        }
     }
 }

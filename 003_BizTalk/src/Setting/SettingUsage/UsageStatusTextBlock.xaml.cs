@@ -12,6 +12,18 @@ namespace BizTalk.Setting.SettingUsage
             InitializeComponent();
         }
 
+        public UsagePercentage Usage
+        {
+            get => (UsagePercentage)GetValue(UsageProperty);
+            set => SetValue(UsageProperty, value);
+        }
+
+        public long Max
+        {
+            get => (long)GetValue(MaxProperty);
+            set => SetValue(MaxProperty, value);
+        }
+
         public float WarningPercent
         {
             get => (float)GetValue(WarningPercentProperty);
