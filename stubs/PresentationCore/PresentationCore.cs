@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
 // Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
-// conversation view models name in their fields, and Visibility, which its login pages hold.
+// conversation view models name in their fields, Visibility, which its login pages hold, and
+// BitmapImage, which its emoticon resources hold.
 // Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media
@@ -18,6 +19,10 @@ namespace System.Windows.Media
 namespace System.Windows.Media.Imaging
 {
     public abstract class BitmapSource : ImageSource
+    {
+    }
+
+    public sealed class BitmapImage : BitmapSource
     {
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
 // conversation view models hold in their fields, and the popup placement and margin that its main
-// page and member list hold, and the combo item that the setting pages hold. Copied beside the example and the tests;
+// page and member list hold, the combo item that the setting pages hold and the inline text
+// that the message bubbles hold. Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
 {
@@ -47,6 +48,13 @@ namespace System.Windows.Data
 namespace System.Windows.Controls.Primitives
 {
     public enum PlacementMode
+    {
+    }
+}
+
+namespace System.Windows.Documents
+{
+    public class Inline
     {
     }
 }

@@ -122,6 +122,19 @@ namespace BizTalk.Core
         }
 
         /// <summary>
+        /// Writes an emoticon message of the signed-in user of userContext in the conversation.
+        /// </summary>
+        public Task SendEmoticon(JobServer jobServer, IUserContext userContext, long conversationId, string emoticonId)
+        {
+            long userId = userContext.UserId;
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.Write(conversationId, userId, null, null, out _, emoticonId);
+                _signal.Publish(new ViewSignal.SendEmoticon { ConversationId = conversationId, Response = error == null ? Result.Success() : Result.Fail(error) });
+            });
+        }
+
+        /// <summary>
         /// Writes the messages forwardInfo names again in its target conversation, as those of
         /// the signed-in user of userContext under the name the user has now.
         /// </summary>

@@ -74,5 +74,14 @@ namespace BizTalk.Core
             public long ConversationId { get; set; }
             public Result Response { get; set; }
         }
+
+        /// <summary>
+        /// The signed-in user sent an emoticon to a conversation.
+        /// </summary>
+        public class SendEmoticon
+        {
+            public long ConversationId { get; set; }
+            public Result Response { get; set; }
+        }
     }
 }

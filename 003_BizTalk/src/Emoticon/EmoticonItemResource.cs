@@ -43,6 +43,11 @@ namespace BizTalk.Emoticon
     /// </summary>
     private List<Action<IEmoticonItemResource>> _loadedHandlers;
 
+    public EmoticonItemResource( EmoticonResourceMeta emoticonResourceMeta )
+    {
+      _emoticonResourceMeta = emoticonResourceMeta;
+    }
+
     public EmoticonResourceMeta ResourceMeta => _emoticonResourceMeta;
 
     public AnimationItem Animation => _excResult;
@@ -64,6 +69,18 @@ namespace BizTalk.Emoticon
       if (_loadedHandlers == null)
         _loadedHandlers = new List<Action<IEmoticonItemResource>>();
       _loadedHandlers.Add(handler);
+    }
+
+    /// <summary>
+    /// Takes the loaded animation, null when the file did not decode, and runs the waiting
+    /// handlers.
+    /// </summary>
+    internal void Loaded( AnimationItem animation )
+    {
+      _excResult = animation;
+      _bLoaded = true;
+      _loadedHandlers?.ForEach(handler => handler(this));
+      _loadedHandlers = null;
     }
   }
 }

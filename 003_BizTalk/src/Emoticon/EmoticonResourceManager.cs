@@ -14,6 +14,8 @@ using ObnenixEmoticon.Api.Model;
 using log4net;
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows.Threading;
@@ -65,6 +67,50 @@ namespace BizTalk.Emoticon
     private bool _disposed;
     private readonly IPathService _pathService;
     private readonly IUserContext _userContext;
+
+    private EmoticonResourceManager(IUserContext userContext)
+    {
+      _userContext = userContext;
+      _sdkMain = new SdkMain(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Emoticons"));
+      _compositeDisposable = new CompositeDisposable();
+      _emoticonResourceMap = new DictionaryForDisposableCache<string, InternalEmoticonItemResource>();
+      _emoticonThumbnailMap = new DictionaryForDisposableCache<string, InternalEmoticonThumbnailResource>();
+    }
+
+    /// <summary>
+    /// The manager of the user's emoticons, made the first time it is asked for.
+    /// </summary>
+    public static EmoticonResourceManager Get(IUserContext userContext)
+    {
+      lock (_emoticonResources)
+      {
+        if (!_emoticonResources.TryGetValue(userContext, out EmoticonResourceManager manager))
+          _emoticonResources[userContext] = manager = new EmoticonResourceManager(userContext);
+        return manager;
+      }
+    }
+
+    /// <summary>
+    /// The emoticons of the packs the SDK reads.
+    /// </summary>
+    public IReadOnlyList<EmoticonResourceMeta> Emoticons => _sdkMain.GetEmoticons();
+
+    /// <summary>
+    /// The resource of the emoticon with the id, loading the first time it is asked for; null
+    /// for an emoticon no pack holds.
+    /// </summary>
+    public IEmoticonItemResource GetItemResource(string emoticonId)
+    {
+      if (!_emoticonResourceMap.TryGetValue(emoticonId, out InternalEmoticonItemResource resource))
+      {
+        EmoticonResourceMeta meta = Emoticons.FirstOrDefault(e => e.Id == emoticonId);
+        if (meta == null)
+          return null;
+        _emoticonResourceMap[emoticonId] = resource = new InternalEmoticonItemResource(meta);
+        resource.Load();
+      }
+      return resource.Resource;
+    }
 
     /// <summary>
     /// Releases the cached resources and takes this manager out of the per-user map.

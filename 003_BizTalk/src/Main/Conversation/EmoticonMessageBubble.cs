@@ -12,6 +12,10 @@ using ObnenixEmoticon.Api.Model;
 using ObnenixEmoticon.Converter.EmoticonTotalConverter;
 using BizTalk.Emoticon;
 using BizTalk.Helper;
+using BizTalk.Core.Profile.Context.User;
+using Ixravex.Imaging;
+using System;
+using System.Windows.Threading;
 
 namespace BizTalk.Main.Conversation
 {
@@ -37,6 +41,55 @@ namespace BizTalk.Main.Conversation
         bool _isEmoticonLoaded;
         bool _isGifEmoticon;
         bool _isDeleted = false;
+        int _frameIndex;
+        DispatcherTimer _frameTimer;
+
+        /// <summary>
+        /// The bubble of the emoticon with the id; it plays once the emoticon's resource is loaded.
+        /// </summary>
+        public EmoticonMessageBubble(IUserContext userContext, string emoticonId)
+        {
+            _loadingResource = EmoticonResourceManager.Get(userContext).GetItemResource(emoticonId);
+            ResourceMeta = _loadingResource?.ResourceMeta;
+            _loadingResource?.OnResourceLoaded(OnEmoticonLoaded);
+        }
+
+        public bool IsEmoticonLoaded => _isEmoticonLoaded;
+
+        /// <summary>
+        /// The frame shown now; null without an animation.
+        /// </summary>
+        public AnimationFrame CurrentFrame => _isEmoticonLoaded ? _emoticonItemResource.Animation.Frames[_frameIndex] : null;
+
+        private void OnEmoticonLoaded(IEmoticonItemResource resource)
+        {
+            _emoticonItemResource = resource;
+            _loadingResource = null;
+            _isEmoticonLoaded = resource.Animation != null && resource.Animation.Frames.Count > 0;
+            RaisePropertyChanged(nameof(IsEmoticonLoaded));
+            if (_isEmoticonLoaded)
+                PlayFrame(0);
+        }
+
+        /// <summary>
+        /// Shows the frame, and the next one when its duration is over, up to the last.
+        /// </summary>
+        private void PlayFrame(int index)
+        {
+            _frameIndex = index;
+            RaisePropertyChanged(nameof(CurrentFrame));
+            var frames = _emoticonItemResource.Animation.Frames;
+            if (index + 1 >= frames.Count)
+                return;
+
+            _frameTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(frames[index].Duration) };
+            _frameTimer.Tick += (sender, e) =>
+            {
+                _frameTimer.Stop();
+                PlayFrame(index + 1);
+            };
+            _frameTimer.Start();
+        }
 
     }
 }
