@@ -21,5 +21,13 @@ namespace BizTalk.Emoticon
     private readonly IUserContext _userContext;
     private EmoticonResourceMeta _emoticonItem;
     private IEmoticonThumbnailResource _emoticonThumbnail;
+
+    public EmoticonItemModel(IUserContext userContext, EmoticonResourceMeta emoticonItem)
+    {
+      _userContext = userContext;
+      _emoticonItem = emoticonItem;
+    }
+
+    public EmoticonResourceMeta ResourceMeta => _emoticonItem;
   }
 }

@@ -1,5 +1,6 @@
 using ObnenixEmoticon.Api.Model;
 using GalaSoft.MvvmLight;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace BizTalk.Emoticon
@@ -19,5 +20,15 @@ namespace BizTalk.Emoticon
     /// Created once and readonly, so the view always binds to the same collection instance.
     /// </summary>
     private readonly ObservableCollection<EmoticonItemModel> _emoticonItems = new ObservableCollection<EmoticonItemModel>();
+
+    public EmoticonSetModel(string setName, IEnumerable<EmoticonItemModel> emoticonItems)
+    {
+      _setName = setName;
+      foreach (var item in emoticonItems)
+        _emoticonItems.Add(item);
+    }
+
+    public string SetName => _setName;
+    public ObservableCollection<EmoticonItemModel> EmoticonItems => _emoticonItems;
   }
 }

@@ -12,6 +12,7 @@ using EpWpfBase.Converters;
 using GalaSoft.MvvmLight.Command;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using BizTalk.Emoticon;
 
@@ -51,5 +52,21 @@ namespace BizTalk.Main.Conversation.Popups {
         private RelayCommand _onEnterKeyDownCommand;
         private RelayCommand<object> _onEmoticonItemDoubleClickCommand;
         private RelayCommand _onObnenixAccountLink;
+
+        /// <summary>
+        /// The emoticon packs of the signed-in user; a picked emoticon is sent to the conversation.
+        /// </summary>
+        public EmoticonSelectorWindowVM(long conversationId)
+        {
+            var userContext = Core.Profile.Context.User.UserContext.CurrentContext;
+            _emoticonResourceManager = EmoticonResourceManager.Get(userContext);
+            _emoticonSetList = new ObservableCollection<EmoticonSetModel>(_emoticonResourceManager.Emoticons.GroupBy(meta => meta.PackName)
+                .Select(pack => new EmoticonSetModel(pack.Key, pack.Select(meta => new EmoticonItemModel(userContext, meta)))));
+            _onEmoticonItemDoubleClickCommand = new RelayCommand<object>(item =>
+                GlobalApp.Request.SendEmoticon(GlobalApp.JobManager.MainJobServer, userContext, conversationId, ((EmoticonItemModel)item).ResourceMeta.Id));
+        }
+
+        public ObservableCollection<EmoticonSetModel> EmoticonSetList => _emoticonSetList;
+        public RelayCommand<object> OnEmoticonItemDoubleClickCommand => _onEmoticonItemDoubleClickCommand;
     }
 }

@@ -16,8 +16,13 @@ namespace BizTalk.Main.Emoticon.Popups
     /// <summary>
     /// The one emoticon popup of the conversation windows.
     /// </summary>
-    public class ConversationEmoticonPopup : Popup
+    public partial class ConversationEmoticonPopup : Popup
     {
+        public ConversationEmoticonPopup()
+        {
+            InitializeComponent();
+        }
+
         private static ConversationEmoticonPopup _instance;
 
         public static ConversationEmoticonPopup Instance => _instance ?? (_instance = new ConversationEmoticonPopup());
