@@ -2,7 +2,7 @@
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
 // Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
 // conversation view models name in their fields, Visibility, which its login pages hold, and
-// MouseButtonEventArgs and BitmapImage, which its user rows name.
+// MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name.
 // Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media

@@ -2,7 +2,8 @@
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
 // conversation view models hold in their fields, and the popup placement and margin that its main
 // page and member list hold, the Control and ContextMenuEventArgs of the user rows' menus, the
-// IStyleConnector of the profile window, and the Application that BizTalk's App derives from (the
+// IStyleConnector of the profile window, the combo item that the setting pages hold, the inline
+// text that the message bubbles hold, and the Application that BizTalk's App derives from (the
 // first one made is Current, as in WPF). Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Controls
@@ -54,6 +55,10 @@ namespace System.Windows.Controls
     public class ListBox
     {
     }
+
+    public class ComboBoxItem
+    {
+    }
 }
 
 namespace System.Windows.Data
@@ -86,5 +91,12 @@ namespace System.Windows.Markup
     public interface IStyleConnector
     {
         void Connect(int connectionId, object target);
+    }
+}
+
+namespace System.Windows.Documents
+{
+    public class Inline
+    {
     }
 }

@@ -1,3 +1,4 @@
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.MVVM;
 using BizTalk.Setting.SettingNavBar;
@@ -11,9 +12,9 @@ namespace BizTalk.Setting
         /// </summary>
         private readonly SettingNavBarVM _settingNavBarVM;
 
-        public SettingVM()
+        public SettingVM(IUserContext userContext)
         {
-            _settingNavBarVM = new SettingNavBarVM();
+            _settingNavBarVM = new SettingNavBarVM(userContext);
         }
 
         public SettingNavBarVM SettingNavBarVM => _settingNavBarVM;

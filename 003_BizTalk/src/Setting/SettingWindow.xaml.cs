@@ -30,15 +30,15 @@ namespace BizTalk.Setting
         public IWindowParam Param => _parameter;
 
         /// <summary>
-        /// The settings, over the window that asked for them.
+        /// The settings of the signed-in user, opened on the first page of the menu.
         /// </summary>
         public SettingWindow(IWindowParam param)
         {
             InitializeComponent();
+
             _parameter = param;
             Owner = param.Owner;
-            _settingVM = new SettingVM();
-            DataContext = _settingVM;
+            DataContext = _settingVM = new SettingVM(Core.Profile.Context.User.UserContext.CurrentContext);
         }
     }
 }
