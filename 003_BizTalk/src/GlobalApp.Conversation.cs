@@ -41,6 +41,7 @@ namespace BizTalk
             windowSystem.Register(WindowType.ConversationWindow, param => new ConversationWindow((WindowParam)param));
             windowSystem.Register(WindowType.ForwardMessage, param => CreateForwardMessageWindow((WindowParam)param));
             windowSystem.Register(WindowType.DocumentWindow, param => new DocumentWindow(param));
+            windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
             return windowSystem;
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
 // conversations it is told of, their members, their messages in the order written and how far
-// each member has read. It starts empty and answers only from what was written to it.
+// each member has read, and the files written in them, handed back to members. It starts empty
+// and answers only from what was written to it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -55,6 +56,49 @@ namespace ChatServer
                 room.Logs.Add(chatLog);
                 room.LastReadIds[senderId] = id;
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Writes a file message of a member: its text is the file's name, and the server keeps the
+        /// file's bytes. Returns null when written, or why not.
+        /// </summary>
+        public string WriteFile(long conversationId, long senderId, string senderNickname, string fileName, byte[] fileBytes, out ChatLog chatLog)
+        {
+            lock (_lock)
+            {
+                string error = Write(conversationId, senderId, senderNickname, fileName, out chatLog);
+                if (error == null)
+                {
+                    chatLog.FileName = fileName;
+                    chatLog.FileBytes = fileBytes;
+                }
+                return error;
+            }
+        }
+
+        /// <summary>
+        /// The file messages of the conversation with their bytes, the oldest first, for a member
+        /// to download; none for anyone else.
+        /// </summary>
+        public IReadOnlyList<ChatLog> GetFiles(long conversationId, long userId)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room) || !room.Members.Contains(userId))
+                    return new ChatLog[0];
+                return room.Logs.Where(l => l.FileBytes != null).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The members of the conversation; none when there is no such conversation.
+        /// </summary>
+        public IReadOnlyList<long> GetMembers(long conversationId)
+        {
+            lock (_lock)
+            {
+                return _rooms.TryGetValue(conversationId, out Room room) ? room.Members.ToList() : new List<long>();
             }
         }
 
@@ -175,7 +219,9 @@ namespace ChatServer
 
                 foreach (ChatLog log in logs)
                 {
-                    string error = Write(targetConversationId, senderId, senderNickname, log.Message, out _);
+                    string error = log.FileBytes == null
+                        ? Write(targetConversationId, senderId, senderNickname, log.Message, out _)
+                        : WriteFile(targetConversationId, senderId, senderNickname, log.FileName, log.FileBytes, out _);
                     if (error != null)
                         return error;
                 }
@@ -213,5 +259,11 @@ namespace ChatServer
         public long SenderId { get; }
         public string SenderNickname { get; }
         public string Message { get; }
+
+        /// <summary>
+        /// The name and bytes of the file of a file message; null for other messages.
+        /// </summary>
+        public string FileName { get; internal set; }
+        public byte[] FileBytes { get; internal set; }
     }
 }

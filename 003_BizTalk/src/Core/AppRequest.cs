@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Model.Entity.MessageBlock;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.ForwardMessage;
@@ -115,6 +116,7 @@ namespace BizTalk.Core
                     {
                         ConvID = c.ConversationId,
                         Type = c.MemberCount == 1 ? ConversationType.MyTalk : c.MemberCount == 2 ? ConversationType.Direct : ConversationType.Group,
+                        Title = string.Join(", ", ChatService.Instance.GetMembers(c.ConversationId).Where(m => m != userId || c.MemberCount == 1).Select(m => DisplayName(userContext, m) ?? m.ToString())),
                     }).ToList(),
                     Response = Result.Success(),
                 });
@@ -128,11 +130,13 @@ namespace BizTalk.Core
         public Task ForwardMessage(JobServer jobServer, IUserContext userContext, IForwardInfo forwardInfo)
         {
             long userId = userContext.UserId;
-            string nickname = null;
-            // The user model hands its current name on subscription.
-            userContext.UserModelProvider.GetUserModel(userId)?.RxDisplayName.Take(1).Subscribe(name => nickname = name).Dispose();
+            string nickname = DisplayName(userContext, userId);
             return jobServer.Enqueue(() =>
             {
+                // A user picked instead of a conversation: the one-to-one conversation with that
+                // user, the user's own chat when it is the user; opened when there is none.
+                if (forwardInfo.TargetConvId == 0 && forwardInfo.TargetUserId != 0)
+                    forwardInfo.TargetConvId = GetDirectConversation(userId, forwardInfo.TargetUserId);
                 string error = ChatService.Instance.Forward(forwardInfo.ConvId, forwardInfo.SourceMessageList.Select(m => m.MessageId), forwardInfo.TargetConvId, userId, nickname);
                 _signal.Publish(new ViewSignal.ForwardMessage
                 {
@@ -140,6 +144,74 @@ namespace BizTalk.Core
                     Response = error == null ? Result.Success() : Result.Fail(error),
                 });
             });
+        }
+
+        /// <summary>
+        /// Writes the file as a file message of the signed-in user of userContext.
+        /// </summary>
+        public Task SendFile(JobServer jobServer, IUserContext userContext, long conversationId, string fileName, byte[] fileBytes)
+        {
+            long userId = userContext.UserId;
+            string nickname = DisplayName(userContext, userId);
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.WriteFile(conversationId, userId, nickname, fileName, fileBytes, out ChatLog chatLog);
+                _signal.Publish(new ViewSignal.SendFile
+                {
+                    ConversationId = conversationId,
+                    MessageId = chatLog?.Id ?? 0,
+                    Response = error == null ? Result.Success() : Result.Fail(error),
+                });
+            });
+        }
+
+        /// <summary>
+        /// Downloads the files of the conversation, the oldest first, as the signed-in user of
+        /// userContext.
+        /// </summary>
+        public Task GetFiles(JobServer jobServer, IUserContext userContext, long conversationId)
+        {
+            long userId = userContext.UserId;
+            return jobServer.Enqueue(() =>
+            {
+                _signal.Publish(new ViewSignal.GetFiles
+                {
+                    ConversationId = conversationId,
+                    Files = ChatService.Instance.GetFiles(conversationId, userId).Select(f => new BlockFileEntity
+                    {
+                        MessageId = f.Id,
+                        ConversationId = f.ConversationId,
+                        SenderId = f.SenderId,
+                        FileName = f.FileName,
+                        FileBytes = f.FileBytes,
+                    }).ToList(),
+                    Response = Result.Success(),
+                });
+            });
+        }
+
+        /// <summary>
+        /// The conversation of the user with just the other user, or alone when it is the user.
+        /// </summary>
+        private static long GetDirectConversation(long userId, long otherUserId)
+        {
+            var members = new[] { userId, otherUserId }.Distinct().ToList();
+            foreach (var conversation in ChatService.Instance.GetConversations(userId).Where(c => c.MemberCount == members.Count))
+            {
+                if (ChatService.Instance.GetMembers(conversation.ConversationId).All(members.Contains))
+                    return conversation.ConversationId;
+            }
+            return ChatService.Instance.CreateConversation(members);
+        }
+
+        /// <summary>
+        /// The name the user has now; the user model hands it on subscription.
+        /// </summary>
+        private static string DisplayName(IUserContext userContext, long userId)
+        {
+            string name = null;
+            userContext.UserModelProvider.GetUserModel(userId)?.RxDisplayName.Take(1).Subscribe(n => name = n).Dispose();
+            return name;
         }
     }
 }

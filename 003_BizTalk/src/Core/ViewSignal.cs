@@ -74,5 +74,25 @@ namespace BizTalk.Core
             public long ConversationId { get; set; }
             public Result Response { get; set; }
         }
+
+        /// <summary>
+        /// A file message was written to a conversation.
+        /// </summary>
+        public class SendFile
+        {
+            public long ConversationId { get; set; }
+            public long MessageId { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The files of a conversation, downloaded.
+        /// </summary>
+        public class GetFiles
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<Model.Entity.Interface.MessageBlock.IBlockFileEntity> Files { get; set; }
+            public Result Response { get; set; }
+        }
     }
 }

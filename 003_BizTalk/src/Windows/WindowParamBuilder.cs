@@ -59,6 +59,23 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
+        /// The image viewer on the image of a message, in front of the window it was clicked in,
+        /// in the signed-in user's team.
+        /// </summary>
+        public static WindowParam CreateContentsWindow(object messageBubble, System.Windows.Window owner)
+        {
+            return new WindowParam { WindowType = WindowType.ContentsWindow, OptionalParam = messageBubble, Owner = owner, SelectedTeam = UserContext.CurrentContext?.SpaceId };
+        }
+
+        /// <summary>
+        /// The document window on the file of a message, in the signed-in user's team.
+        /// </summary>
+        public static WindowParam CreateDocumentWindow(object messageBubble)
+        {
+            return new WindowParam { WindowType = WindowType.DocumentWindow, OptionalParam = messageBubble, SelectedTeam = UserContext.CurrentContext?.SpaceId };
+        }
+
+        /// <summary>
         /// The notices of a conversation.
         /// </summary>
         public static WindowParam CreateConversationNoticeWindow(long conversationId)

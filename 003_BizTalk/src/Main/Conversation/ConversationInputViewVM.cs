@@ -138,6 +138,49 @@ namespace BizTalk.Main.Conversation
         private RxCommand _mentionPopupEscCommand = null;
 
         /// <summary>
+        /// The input of the conversation the delegate hands on; its toasts go out through
+        /// ShowToast.
+        /// </summary>
+        public ConversationInputViewVM(IConversationViewInputDelegate inputDelegate)
+        {
+            _rxConversationModel = inputDelegate.observableConversationModel.ToRxReadOnlyProperty(null);
+            _subjectShowToast = new Subject<IToastConfig>();
+        }
+
+        public IObservable<IToastConfig> ShowToast => _subjectShowToast;
+
+        /// <summary>
+        /// Picks a file and sends it to the conversation.
+        /// </summary>
+        public ICommand AttachFileCommand => _rxAttachFileCommand ?? (_rxAttachFileCommand = new RxCommand(() =>
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog();
+            if (dialog.ShowDialog() == true)
+                SendFile(dialog.FileName);
+        }));
+
+        /// <summary>
+        /// Sends the file as a file message of the signed-in user; a file that can't be read is
+        /// refused with a toast.
+        /// </summary>
+        public void SendFile(string filePath)
+        {
+            byte[] fileBytes;
+            try
+            {
+                fileBytes = System.IO.File.ReadAllBytes(filePath);
+            }
+            catch (Exception e) when (e is System.IO.IOException || e is UnauthorizedAccessException || e is ArgumentException || e is NotSupportedException)
+            {
+                _subjectShowToast.OnNext(new ToastConfig { ContentMsg = e.Message });
+                return;
+            }
+
+            GlobalApp.Request.SendFile(GlobalApp.JobManager.MainJobServer, Core.Profile.Context.User.UserContext.CurrentContext, _rxConversationModel.Value.Id,
+                System.IO.Path.GetFileName(filePath), fileBytes);
+        }
+
+        /// <summary>
         /// Queues the message and hands it on to be sent in order.
         /// </summary>
         public void DoSendMessage(string message)

@@ -67,9 +67,12 @@ namespace BizTalk.Main.Conversation
             _compositeDisposable = new CompositeDisposable();
             _rxIsSelected = new RxProperty<bool>(false);
             _type = convEntity.Type;
+            _displayName = convEntity.Title;
         }
 
         public ConversationType Type => _type;
+
+        public string DisplayName => _displayName;
 
         /// <summary>
         /// Stops following the conversation while the row is not shown.

@@ -70,5 +70,11 @@ namespace BizTalk.Main.Conversation
         }
 
         public bool IsUploading => _uploadTransferState == UploadTransferStateType.Uploading;
+
+        /// <summary>
+        /// Opens the file in the document window.
+        /// </summary>
+        public ICommand OnViewCommand => _onViewCommand ?? (_onViewCommand = new RelayCommand(() =>
+            GlobalApp.WindowSystem.ShowDialog(BizTalk.Windows.WindowParamBuilder.CreateDocumentWindow(this))));
     }
 }

@@ -76,5 +76,11 @@ namespace BizTalk.Main.Conversation
 		/// The images stay drafts until their upload ends.
 		/// </summary>
 		public bool IsUploading => _draftModel != null;
+
+		/// <summary>
+		/// Opens the image in the image viewer, in front of the window clicked in.
+		/// </summary>
+		public ICommand OnImageClickCommand => _onImageClickCommand ?? (_onImageClickCommand = new RelayCommand<System.Windows.Window>(owner =>
+			GlobalApp.WindowSystem.ShowDialog(BizTalk.Windows.WindowParamBuilder.CreateContentsWindow(this, owner))));
 	}
 }

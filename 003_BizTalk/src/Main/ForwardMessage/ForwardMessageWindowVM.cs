@@ -117,11 +117,14 @@ namespace BizTalk.Main.ForwardMessage
 
         /// <summary>
         /// Lists the conversations of the signed-in user of userContext to pick the one to forward
-        /// to; OK hands forwardInfo, with the pick as its target, to onForward.
+        /// to; OK hands forwardInfo, with the pick as its target, to onForward. Forwarded to me, the
+        /// target is the user's own chat until something else is picked.
         /// </summary>
-        public ForwardMessageWindowVM(IUserContext userContext, IForwardInfo forwardInfo, Action<IForwardInfo> onForward)
+        public ForwardMessageWindowVM(IUserContext userContext, IForwardInfo forwardInfo, Action<IForwardInfo> onForward, bool toMe = false)
         {
             _forwardInfo = forwardInfo;
+            if (toMe)
+                _forwardInfo.TargetUserId = userContext.UserId;
             _onForward = onForward;
             _conversationItemList = new ObservableCollection<SelectableConversationItemVM>();
             _conversationItemsDisposable = new CompositeDisposable();
@@ -149,7 +152,7 @@ namespace BizTalk.Main.ForwardMessage
         /// <summary>
         /// Forwards to the pick; the parameter is the ForwardType of the tab the pick is on.
         /// </summary>
-        public ICommand OkButtonCommand => _okButtonCommand ?? (_okButtonCommand = new RelayCommand<int>(Forward, _ => _selectedItem != null));
+        public ICommand OkButtonCommand => _okButtonCommand ?? (_okButtonCommand = new RelayCommand<int>(Forward, _ => _selectedItem != null || _forwardInfo.TargetUserId != 0));
 
         public ICommand OnCancelCommand => _onCancelCommand ?? (_onCancelCommand = new RelayCommand(CloseWindows));
 
@@ -189,9 +192,9 @@ namespace BizTalk.Main.ForwardMessage
 
         private void Forward(int forwardType)
         {
-            if ((ForwardType)forwardType == ForwardType.User)
+            if (_selectedItem != null && (ForwardType)forwardType == ForwardType.User)
                 _forwardInfo.TargetUserId = _selectedItem.Id;
-            else
+            else if (_selectedItem != null)
                 _forwardInfo.TargetConvId = _selectedItem.Id;
 
             _onForward?.Invoke(_forwardInfo);

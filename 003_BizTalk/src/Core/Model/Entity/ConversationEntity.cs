@@ -10,5 +10,6 @@ namespace BizTalk.Core.Model.Entity
     {
         public long ConvID { get; set; }
         public ConversationType Type { get; set; }
+        public string Title { get; set; }
     }
 }

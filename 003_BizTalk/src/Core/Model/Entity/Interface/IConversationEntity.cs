@@ -7,5 +7,10 @@ namespace BizTalk.Core.Model.Entity.Interface
     {
         long ConvID { get; }
         BizTalk.Core.Model.EnumType.ConversationType Type { get; }
+
+        /// <summary>
+        /// The names of the other members; the user's own for the user's own chat.
+        /// </summary>
+        string Title { get; }
     }
 }

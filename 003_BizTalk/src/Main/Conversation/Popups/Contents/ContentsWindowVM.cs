@@ -1,4 +1,7 @@
+using System;
+using System.Linq;
 using BizTalk.Core.Model.Entity;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls;
 using GalaSoft.MvvmLight;
@@ -33,5 +36,38 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         private bool _isMediaListLoading;
         private bool _isFileListLoading;
         private NetworkErrorPageVM _networkErrorPageVM;
+
+        /// <summary>
+        /// Opens the image viewer on the image of the message, among the conversation's images
+        /// loaded as the signed-in user of userContext; the window tells whether it is active and
+        /// is activated through the two delegates.
+        /// </summary>
+        public ContentsWindowVM(IUserContext userContext, long conversationId, long messageId, Func<bool> isViewerActiveFunc, Action<bool> viewerStateChangedAction)
+        {
+            _conversationId = conversationId;
+            _isMediaListLoading = true;
+            _mediaListModel = new MediaListViewModel(userContext, conversationId, () =>
+            {
+                _imageViewerViewVM = new ImageViewerViewVM(conversationId, _mediaListModel, _mediaListModel.FirstOrDefault(m => m.MessageId == messageId), 0,
+                    userContext, isViewerActiveFunc, viewerStateChangedAction);
+                Disposables.Add(_imageViewerViewVM);
+                PresentViewModel = _imageViewerViewVM;
+                IsMediaListLoading = false;
+            });
+        }
+
+        public ImageViewerViewVM ImageViewerViewVM => _imageViewerViewVM;
+
+        public ViewModelBase PresentViewModel
+        {
+            get => _presentViewModel;
+            private set => SetProperty(ref _presentViewModel, value);
+        }
+
+        public bool IsMediaListLoading
+        {
+            get => _isMediaListLoading;
+            private set => SetProperty(ref _isMediaListLoading, value);
+        }
     }
 }

@@ -201,6 +201,23 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
         #endregion
 
+        /// <summary>
+        /// The downloaded document of the file message fileId; it is there, as its status says.
+        /// </summary>
+        public DocumentModel(string localFilePath, long fileId)
+        {
+            _fileId = fileId;
+            _fileName = System.IO.Path.GetFileName(localFilePath);
+            _fileExt = System.IO.Path.GetExtension(localFilePath);
+            _fileSize = new System.IO.FileInfo(localFilePath).Length;
+            _rxStatus = new RxProperty<DocumentStatus>(DocumentStatus.Done);
+            _disposeBag = new CompositeDisposable();
+        }
+
+        public DocumentModel()
+        {
+        }
+
         private partial class ImageMetaData
         {
             private string _pageUrl;

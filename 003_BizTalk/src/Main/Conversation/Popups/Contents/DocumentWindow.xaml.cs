@@ -35,6 +35,22 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
             InitControl();
 
+            // The document of the message bubble the param carries; the panels follow its status.
+            var bubble = (IMessageBubble)_winParam.OptionalParam;
+            var viewModel = new DocumentWindowVM(userContext, bubble.ConversationId, bubble.MessageId);
+            DataContext = viewModel;
+            viewModel.RxStatus.Subscribe(status =>
+            {
+                inProgressStackPanel.Visibility = status <= DocumentStatus.InProgress ? Visibility.Visible : Visibility.Collapsed;
+                doneGrid.Visibility = status == DocumentStatus.Done ? Visibility.Visible : Visibility.Collapsed;
+                errorStackPanel.Visibility = status > DocumentStatus.Done ? Visibility.Visible : Visibility.Collapsed;
+            }).AddTo(Disposables);
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(DocumentWindowVM.RxNoExistFileMsg))
+                    ShowToast(viewModel.RxNoExistFileMsg);
+            };
+
             // An expired token closes the window; the subscription is added to Disposables so it
             // ends with the window.
             userContext.GetSingleton<BizSignInEventToUIContext>().RxTokenExpired.Subscribe(x => CloseWindow()).AddTo(Disposables);

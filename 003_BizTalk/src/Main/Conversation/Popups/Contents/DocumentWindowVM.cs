@@ -70,6 +70,31 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
         #endregion
 
+        /// <summary>
+        /// Shows the file of the message, downloaded as the signed-in user of userContext; a file
+        /// that is gone is told through RxNoExistFileMsg.
+        /// </summary>
+        public DocumentWindowVM(IUserContext userContext, long conversationId, long messageId)
+        {
+            _documentModelInfo = new ObservableCollection<DocumentModel>();
+            _rxCurrentDocumentModel = new RxProperty<DocumentModel>();
+            _downloadHelper = new FileDownloadHelper(userContext);
+            RxFileName = _rxCurrentDocumentModel.Select(document => document?.RxFileName).ToRxReadOnlyProperty(null);
+            RxStatus = _rxCurrentDocumentModel.SelectRxProperty(document => document?.RxStatus ?? Observable.Return(DocumentStatus.InProgress));
+            _downloadHelper.Download(conversationId, messageId, path =>
+            {
+                if (path == null)
+                {
+                    RxNoExistFileMsg = new ToastConfig { ContentMsg = "The file does not exist." };
+                    return;
+                }
+
+                var document = new DocumentModel(path, messageId);
+                _documentModelInfo.Add(document);
+                _rxCurrentDocumentModel.Value = document;
+            });
+        }
+
         #region Properties
 
         /// <summary>

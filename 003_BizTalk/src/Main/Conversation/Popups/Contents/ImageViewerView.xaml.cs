@@ -63,6 +63,8 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         public ImageViewerView()
         {
             InitializeComponent();
+            // The control copies the image it shows when the view model asks it to.
+            BizTalkD2DImage.D2DWinFormImage.BitmapCopyToClipboard += BizTalkD2DImage.D2DWinFormImage.ImageSourceCopyToClipboard;
             DataContextChanged += (s, e) =>
             {
                 if (e.OldValue is CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM oldViewModel)

@@ -77,6 +77,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         /// Stream that holds the current image bytes, kept for as long as the image is shown.
         /// </summary>
         private MemoryStream             _imageMemoryStream;
+        private string                   _imageLocalFilePath;
 
         private Func<bool>   _isViewerActiveFunc;
         private Action       _closeViewerAction;
@@ -132,14 +133,21 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         /// Shows the image of mediaEntity, one of the conversation's media in mediaListModel; the
         /// previous and next buttons step through that list, no faster than one step every
         /// navigateThresholdMs milliseconds. After a viewer failed to draw with Direct2D, later
-        /// viewers start on the normal image path.
+        /// viewers start on the normal image path. Each image is downloaded as the signed-in user of
+        /// userContext; a click in the image tells viewerStateChangedAction to activate the viewer
+        /// when isViewerActiveFunc says it is not.
         /// </summary>
-        public ImageViewerViewVM(long conversationId, MediaListViewModel mediaListModel, IMediaEntity mediaEntity, long navigateThresholdMs)
+        public ImageViewerViewVM(long conversationId, MediaListViewModel mediaListModel, IMediaEntity mediaEntity, long navigateThresholdMs,
+            IUserContext userContext = null, Func<bool> isViewerActiveFunc = null, Action<bool> viewerStateChangedAction = null)
         {
             _conversationId = conversationId;
             _mediaListModel = mediaListModel;
             _mediaEntity = mediaEntity;
             _navigateThresholdMs = navigateThresholdMs;
+            _downloadHelper = userContext == null ? null : new FileDownloadHelper(userContext);
+            _isViewerActiveFunc = isViewerActiveFunc;
+            _viewerStateChangedAction = viewerStateChangedAction;
+            LoadImage();
             _lastNavigateTime = DateTime.MinValue;
             UseD2DImage = _lastRenderingResult == D2DRenderingResultCode.NoError;
 
@@ -154,6 +162,15 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         /// The media whose image is shown now.
         /// </summary>
         public IMediaEntity CurrentMediaEntity => _mediaEntity;
+
+        /// <summary>
+        /// The downloaded file of the image shown, which the Direct2D control loads.
+        /// </summary>
+        public string ImageLocalFilePath
+        {
+            get => _imageLocalFilePath;
+            private set => SetProperty(ref _imageLocalFilePath, value);
+        }
 
         #region IBaseD2DImageViewerVM
 
@@ -181,6 +198,8 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
                 UseD2DImage = value;
                 UseD2DImageChanged?.Invoke(value);
+                if (!value && _imageMemoryStream != null)
+                    LoadNormalImage();
             }
         }
 
@@ -279,6 +298,46 @@ namespace BizTalk.Main.Conversation.Popups.Contents
             IsImageLoadComplete = false;
             NotifyPropertyChanged(nameof(CurrentMediaEntity));
             NotifyMediaButtonStatusChanged();
+            LoadImage();
+        }
+
+        /// <summary>
+        /// Downloads the image shown and hands it to the Direct2D control, or to the normal image
+        /// when Direct2D is off; a download that ends after a step to another image is dropped.
+        /// </summary>
+        private void LoadImage()
+        {
+            var media = _mediaEntity as MediaEntity;
+            if (_downloadHelper == null || media == null)
+                return;
+
+            _downloadHelper.Download(_conversationId, media.MessageId, path =>
+            {
+                if (path == null || _mediaEntity != media)
+                    return;
+
+                _imageMemoryStream?.Dispose();
+                _imageMemoryStream = new MemoryStream(File.ReadAllBytes(path));
+                ImageLocalFilePath = path;
+                if (!UseD2DImage)
+                    LoadNormalImage();
+            });
+        }
+
+        /// <summary>
+        /// The image shown without Direct2D, decoded by WPF.
+        /// </summary>
+        private void LoadNormalImage()
+        {
+            NoD2DImageModel?.Dispose();
+            var stream = new MemoryStream(_imageMemoryStream.ToArray());
+            NoD2DImageModel = new ImageViewerImageModel
+            {
+                ImageStream = stream,
+                NormalImageSource = System.Windows.Media.Imaging.BitmapFrame.Create(stream, System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad),
+                RxApplyImageSource = true,
+            };
+            IsImageLoadComplete = true;
         }
 
         private void MediaListModel_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)

@@ -22,5 +22,11 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private int    _mediaType;
 
         #endregion
+
+        public MediaAttachmentEntity(string fileName, long fileSize)
+        {
+            _fileName = fileName;
+            _fileSize = fileSize;
+        }
     }
 }

@@ -39,5 +39,22 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private DateTime _insertedDateTime;
         private bool _isSelected;
         #endregion
+
+        /// <summary>
+        /// The media of a file message of the conversation.
+        /// </summary>
+        public MediaEntity(BizTalk.Core.Model.Entity.Interface.MessageBlock.IBlockFileEntity file)
+        {
+            messageId = file.MessageId;
+            conversationId = file.ConversationId;
+            senderId = file.SenderId;
+            attachmentList = new IMediaAttachmentEntity[] { new MediaAttachmentEntity(file.FileName, file.FileBytes.Length) };
+        }
+
+        public MediaEntity()
+        {
+        }
+
+        public long MessageId => messageId;
     }
 }

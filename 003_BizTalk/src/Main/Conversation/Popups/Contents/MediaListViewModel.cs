@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading;
 using System.Collections.ObjectModel;
 using BizTalk.Core.Enums;
 using BizTalk.Core.Helper;
@@ -64,6 +66,61 @@ namespace BizTalk.Main.Conversation.Popups.Contents
         private long  _previousInsertedTime;
         #endregion
 
+        /// <summary>
+        /// File names of the images that the image viewer shows; other files open in the document
+        /// window.
+        /// </summary>
+        private static readonly string[] _imageExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp", ".webp" };
+
+        /// <summary>
+        /// The images of the conversation, the oldest first, loaded from the service for the
+        /// signed-in user of userContext; loadedEventAction runs once they are in the list, on the
+        /// thread that made it.
+        /// </summary>
+        public MediaListViewModel(IUserContext userContext, long conversationId, Action loadedEventAction)
+        {
+            _userContext = userContext;
+            _conversationId = conversationId;
+            _loadedEventAction = loadedEventAction;
+            _hasMoreItems = true;
+
+            var uiContext = SynchronizationContext.Current;
+            IDisposable subscription = null;
+            subscription = GlobalApp.Signal.SubscribeEvent<Core.ViewSignal.GetFiles>(signal =>
+            {
+                if (signal.ConversationId != _conversationId)
+                    return;
+
+                subscription?.Dispose();
+                if (uiContext == null)
+                    OnFiles(signal);
+                else
+                    uiContext.Post(_ => OnFiles(signal), null);
+            });
+            GlobalApp.Request.GetFiles(GlobalApp.JobManager.MainJobServer, userContext, conversationId);
+        }
+
+        public MediaListViewModel()
+        {
+        }
+
         public bool HasMoreItems => _hasMoreItems;
+
+        /// <summary>
+        /// Whether the file is an image that the image viewer shows.
+        /// </summary>
+        public static bool IsImageFile(string fileName)
+        {
+            return _imageExtensions.Contains(System.IO.Path.GetExtension(fileName ?? "").ToLowerInvariant());
+        }
+
+        private void OnFiles(Core.ViewSignal.GetFiles signal)
+        {
+            foreach (var file in signal.Files.Where(f => IsImageFile(f.FileName)))
+                Add(new MediaEntity(file));
+            _hasMoreItems = false;
+            _initialFileLoadComplete = true;
+            _loadedEventAction?.Invoke();
+        }
     }
 }
