@@ -1,3 +1,4 @@
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
 using BizTalk.Main.ForwardMessage;
@@ -15,11 +16,19 @@ namespace BizTalk
         private static IWindow CreateForwardMessageWindow(WindowParam param)
         {
             var message = (IMessageBubble)param.OptionalParam;
-            var forwardInfo = new ForwardInfo(message.ConversationId, new[] { new SourceMessageInfo(message.MessageId, null) });
-            var userContext = UserContextResolver.Resolve(param.Team.TeamId);
             var window = new ForwardMessageWindow(param);
-            window.DataContext = new ForwardMessageWindowVM(userContext, forwardInfo, info => Request.ForwardMessage(JobManager.MainJobServer, userContext, info), param.OptionalValueTypeParam == 1);
+            window.DataContext = CreateForwardMessageWindowVM(UserContextResolver.Resolve(param.Team.TeamId), message.ConversationId, message.MessageId, param.OptionalValueTypeParam == 1);
             return window;
+        }
+
+        /// <summary>
+        /// The forward window's view model for the message: OK forwards it as the signed-in user
+        /// of userContext.
+        /// </summary>
+        public static ForwardMessageWindowVM CreateForwardMessageWindowVM(IUserContext userContext, long conversationId, long messageId, bool toMe)
+        {
+            var forwardInfo = new ForwardInfo(conversationId, new[] { new SourceMessageInfo(messageId, null) });
+            return new ForwardMessageWindowVM(userContext, forwardInfo, info => Request.ForwardMessage(JobManager.MainJobServer, userContext, info), toMe);
         }
     }
 }

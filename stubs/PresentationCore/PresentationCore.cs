@@ -54,6 +54,10 @@ namespace System.Windows.Input
         /// <summary>The cursor shown over the whole application, or null for none.</summary>
         public static Cursor OverrideCursor { get; set; }
     }
+
+    public class KeyBinding
+    {
+    }
 }
 
 namespace System.Windows

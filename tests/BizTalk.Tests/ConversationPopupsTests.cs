@@ -1,6 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reactive.Linq;
+using BizTalk.Core.Model;
+using BizTalk.Core.Model.EnumType;
+using BizTalk.Helper;
+using BizTalk.Main.Conversation;
+using BizTalk.Resources.Controls.Toast;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.Service.Interface;
@@ -22,14 +29,6 @@ namespace BizTalk.Tests
             public long SpaceId => 1;
             public IUserModelProvider UserModelProvider => this;
             public IRxUserModel GetUserModel(long userId) => null;
-        }
-
-        private class Forward : IForwardInfo
-        {
-            public long ConvId { get; set; }
-            public IReadOnlyList<SourceMessageInfo> SourceMessageList { get; set; }
-            public long TargetConvId { get; set; }
-            public long TargetUserId { get; set; }
         }
 
         private static void WaitForJobs()
@@ -107,9 +106,62 @@ namespace BizTalk.Tests
         }
 
         [Fact]
-        public void ForwardWindow_ListsTheUsersConversations_PicksOne_AndForwardsTheMessageThere()
+        public void FileSentThroughTheInput_IsAFileMessageOfTheUser_WhoseBytesComeBack_AndAnUnreadableFileIsRefused()
         {
-            var me = new Context { UserId = 4242 };
+            // Downloads are handed on on the viewer's thread when it has a context to post to; here it has none.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            Context me = SignedIn(4301);
+            long conversation = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
+            var input = Input(me, conversation);
+            var toasts = new List<IToastConfig>();
+            input.ShowToast.Subscribe(toasts.Add);
+
+            input.SendFile(TempFile("report.txt", 1, 2, 3));
+            input.SendFile(Path.Combine(Path.GetTempPath(), "no such file.txt"));
+            WaitForJobs();
+            Assert.Null(ChatService.Instance.GetPreviewMessage(conversation, out ChatLog message));
+            Assert.Equal(("report.txt", me.UserId), (message.Message, message.SenderId));
+            Assert.Single(toasts);
+
+            string downloaded = null;
+            new FileDownloadHelper(me).Download(conversation, message.Id, path => downloaded = path);
+            WaitForJobs();
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(downloaded));
+        }
+
+        [Fact]
+        public void ImageViewer_OpenedOnAnImage_StepsThroughTheConversationsImagesInOrder_AndGivesTheControlEachImage()
+        {
+            // Downloads are handed on on the viewer's thread when it has a context to post to; here it has none.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            Context me = SignedIn(4302);
+            long conversation = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
+            var input = Input(me, conversation);
+            foreach (var (name, b) in new[] { ("a.png", 1), ("notes.txt", 2), ("b.jpg", 3), ("c.gif", 4) })
+                input.SendFile(TempFile(name, (byte)b));
+            WaitForJobs();
+
+            var window = new ContentsWindowVM(me, conversation, 3, null, null);
+            WaitForJobs();
+            WaitForJobs();
+            ImageViewerViewVM viewer = window.ImageViewerViewVM;
+            Assert.Same(viewer, window.PresentViewModel);
+            Assert.Equal(new byte[] { 3 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
+
+            viewer.NextButtonClicked();
+            WaitForJobs();
+            Assert.Equal(4, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
+            Assert.Equal(new byte[] { 4 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
+            viewer.PrevButtonClicked();
+            viewer.PrevButtonClicked();
+            Assert.Equal(1, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
+            Assert.False(viewer.ImageViewerPreviousMediaButtonCanExecute());
+        }
+
+        [Fact]
+        public void ForwardWindow_ListsTheUsersConversations_PicksOne_AndForwardsTheMessageThere_OrToTheUsersOwnChat()
+        {
+            Context me = SignedIn(4242);
             long source = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
             long target = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7, 8 });
             ChatService.Instance.CreateConversation(new long[] { 7, 8 });
@@ -117,15 +169,10 @@ namespace BizTalk.Tests
 
             // Rows are added on the window's thread when it has a context to post to; here it has none.
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            var forward = new Forward { ConvId = source, SourceMessageList = new[] { new SourceMessageInfo(message.Id, null) } };
-            IForwardInfo forwarded = null;
-            var window = new ForwardMessageWindowVM(me, forward, info =>
-            {
-                forwarded = info;
-                GlobalApp.Request.ForwardMessage(GlobalApp.JobManager.MainJobServer, me, info);
-            });
+            var window = GlobalApp.CreateForwardMessageWindowVM(me, source, message.Id, false);
             WaitForJobs();
             Assert.Equal(new[] { source, target }, window.ConversationItemList.Select(c => c.Id));
+            Assert.Equal("7, 8", window.ConversationItemList[1].DisplayName);
             Assert.False(window.OkButtonCommand.CanExecute((int)ForwardMessageWindowVM.ForwardType.Conversation));
 
             SelectableConversationItemVM first = window.ConversationItemList[0], second = window.ConversationItemList[1];
@@ -139,11 +186,42 @@ namespace BizTalk.Tests
             second.IsSelected = true;
             window.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.Conversation);
             WaitForJobs();
-            Assert.Same(forward, forwarded);
-            Assert.Equal(target, forward.TargetConvId);
             Assert.Null(ChatService.Instance.GetPreviewMessage(target, out ChatLog copy));
-            Assert.Equal("look at this", copy.Message);
-            Assert.Equal(me.UserId, copy.SenderId);
+            Assert.Equal(("look at this", me.UserId), (copy.Message, copy.SenderId));
+
+            var toMe = GlobalApp.CreateForwardMessageWindowVM(me, source, message.Id, true);
+            WaitForJobs();
+            toMe.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
+            WaitForJobs();
+            long own = ChatService.Instance.GetConversations(me.UserId).Single(c => c.MemberCount == 1).ConversationId;
+            Assert.Null(ChatService.Instance.GetPreviewMessage(own, out ChatLog mine));
+            Assert.Equal(("look at this", me.UserId), (mine.Message, mine.SenderId));
+        }
+
+        /// <summary>
+        /// The signed-in user of the test.
+        /// </summary>
+        private static Context SignedIn(long userId)
+        {
+            var me = new Context { UserId = userId };
+            UserContext.CurrentContext = me;
+            return me;
+        }
+
+        private static ConversationInputViewVM Input(IUserContext me, long conversationId)
+        {
+            return new ConversationInputViewVM(new ConversationViewInputDelegate
+            {
+                observableConversationModel = Observable.Return<IConversationModel>(new ConversationModel(me, conversationId, ConversationType.Direct)),
+            });
+        }
+
+        private static string TempFile(string name, params byte[] bytes)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, bytes);
+            return path;
         }
     }
 }
