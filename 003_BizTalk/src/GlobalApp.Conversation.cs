@@ -48,6 +48,7 @@ namespace BizTalk
             windowSystem.Register(WindowType.ConversationShowAllContents, param => new ConversationShowAllContentsWindow((WindowParam)param));
             windowSystem.Register(WindowType.SettingWindow, param => new SettingWindow(param));
             RegisterMemberWindows(windowSystem);
+            windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
             return windowSystem;
         }
     }

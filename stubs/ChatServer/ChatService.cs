@@ -1,7 +1,7 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
 // conversations it is told of, their members, their messages in the order written and how far
-// each member has read, the name and bytes of a message's file, and each workspace's storage
-// quota. It starts empty and answers only from what was written to it.
+// each member has read, the name and bytes of a message's file, handed back to members, and each
+// workspace's storage quota. It starts empty and answers only from what was written to it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -61,6 +61,31 @@ namespace ChatServer
                 room.Logs.Add(chatLog);
                 room.LastReadIds[senderId] = id;
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// The file messages of the conversation with their bytes, the oldest first, for a member
+        /// to download; none for anyone else.
+        /// </summary>
+        public IReadOnlyList<ChatLog> GetFiles(long conversationId, long userId)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room) || !room.Members.Contains(userId))
+                    return new ChatLog[0];
+                return room.Logs.Where(l => l.FileBytes != null).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The members of the conversation; none when there is no such conversation.
+        /// </summary>
+        public IReadOnlyList<long> GetMembers(long conversationId)
+        {
+            lock (_lock)
+            {
+                return _rooms.TryGetValue(conversationId, out Room room) ? room.Members.ToList() : new List<long>();
             }
         }
 
@@ -181,7 +206,7 @@ namespace ChatServer
 
                 foreach (ChatLog log in logs)
                 {
-                    string error = Write(targetConversationId, senderId, senderNickname, log.Message, out _);
+                    string error = Write(targetConversationId, senderId, senderNickname, log.Message, out _, log.EmoticonId, log.FileName, log.FileBytes);
                     if (error != null)
                         return error;
                 }
