@@ -1,6 +1,7 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
 // conversations it is told of, their members, their messages in the order written and how far
-// each member has read. It starts empty and answers only from what was written to it.
+// each member has read, and the messages registered as notices. It starts empty and answers only
+// from what was written to it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -20,6 +21,7 @@ namespace ChatServer
             public readonly List<ChatLog> Logs = new List<ChatLog>();
             public readonly Dictionary<long, long> LastReadIds = new Dictionary<long, long>();
             public readonly Dictionary<(long messageId, string reaction), HashSet<long>> Reactions = new Dictionary<(long, string), HashSet<long>>();
+            public readonly List<long> NoticeIds = new List<long>();
         }
 
         /// <summary>
@@ -140,14 +142,59 @@ namespace ChatServer
 
         /// <summary>
         /// The conversations the user is a member of, the oldest first, with how many members
-        /// each has.
+        /// each has and how many of its messages the user has not read.
         /// </summary>
-        public IReadOnlyList<(long ConversationId, int MemberCount)> GetConversations(long userId)
+        public IReadOnlyList<(long ConversationId, int MemberCount, int UnreadCount)> GetConversations(long userId)
         {
             lock (_lock)
             {
                 return _rooms.Where(r => r.Value.Members.Contains(userId)).OrderBy(r => r.Key)
-                    .Select(r => (r.Key, r.Value.Members.Count)).ToList();
+                    .Select(r => (r.Key, r.Value.Members.Count, r.Value.Logs.Count(l => l.Id > (r.Value.LastReadIds.TryGetValue(userId, out long id) ? id : 0)))).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The conversation's messages after the given id, in the order written; none for a
+        /// conversation it does not hold.
+        /// </summary>
+        public IReadOnlyList<ChatLog> GetMessages(long conversationId, long afterId)
+        {
+            lock (_lock)
+            {
+                return _rooms.TryGetValue(conversationId, out Room room) ? room.Logs.Where(l => l.Id > afterId).ToList() : new List<ChatLog>();
+            }
+        }
+
+        /// <summary>
+        /// Registers a message of the conversation as its notice, the newest first, or takes it
+        /// back; only a member may. Returns null when done, or why not.
+        /// </summary>
+        public string SetNotice(long conversationId, long messageId, long userId, bool add)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Contains(userId))
+                    return "The user is not a member of the conversation.";
+                if (!room.Logs.Any(l => l.Id == messageId))
+                    return "No such message.";
+
+                room.NoticeIds.Remove(messageId);
+                if (add)
+                    room.NoticeIds.Insert(0, messageId);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The messages registered as the conversation's notices, the newest first.
+        /// </summary>
+        public IReadOnlyList<ChatLog> GetNotices(long conversationId)
+        {
+            lock (_lock)
+            {
+                return _rooms.TryGetValue(conversationId, out Room room) ? room.NoticeIds.Select(id => room.Logs.First(l => l.Id == id)).ToList() : new List<ChatLog>();
             }
         }
 

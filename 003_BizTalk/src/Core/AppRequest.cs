@@ -115,6 +115,7 @@ namespace BizTalk.Core
                     {
                         ConvID = c.ConversationId,
                         Type = c.MemberCount == 1 ? ConversationType.MyTalk : c.MemberCount == 2 ? ConversationType.Direct : ConversationType.Group,
+                        UnreadCount = c.UnreadCount,
                     }).ToList(),
                     Response = Result.Success(),
                 });
@@ -139,6 +140,70 @@ namespace BizTalk.Core
                     ConversationId = forwardInfo.TargetConvId,
                     Response = error == null ? Result.Success() : Result.Fail(error),
                 });
+            });
+        }
+    
+        /// <summary>
+        /// The conversation's messages after the given id; every list of the conversation gets them.
+        /// </summary>
+        public Task GetMessageList(JobServer jobServer, long conversationId, long afterId)
+        {
+            return jobServer.Enqueue(() => PublishMessages(conversationId, ChatService.Instance.GetMessages(conversationId, afterId), null));
+        }
+
+        /// <summary>
+        /// Writes the message as the signed-in user of userContext, under the name the user has
+        /// now; every list of the conversation gets it.
+        /// </summary>
+        public Task SendMessage(JobServer jobServer, IUserContext userContext, long conversationId, string message)
+        {
+            long userId = userContext.UserId;
+            string nickname = null;
+            userContext.UserModelProvider?.GetUserModel(userId)?.RxDisplayName.Take(1).Subscribe(name => nickname = name).Dispose();
+            return jobServer.Enqueue(() =>
+            {
+                string error = ChatService.Instance.Write(conversationId, userId, nickname, message, out ChatLog chatLog);
+                PublishMessages(conversationId, chatLog == null ? new ChatLog[0] : new[] { chatLog }, error);
+            });
+        }
+
+        private void PublishMessages(long conversationId, System.Collections.Generic.IEnumerable<ChatLog> chatLogs, string error)
+        {
+            _signal.Publish(new ViewSignal.GetMessageList
+            {
+                ConversationId = conversationId,
+                Messages = chatLogs.Select(ToEntity).ToList(),
+                Response = error == null ? Result.Success() : Result.Fail(error),
+            });
+        }
+
+        private static MessageEntity ToEntity(ChatLog chatLog)
+        {
+            return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message };
+        }
+
+        /// <summary>
+        /// Registers the message as the conversation's notice for the signed-in user, or takes it
+        /// back; the conversation's notices follow.
+        /// </summary>
+        public Task SetNotice(JobServer jobServer, long conversationId, long messageId, bool add)
+        {
+            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            return jobServer.Enqueue(() => PublishNotices(conversationId, ChatService.Instance.SetNotice(conversationId, messageId, userId, add)));
+        }
+
+        public Task GetNoticeList(JobServer jobServer, long conversationId)
+        {
+            return jobServer.Enqueue(() => PublishNotices(conversationId, null));
+        }
+
+        private void PublishNotices(long conversationId, string error)
+        {
+            _signal.Publish(new ViewSignal.GetNoticeList
+            {
+                ConversationId = conversationId,
+                Notices = ChatService.Instance.GetNotices(conversationId).Select(ToEntity).ToList(),
+                Response = error == null ? Result.Success() : Result.Fail(error),
             });
         }
     }

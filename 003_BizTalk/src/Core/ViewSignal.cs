@@ -74,5 +74,25 @@ namespace BizTalk.Core
             public long ConversationId { get; set; }
             public Result Response { get; set; }
         }
+    
+        /// <summary>
+        /// Messages of a conversation, the oldest first: those loaded, or one just sent.
+        /// </summary>
+        public class GetMessageList
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<IMessageEntity> Messages { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The notices of a conversation, the newest first, after a change or when asked for.
+        /// </summary>
+        public class GetNoticeList
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<IMessageEntity> Notices { get; set; }
+            public Result Response { get; set; }
+        }
     }
 }

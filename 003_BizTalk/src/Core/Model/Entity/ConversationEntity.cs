@@ -10,5 +10,18 @@ namespace BizTalk.Core.Model.Entity
     {
         public long ConvID { get; set; }
         public ConversationType Type { get; set; }
+        public int UnreadCount { get; set; }
+    }
+
+    /// <summary>
+    /// A message of a conversation as the service hands it.
+    /// </summary>
+    public class MessageEntity : IMessageEntity
+    {
+        public long Id { get; set; }
+        public long ConversationId { get; set; }
+        public long SenderId { get; set; }
+        public string SenderNickname { get; set; }
+        public string Message { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace BizTalk.Core.Model.Entity.Interface
     {
         long ConvID { get; }
         BizTalk.Core.Model.EnumType.ConversationType Type { get; }
+
+        /// <summary>
+        /// Messages the signed-in user has not read.
+        /// </summary>
+        int UnreadCount { get; }
     }
 }
