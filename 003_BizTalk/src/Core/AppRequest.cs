@@ -111,6 +111,7 @@ namespace BizTalk.Core
             {
                 _signal.Publish(new ViewSignal.GetConversationList
                 {
+                    UserId = userId,
                     Conversations = ChatService.Instance.GetConversations(userId).Select(c => new ConversationEntity
                     {
                         ConvID = c.ConversationId,

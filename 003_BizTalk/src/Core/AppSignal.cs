@@ -6,7 +6,7 @@ namespace BizTalk.Core
 {
     /// <summary>
     /// Hands each signal published to the handlers subscribed to its type, in the order they
-    /// subscribed.
+    /// subscribed; a handler subscribed on the UI thread runs there.
     /// </summary>
     public class AppSignal
     {
@@ -14,7 +14,14 @@ namespace BizTalk.Core
 
         public IDisposable SubscribeEvent<T>(Action<T> handler)
         {
-            return _signals.OfType<T>().Subscribe(handler);
+            var uiContext = System.Threading.SynchronizationContext.Current as System.Windows.Threading.DispatcherSynchronizationContext;
+            return _signals.OfType<T>().Subscribe(signal =>
+            {
+                if (uiContext == null)
+                    handler(signal);
+                else
+                    uiContext.Post(_ => handler(signal), null);
+            });
         }
 
         public void Publish<T>(T signal)

@@ -62,6 +62,7 @@ namespace BizTalk.Core
         /// </summary>
         public class GetConversationList
         {
+            public long UserId { get; set; }
             public IReadOnlyList<IConversationEntity> Conversations { get; set; }
             public Result Response { get; set; }
         }

@@ -1,3 +1,4 @@
+using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Resources.Controls.Toast;
@@ -72,6 +73,23 @@ namespace BizTalk.Windows
         public static WindowParam CreateAIBotPageWindow(long conversationId)
         {
             return new WindowParam { WindowType = WindowType.AIBotPageWindow, OptionalValueTypeParam = conversationId };
+        }
+    
+        /// <summary>
+        /// The window of a conversation.
+        /// </summary>
+        public static WindowParam CreateConversationWindow(IConversationModel conversationModel)
+        {
+            return new WindowParam { WindowType = WindowType.ConversationWindow, OptionalParam = conversationModel };
+        }
+
+        /// <summary>
+        /// The member picker: it starts a conversation with the members picked, or, given an
+        /// open conversation, invites them to it.
+        /// </summary>
+        public static WindowParam CreateSelectMemberPicker(IConversationModel conversationModel)
+        {
+            return new WindowParam { WindowType = WindowType.SelectMemberPicker, OptionalParam = conversationModel };
         }
     }
 }

@@ -11,7 +11,8 @@ namespace BizTalk.Core.Model
 {
     /// <summary>
     /// A conversation as the signed-in user sees it. It follows the service's answers about it: a
-    /// preview names the sender of its newest message, and reading it clears its unread count.
+    /// preview names the sender of its newest message, reading it clears its unread count, and its
+    /// notices and newest message id follow the service.
     /// </summary>
     public class ConversationModel : IConversationModel, IDisposable
     {
@@ -28,6 +29,17 @@ namespace BizTalk.Core.Model
             Type = type;
             _disposables.Add(GlobalApp.Signal.SubscribeEvent<ViewSignal.GetPreViewMessage>(OnPreViewMessage));
             _disposables.Add(GlobalApp.Signal.SubscribeEvent<ViewSignal.UpdateLastReadchatlogs>(OnLastReadChatlogsUpdated));
+            _disposables.Add(GlobalApp.Signal.SubscribeEvent<ViewSignal.GetNoticeList>(signal =>
+            {
+                if (signal.ConversationId == Id && signal.Response.IsSuccess)
+                    Notices = signal.Notices;
+            }));
+            _disposables.Add(GlobalApp.Signal.SubscribeEvent<ViewSignal.GetMessageList>(signal =>
+            {
+                if (signal.ConversationId == Id && signal.Messages.Count > 0)
+                    MaxMessageId = Math.Max(MaxMessageId, signal.Messages[signal.Messages.Count - 1].Id);
+            }));
+            GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, id);
         }
 
         public long Id { get; }

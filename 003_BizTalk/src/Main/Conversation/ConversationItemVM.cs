@@ -69,7 +69,19 @@ namespace BizTalk.Main.Conversation
             _type = convEntity.Type;
         }
 
+        /// <summary>
+        /// The row of a conversation of the list page, whose unread count follows the model.
+        /// </summary>
+        public ConversationItemVM(IUserContext userContext, IConversationEntity convEntity, IConversationModel conversationModel) : this(userContext, convEntity)
+        {
+            _myConversationModel = conversationModel;
+            _compositeDisposable.Add(conversationModel.RxUnreadCount.Subscribe(count => SetProperty(ref _unreadCount, count, nameof(UnreadCount))));
+        }
+
         public ConversationType Type => _type;
+        public IConversationModel ConversationModel => _myConversationModel;
+        public long ConversationId => _myConversationModel?.Id ?? 0;
+        public int UnreadCount => _unreadCount;
 
         /// <summary>
         /// Stops following the conversation while the row is not shown.

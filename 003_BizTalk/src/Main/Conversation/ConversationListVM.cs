@@ -3,7 +3,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Data;
 using System.Windows.Input;
+using BizTalk.Core;
+using BizTalk.Core.Model;
+using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Windows;
 using BizTalk.MVVM;
 using BizTalk.Resources.Controls.Toast;
 using BizTalk.Resources.Controls.Toast.ViewModel;
@@ -70,9 +75,55 @@ namespace BizTalk.Main.Conversation
         {
             _conversationModelProvider = conversationModelProvider;
             _conversationCollection = new ObservableCollection<ConversationItemVM>();
+            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            GlobalApp.Signal.SubscribeEvent<ViewSignal.GetConversationList>(signal => OnConversationList(userContext, signal)).AddTo(Disposables);
+            GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
         }
 
         public IToastConfig ToastConfig => _toastConfig;
+
+        public ObservableCollection<ConversationItemVM> ConversationCollection => _conversationCollection;
+
+        public ConversationItemVM ListBoxSelectedItem
+        {
+            get => _listBoxSelectedItem;
+            set => SetProperty(ref _listBoxSelectedItem, value);
+        }
+
+        /// <summary>
+        /// Opens the window of the row picked.
+        /// </summary>
+        public ICommand OnMenuOpenConversationCommand => _onMenuOpenConversationCommand ?? (_onMenuOpenConversationCommand = new RelayCommand(
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationWindow(_listBoxSelectedItem.ConversationModel)),
+            () => _listBoxSelectedItem != null));
+
+        /// <summary>
+        /// Opens the member picker, which starts a conversation with the members picked.
+        /// </summary>
+        public ICommand OnNewConversationCommand => _onNewConversationCommand ?? (_onNewConversationCommand = new RelayCommand(
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(null))));
+
+        /// <summary>
+        /// Conversations new to the list get a model and a row; those it holds take the service's
+        /// unread count.
+        /// </summary>
+        private void OnConversationList(IUserContext userContext, ViewSignal.GetConversationList signal)
+        {
+            if (signal.UserId != userContext.UserId || !signal.Response.IsSuccess || Disposables.IsDisposed)
+                return;
+
+            foreach (IConversationEntity entity in signal.Conversations)
+            {
+                if (_conversationModelProvider.Conversations.FirstOrDefault(c => c.Id == entity.ConvID) is ConversationModel known)
+                {
+                    known.UnreadCount = entity.UnreadCount;
+                    continue;
+                }
+                var model = new ConversationModel(userContext, entity.ConvID, entity.Type) { UnreadCount = entity.UnreadCount };
+                _conversationModelProvider.Add(model);
+                _conversationCollection.Add(new ConversationItemVM(userContext, entity, model));
+            }
+        }
 
         /// <summary>
         /// Marks every conversation read; it can run while any message is unread.

@@ -11,5 +11,7 @@ namespace BizTalk.Core.Model.Interface
         /// Unread messages of all the conversations, again on every change.
         /// </summary>
         System.IObservable<int> RxTotalUnreadCount { get; }
+
+        void Add(IConversationModel conversation);
     }
 }
