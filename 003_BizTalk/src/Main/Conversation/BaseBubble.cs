@@ -93,6 +93,29 @@ namespace BizTalk.Main.Conversation
         private ICommand _onNotImplementedCommand;
         private ICommand _onClickUnreadReadAndTimeButtonCommand;
 
+        protected BaseBubble()
+        {
+        }
+
+        /// <summary>
+        /// The bubble of a message, on the signed-in user's side when the user wrote it.
+        /// </summary>
+        protected BaseBubble(IUserContext userContext, Core.Model.Entity.Interface.IMessageEntity message)
+        {
+            _userContext = userContext;
+            _conversationId = message.ConversationId;
+            _msgId = message.Id;
+            _sender = (message as Core.Model.Entity.MessageEntity)?.SenderNickname;
+            _rxUserModel_Sender = userContext.UserModelProvider?.GetUserModel(message.SenderId);
+            _messageDirection = message.SenderId == userContext.UserId ? MessageDirection.Me : MessageDirection.You;
+        }
+
+        /// <summary>
+        /// Registers the message as its conversation's notice.
+        /// </summary>
+        public ICommand OnMenuMessageNoticeCommand => _onMenuMessageNoticeCommand ?? (_onMenuMessageNoticeCommand = new RelayCommand(
+            () => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, _conversationId, _msgId, true)));
+
         /// <summary>
         /// Only a user's message can be a draft.
         /// </summary>

@@ -5,7 +5,11 @@ namespace BizTalk.Main.Conversation
     /// <summary>
     /// Code-behind of the message input view.
     /// </summary>
-    public class ConversationInputView : BaseUserControl
+    public partial class ConversationInputView : BaseUserControl
     {
+        public ConversationInputView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -138,6 +138,40 @@ namespace BizTalk.Main.Conversation
         private RxCommand _mentionPopupEscCommand = null;
 
         /// <summary>
+        /// The input of the conversation's window; what it sends goes out as the signed-in user of
+        /// userContext.
+        /// </summary>
+        public ConversationInputViewVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, IRxReadOnlyProperty<IConversationModel> rxConversationModel)
+        {
+            _rxConversationModel = rxConversationModel;
+            _messageQueue = new Queue<object>();
+            _subjectMessageQueue = new Subject<object>();
+            Disposables.Add(_subjectMessageQueue.Subscribe(_ => GlobalApp.Request.SendMessage(GlobalApp.JobManager.MainJobServer, userContext, _rxConversationModel.Value.Id, (string)_messageQueue.Dequeue())));
+        }
+
+        public string InputText
+        {
+            get => _lastEditingText;
+            set => SetProperty(ref _lastEditingText, value);
+        }
+
+        /// <summary>
+        /// Sends what was typed, and clears the input; an input that fails the check stays.
+        /// </summary>
+        public ICommand OnInputKeyDownCommand => _onInputKeyDownCommand ?? (_onInputKeyDownCommand = new RxCommand(() =>
+        {
+            if (ValidateInput(_lastEditingText) != InputValidateResult.SUCCESS)
+                return;
+            DoSendMessage(_lastEditingText);
+            InputText = string.Empty;
+        }));
+
+        private InputValidateResult ValidateInput(string text)
+        {
+            return string.IsNullOrWhiteSpace(text) ? InputValidateResult.FAIL_EMPTY : InputValidateResult.SUCCESS;
+        }
+
+        /// <summary>
         /// Queues the message and hands it on to be sent in order.
         /// </summary>
         public void DoSendMessage(string message)

@@ -277,23 +277,22 @@ namespace BizTalk.Main.Conversation
         public bool VisiblePresetBanner { get => _visiblePresetBanner; }
         void subscribeVisiblePresetBanner()
         {
-            _rxConversationModel.PropertyChanged += (sender, args) =>
+            // Worked out for the model the view starts with too, and for every model after it.
+            Disposables.Add(_rxConversationModel.Where(model => model != null).Subscribe(model =>
             {
-                // Reads Value with no null check, so this depends on a model being present
-                // whenever the property changes.
                 _visiblePresetBanner = _rxConversationModel.Value.IsPresetBanner;
                 NotifyPropertyChanged(nameof(VisiblePresetBanner));
-            };
+            }));
         }
         bool _visibleOtherSpaceWarning;
         public bool VisibleOtherSpaceWarning { get => _visibleOtherSpaceWarning; }
         void subscribeVisibleOtherSpaceWarning()
         {
-            _rxConversationModel.PropertyChanged += (sender, args) =>
+            Disposables.Add(_rxConversationModel.Where(model => model != null).Subscribe(model =>
             {
                 _visibleOtherSpaceWarning = _rxConversationModel.Value.IsOtherSpaceWarning;
                 NotifyPropertyChanged(nameof(VisibleOtherSpaceWarning));
-            };
+            }));
         }
 
 
@@ -333,7 +332,7 @@ namespace BizTalk.Main.Conversation
         public string NoticeText { get => _noticeText; }
 
         /// <summary>
-        /// Recomputes the notice banner on every model change. Blocked users and the user's own
+        /// Recomputes the notice banner on every model or notice change. Blocked users and the user's own
         /// chat never show a notice; otherwise the first entry of the notices list is shown.
         /// </summary>
         void subscribeNotice()
@@ -341,7 +340,7 @@ namespace BizTalk.Main.Conversation
             // Captured by the handler below and never reassigned in it, so the banner visibility
             // follows the state it starts with, None.
             NoticeState noticeAction = NoticeState.None;
-            this._rxConversationModel.PropertyChanged += (sender, args) =>
+            System.ComponentModel.PropertyChangedEventHandler onNoticesChanged = (sender, args) =>
             {
 
                 // Model changes can arrive before the first real model, when Value is still the
@@ -379,6 +378,9 @@ namespace BizTalk.Main.Conversation
                 NotifyPropertyChanged(nameof(NoticeText));
                 NotifyPropertyChanged(nameof(VisibleNoticeBanner));
             };
+            // The notices of the model the view starts with, and of every model after it, as the
+            // service hands them.
+            Disposables.Add(_rxConversationModel.Where(model => model != null).Select(model => model.RxNotices).Switch().Subscribe(_ => onNoticesChanged(this, null)));
         }
         #endregion
 

@@ -59,6 +59,7 @@ namespace BizTalk.Main.Conversation
             var viewModel = new ConversationWindowVM(param.OptionalParam as IConversationModel);
             DataContext = viewModel;
             ConversationMessageView.DataContext = viewModel.ConversationMessageViewVM;
+            ConversationInputView.DataContext = viewModel.ConversationInputViewVM;
         }
     }
 }

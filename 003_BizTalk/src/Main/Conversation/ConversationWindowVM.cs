@@ -195,6 +195,9 @@ namespace BizTalk.Main.Conversation
                 dragDropHandler = _dragDropHandler,
             });
             Disposables.Add(_conversationMessageViewVM);
+            _conversationInputViewVM = new ConversationInputViewVM(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext, _rxConversationModel);
+            Disposables.Add(_conversationInputViewVM);
+            _rxInviteCommand = new RxProperty<ICommand>(new RxCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_rxConversationModel.Value))));
             Disposables.Add(GlobalApp.Signal.SubscribeEvent<BizTalk.Core.ViewSignal.LeaveConversation>(signal =>
             {
                 if (signal.Response.IsSuccess && signal.ConversationId == _rxConversationModel.Value?.Id)
@@ -203,6 +206,13 @@ namespace BizTalk.Main.Conversation
         }
 
         public ConversationMessageViewVM ConversationMessageViewVM => _conversationMessageViewVM;
+
+        public ConversationInputViewVM ConversationInputViewVM => _conversationInputViewVM;
+
+        /// <summary>
+        /// Opens the conversation's notices.
+        /// </summary>
+        public ICommand OnShowNoticeCommand => new RxCommand(OnShowNoticeHandler);
 
         public IToastConfig ToastConfig => _toastConfig;
 

@@ -35,5 +35,14 @@ namespace BizTalk.Main.Conversation
 		/// Text placed on the clipboard when the message is copied.
 		/// </summary>
 		string _copyableText;
+
+		public MessageBubble()
+		{
+		}
+
+		public MessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
+		{
+			_copyableText = message.Message;
+		}
 	}
 }

@@ -92,6 +92,7 @@ namespace BizTalk.Main.Conversation
 		{
 			_recentMessageId = jumpToMessageId;
 			_dicDraftMessageModels = new Dictionary<string, IDraftMessageModel>();
+			_userContext = UserContext.CurrentContext;
 		}
 
 		/// <summary>
@@ -102,7 +103,30 @@ namespace BizTalk.Main.Conversation
 		public IConversationModel OwnerConversationModel
 		{
 			get => _ownerConversationModel;
-			set => _ownerConversationModel = value;
+			set
+			{
+				if (_ownerConversationModel == null && value != null)
+				{
+					GlobalApp.Signal.SubscribeEvent<ViewSignal.GetMessageList>(OnMessageList);
+					GlobalApp.Request.GetMessageList(GlobalApp.JobManager.MainJobServer, value.Id, 0);
+				}
+				_ownerConversationModel = value;
+			}
+		}
+
+		/// <summary>
+		/// Messages of the conversation that the list does not hold yet go after those it holds,
+		/// whichever window wrote them.
+		/// </summary>
+		void OnMessageList(ViewSignal.GetMessageList signal)
+		{
+			if (signal.ConversationId != _ownerConversationModel.Id || !signal.Response.IsSuccess)
+				return;
+
+			long lastId = Count == 0 ? 0 : this[Count - 1].MessageId;
+			foreach (var message in signal.Messages.Where(m => m.Id > lastId))
+				Add(new MessageBubble(_userContext, message));
+			_bInitialMessageLoadComplete = true;
 		}
 
 		/// <summary>

@@ -43,6 +43,19 @@ namespace BizTalk.Main.Conversation
 
 		ICommand _onTextBaseMessageLoadedCommand;
 
+		public TextBaseMessageBubble()
+		{
+		}
+
+		/// <summary>
+		/// The bubble of a text message.
+		/// </summary>
+		public TextBaseMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
+		{
+			_text = message.Message;
+		}
+
+		public string Text => _text;
 		public string FileName { get; set; }
 		public string LongText { get => _longText; set => Set(ref _longText, value); }
 		public string FileUrl { get; set; }

@@ -7,6 +7,7 @@ using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Entity.Interface.BubbleContents;
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.Interface;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.Member.Collection.CollectionItem.User;
 using BizTalk.Main.Conversation.LinkScrap;
 using System.Windows.Media;
@@ -44,6 +45,14 @@ namespace BizTalk.Main.Conversation
 		RelayCommand<Window> _onClickLinkScrapCommand;
 
 		bool _isLoaded;
+
+		protected UserMessageBubble()
+		{
+		}
+
+		protected UserMessageBubble(IUserContext userContext, IMessageEntity message) : base(userContext, message)
+		{
+		}
 
 		public override bool IsDraftMessage => _draftModel != null;
 		public override string RequestId => _draftModel?.RequestId;
