@@ -1,7 +1,10 @@
 using BizTalk.Core;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
+using BizTalk.Main.Conversation.Popups;
 using BizTalk.Main.Conversation.Popups.Contents;
+using BizTalk.SelectMember.SelectMemberPicker;
 using BizTalk.Windows;
 
 namespace BizTalk
@@ -41,6 +44,8 @@ namespace BizTalk
             windowSystem.Register(WindowType.ConversationWindow, param => new ConversationWindow((WindowParam)param));
             windowSystem.Register(WindowType.ForwardMessage, param => CreateForwardMessageWindow((WindowParam)param));
             windowSystem.Register(WindowType.DocumentWindow, param => new DocumentWindow(param));
+            windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM(UserContext.CurrentContext, param.OptionalValueTypeParam) });
+            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel(UserContext.CurrentContext) });
             return windowSystem;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using BizTalk.Windows;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls.Primitives;
@@ -169,6 +170,12 @@ namespace BizTalk.Main
         public ICommand OnMenuClickedLockMode => _onMenuClickedLockMode ?? (_onMenuClickedLockMode = new RelayCommand(
             () => _rxIsMainWindowLockMode.Value = true,
             () => !string.IsNullOrEmpty(_userSettings.LockModePincode)));
+
+        /// <summary>
+        /// Opens the member picker, which starts a conversation with the members picked.
+        /// </summary>
+        public ICommand NewConversationCommand => _newConversationCommand ?? (_newConversationCommand = new RelayCommand(
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(null))));
 
         public ICommand OnMenuClickedExitCommand => _onMenuClickedExitCommand ?? (_onMenuClickedExitCommand = new RelayCommand(() => Application.Current.Shutdown()));
 

@@ -17,6 +17,12 @@ namespace BizTalk.Main.Conversation.Popups
 		/// </summary>
 		ScrollViewer _itemsScrollViewer;
 
+		public ConversationNoticeWindow(WindowParam param)
+		{
+			_param = param;
+			InitializeComponent();
+		}
+
 		public IWindowParam Param => _param;
 	}
 }

@@ -68,5 +68,42 @@ namespace BizTalk.Main.Conversation.Popups
 		RelayCommand<long> _onClickRemoveNoticeItemCommand;
 		RelayCommand<bool> _onVisibleChangedCommand;
 		RelayCommand _getNoticeListCommand;
+
+		/// <summary>
+		/// The notices of the conversation, as rows with their writers; they follow the service.
+		/// </summary>
+		public ConversationNoticeWindowVM(IUserContext userContext, long conversationId)
+		{
+			_userVmPolicy = new UserVMPolicyPrototype();
+			_interactiveUserVMHandler = new Member.Collection.CollectionItem.User.Factory.InteractiveUserVMHandlerBuilder().SetUserInputHandlerRules().Build();
+			_conversationNoticeItemList = new ObservableCollection<Notice.ConversationNoticeItemVM>();
+			Disposables.Add(GlobalApp.Signal.SubscribeEvent<Core.ViewSignal.GetNoticeList>(signal =>
+			{
+				if (signal.ConversationId != conversationId || !signal.Response.IsSuccess || Disposables.IsDisposed)
+					return;
+
+				foreach (var item in _conversationNoticeItemList)
+					item.Dispose();
+				_conversationNoticeItemList.Clear();
+				foreach (var notice in signal.Notices)
+					_conversationNoticeItemList.Add(new Notice.ConversationNoticeItemVM(userContext, notice.SenderId, _userVmPolicy, _interactiveUserVMHandler,
+						conversationId, notice.Id, notice.Message, default(DateTime), notice.SenderId, false));
+			}));
+			_getNoticeListCommand = new RelayCommand(() => GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, conversationId));
+			_onConversatioNoticeItemOpenCommand = new RelayCommand<object>(item => GlobalApp.UiState.Conversation.LastJumpToMessageId = ((Notice.ConversationNoticeItemVM)item).NoticeId);
+			_onClickRemoveNoticeItemCommand = new RelayCommand<long>(noticeId => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, conversationId, noticeId, false));
+			_getNoticeListCommand.Execute(null);
+		}
+
+		public ObservableCollection<Notice.ConversationNoticeItemVM> ConversationNoticeItemList => _conversationNoticeItemList;
+
+		public ICommand GetNoticeListCommand => _getNoticeListCommand;
+
+		/// <summary>
+		/// Goes to the notice's message in the conversation's window.
+		/// </summary>
+		public ICommand OnConversatioNoticeItemOpenCommand => _onConversatioNoticeItemOpenCommand;
+
+		public ICommand OnClickRemoveNoticeItemCommand => _onClickRemoveNoticeItemCommand;
 	}
 }
