@@ -49,6 +49,14 @@ namespace System.Windows.Input
         public static Cursor Hand { get; } = new Cursor("Hand");
     }
 
+    public class KeyBinding
+    {
+    }
+
+    public class MouseButtonEventArgs
+    {
+    }
+
     public static class Mouse
     {
         /// <summary>The cursor shown over the whole application, or null for none.</summary>

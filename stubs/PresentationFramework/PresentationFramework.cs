@@ -28,7 +28,22 @@ namespace System.Windows.Controls
     {
     }
 
+    public class Control
+    {
+    }
+
+    public class ContextMenuEventArgs
+    {
+    }
+
     public class ListBox
+    {
+    }
+}
+
+namespace System.Windows.Documents
+{
+    public class Inline
     {
     }
 }

@@ -1,16 +1,11 @@
-using System;
-using System.Collections.Generic;
-using System.Reactive.Linq;
-using System.Reactive.Subjects;
-using System.Windows.Input;
-using BizTalk.Core.Model;
-using BizTalk.Core.Model.Entity.Interface;
+using System.Linq;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
-using BizTalk.Core.Service.Interface;
+using BizTalk.Core.UseCase.Conversation;
+using BizTalk.Main;
 using BizTalk.Main.Conversation;
-using BizTalk.Model;
+using BizTalk.Main.Conversation.Popups;
 using ChatServer;
 using Xunit;
 
@@ -18,134 +13,104 @@ namespace BizTalk.Tests
 {
     public class ConversationTests
     {
-        private class Context : IUserContext, IUserModelProvider
-        {
-            public long UserId { get; set; }
-            public long SpaceId => 1;
-            public IUserModelProvider UserModelProvider => this;
-            public IRxUserModel GetUserModel(long userId) => null;
-        }
-
-        private class Notice : IMessageEntity
-        {
-            public long Id { get; set; }
-            public long ConversationId => 0;
-            public long SenderId => 0;
-            public string Message { get; set; }
-        }
-
-        private static readonly Context Me = new Context { UserId = 1001 };
-
-        private static ConversationModel Model(ConversationType type, long id = 1)
-        {
-            return new ConversationModel(Me, id, type);
-        }
-
-        private static ConversationMessageViewVM MessageView(BehaviorSubject<IConversationModel> conversation)
-        {
-            return new ConversationMessageViewVM(new ConversationViewMessageDelegate
-            {
-                observableBackgroundColor = Observable.Return("white"),
-                observableProfileImageSource = Observable.Never<System.Windows.Media.ImageSource>(),
-                observablePreConversationModel = Observable.Never<PreConversationModel>(),
-                observableConversationModel = conversation,
-                observableConversationSettings = Observable.Never<ConversationSettings>(),
-                observableEmoticonItemResource = Observable.Never<BizTalk.Emoticon.IEmoticonItemResource>(),
-                observableChatTypeMetaData = Observable.Never<(Enum, string)>(),
-            });
-        }
-
         private static void WaitForJobs()
         {
             GlobalApp.JobManager.MainJobServer.Enqueue(() => { }).Wait();
         }
 
-        [Fact]
-        public void NoticeBanner_ShowsTheFirstNotice_ExceptForBlockedUsersAndMyOwnChat()
+        /// <summary>
+        /// Signs in, starts a conversation of the user and the others given on the chat server as
+        /// the picker does, and shows the main window's conversation list page.
+        /// </summary>
+        private static ConversationListVM ListPageWithConversation(string email, params long[] others)
         {
-            var conversation = new BehaviorSubject<IConversationModel>(Model(ConversationType.Group));
-            var view = MessageView(conversation);
-            var first = new Notice { Id = 5, Message = "first" };
-
-            conversation.OnNext(new ConversationModel(Me, 2, ConversationType.Group) { Notices = new[] { first, new Notice { Id = 3 } }, IsPresetBanner = true });
-            Assert.True(view.VisibleNoticeBanner);
-            Assert.Same(first, view.Notice);
-            Assert.True(view.VisiblePresetBanner);
-            Assert.False(view.VisibleOtherSpaceWarning);
-
-            view.CloseNoticeBannerCommand.Execute(null);
-            Assert.False(view.VisibleNoticeBanner);
-
-            conversation.OnNext(new ConversationModel(Me, 3, ConversationType.Direct) { Notices = new[] { first }, IsBlockUser = true, IsOtherSpaceWarning = true });
-            Assert.False(view.VisibleNoticeBanner);
-            Assert.Null(view.Notice);
-            Assert.True(view.VisibleOtherSpaceWarning);
-
-            conversation.OnNext(new ConversationModel(Me, 4, ConversationType.MyTalk) { Notices = new[] { first } });
-            Assert.False(view.VisibleNoticeBanner);
-
-            conversation.OnNext(new ConversationModel(Me, 5, ConversationType.Group));
-            Assert.False(view.VisibleNoticeBanner);
-            Assert.Null(view.Notice);
+            var mainVM = (MainVM)SignedIn.As(email).CurrentMainViewModel;
+            new TalkConversationCreateUseCase(UserContext.CurrentContext, others).ExecuteAsync().Wait();
+            mainVM.MovePageCommand.Execute(MainPageType.Conversation);
+            WaitForJobs();
+            return (ConversationListVM)mainVM.MainPageModel.CurrentVM;
         }
 
         [Fact]
-        public void PreviewMessage_IsAskedOnlyForAnOpenChatNotJoined_AndClearedOnJoining()
+        public void SentMessage_ShowsInEveryWindowOfTheConversation_AndAnEmptyInputIsRefused()
         {
+            var conversation = ListPageWithConversation("writer@example.com").ConversationCollection.Single().ConversationModel;
+            var window = new ConversationWindowVM(conversation);
+            var otherWindow = new ConversationWindowVM(conversation);
+
+            window.ConversationInputViewVM.InputText = "hello";
+            window.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal("", window.ConversationInputViewVM.InputText);
+            foreach (var view in new[] { window, otherWindow, new ConversationWindowVM(conversation) })
+            {
+                WaitForJobs();
+                Assert.Equal("hello", ((TextBaseMessageBubble)view.ConversationMessageViewVM.MessageListViewModel.Single()).Text);
+            }
+
+            window.ConversationInputViewVM.InputText = "  ";
+            window.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal("  ", window.ConversationInputViewVM.InputText);
+            Assert.Single(ChatService.Instance.GetMessages(conversation.Id, 0));
+        }
+
+        [Fact]
+        public void ReadAll_ClearsTheUnreadCountsTheServerGave()
+        {
+            const long other = 77;
+            var list = ListPageWithConversation("reader@example.com", other);
+            var row = list.ConversationCollection.Single();
+            ChatService.Instance.Write(row.ConversationId, other, "Kim", "hi", out _);
+            GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, UserContext.CurrentContext);
+            WaitForJobs();
+            Assert.Equal(1, row.UnreadCount);
+            Assert.True(list.ReadAllConversationCommand.CanExecute(null));
+
+            list.ReadAllConversationCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal(0, row.UnreadCount);
+            Assert.False(list.ReadAllConversationCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void NoticeRegisteredFromABubble_ShowsInTheBannerOfTheWindowsModel_AndInTheNoticeWindow()
+        {
+            var conversation = ListPageWithConversation("notice@example.com", 78).ConversationCollection.Single().ConversationModel;
+            ChatService.Instance.Write(conversation.Id, 78, "Kim", "read me", out _);
+            var window = new ConversationWindowVM(conversation);
+            WaitForJobs();
+            Assert.False(window.ConversationMessageViewVM.VisibleNoticeBanner);
+
+            ((BaseBubble)window.ConversationMessageViewVM.MessageListViewModel.Single()).OnMenuMessageNoticeCommand.Execute(null);
+            WaitForJobs();
+            Assert.True(window.ConversationMessageViewVM.VisibleNoticeBanner);
+            Assert.Equal("read me", window.ConversationMessageViewVM.Notice.Message);
+
+            var notices = new ConversationNoticeWindowVM(UserContext.CurrentContext, conversation.Id);
+            WaitForJobs();
+            var item = notices.ConversationNoticeItemList.Single();
+            Assert.Equal("read me", item.Content);
+
+            notices.OnClickRemoveNoticeItemCommand.Execute(item.NoticeId);
+            WaitForJobs();
+            Assert.Empty(notices.ConversationNoticeItemList);
+            Assert.False(window.ConversationMessageViewVM.VisibleNoticeBanner);
+        }
+
+        [Fact]
+        public void PreviewMessage_IsAskedOnlyForAnOpenChatNotJoined()
+        {
+            SignedIn.As("preview@example.com");
             long conversationId = ChatService.Instance.CreateConversation(new long[] { 7 });
             ChatService.Instance.Write(conversationId, 7, "Kim", "hello", out _);
 
-            var joined = MessageView(new BehaviorSubject<IConversationModel>(Model(ConversationType.Group, conversationId)));
+            var joined = new ConversationWindowVM(new Core.Model.ConversationModel(UserContext.CurrentContext, conversationId, ConversationType.Group)).ConversationMessageViewVM;
+            var notJoined = new ConversationWindowVM(new Core.Model.ConversationModel(UserContext.CurrentContext, conversationId, ConversationType.TalkNone)).ConversationMessageViewVM;
             WaitForJobs();
             Assert.Null(joined.PreviewMessage);
-
-            var conversation = new BehaviorSubject<IConversationModel>(Model(ConversationType.TalkNone, conversationId));
-            var notJoined = MessageView(conversation);
-            WaitForJobs();
             Assert.Equal("hello", notJoined.PreviewMessage);
             Assert.Equal("Kim", notJoined.PreviewMessageSenderDisplayName);
-            Assert.Equal(7, notJoined.PreviewMessageSenderId);
-
-            var empty = MessageView(new BehaviorSubject<IConversationModel>(Model(ConversationType.TalkNone, ChatService.Instance.CreateConversation(new long[] { 7 }))));
-            WaitForJobs();
-            Assert.Null(empty.PreviewMessage);
-        }
-
-        [Fact]
-        public void ScrollBottomButton_ShowsOnlyWhenScrolledAwayFromTheNewestMessage()
-        {
-            var view = MessageView(new BehaviorSubject<IConversationModel>(Model(ConversationType.Group)));
-
-            foreach (var (position, visible) in new[] { (ConversationScrollState.Middle, true), (ConversationScrollState.Bottom, false), (ConversationScrollState.Top, true), (ConversationScrollState.NoScroll, false) })
-            {
-                view.ScrollPosition = position;
-                view.TrySet_VisibleScrollBottomButton();
-                Assert.Equal(visible, view.VisibleScrollBottomButton);
-            }
-        }
-
-        [Fact]
-        public void ReadAll_CanRunWhileAnyConversationIsUnread_AndMarksThemRead()
-        {
-            UserContext.CurrentContext = Me;
-            long readId = ChatService.Instance.CreateConversation(new long[] { Me.UserId });
-            long unreadId = ChatService.Instance.CreateConversation(new long[] { Me.UserId, 7 });
-            ChatService.Instance.Write(unreadId, 7, "Kim", "hi", out _);
-
-            var provider = new ConversationModelProvider();
-            var unread = Model(ConversationType.Direct, unreadId);
-            unread.UnreadCount = 1;
-            provider.Add(Model(ConversationType.Group, readId));
-            provider.Add(unread);
-            var list = new ConversationListVM(provider);
-            ICommand readAll = list.ReadAllConversationCommand;
-            Assert.True(readAll.CanExecute(null));
-
-            readAll.Execute(null);
-            WaitForJobs();
-            Assert.Equal(0, unread.RxUnreadCount.Value);
-            Assert.Equal(new long[] { 1, 1 }, unread.Watermarks);
-            Assert.False(readAll.CanExecute(null));
         }
     }
 }

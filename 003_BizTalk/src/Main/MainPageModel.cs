@@ -106,7 +106,7 @@ namespace BizTalk.Main
                 case MainPageType.Member:
                     return _myList ?? (_myList = new MyListVM());
                 case MainPageType.Conversation:
-                    return _talkMain ?? (_talkMain = new ConversationListVM(new ConversationModelProvider()));
+                    return _talkMain ?? (_talkMain = new ConversationListVM(_userContext, new ConversationModelProvider()));
                 case MainPageType.More:
                     return _more ?? (_more = new MoreVM());
                 case MainPageType.Task:

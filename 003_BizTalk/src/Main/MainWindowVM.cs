@@ -8,7 +8,7 @@ using EpBase.Rx;
 
 namespace BizTalk.Main
 {
-    internal class MainWindowVM : BaseWindowViewModel
+    public class MainWindowVM : BaseWindowViewModel, BizTalk.Shortcut.IShortcutCommandSupportable
     {
         #region fields
         private readonly IRxUserModel _rxUserModel;
@@ -45,6 +45,16 @@ namespace BizTalk.Main
         /// The page the window shows: MainVM, or MainLockModeVM while locked.
         /// </summary>
         public BaseViewModel CurrentMainViewModel => _currentMainViewModel;
+
+        /// <summary>
+        /// The new-conversation shortcut opens the member picker from the main page.
+        /// </summary>
+        public BizTalk.Shortcut.CommandInformation GetCommand(BizTalk.Shortcut.ShortcutCommandType type)
+        {
+            return type == BizTalk.Shortcut.ShortcutCommandType.NewConversation && _currentMainViewModel is MainVM mainVM
+                ? new BizTalk.Shortcut.CommandInformation { Command = mainVM.NewConversationCommand }
+                : null;
+        }
 
         /// <summary>
         /// A lock makes a new lock page; the end of the lock drops it and shows the main page again.

@@ -69,13 +69,13 @@ namespace BizTalk.Main.Conversation
 
 
         /// <summary>
-        /// The conversations of the provider, each shown by a row.
+        /// The conversations of the signed-in user of userContext, each shown by a row; the
+        /// provider holds them.
         /// </summary>
-        public ConversationListVM(IConversationModelProvider conversationModelProvider)
+        public ConversationListVM(IUserContext userContext, IConversationModelProvider conversationModelProvider)
         {
             _conversationModelProvider = conversationModelProvider;
             _conversationCollection = new ObservableCollection<ConversationItemVM>();
-            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
             GlobalApp.Signal.SubscribeEvent<ViewSignal.GetConversationList>(signal => OnConversationList(userContext, signal)).AddTo(Disposables);
             GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
         }

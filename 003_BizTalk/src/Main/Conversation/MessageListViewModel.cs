@@ -105,12 +105,13 @@ namespace BizTalk.Main.Conversation
 			get => _ownerConversationModel;
 			set
 			{
-				if (_ownerConversationModel == null && value != null)
+				bool first = _ownerConversationModel == null && value != null;
+				_ownerConversationModel = value;
+				if (first)
 				{
 					GlobalApp.Signal.SubscribeEvent<ViewSignal.GetMessageList>(OnMessageList);
 					GlobalApp.Request.GetMessageList(GlobalApp.JobManager.MainJobServer, value.Id, 0);
 				}
-				_ownerConversationModel = value;
 			}
 		}
 
