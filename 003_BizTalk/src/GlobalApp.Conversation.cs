@@ -1,9 +1,11 @@
 using BizTalk.Core;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
 using BizTalk.Main.Conversation.Popups;
 using BizTalk.Main.Conversation.Popups.Contents;
 using BizTalk.Setting;
+using BizTalk.SelectMember.SelectMemberPicker;
 using BizTalk.Windows;
 
 namespace BizTalk
@@ -49,6 +51,8 @@ namespace BizTalk
             windowSystem.Register(WindowType.SettingWindow, param => new SettingWindow(param));
             RegisterMemberWindows(windowSystem);
             windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
+            windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM(UserContext.CurrentContext, param.OptionalValueTypeParam) });
+            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel(UserContext.CurrentContext) });
             return windowSystem;
         }
     }

@@ -57,14 +57,14 @@ namespace System.Windows.Input
         public static Cursor Hand { get; } = new Cursor("Hand");
     }
 
+    public class KeyBinding
+    {
+    }
+
     public static class Mouse
     {
         /// <summary>The cursor shown over the whole application, or null for none.</summary>
         public static Cursor OverrideCursor { get; set; }
-    }
-
-    public class KeyBinding
-    {
     }
 }
 

@@ -61,6 +61,7 @@ namespace System.Windows.Controls
     }
 }
 
+
 namespace System.Windows.Data
 {
     public class ListCollectionView

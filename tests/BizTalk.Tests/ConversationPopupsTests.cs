@@ -210,10 +210,7 @@ namespace BizTalk.Tests
 
         private static ConversationInputViewVM Input(IUserContext me, long conversationId)
         {
-            return new ConversationInputViewVM(new ConversationViewInputDelegate
-            {
-                observableConversationModel = Observable.Return<IConversationModel>(new ConversationModel(me, conversationId, ConversationType.Direct)),
-            });
+            return new ConversationInputViewVM(me, new EpBase.Rx.RxProperty<IConversationModel>(new ConversationModel(me, conversationId, ConversationType.Direct)));
         }
 
         private static string TempFile(string name, params byte[] bytes)

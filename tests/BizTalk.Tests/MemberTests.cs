@@ -95,8 +95,8 @@ namespace BizTalk.Tests
             lee.OnItemDoubleClickedCommand.Execute(null);
             Assert.True(opened.TryTake(out var first, TimeSpan.FromSeconds(10)));
             var conversation = (IConversationModel)first.OptionalParam;
-            Assert.Contains((conversation.Id, 2), ChatService.Instance.GetConversations(lee.Id));
-            Assert.Contains((conversation.Id, 2), ChatService.Instance.GetConversations(UserContext.CurrentContext.UserId));
+            Assert.Contains(ChatService.Instance.GetConversations(lee.Id), c => (c.ConversationId, c.MemberCount) == (conversation.Id, 2));
+            Assert.Contains(ChatService.Instance.GetConversations(UserContext.CurrentContext.UserId), c => (c.ConversationId, c.MemberCount) == (conversation.Id, 2));
 
             lee.OnItemDoubleClickedCommand.Execute(null);
             Assert.True(opened.TryTake(out var second, TimeSpan.FromSeconds(10)));

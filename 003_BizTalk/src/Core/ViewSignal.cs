@@ -62,6 +62,7 @@ namespace BizTalk.Core
         /// </summary>
         public class GetConversationList
         {
+            public long UserId { get; set; }
             public IReadOnlyList<IConversationEntity> Conversations { get; set; }
             public Result Response { get; set; }
         }
@@ -72,6 +73,26 @@ namespace BizTalk.Core
         public class ForwardMessage
         {
             public long ConversationId { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// Messages of a conversation, the oldest first: those loaded, or one just sent.
+        /// </summary>
+        public class GetMessageList
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<IMessageEntity> Messages { get; set; }
+            public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The notices of a conversation, the newest first, after a change or when asked for.
+        /// </summary>
+        public class GetNoticeList
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<IMessageEntity> Notices { get; set; }
             public Result Response { get; set; }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using BizTalk.Windows;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls.Primitives;
@@ -177,6 +178,12 @@ namespace BizTalk.Main
         /// </summary>
         public ICommand OnBtnClickedShowSettingCommand => _onBtnClickedShowSettingCommand ?? (_onBtnClickedShowSettingCommand = new RelayCommand(
             () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingWindow())));
+
+        /// <summary>
+        /// Opens the member picker, which starts a conversation with the members picked.
+        /// </summary>
+        public ICommand NewConversationCommand => _newConversationCommand ?? (_newConversationCommand = new RelayCommand(
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(null))));
 
         public ICommand OnMenuClickedExitCommand => _onMenuClickedExitCommand ?? (_onMenuClickedExitCommand = new RelayCommand(() => Application.Current.Shutdown()));
 

@@ -70,7 +70,19 @@ namespace BizTalk.Main.Conversation
             _displayName = convEntity.Title;
         }
 
+        /// <summary>
+        /// The row of a conversation of the list page, whose unread count follows the model.
+        /// </summary>
+        public ConversationItemVM(IUserContext userContext, IConversationEntity convEntity, IConversationModel conversationModel) : this(userContext, convEntity)
+        {
+            _myConversationModel = conversationModel;
+            _compositeDisposable.Add(conversationModel.RxUnreadCount.Subscribe(count => SetProperty(ref _unreadCount, count, nameof(UnreadCount))));
+        }
+
         public ConversationType Type => _type;
+        public IConversationModel ConversationModel => _myConversationModel;
+        public long ConversationId => _myConversationModel?.Id ?? 0;
+        public int UnreadCount => _unreadCount;
 
         public string DisplayName => _displayName;
 

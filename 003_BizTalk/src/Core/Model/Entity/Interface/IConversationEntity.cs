@@ -12,5 +12,10 @@ namespace BizTalk.Core.Model.Entity.Interface
         /// The names of the other members; the user's own for the user's own chat.
         /// </summary>
         string Title { get; }
+
+        /// <summary>
+        /// Messages the signed-in user has not read.
+        /// </summary>
+        int UnreadCount { get; }
     }
 }
