@@ -52,7 +52,7 @@ namespace BizTalk
             RegisterMemberWindows(windowSystem);
             windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
             windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM(UserContext.CurrentContext, param.OptionalValueTypeParam) });
-            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel(UserContext.CurrentContext) });
+            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel(UserContext.CurrentContext, param.OptionalParam as BizTalk.Core.Model.Interface.IConversationModel) });
             return windowSystem;
         }
     }

@@ -27,18 +27,18 @@ namespace BizTalk
 
         /// <summary>
         /// Carries out what the user rows ask for through the messenger: a conversation with the
-        /// user opens (made on the chat server when there is none), a profile opens, a favourite
-        /// is turned on or off in the member directory. Registered once, at start-up.
+        /// user opens (made on the chat server when there is none, and then listed), a profile
+        /// opens, a favourite is turned on or off in the member directory. Registered once, at start-up.
         /// </summary>
         public static void RegisterMemberMessages()
         {
             Messenger.Default.Unregister(_memberMessagesRecipient);
-            Messenger.Default.Register<OpenConversationMessage>(_memberMessagesRecipient, async message => WindowSystem.ShowDialog(new WindowParam
+            Messenger.Default.Register<OpenConversationMessage>(_memberMessagesRecipient, async message =>
             {
-                WindowType = WindowType.ConversationWindow,
-                Owner = message.SourceWindow,
-                OptionalParam = await Request.GetDirectConversation(JobManager.MainJobServer, message.UserContext, message.UserId),
-            }));
+                var conversation = await Request.GetDirectConversation(JobManager.MainJobServer, message.UserContext, message.UserId);
+                Request.GetConversationList(JobManager.MainJobServer, message.UserContext);
+                WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationWindow(conversation));
+            });
             Messenger.Default.Register<OpenProfileMessage>(_memberMessagesRecipient, message => WindowSystem.ShowDialog(new WindowParam
             {
                 WindowType = WindowType.MemberProfileWindow,

@@ -148,6 +148,24 @@ namespace ChatServer
         }
 
         /// <summary>
+        /// Adds the users to the conversation, as one of its members invites them. Returns null
+        /// when done, or why not.
+        /// </summary>
+        public string AddMembers(long conversationId, long userId, IEnumerable<long> memberIds)
+        {
+            lock (_lock)
+            {
+                if (!_rooms.TryGetValue(conversationId, out Room room))
+                    return "No such conversation.";
+                if (!room.Members.Contains(userId))
+                    return "The user is not a member of the conversation.";
+
+                room.Members.UnionWith(memberIds);
+                return null;
+            }
+        }
+
+        /// <summary>
         /// Adds or takes back a member's reaction to a message. Returns null when done, or why not.
         /// </summary>
         public string React(long conversationId, long messageId, long userId, string reaction, bool add)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
@@ -6,6 +8,8 @@ using BizTalk.Core.UseCase.Conversation;
 using BizTalk.Main;
 using BizTalk.Main.Conversation;
 using BizTalk.Main.Conversation.Popups;
+using BizTalk.Main.ForwardMessage;
+using BizTalk.SelectMember.SelectMemberPicker;
 using ChatServer;
 using Xunit;
 
@@ -13,6 +17,12 @@ namespace BizTalk.Tests
 {
     public class ConversationTests
     {
+        private class OpenedWindow : IWindow
+        {
+            public IWindowParam Param { get; set; }
+            public void Show() { }
+        }
+
         private static void WaitForJobs()
         {
             GlobalApp.JobManager.MainJobServer.Enqueue(() => { }).Wait();
@@ -29,6 +39,63 @@ namespace BizTalk.Tests
             mainVM.MovePageCommand.Execute(MainPageType.Conversation);
             WaitForJobs();
             return (ConversationListVM)mainVM.MainPageModel.CurrentVM;
+        }
+
+        [Fact]
+        public void PickerConfirmed_StartsTheConversationOfThePickedMember_ThatTheListPageShows()
+        {
+            var opened = new BlockingCollection<IWindowParam>();
+            GlobalApp.WindowSystem.Register(WindowType.ConversationWindow, param =>
+            {
+                opened.Add(param);
+                return new OpenedWindow { Param = param };
+            });
+            SignedIn.As("b@picker.test");
+            long b = UserContext.CurrentContext.UserId;
+            var main = (MainVM)SignedIn.As("a@picker.test").CurrentMainViewModel;
+            main.MovePageCommand.Execute(MainPageType.Conversation);
+            var picker = new SelectablePickerViewModel(UserContext.CurrentContext);
+            var pick = SignedIn.WaitFor(() => picker.SpaceUserListVM.MemberListCollection.FirstOrDefault(r => r.Id == b));
+            Assert.False(picker.ConfirmCommand.CanExecute(null));
+
+            pick.IsSelected = true;
+            Assert.Equal(new[] { b }, picker.SelectedMemberItemsVM.SelectedUserList.Select(user => user.Id));
+            picker.ConfirmCommand.Execute(null);
+            Assert.True(opened.TryTake(out var param, TimeSpan.FromSeconds(10)));
+            WaitForJobs();
+            var row = ((ConversationListVM)main.MainPageModel.CurrentVM).ConversationCollection.Single();
+            Assert.Equal((((IConversationModel)param.OptionalParam).Id, "b@picker.test"), (row.ConversationId, row.DisplayName));
+        }
+
+        [Fact]
+        public void PickerOfAnOpenConversation_InvitesThePickedMemberToIt()
+        {
+            SignedIn.As("c@invite.test");
+            long c = UserContext.CurrentContext.UserId;
+            var conversation = ListPageWithConversation("a@invite.test").ConversationCollection.Single().ConversationModel;
+            var picker = new SelectablePickerViewModel(UserContext.CurrentContext, conversation);
+            SignedIn.WaitFor(() => picker.SpaceUserListVM.MemberListCollection.FirstOrDefault(r => r.Id == c)).IsSelected = true;
+
+            picker.ConfirmCommand.Execute(null);
+            WaitForJobs();
+            Assert.Contains(c, ChatService.Instance.GetMembers(conversation.Id));
+        }
+
+        [Fact]
+        public void ForwardToAPickedUser_WritesInTheOneToOneConversationWithThem()
+        {
+            SignedIn.As("b@forward.test");
+            long b = UserContext.CurrentContext.UserId;
+            SignedIn.As("a@forward.test");
+            long source = ChatService.Instance.CreateConversation(new[] { UserContext.CurrentContext.UserId });
+            ChatService.Instance.Write(source, UserContext.CurrentContext.UserId, "A", "look", out ChatLog message);
+            var window = GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, source, message.Id, false);
+            SignedIn.WaitFor(() => window.SelectableMemberListCollection.FirstOrDefault(r => r.Id == b)).IsSelected = true;
+
+            window.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
+            WaitForJobs();
+            long direct = ChatService.Instance.GetConversations(b).Single().ConversationId;
+            Assert.Equal("look", ChatService.Instance.GetMessages(direct, 0).Single().Message);
         }
 
         [Fact]

@@ -128,6 +128,18 @@ namespace BizTalk.Core
         }
 
         /// <summary>
+        /// Adds the users to the conversation, as the signed-in user of userContext invites them;
+        /// the user's conversation lists follow.
+        /// </summary>
+        public Task InviteMembers(JobServer jobServer, IUserContext userContext, long conversationId, System.Collections.Generic.IEnumerable<long> memberIds)
+        {
+            long userId = userContext.UserId;
+            var ids = memberIds.ToList();
+            jobServer.Enqueue(() => ChatService.Instance.AddMembers(conversationId, userId, ids));
+            return GetConversationList(jobServer, userContext);
+        }
+
+        /// <summary>
         /// Writes an emoticon message of the signed-in user of userContext in the conversation.
         /// </summary>
         public Task SendEmoticon(JobServer jobServer, IUserContext userContext, long conversationId, string emoticonId)

@@ -31,6 +31,8 @@ using BizTalk.MVVM;
 using System.Reactive.Disposables;
 using System.Windows.Controls;
 using BizTalk.Main.Member.Collection.CollectionItem.User.Factory;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.Main.Member.AllList;
 using log4net;
 using BizTalk.NetworkHandler;
 using BizTalk.Resources.Controls;
@@ -116,9 +118,10 @@ namespace BizTalk.Main.ForwardMessage
         #endregion        
 
         /// <summary>
-        /// Lists the conversations of the signed-in user of userContext to pick the one to forward
-        /// to; OK hands forwardInfo, with the pick as its target, to onForward. Forwarded to me, the
-        /// target is the user's own chat until something else is picked.
+        /// Lists the conversations of the signed-in user of userContext, and the members of the
+        /// user's workspace, to pick the one to forward to; OK hands forwardInfo, with the pick as
+        /// its target, to onForward. Forwarded to me, the target is the user's own chat until
+        /// something else is picked.
         /// </summary>
         public ForwardMessageWindowVM(IUserContext userContext, IForwardInfo forwardInfo, Action<IForwardInfo> onForward, bool toMe = false)
         {
@@ -140,9 +143,19 @@ namespace BizTalk.Main.ForwardMessage
                     uiContext.Post(_ => OnConversationList(userContext, signal), null);
             }).AddTo(Disposables);
             GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
+
+            // The user tab lists the workspace's members, picked as the conversations are.
+            _selectableUserFactory = new SelectableUserDecoratorFactory(new InteractiveUserVMFactory(userContext), isSelectable: true, isRemovable: false, isAvailable: true);
+            var members = new MemberListCollectionVM<SelectableUserDecorator>(userContext, new DelegateInteractiveUserVMFactory(id => Pickable(_selectableUserFactory.CreateUser(new InteractiveUser(id)) as SelectableUserDecorator)),
+                new GetSpaceUserListAsyncMethod(this) { SpaceId = userContext.SpaceId });
+            Disposables.Add(members);
+            _selectableMemberListCollection = members;
+            members.LoadFirstAsync();
         }
 
         public ObservableCollection<SelectableConversationItemVM> ConversationItemList => _conversationItemList;
+
+        public ObservableCollection<SelectableUserDecorator> SelectableMemberListCollection => _selectableMemberListCollection;
 
         /// <summary>
         /// The conversation or user picked; null while none is.
@@ -169,10 +182,20 @@ namespace BizTalk.Main.ForwardMessage
             }
         }
 
+        private SelectableUserDecorator Pickable(SelectableUserDecorator row)
+        {
+            row.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(IListItemPick.IsSelected))
+                    OnConversationPickChanged(row);
+            };
+            return row;
+        }
+
         /// <summary>
-        /// One conversation is picked at a time: picking one drops the one picked before.
+        /// One conversation or user is picked at a time: picking one drops the one picked before.
         /// </summary>
-        private void OnConversationPickChanged(SelectableConversationItemVM item)
+        private void OnConversationPickChanged(IListItemPick item)
         {
             if (item.IsSelected)
             {

@@ -10,7 +10,9 @@ using BizTalk.MVVM;
 using BizTalk.SelectMember.SelectMemberPicker.SelectableList;
 using BizTalk.Windows;
 using GalaSoft.MvvmLight.Command;
+using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator.Interface;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
 
@@ -19,7 +21,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker
     /// <summary>
     /// The member picker: it lists the members of the signed-in user's workspace to pick and those
     /// picked, and on confirm starts a conversation of them and the signed-in user, then opens its
-    /// window.
+    /// window; opened for a conversation, it invites them to it instead.
     /// </summary>
     public class SelectablePickerViewModel : BaseWindowViewModel, IMemberPickerDelegate
     {
@@ -30,16 +32,19 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         private readonly MemberListCollectionVM<IListItemPick> _spaceUsers;
         private readonly SelectableSpaceUserListVM _spaceUserListVM;
         private readonly SelectedMemberItemsVM _selectedMemberItemsVM;
+        private readonly IConversationModel _conversationModel;
         private RelayCommand _confirmCommand;
 
-        public SelectablePickerViewModel(IUserContext userContext)
+        public SelectablePickerViewModel(IUserContext userContext, IConversationModel conversationModel = null)
         {
             _userContext = userContext;
+            _conversationModel = conversationModel;
             _userVMFactorySet = SelectablePickerUserVMFactorySet.Create(this, _dicFixedSelectedUsers, _dicSelectedUsers);
             var pickRows = new SelectableUserDecoratorFactory(new InteractiveUserVMFactory(userContext), isSelectable: true, isRemovable: false, isAvailable: true);
-            _spaceUsers = new MemberListCollectionVM<IListItemPick>(userContext, new DelegateInteractiveUserVMFactory(id => id == userContext.UserId ? null : pickRows.CreateUser(new InteractiveUser(id)) as IInteractiveUserVM), null);
+            _spaceUsers = new MemberListCollectionVM<IListItemPick>(userContext, new DelegateInteractiveUserVMFactory(id => id == userContext.UserId ? null : Pickable(pickRows.CreateUser(new InteractiveUser(id)) as ISelectableUserDecorator)), null);
             _spaceUserListVM = new SelectableSpaceUserListVM(_spaceUsers);
             _selectedMemberItemsVM = new SelectedMemberItemsVM(this);
+            ((INotifyCollectionChanged)_selectedMemberItemsVM.SelectedUserList).CollectionChanged += OnSelectedUserListChanged;
             Disposables.Add(_spaceUserListVM);
             Disposables.Add(_selectedMemberItemsVM);
             _spaceUserListVM.InitialLoad(userContext.SpaceId);
@@ -50,19 +55,61 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         public SelectedMemberItemsVM SelectedMemberItemsVM => _selectedMemberItemsVM;
 
         /// <summary>
-        /// Starts the conversation of the members picked; it can run once one is picked.
+        /// Starts the conversation of the members picked, or invites them to the conversation the
+        /// picker was opened for; it can run once one is picked.
         /// </summary>
-        public ICommand ConfirmCommand => _confirmCommand ?? (_confirmCommand = new RelayCommand(Confirm, () => _spaceUsers.HasPickableSelected));
+        public ICommand ConfirmCommand => _confirmCommand ?? (_confirmCommand = new RelayCommand(Confirm, () => _dicSelectedUsers.Count > 0));
 
         private async void Confirm()
         {
-            var useCase = new TalkConversationCreateUseCase(_userContext, _spaceUsers.Where(row => row.IsSelected).Select(row => row.Id));
+            if (_conversationModel != null)
+            {
+                GlobalApp.Request.InviteMembers(GlobalApp.JobManager.MainJobServer, _userContext, _conversationModel.Id, _dicSelectedUsers.Keys);
+                CloseWindows();
+                return;
+            }
+
+            var useCase = new TalkConversationCreateUseCase(_userContext, _dicSelectedUsers.Keys);
             if (!(await useCase.ExecuteAsync()).IsSuccess)
                 return;
 
             GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, _userContext);
             GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationWindow(new ConversationModel(_userContext, useCase.ConversationId, useCase.Type)));
             CloseWindows();
+        }
+
+        /// <summary>
+        /// A row of the list goes into the selected set and the selected list while it is picked.
+        /// </summary>
+        private IInteractiveUserVM Pickable(ISelectableUserDecorator row)
+        {
+            row.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName != nameof(IListItemPick.IsSelected))
+                    return;
+                if (row.IsSelected)
+                {
+                    _dicSelectedUsers[row.Id] = row;
+                    _selectedMemberItemsVM.FeedWith(new[] { row });
+                }
+                else
+                {
+                    _dicSelectedUsers.Remove(row.Id);
+                    _selectedMemberItemsVM.Remove(row.Id);
+                }
+                _confirmCommand?.RaiseCanExecuteChanged();
+            };
+            return row;
+        }
+
+        /// <summary>
+        /// A user removed from the selected list is no longer picked in the list.
+        /// </summary>
+        private void OnSelectedUserListChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (IUserVM removed in e.OldItems ?? new IUserVM[0])
+                foreach (var row in _spaceUsers.Where(row => row.Id == removed.Id && row.IsSelected).ToList())
+                    row.IsSelected = false;
         }
 
         /// <summary>

@@ -97,6 +97,18 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         }
 
         /// <summary>
+        /// Drops the user's rows, as their remove button does.
+        /// </summary>
+        public void Remove(long userId)
+        {
+            foreach (var user in SelectedUsers.Where(user => user.Id == userId).ToList())
+            {
+                SelectedUsers.Remove(user);
+                user.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The row leaves the list when its remove button is clicked.
         /// </summary>
         private void Add(IUserVM user)

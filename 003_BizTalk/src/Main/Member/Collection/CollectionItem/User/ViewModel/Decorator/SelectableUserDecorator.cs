@@ -52,6 +52,11 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator
 
         public bool IsAlreadySelected => _isAlreadySelected;
 
+        /// <summary>
+        /// The picked user, as the picker's selected list takes it.
+        /// </summary>
+        public long getID => Id;
+
         public DataTemplate SelectButtonDataTemplate
         {
             get

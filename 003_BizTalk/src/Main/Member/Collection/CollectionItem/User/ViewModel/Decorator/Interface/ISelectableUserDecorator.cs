@@ -4,7 +4,7 @@ using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator.Interface
 {
-    public interface ISelectableUserDecorator : IInteractiveUserVM, IUserVMDecorator, IListItemPick
+    public interface ISelectableUserDecorator : IInteractiveUserVM, IUserVMDecorator, IListItemPick, IAugmentedItemPickItem
     {
         /// <summary>
         /// The id of the wrapped user, used to match picks across lists.
