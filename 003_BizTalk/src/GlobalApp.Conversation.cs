@@ -49,6 +49,7 @@ namespace BizTalk
             windowSystem.Register(WindowType.EmojiReactionWindow, param => new EmojiReactionWindow((WindowParam)param));
             windowSystem.Register(WindowType.ConversationShowAllContents, param => new ConversationShowAllContentsWindow((WindowParam)param));
             windowSystem.Register(WindowType.SettingWindow, param => new SettingWindow(param));
+            windowSystem.Register(WindowType.SettingPincodeWindow, param => new Setting.SettingSecurity.SettingSecurityPinCodeWindow(param));
             RegisterMemberWindows(windowSystem);
             windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
             windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM(UserContext.CurrentContext, param.OptionalValueTypeParam) });

@@ -3,9 +3,10 @@
 // conversation view models hold in their fields, and the popup placement and margin that its main
 // page and member list hold, the Control and ContextMenuEventArgs of the user rows' menus, the
 // IStyleConnector of the profile window, the combo item that the setting pages hold, the inline
-// text that the message bubbles hold, and the Application that BizTalk's App derives from (the
-// first one made is Current, as in WPF). Copied beside the example and the tests;
-// everything compiles against the real reference assemblies.
+// text that the message bubbles hold, the Window that the PIN window's view model closes, and
+// the Application that BizTalk's App derives from (the first one made is Current, as in WPF).
+// Copied beside the example and the tests; everything compiles against the real reference
+// assemblies.
 namespace System.Windows.Controls
 {
     public class ToolTip
@@ -19,6 +20,11 @@ namespace System.Windows
     public class Window
     {
         public bool IsActive => false;
+
+        /// <summary>
+        /// No window is shown here, so none is closed.
+        /// </summary>
+        public void Close() { }
     }
 
     public class WindowCollection : System.Collections.Generic.List<Window>

@@ -3,9 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reactive.Disposables;
 using System.Reflection;
-using BizTalk.Core.Model.Interface;
-using BizTalk.Core.Profile.User;
-using BizTalk.Core.Service.Interface;
+using System.Linq;
+using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main;
 using BizTalk.Main.Bot;
 using BizTalk.Main.Conversation;
@@ -14,7 +13,8 @@ using BizTalk.Main.Member.MyList;
 using BizTalk.Main.More;
 using BizTalk.Main.Tasks;
 using BizTalk.Main.WorkBoard;
-using BizTalk.Model;
+using BizTalk.Setting;
+using BizTalk.Setting.SettingSecurity;
 using BizTalk.Windows;
 using Xunit;
 
@@ -22,23 +22,10 @@ namespace BizTalk.Tests
 {
     public class MainWindowTests
     {
-        private class Profile : IUserProfile, IUserModelProvider
+        private class OpenedWindow : IWindow
         {
-            public long UserId => 1001;
-            public long SpaceId => 1;
-            public IUserModelProvider UserModelProvider => this;
-            public IRxUserModel GetUserModel(long userId) => null;
-            public string BusinessCardURL => null;
-        }
-
-        /// <summary>
-        /// The main window's view model, made as the program makes it, and the page it shows.
-        /// </summary>
-        private static (object windowVM, Func<object> current) CreateMainWindowVM(UserSettings settings)
-        {
-            var windowVMType = typeof(MainVM).Assembly.GetType("BizTalk.Main.MainWindowVM");
-            var windowVM = Activator.CreateInstance(windowVMType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { new Profile(), settings }, null);
-            return (windowVM, () => windowVMType.GetProperty("CurrentMainViewModel").GetValue(windowVM));
+            public IWindowParam Param { get; set; }
+            public void Show() { }
         }
 
         [Fact]
@@ -76,29 +63,77 @@ namespace BizTalk.Tests
             Assert.True(released);
         }
 
-        [Fact]
-        public void MainWindow_LocksOnlyWithAPin_AndOnlyTheRightPinShowsTheMainPageAgain()
+        /// <summary>
+        /// Types the PIN in the PIN window's boxes and confirms it.
+        /// </summary>
+        private static void TypePin(SettingSecurityPinCodeVM pinWindow, string pincode)
         {
-            var settings = new UserSettings();
-            var current = CreateMainWindowVM(settings).current;
+            pincode.Select(digit => digit.ToString()).ToArray().CopyTo(pinWindow.Pincode, 0);
+            pinWindow.PincodeConfirmCommand.Execute(null);
+        }
 
-            var mainVM = Assert.IsType<MainVM>(current());
+        [Fact]
+        public void MainWindow_LocksOnlyWithThePinSetOnTheSecurityPage_AndOnlyThatPinShowsTheMainPageAgain()
+        {
+            var windowVM = SignedIn.As("lock@example.com");
+            var mainVM = Assert.IsType<MainVM>(windowVM.CurrentMainViewModel);
             Assert.False(mainVM.OnMenuClickedLockMode.CanExecute(null));
 
-            settings.LockModePincode = "1234";
+            var navBar = new SettingVM(UserContext.CurrentContext).SettingNavBarVM;
+            navBar.PageMenuItems.Single(item => item.Header == "보안").MenuCommand.Execute(null);
+            var security = Assert.IsType<SettingSecurityVM>(navBar.SettingPageModel.CurrentPageVM);
+            Assert.False(security.LockModeModifyPincodeCommand.CanExecute(null));
+            SettingSecurityPinCodeVM pinWindow = null;
+            GlobalApp.WindowSystem.Register(WindowType.SettingPincodeWindow, param =>
+            {
+                pinWindow = (SettingSecurityPinCodeVM)param.OptionalParam;
+                return new OpenedWindow { Param = param };
+            });
+            security.LockModeSetPincodeCommand.Execute(null);
+            TypePin(pinWindow, "1234");
+            Assert.Equal(PinCodeViewStatus.PincodeSettingConfirm, pinWindow.Status);
+            TypePin(pinWindow, "1234");
+            Assert.True(pinWindow.DialogResult);
+
             mainVM.OnMenuClickedLockMode.Execute(null);
-            var lockVM = Assert.IsType<MainLockModeVM>(current());
+            var lockVM = Assert.IsType<MainLockModeVM>(windowVM.CurrentMainViewModel);
 
             new[] { "1", "2", "3", "5" }.CopyTo(lockVM.Pincode, 0);
             lockVM.OnReleaseLockModeCommand.Execute(null);
-            Assert.Same(lockVM, current());
+            Assert.Same(lockVM, windowVM.CurrentMainViewModel);
             Assert.True(lockVM.IsIncorrectedPassword);
             Assert.Equal(BizTalk.Main.ConfirmViewState.Failed, lockVM.ViewState);
             Assert.All(lockVM.Pincode, digit => Assert.Equal("*", digit));
 
             new[] { "1", "2", "3", "4" }.CopyTo(lockVM.Pincode, 0);
             lockVM.OnReleaseLockModeCommand.Execute(null);
-            Assert.Same(mainVM, current());
+            Assert.Same(mainVM, windowVM.CurrentMainViewModel);
+        }
+
+        [Fact]
+        public void PinWindow_ChangesThePinOnlyAfterTheCurrentOne_GoesBackOnADifferentConfirmation_AndGivesUpAfterFourWrongTries()
+        {
+            var settings = new BizTalk.Model.UserSettings { LockModePincode = "1234" };
+            var modify = new SettingSecurityPinCodeVM(settings, PinCodeViewStatus.PincodeModify);
+            TypePin(modify, "1111");
+            Assert.Equal((PinCodeViewStatus.PincodeModify, BizTalk.Setting.SettingSecurity.ConfirmViewState.Failed), (modify.Status, modify.ViewState));
+            TypePin(modify, "1234");
+            TypePin(modify, "5678");
+            TypePin(modify, "5670");
+            Assert.Equal((PinCodeViewStatus.PincodeModifyNewCode, BizTalk.Setting.SettingSecurity.ConfirmViewState.Failed), (modify.Status, modify.ViewState));
+            TypePin(modify, "567");
+            Assert.Equal(PinCodeViewStatus.PincodeModifyNewCode, modify.Status);
+            TypePin(modify, "5678");
+            TypePin(modify, "5678");
+            Assert.Equal(("5678", true), (settings.LockModePincode, modify.DialogResult));
+
+            var reset = new SettingSecurityPinCodeVM(settings, PinCodeViewStatus.PincodeReset);
+            for (int i = 0; i < 4; i++)
+                TypePin(reset, "1234");
+            Assert.Equal(("5678", false), (settings.LockModePincode, reset.DialogResult));
+            reset = new SettingSecurityPinCodeVM(settings, PinCodeViewStatus.PincodeReset);
+            TypePin(reset, "5678");
+            Assert.Null(settings.LockModePincode);
         }
 
         /// <summary>

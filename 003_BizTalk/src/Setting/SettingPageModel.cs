@@ -92,7 +92,7 @@ namespace BizTalk.Setting
                 case SettingPage.Alarm:
                     return _settingAlarmVM ?? (_settingAlarmVM = new SettingAlarmVM());
                 case SettingPage.Security:
-                    return _settingSecurityVM ?? (_settingSecurityVM = new SettingSecurityVM());
+                    return _settingSecurityVM ?? (_settingSecurityVM = new SettingSecurityVM(BizTalk.App.UserData.UserSettings));
                 case SettingPage.Advance:
                     return _settingAdvanceVM ?? (_settingAdvanceVM = new SettingAdvanceVM());
                 case SettingPage.DeveloperLab:

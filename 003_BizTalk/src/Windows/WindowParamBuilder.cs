@@ -101,6 +101,14 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
+        /// The PIN window of the security setting page, with the view model of its flow.
+        /// </summary>
+        public static WindowParam CreateSettingPincodeWindow(object pincodeVM)
+        {
+            return new WindowParam { WindowType = WindowType.SettingPincodeWindow, OptionalParam = pincodeVM };
+        }
+
+        /// <summary>
         /// The window of a conversation.
         /// </summary>
         public static WindowParam CreateConversationWindow(IConversationModel conversationModel)

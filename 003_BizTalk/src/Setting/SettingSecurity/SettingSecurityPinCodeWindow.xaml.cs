@@ -15,5 +15,17 @@ namespace BizTalk.Setting.SettingSecurity
         private IWindowParam _parameter;
 
         public IWindowParam Param => _parameter;
+
+        /// <summary>
+        /// The PIN window over the security page, showing the view model the param carries.
+        /// </summary>
+        public SettingSecurityPinCodeWindow(IWindowParam param)
+        {
+            InitializeComponent();
+
+            _parameter = param;
+            Owner = param.Owner;
+            DataContext = param.OptionalParam;
+        }
     }
 }

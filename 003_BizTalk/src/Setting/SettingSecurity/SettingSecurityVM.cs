@@ -3,6 +3,7 @@ using BizTalk.Resources.Controls.Toast;
 using BizTalk.Resources.Controls.Toast.ViewModel;
 using BizTalk.Shortcut;
 using GalaSoft.MvvmLight.Ioc;
+using GalaSoft.MvvmLight.CommandWpf;
 using Hotkeyer;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -15,6 +16,7 @@ using BizTalk.Setting.SettingGeneral;
 using EpBase.Rx;
 using BizTalk.Model;
 using BizTalk.Setting.App;
+using BizTalk.Windows;
 
 namespace BizTalk.Setting.SettingSecurity
 {
@@ -41,7 +43,37 @@ namespace BizTalk.Setting.SettingSecurity
         private IToastConfig _toastConfig;
         #endregion
 
+        /// <summary>
+        /// The lock settings of the signed-in user, whose PIN the page's commands set, modify and
+        /// reset in the PIN window.
+        /// </summary>
+        public SettingSecurityVM(UserSettings mySettings)
+        {
+            _mySettings = mySettings;
+        }
+
         public IToastConfig ToastConfig => _toastConfig;
+
+        /// <summary>
+        /// Opens the PIN window that sets a PIN; only while the user has none.
+        /// </summary>
+        public ICommand LockModeSetPincodeCommand => _lockModeSetPincodeCommand ?? (_lockModeSetPincodeCommand = CreatePincodeCommand(PinCodeViewStatus.PincodeSetting, false));
+
+        /// <summary>
+        /// Opens the PIN window that changes the PIN after the current one is typed.
+        /// </summary>
+        public ICommand LockModeModifyPincodeCommand => _lockModeModifyPincodeCommand ?? (_lockModeModifyPincodeCommand = CreatePincodeCommand(PinCodeViewStatus.PincodeModify, true));
+
+        /// <summary>
+        /// Opens the PIN window that removes the PIN after the current one is typed.
+        /// </summary>
+        public ICommand LockModeResetPincodeCommand => _lockModeResetPincodeCommand ?? (_lockModeResetPincodeCommand = CreatePincodeCommand(PinCodeViewStatus.PincodeReset, true));
+
+        private ICommand CreatePincodeCommand(PinCodeViewStatus status, bool hasPincode)
+        {
+            return new RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingPincodeWindow(new SettingSecurityPinCodeVM(_mySettings, status))),
+                () => string.IsNullOrEmpty(_mySettings.LockModePincode) != hasPincode);
+        }
 
         #region Command
         private ICommand _noFunctionCommand;
