@@ -61,6 +61,19 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void AllMembersSearch_ListsTheMembersWhoseNameHoldsTheTypedText()
+        {
+            SignedIn.As("lee@search.test");
+            SignedIn.As("kim@search.test");
+            var allList = new AllListVM();
+
+            allList.Keyword = "LEE@";
+            Assert.True(allList.IsSearching);
+            WaitUntil(() => allList.SearchMemberListVM.MemberListCollection.Count > 0);
+            Assert.Equal(new[] { "lee@search.test" }, allList.SearchMemberListVM.MemberListCollection.Select(row => row.Title));
+        }
+
+        [Fact]
         public void FavouriteToggledFromARow_ShowsInTheMemberPage_UntilToggledAgain()
         {
             GlobalApp.RegisterMemberMessages();

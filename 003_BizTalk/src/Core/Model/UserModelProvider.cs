@@ -42,8 +42,9 @@ namespace BizTalk.Core.Model
 
     /// <summary>
     /// One user of the member directory; each stream gives the user's value now and each change.
+    /// A search result lists it.
     /// </summary>
-    public class RxUserModel : IRxUserModel, IUserEntity, IUserSettingEntity
+    public class RxUserModel : IRxUserModel, IUserEntity, IUserSettingEntity, ICollectionEntity
     {
         private readonly IUserContext _userContext;
         private readonly BehaviorSubject<Member> _member;

@@ -38,6 +38,7 @@ namespace BizTalk.Main.Member.AllList
         /// True while a search is in progress; the search list is shown in place of the tab lists.
         /// </summary>
         private bool _isSearching;
+        private string _keyword;
 
         private ICommand _onInviteSpaceMemberCommand;
         #endregion
@@ -46,10 +47,30 @@ namespace BizTalk.Main.Member.AllList
         {
             _gridMemberListVM = new GridMemberListVM().AddTo(Disposables);
             _externalMemberListVM = new ExternalMemberListVM().AddTo(Disposables);
+            _searchMemberListVM = new SearchMemberListVM(_gridMemberListVM.UserVMFactory).AddTo(Disposables);
         }
 
         public GridMemberListVM GridMemberListVM => _gridMemberListVM;
         public ExternalMemberListVM ExternalMemberListVM => _externalMemberListVM;
+        public SearchMemberListVM SearchMemberListVM => _searchMemberListVM;
+
+        /// <summary>
+        /// The text of the search box: a text searches the members by name and shows the search
+        /// list in place of the tab lists; no text shows the tab lists again.
+        /// </summary>
+        public string Keyword
+        {
+            get => _keyword;
+            set
+            {
+                SetProperty(ref _keyword, value);
+                SetProperty(ref _isSearching, !string.IsNullOrEmpty(value), nameof(IsSearching));
+                if (_isSearching)
+                    _searchMemberListVM.Search(value);
+            }
+        }
+
+        public bool IsSearching => _isSearching;
 
         public int SelectTabIndex
         {

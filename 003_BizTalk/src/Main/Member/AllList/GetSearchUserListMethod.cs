@@ -101,6 +101,18 @@ namespace BizTalk.Main.Member.AllList
             set => _memberList_limit = value;
         }
 
+        /// <summary>
+        /// A new search's result, paged from its start.
+        /// </summary>
+        public IEnumerable<ICollectionEntity> SearchResult
+        {
+            set
+            {
+                _searchResult = value;
+                CleanUp();
+            }
+        }
+
         #endregion
     }
 }

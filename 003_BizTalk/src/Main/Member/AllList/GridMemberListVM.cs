@@ -106,6 +106,11 @@ namespace BizTalk.Main.Member.AllList
         public MemberListCollectionVM<IInteractiveUserVM> MemberListCollection => _allListCollection;
 
         /// <summary>
+        /// Makes the member rows, with their favourite buttons.
+        /// </summary>
+        public IInteractiveUserVMFactory UserVMFactory => _favoriteUserFactory;
+
+        /// <summary>
         /// A row's favourite button asks for its user's favourite to be turned on or off.
         /// </summary>
         internal static IUserInputHandler ToggleFavoriteUserAction { get; } = new Collection.CollectionItem.User.UserAction.GenericUserAction(

@@ -1,4 +1,10 @@
 using GalaSoft.MvvmLight.CommandWpf;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -20,6 +26,10 @@ using BizTalk.Core.UseCase.Spaces.InputBoundary;
 using BizTalk.Core.UseCase.Spaces.OutputBoundary;
 using BizTalk.Main.Member.Util;
 using EpBase.Extensions.Rx;
+using BizTalk.Core.Model;
+using BizTalk.Core.Model.Entity.Interface;
+using EpBase.Rx;
+using SignIn;
 
 namespace BizTalk.Main.Member.AllList
 {
@@ -51,5 +61,35 @@ namespace BizTalk.Main.Member.AllList
 
         private NetworkErrorPageVM _networkErrorPageVM;
         #endregion
+
+        /// <summary>
+        /// The search list, whose rows the given factory makes.
+        /// </summary>
+        public SearchMemberListVM(IInteractiveUserVMFactory favoriteUserFactory)
+        {
+            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            _favoriteUserFactory = favoriteUserFactory;
+            _getSearchUserListMethod = new GetSearchUserListMethod(userContext, Enumerable.Empty<ICollectionEntity>());
+            _searchMemberListCollection = new MemberListCollectionVM<IInteractiveUserVM>(userContext, _favoriteUserFactory, _getSearchUserListMethod).AddTo(Disposables);
+        }
+
+        public MemberListCollectionVM<IInteractiveUserVM> MemberListCollection => _searchMemberListCollection;
+
+        /// <summary>
+        /// Lists the members of the signed-in user's workspace whose name holds the keyword.
+        /// </summary>
+        public async Task Search(string keyword)
+        {
+            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            var members = await MemberDirectoryService.Instance.GetSpaceMembersAsync(userContext.SpaceId, null, int.MaxValue, CancellationToken.None);
+            var found = new List<ICollectionEntity>();
+            foreach (var user in members.UserIds.Select(userContext.UserModelProvider.GetUserModel).OfType<RxUserModel>())
+            {
+                if ((await user.RxDisplayName.FirstAsync()).IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0)
+                    found.Add(user);
+            }
+            _getSearchUserListMethod.SearchResult = found;
+            await _searchMemberListCollection.LoadFirstAsync();
+        }
     }
 }

@@ -19,6 +19,11 @@ namespace BizTalk.Main.Member.AllList
     {
         #region Ctors
 
+        public SearchMemberListView()
+        {
+            InitializeComponent();
+        }
+
         #endregion
     }
 }
