@@ -167,9 +167,10 @@ namespace BizTalk.Main
         public ICommand MovePageCommand => _movePageCommand ?? (_movePageCommand = new RelayCommand<MainPageType>(pageType => _mainPageModel.MovePage(pageType)));
 
         /// <summary>
-        /// Locks the main window; only a user who has set a lock PIN can.
+        /// Locks the main window; only a user who has set a lock PIN can, and the menu asks again
+        /// when the user has been elsewhere, such as the security setting page.
         /// </summary>
-        public ICommand OnMenuClickedLockMode => _onMenuClickedLockMode ?? (_onMenuClickedLockMode = new RelayCommand(
+        public ICommand OnMenuClickedLockMode => _onMenuClickedLockMode ?? (_onMenuClickedLockMode = new GalaSoft.MvvmLight.CommandWpf.RelayCommand(
             () => _rxIsMainWindowLockMode.Value = true,
             () => !string.IsNullOrEmpty(_userSettings.LockModePincode)));
 
