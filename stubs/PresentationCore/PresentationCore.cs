@@ -2,7 +2,8 @@
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
 // Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
 // conversation view models name in their fields, Visibility, which its login pages hold, and
-// MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name.
+// MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name, and
+// Stretch, which its image bubbles hold.
 // Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media
@@ -13,6 +14,14 @@ namespace System.Windows.Media
 
     public sealed class DrawingImage : ImageSource
     {
+    }
+
+    public enum Stretch
+    {
+        None = 0,
+        Fill = 1,
+        Uniform = 2,
+        UniformToFill = 3
     }
 }
 

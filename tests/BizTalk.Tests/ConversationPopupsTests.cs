@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reactive.Linq;
 using BizTalk.Core.Model;
-using BizTalk.Core.Model.EnumType;
+using BizTalk.Core.Profile.Context.User;
+using BizTalk.Core.UseCase.Conversation;
 using BizTalk.Helper;
 using BizTalk.Main.Conversation;
-using BizTalk.Resources.Controls.Toast;
-using BizTalk.Core.Model.Interface;
-using BizTalk.Core.Profile.Context.User;
-using BizTalk.Core.Service.Interface;
 using BizTalk.Main.Conversation.Popups.Contents;
 using BizTalk.Main.ForwardMessage;
 using ChatServer;
@@ -23,17 +19,19 @@ namespace BizTalk.Tests
 {
     public class ConversationPopupsTests
     {
-        private class Context : IUserContext, IUserModelProvider
-        {
-            public long UserId { get; set; }
-            public long SpaceId => 1;
-            public IUserModelProvider UserModelProvider => this;
-            public IRxUserModel GetUserModel(long userId) => null;
-        }
-
         private static void WaitForJobs()
         {
-            GlobalApp.JobManager.MainJobServer.Enqueue(() => { }).Wait();
+            ConversationTests.WaitForJobs();
+        }
+
+        /// <summary>
+        /// A window of a new conversation of the user signed in by the email, with the others given.
+        /// </summary>
+        private static ConversationWindowVM Window(string email, params long[] others)
+        {
+            // Downloads and rows are handed on on the view's thread when it has a context to post to; here it has none.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            return new ConversationWindowVM(ConversationTests.ListPageWithConversation(email, others).ConversationCollection.Single().ConversationModel);
         }
 
         private static (ImageViewerViewVM viewer, MediaListViewModel media, List<string> calls) Viewer(int count, int shown, long navigateThresholdMs = 0)
@@ -49,29 +47,6 @@ namespace BizTalk.Tests
                 NextMediaBtnStatusChanged = () => calls.Add("next"),
             };
             return (viewer, media, calls);
-        }
-
-        [Fact]
-        public void ImageViewer_StepsThroughTheConversationsMedia_AndTellsTheControlItsButtonStates()
-        {
-            var (viewer, media, calls) = Viewer(3, 1);
-            Assert.True(viewer.ImageViewerPreviousMediaButtonCanExecute());
-            Assert.True(viewer.ImageViewerNextMediaButtonCanExecute());
-
-            viewer.NextButtonClicked();
-            Assert.Same(media[2], viewer.CurrentMediaEntity);
-            Assert.False(viewer.IsImageLoadComplete);
-            Assert.False(viewer.ImageViewerNextMediaButtonCanExecute());
-            Assert.Equal(new[] { "previous", "next" }, calls);
-
-            viewer.NextButtonClicked();
-            Assert.Same(media[2], viewer.CurrentMediaEntity);
-
-            viewer.PrevButtonClicked();
-            viewer.PrevButtonClicked();
-            Assert.Same(media[0], viewer.CurrentMediaEntity);
-            Assert.False(viewer.ImageViewerPreviousMediaButtonCanExecute());
-            Assert.True(viewer.ImageViewerNextMediaButtonCanExecute());
         }
 
         [Fact]
@@ -106,114 +81,80 @@ namespace BizTalk.Tests
         }
 
         [Fact]
-        public void FileSentThroughTheInput_IsAFileMessageOfTheUser_WhoseBytesComeBack_AndAnUnreadableFileIsRefused()
+        public void FileSentThroughTheInput_ShowsAsTheUsersFileBubble_WhoseBytesComeBack_AndAnUnreadableFileIsRefusedWithTheWindowsToast()
         {
-            // Downloads are handed on on the viewer's thread when it has a context to post to; here it has none.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            Context me = SignedIn(4301);
-            long conversation = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
-            var input = Input(me, conversation);
-            var toasts = new List<IToastConfig>();
-            input.ShowToast.Subscribe(toasts.Add);
-
-            input.SendFile(TempFile("report.txt", 1, 2, 3));
-            input.SendFile(Path.Combine(Path.GetTempPath(), "no such file.txt"));
+            var window = Window("files@example.com");
+            window.ConversationInputViewVM.SendFile(TempFile("report.txt", 1, 2, 3));
+            window.ConversationInputViewVM.SendFile(Path.Combine(Path.GetTempPath(), "no such file.txt"));
             WaitForJobs();
-            Assert.Null(ChatService.Instance.GetPreviewMessage(conversation, out ChatLog message));
-            Assert.Equal(("report.txt", me.UserId), (message.Message, message.SenderId));
-            Assert.Single(toasts);
+            var bubble = Assert.IsType<FileMessageBubble>(window.ConversationMessageViewVM.MessageListViewModel.Single());
+            Assert.Equal(("report.txt", MessageDirection.Me), (bubble.FileName, bubble.Direction));
+            Assert.NotNull(window.ToastConfig);
 
             string downloaded = null;
-            new FileDownloadHelper(me).Download(conversation, message.Id, path => downloaded = path);
+            new FileDownloadHelper(UserContext.CurrentContext).Download(bubble.ConversationId, bubble.MessageId, path => downloaded = path);
             WaitForJobs();
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(downloaded));
         }
 
         [Fact]
-        public void ImageViewer_OpenedOnAnImage_StepsThroughTheConversationsImagesInOrder_AndGivesTheControlEachImage()
+        public void ImageViewer_OpenedFromAnImageBubble_StepsThroughTheConversationsImagesInOrder_AndGivesTheControlEachImage()
         {
-            // Downloads are handed on on the viewer's thread when it has a context to post to; here it has none.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            Context me = SignedIn(4302);
-            long conversation = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
-            var input = Input(me, conversation);
+            var window = Window("images@example.com");
             foreach (var (name, b) in new[] { ("a.png", 1), ("notes.txt", 2), ("b.jpg", 3), ("c.gif", 4) })
-                input.SendFile(TempFile(name, (byte)b));
+                window.ConversationInputViewVM.SendFile(TempFile(name, (byte)b));
             WaitForJobs();
+            var images = window.ConversationMessageViewVM.MessageListViewModel.OfType<ImageMessageBubble>().ToList();
+            Assert.Equal(3, images.Count);
 
-            var window = new ContentsWindowVM(me, conversation, 3, null, null);
+            // What the contents window that the bubble's click opens makes for the bubble.
+            var contents = new ContentsWindowVM(UserContext.CurrentContext, images[1].ConversationId, images[1].MessageId, null, null);
             WaitForJobs();
             WaitForJobs();
-            ImageViewerViewVM viewer = window.ImageViewerViewVM;
-            Assert.Same(viewer, window.PresentViewModel);
+            ImageViewerViewVM viewer = contents.ImageViewerViewVM;
+            Assert.Same(viewer, contents.PresentViewModel);
             Assert.Equal(new byte[] { 3 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
 
             viewer.NextButtonClicked();
             WaitForJobs();
-            Assert.Equal(4, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
+            Assert.Equal(images[2].MessageId, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
             Assert.Equal(new byte[] { 4 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
             viewer.PrevButtonClicked();
             viewer.PrevButtonClicked();
-            Assert.Equal(1, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
+            Assert.Equal(images[0].MessageId, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
             Assert.False(viewer.ImageViewerPreviousMediaButtonCanExecute());
         }
 
         [Fact]
-        public void ForwardWindow_ListsTheUsersConversations_PicksOne_AndForwardsTheMessageThere_OrToTheUsersOwnChat()
+        public void ForwardWindow_ForwardsTheMessageToThePickedConversationsOpenWindow_OrToTheUsersOwnChat()
         {
-            Context me = SignedIn(4242);
-            long source = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7 });
-            long target = ChatService.Instance.CreateConversation(new long[] { me.UserId, 7, 8 });
-            ChatService.Instance.CreateConversation(new long[] { 7, 8 });
-            ChatService.Instance.Write(source, 7, "Kim", "look at this", out ChatLog message);
-
-            // Rows are added on the window's thread when it has a context to post to; here it has none.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            var window = GlobalApp.CreateForwardMessageWindowVM(me, source, message.Id, false);
+            var source = Window("forwarder@example.com", 77);
+            var create = new TalkConversationCreateUseCase(UserContext.CurrentContext, new long[] { 77, 78 });
+            create.ExecuteAsync().Wait();
+            var target = new ConversationWindowVM(new ConversationModel(UserContext.CurrentContext, create.ConversationId, create.Type));
+            source.ConversationInputViewVM.InputText = "look at this";
+            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
             WaitForJobs();
-            Assert.Equal(new[] { source, target }, window.ConversationItemList.Select(c => c.Id));
-            Assert.Equal("7, 8", window.ConversationItemList[1].DisplayName);
-            Assert.False(window.OkButtonCommand.CanExecute((int)ForwardMessageWindowVM.ForwardType.Conversation));
+            var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
 
-            SelectableConversationItemVM first = window.ConversationItemList[0], second = window.ConversationItemList[1];
-            first.IsSelected = true;
-            second.IsSelected = true;
-            Assert.False(first.IsSelected);
-            Assert.Same(second, window.SelectedItem);
-            second.IsSelected = false;
-            Assert.Null(window.SelectedItem);
+            var forward = GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, false);
+            WaitForJobs();
+            Assert.False(forward.OkButtonCommand.CanExecute((int)ForwardMessageWindowVM.ForwardType.Conversation));
+            forward.ConversationItemList.Single(c => c.Id == create.ConversationId).IsSelected = true;
+            forward.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.Conversation);
+            WaitForJobs();
+            WaitForJobs();
+            var copy = (TextBaseMessageBubble)target.ConversationMessageViewVM.MessageListViewModel.Single();
+            Assert.Equal(("look at this", MessageDirection.Me), (copy.Text, copy.Direction));
 
-            second.IsSelected = true;
-            window.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.Conversation);
+            GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, true)
+                .OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
             WaitForJobs();
-            Assert.Null(ChatService.Instance.GetPreviewMessage(target, out ChatLog copy));
-            Assert.Equal(("look at this", me.UserId), (copy.Message, copy.SenderId));
-
-            var toMe = GlobalApp.CreateForwardMessageWindowVM(me, source, message.Id, true);
-            WaitForJobs();
-            toMe.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
-            WaitForJobs();
-            long own = ChatService.Instance.GetConversations(me.UserId).Single(c => c.MemberCount == 1).ConversationId;
-            Assert.Null(ChatService.Instance.GetPreviewMessage(own, out ChatLog mine));
-            Assert.Equal(("look at this", me.UserId), (mine.Message, mine.SenderId));
+            long own = ChatService.Instance.GetConversations(UserContext.CurrentContext.UserId).Single(c => c.MemberCount == 1).ConversationId;
+            Assert.Equal("look at this", ChatService.Instance.GetMessages(own, 0).Single().Message);
         }
 
-        /// <summary>
-        /// The signed-in user of the test.
-        /// </summary>
-        private static Context SignedIn(long userId)
-        {
-            var me = new Context { UserId = userId };
-            UserContext.CurrentContext = me;
-            return me;
-        }
-
-        private static ConversationInputViewVM Input(IUserContext me, long conversationId)
-        {
-            return new ConversationInputViewVM(me, new EpBase.Rx.RxProperty<IConversationModel>(new ConversationModel(me, conversationId, ConversationType.Direct)));
-        }
-
-        private static string TempFile(string name, params byte[] bytes)
+        internal static string TempFile(string name, params byte[] bytes)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));

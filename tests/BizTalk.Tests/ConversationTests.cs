@@ -13,7 +13,7 @@ namespace BizTalk.Tests
 {
     public class ConversationTests
     {
-        private static void WaitForJobs()
+        internal static void WaitForJobs()
         {
             GlobalApp.JobManager.MainJobServer.Enqueue(() => { }).Wait();
         }
@@ -22,7 +22,7 @@ namespace BizTalk.Tests
         /// Signs in, starts a conversation of the user and the others given on the chat server as
         /// the picker does, and shows the main window's conversation list page.
         /// </summary>
-        private static ConversationListVM ListPageWithConversation(string email, params long[] others)
+        internal static ConversationListVM ListPageWithConversation(string email, params long[] others)
         {
             var mainVM = (MainVM)SignedIn.As(email).CurrentMainViewModel;
             new TalkConversationCreateUseCase(UserContext.CurrentContext, others).ExecuteAsync().Wait();

@@ -1,26 +1,21 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Threading;
-using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.Conversation;
+using BizTalk.Main.Conversation.Popups;
 using Xunit;
 
 namespace BizTalk.Tests
 {
     public class EmoticonTests
     {
-        private class Context : IUserContext
-        {
-            public long UserId => 3001;
-            public long SpaceId => 1;
-            public BizTalk.Core.Service.Interface.IUserModelProvider UserModelProvider => null;
-        }
-
         /// <summary>
-        /// The bubble of an emoticon of a pack folder that holds the test's files, once its
-        /// resource has run the bubble's waiting handler.
+        /// Picks the emoticon of a pack folder that holds the test's files in the selector of a
+        /// conversation of the user signed in by the email, and waits until the emoticon's
+        /// resource has run the bubble that the conversation's window shows for it.
         /// </summary>
-        private static EmoticonMessageBubble LoadedBubble(string emoticonId)
+        private static EmoticonMessageBubble PickedBubble(string email, string file)
         {
             string pack = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Emoticons", "TestPack");
             Directory.CreateDirectory(pack);
@@ -28,18 +23,32 @@ namespace BizTalk.Tests
             {
                 File.Copy("data/animated.webp", Path.Combine(pack, "dance.webp"), true);
                 File.WriteAllBytes(Path.Combine(pack, "broken.webp"), new byte[] { 0x52, 0x49, 0x46, 0x46, 1, 2, 3 });
+                var conversation = ConversationTests.ListPageWithConversation(email).ConversationCollection.Single().ConversationModel;
 
-                var bubble = new EmoticonMessageBubble(new Context(), emoticonId);
+                var list = new ConversationWindowVM(conversation).ConversationMessageViewVM.MessageListViewModel;
+                EmoticonMessageBubble bubble = null;
                 bool loaded = false;
-                bubble.PropertyChanged += (sender, e) => loaded = true;
-                var frame = new DispatcherFrame();
-                var deadline = DateTime.UtcNow.AddSeconds(10);
-                var timer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(20) };
-                timer.Tick += (sender, e) => frame.Continue = !loaded && DateTime.UtcNow < deadline;
-                timer.Start();
-                Dispatcher.PushFrame(frame);
-                timer.Stop();
+                // Under Mono no answer is handed to a UI thread: the list makes the bubble on the
+                // job's thread, whose dispatcher the emoticon's resource hands its load to, and
+                // which is pumped here until it has.
+                list.CollectionChanged += (sender, e) =>
+                {
+                    bubble = (EmoticonMessageBubble)e.NewItems[0];
+                    var frame = new DispatcherFrame();
+                    bubble.PropertyChanged += (s, args) =>
+                    {
+                        loaded = true;
+                        frame.Continue = false;
+                    };
+                    var timeout = new DispatcherTimer(TimeSpan.FromSeconds(10), DispatcherPriority.Normal, (s, args) => frame.Continue = false, Dispatcher.CurrentDispatcher);
+                    Dispatcher.PushFrame(frame);
+                    timeout.Stop();
+                };
+                var selector = new EmoticonSelectorWindowVM(conversation.Id);
+                selector.OnEmoticonItemDoubleClickCommand.Execute(selector.EmoticonSetList.Single(set => set.SetName == "TestPack").EmoticonItems.Single(item => item.ResourceMeta.Id == "TestPack/" + file));
+                ConversationTests.WaitForJobs();
                 Assert.True(loaded);
+                Assert.Equal(MessageDirection.Me, bubble.Direction);
                 return bubble;
             }
             finally
@@ -49,9 +58,9 @@ namespace BizTalk.Tests
         }
 
         [Fact]
-        public void EmoticonBubble_PlaysTheFramesThatAnimationItemDecodedFromThePacksWebP()
+        public void EmoticonPickedInTheSelector_ShowsAsTheUsersBubble_PlayingTheFramesThatAnimationItemDecoded()
         {
-            var bubble = LoadedBubble("TestPack/dance");
+            var bubble = PickedBubble("emoticon@example.com", "dance");
 
             Assert.True(bubble.IsEmoticonLoaded);
             Assert.True(bubble.CurrentFrame.Duration > 0);
@@ -61,7 +70,7 @@ namespace BizTalk.Tests
         [Fact]
         public void EmoticonBubble_OfAWebPThatDoesNotDecode_IsLeftWithoutAnimation()
         {
-            var bubble = LoadedBubble("TestPack/broken");
+            var bubble = PickedBubble("broken.emoticon@example.com", "broken");
 
             Assert.False(bubble.IsEmoticonLoaded);
             Assert.Null(bubble.CurrentFrame);

@@ -1,5 +1,6 @@
 using System.Linq;
 using BizTalk.Core.Profile.Context.User;
+using BizTalk.Main.Conversation;
 using BizTalk.Setting;
 using BizTalk.Setting.SettingGeneral;
 using BizTalk.Setting.SettingUsage;
@@ -23,19 +24,12 @@ namespace BizTalk.Tests
             return new UsagePercentage(max, current, new InvalidText());
         }
 
-        private class Context : IUserContext
-        {
-            public long UserId => 2001;
-            public long SpaceId => 1;
-            public BizTalk.Core.Service.Interface.IUserModelProvider UserModelProvider => null;
-        }
-
         [Fact]
         public void SettingMenu_UsageRowShowsTheUsageOfTheFilesTheUserSent_PastTheWarningShare()
         {
-            UserContext.CurrentContext = new Context();
-            long conversationId = ChatService.Instance.CreateConversation(new long[] { 2001 });
-            ChatService.Instance.Write(conversationId, 2001, "Lee", "report", out _, fileName: "report.bin", fileBytes: new byte[ChatService.StorageQuota * 95 / 100]);
+            var conversation = ConversationTests.ListPageWithConversation("usage@example.com").ConversationCollection.Single().ConversationModel;
+            new ConversationWindowVM(conversation).ConversationInputViewVM.SendFile(ConversationPopupsTests.TempFile("report.bin", new byte[ChatService.StorageQuota * 95 / 100]));
+            ConversationTests.WaitForJobs();
 
             var navBar = new SettingVM(UserContext.CurrentContext).SettingNavBarVM;
             Assert.IsType<SettingGeneralVM>(navBar.SettingPageModel.CurrentPageVM);

@@ -128,21 +128,24 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// Writes an emoticon message of the signed-in user of userContext in the conversation.
+        /// Writes an emoticon message of the signed-in user of userContext in the conversation;
+        /// every list of the conversation gets it.
         /// </summary>
         public Task SendEmoticon(JobServer jobServer, IUserContext userContext, long conversationId, string emoticonId)
         {
             long userId = userContext.UserId;
+            string nickname = DisplayName(userContext, userId);
             return jobServer.Enqueue(() =>
             {
-                string error = ChatService.Instance.Write(conversationId, userId, null, null, out _, emoticonId);
-                _signal.Publish(new ViewSignal.SendEmoticon { ConversationId = conversationId, Response = error == null ? Result.Success() : Result.Fail(error) });
+                string error = ChatService.Instance.Write(conversationId, userId, nickname, null, out ChatLog chatLog, emoticonId);
+                PublishMessages(conversationId, chatLog == null ? new ChatLog[0] : new[] { chatLog }, error);
             });
         }
 
         /// <summary>
         /// Writes the messages forwardInfo names again in its target conversation, as those of
-        /// the signed-in user of userContext under the name the user has now.
+        /// the signed-in user of userContext under the name the user has now; every list of the
+        /// target conversation gets them.
         /// </summary>
         public Task ForwardMessage(JobServer jobServer, IUserContext userContext, IForwardInfo forwardInfo)
         {
@@ -155,11 +158,7 @@ namespace BizTalk.Core
                 if (forwardInfo.TargetConvId == 0 && forwardInfo.TargetUserId != 0)
                     forwardInfo.TargetConvId = GetDirectConversation(userId, forwardInfo.TargetUserId);
                 string error = ChatService.Instance.Forward(forwardInfo.ConvId, forwardInfo.SourceMessageList.Select(m => m.MessageId), forwardInfo.TargetConvId, userId, nickname);
-                _signal.Publish(new ViewSignal.ForwardMessage
-                {
-                    ConversationId = forwardInfo.TargetConvId,
-                    Response = error == null ? Result.Success() : Result.Fail(error),
-                });
+                PublishMessages(forwardInfo.TargetConvId, ChatService.Instance.GetMessages(forwardInfo.TargetConvId, 0), error);
             });
         }
 
@@ -175,7 +174,8 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// Writes the file as a file message of the signed-in user of userContext.
+        /// Writes the file as a file message of the signed-in user of userContext; every list of
+        /// the conversation gets it.
         /// </summary>
         public Task SendFile(JobServer jobServer, IUserContext userContext, long conversationId, string fileName, byte[] fileBytes)
         {
@@ -184,12 +184,7 @@ namespace BizTalk.Core
             return jobServer.Enqueue(() =>
             {
                 string error = ChatService.Instance.Write(conversationId, userId, nickname, fileName, out ChatLog chatLog, fileName: fileName, fileBytes: fileBytes);
-                _signal.Publish(new ViewSignal.SendFile
-                {
-                    ConversationId = conversationId,
-                    MessageId = chatLog?.Id ?? 0,
-                    Response = error == null ? Result.Success() : Result.Fail(error),
-                });
+                PublishMessages(conversationId, chatLog == null ? new ChatLog[0] : new[] { chatLog }, error);
             });
         }
 
@@ -277,7 +272,7 @@ namespace BizTalk.Core
 
         private static MessageEntity ToEntity(ChatLog chatLog)
         {
-            return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message };
+            return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message, EmoticonId = chatLog.EmoticonId, FileName = chatLog.FileName };
         }
 
         /// <summary>

@@ -68,16 +68,7 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// Messages were forwarded to a conversation.
-        /// </summary>
-        public class ForwardMessage
-        {
-            public long ConversationId { get; set; }
-            public Result Response { get; set; }
-        }
-
-        /// <summary>
-        /// Messages of a conversation, the oldest first: those loaded, or one just sent.
+        /// Messages of a conversation, the oldest first: those loaded, or those just written.
         /// </summary>
         public class GetMessageList
         {
@@ -93,25 +84,6 @@ namespace BizTalk.Core
         {
             public long ConversationId { get; set; }
             public IReadOnlyList<IMessageEntity> Notices { get; set; }
-            public Result Response { get; set; }
-        }
-
-        /// <summary>
-        /// The signed-in user sent an emoticon to a conversation.
-        /// </summary>
-        public class SendEmoticon
-        {
-            public long ConversationId { get; set; }
-            public Result Response { get; set; }
-        }
-
-        /// <summary>
-        /// A file message was written to a conversation.
-        /// </summary>
-        public class SendFile
-        {
-            public long ConversationId { get; set; }
-            public long MessageId { get; set; }
             public Result Response { get; set; }
         }
 

@@ -56,7 +56,7 @@ namespace BizTalk.Windows
         /// </summary>
         public static WindowParam CreateForwardMessageWindow(object messageBubble, bool toMe)
         {
-            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0, SelectedTeam = UserContext.CurrentContext?.SpaceId };
+            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0, SelectedTeam = UserContext.CurrentContext?.SpaceId, Team = new BizTalk.Core.Profile.Context.Team.TeamContext(UserContext.CurrentContext?.SpaceId ?? 0) };
         }
 
         /// <summary>

@@ -50,7 +50,8 @@ namespace BizTalk.Main.Conversation
 
 
         /// <summary>
-        /// The window of the conversation the param carries; the message view shows its messages.
+        /// The window of the conversation the param carries; the message view shows its messages,
+        /// and the window shows the toasts of its view model.
         /// </summary>
         public ConversationWindow(WindowParam param)
         {
@@ -60,6 +61,11 @@ namespace BizTalk.Main.Conversation
             DataContext = viewModel;
             ConversationMessageView.DataContext = viewModel.ConversationMessageViewVM;
             ConversationInputView.DataContext = viewModel.ConversationInputViewVM;
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(ConversationWindowVM.ToastConfig))
+                    ShowToast(viewModel.ToastConfig);
+            };
         }
     }
 }

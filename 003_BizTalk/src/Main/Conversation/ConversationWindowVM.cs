@@ -197,6 +197,11 @@ namespace BizTalk.Main.Conversation
             Disposables.Add(_conversationMessageViewVM);
             _conversationInputViewVM = new ConversationInputViewVM(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext, _rxConversationModel);
             Disposables.Add(_conversationInputViewVM);
+            Disposables.Add(_conversationInputViewVM.ShowToast.Subscribe(toastConfig =>
+            {
+                _toastConfig = toastConfig;
+                RaisePropertyChanged(nameof(ToastConfig));
+            }));
             _rxInviteCommand = new RxProperty<ICommand>(new RxCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_rxConversationModel.Value))));
             Disposables.Add(GlobalApp.Signal.SubscribeEvent<BizTalk.Core.ViewSignal.LeaveConversation>(signal =>
             {

@@ -50,5 +50,19 @@ namespace BizTalk.Main.Conversation
         RelayCommand _onSaveAsCommand;
         RelayCommand _onOpenFolderCommand;
         RelayCommand _onExecuteFileCommand;
+
+        protected DownloadableMessageBubble()
+        {
+        }
+
+        /// <summary>
+        /// The bubble of a message that carries a file, downloaded under the file's name.
+        /// </summary>
+        protected DownloadableMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
+        {
+            _downloadInfo = new DownloadFileInfo { FileName = ((BizTalk.Core.Model.Entity.MessageEntity)message).FileName };
+        }
+
+        public string FileName => _downloadInfo?.FileName;
     }
 }

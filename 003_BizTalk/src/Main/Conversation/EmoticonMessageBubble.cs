@@ -45,11 +45,11 @@ namespace BizTalk.Main.Conversation
         DispatcherTimer _frameTimer;
 
         /// <summary>
-        /// The bubble of the emoticon with the id; it plays once the emoticon's resource is loaded.
+        /// The bubble of the message's emoticon; it plays once the emoticon's resource is loaded.
         /// </summary>
-        public EmoticonMessageBubble(IUserContext userContext, string emoticonId)
+        public EmoticonMessageBubble(IUserContext userContext, IMessageEntity message) : base(userContext, message)
         {
-            _loadingResource = EmoticonResourceManager.Get(userContext).GetItemResource(emoticonId);
+            _loadingResource = EmoticonResourceManager.Get(userContext).GetItemResource(((BizTalk.Core.Model.Entity.MessageEntity)message).EmoticonId);
             ResourceMeta = _loadingResource?.ResourceMeta;
             _loadingResource?.OnResourceLoaded(OnEmoticonLoaded);
         }

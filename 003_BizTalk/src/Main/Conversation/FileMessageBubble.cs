@@ -69,6 +69,10 @@ namespace BizTalk.Main.Conversation
             UploadComplete,
         }
 
+        public FileMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
+        {
+        }
+
         public bool IsUploading => _uploadTransferState == UploadTransferStateType.Uploading;
 
         /// <summary>

@@ -72,6 +72,10 @@ namespace BizTalk.Main.Conversation
 		/// </summary>
 		ICommand _onGifFallbackCommand;
 
+		public ImageMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, BizTalk.Core.Model.Entity.Interface.IMessageEntity message) : base(userContext, message)
+		{
+		}
+
 		/// <summary>
 		/// The images stay drafts until their upload ends.
 		/// </summary>

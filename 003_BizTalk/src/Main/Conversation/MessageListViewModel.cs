@@ -126,8 +126,21 @@ namespace BizTalk.Main.Conversation
 
 			long lastId = Count == 0 ? 0 : this[Count - 1].MessageId;
 			foreach (var message in signal.Messages.Where(m => m.Id > lastId))
-				Add(new MessageBubble(_userContext, message));
+				Add(CreateBubble(message));
 			_bInitialMessageLoadComplete = true;
+		}
+
+		/// <summary>
+		/// The bubble of the message's kind: an image, another file, an emoticon, or text.
+		/// </summary>
+		IMessageBubble CreateBubble(IMessageEntity message)
+		{
+			var entity = (BizTalk.Core.Model.Entity.MessageEntity)message;
+			if (entity.FileName != null)
+				return BizTalk.Main.Conversation.Popups.Contents.MediaListViewModel.IsImageFile(entity.FileName) ? (IMessageBubble)new ImageMessageBubble(_userContext, message) : new FileMessageBubble(_userContext, message);
+			if (entity.EmoticonId != null)
+				return new EmoticonMessageBubble(_userContext, message);
+			return new MessageBubble(_userContext, message);
 		}
 
 		/// <summary>

@@ -24,5 +24,11 @@ namespace BizTalk.Core.Model.Entity
         public long SenderId { get; set; }
         public string SenderNickname { get; set; }
         public string Message { get; set; }
+
+        /// <summary>
+        /// The emoticon the message shows, and the name of the file it carries; null for none.
+        /// </summary>
+        public string EmoticonId { get; set; }
+        public string FileName { get; set; }
     }
 }
