@@ -155,6 +155,7 @@ namespace BizTalk.Tests
             WaitForJobs();
             Assert.True(window.ConversationMessageViewVM.VisibleNoticeBanner);
             Assert.Equal("read me", window.ConversationMessageViewVM.Notice.Message);
+            Assert.True(new ConversationWindowVM(conversation).ConversationMessageViewVM.VisibleNoticeBanner);
 
             var notices = new ConversationNoticeWindowVM(UserContext.CurrentContext, conversation.Id);
             WaitForJobs();

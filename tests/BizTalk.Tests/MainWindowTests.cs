@@ -146,10 +146,11 @@ namespace BizTalk.Tests
             var factories = (IDictionary)typeof(WindowSystem).GetField("_factories", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GlobalApp.WindowSystem);
             foreach (var windowType in new[]
             {
-                WindowType.ConversationLongTextViewer,
-                WindowType.EmojiReactionWindow,
-                WindowType.ConversationShowAllContents,
-                WindowType.SettingWindow,
+                WindowType.ConversationWindow, WindowType.ConversationLongTextViewer, WindowType.EmojiReactionWindow,
+                WindowType.ConversationShowNotice, WindowType.ConversationShowAllContents, WindowType.SettingWindow,
+                WindowType.SettingPincodeWindow, WindowType.MemberProfileWindow, WindowType.ProfileEditWindow,
+                WindowType.AllListWindow, WindowType.InviteSpaceMemberWindow, WindowType.SelectMemberPicker,
+                WindowType.ContentsWindow, WindowType.DocumentWindow, WindowType.ForwardMessage,
             })
                 Assert.True(factories.Contains(windowType), $"{windowType} has no factory.");
         }
