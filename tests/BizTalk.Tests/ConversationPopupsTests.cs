@@ -19,11 +19,6 @@ namespace BizTalk.Tests
 {
     public class ConversationPopupsTests
     {
-        private static void WaitForJobs()
-        {
-            ConversationTests.WaitForJobs();
-        }
-
         /// <summary>
         /// A window of a new conversation of the user signed in by the email, with the others given.
         /// </summary>
@@ -86,14 +81,14 @@ namespace BizTalk.Tests
             var window = Window("files@example.com");
             window.ConversationInputViewVM.SendFile(TempFile("report.txt", 1, 2, 3));
             window.ConversationInputViewVM.SendFile(Path.Combine(Path.GetTempPath(), "no such file.txt"));
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             var bubble = Assert.IsType<FileMessageBubble>(window.ConversationMessageViewVM.MessageListViewModel.Single());
             Assert.Equal(("report.txt", MessageDirection.Me), (bubble.FileName, bubble.Direction));
             Assert.NotNull(window.ToastConfig);
 
             string downloaded = null;
             new FileDownloadHelper(UserContext.CurrentContext).Download(bubble.ConversationId, bubble.MessageId, path => downloaded = path);
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(downloaded));
         }
 
@@ -103,20 +98,20 @@ namespace BizTalk.Tests
             var window = Window("images@example.com");
             foreach (var (name, b) in new[] { ("a.png", 1), ("notes.txt", 2), ("b.jpg", 3), ("c.gif", 4) })
                 window.ConversationInputViewVM.SendFile(TempFile(name, (byte)b));
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             var images = window.ConversationMessageViewVM.MessageListViewModel.OfType<ImageMessageBubble>().ToList();
             Assert.Equal(3, images.Count);
 
             // What the contents window that the bubble's click opens makes for the bubble.
             var contents = new ContentsWindowVM(UserContext.CurrentContext, images[1].ConversationId, images[1].MessageId, null, null);
-            WaitForJobs();
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
+            ConversationTests.WaitForJobs();
             ImageViewerViewVM viewer = contents.ImageViewerViewVM;
             Assert.Same(viewer, contents.PresentViewModel);
             Assert.Equal(new byte[] { 3 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
 
             viewer.NextButtonClicked();
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             Assert.Equal(images[2].MessageId, ((MediaEntity)viewer.CurrentMediaEntity).MessageId);
             Assert.Equal(new byte[] { 4 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
             viewer.PrevButtonClicked();
@@ -134,22 +129,22 @@ namespace BizTalk.Tests
             var target = new ConversationWindowVM(new ConversationModel(UserContext.CurrentContext, create.ConversationId, create.Type));
             source.ConversationInputViewVM.InputText = "look at this";
             source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
 
             var forward = GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, false);
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             Assert.False(forward.OkButtonCommand.CanExecute((int)ForwardMessageWindowVM.ForwardType.Conversation));
             forward.ConversationItemList.Single(c => c.Id == create.ConversationId).IsSelected = true;
             forward.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.Conversation);
-            WaitForJobs();
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
+            ConversationTests.WaitForJobs();
             var copy = (TextBaseMessageBubble)target.ConversationMessageViewVM.MessageListViewModel.Single();
             Assert.Equal(("look at this", MessageDirection.Me), (copy.Text, copy.Direction));
 
             GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, true)
                 .OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
-            WaitForJobs();
+            ConversationTests.WaitForJobs();
             long own = ChatService.Instance.GetConversations(UserContext.CurrentContext.UserId).Single(c => c.MemberCount == 1).ConversationId;
             Assert.Equal("look at this", ChatService.Instance.GetMessages(own, 0).Single().Message);
         }

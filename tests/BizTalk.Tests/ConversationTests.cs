@@ -17,12 +17,6 @@ namespace BizTalk.Tests
 {
     public class ConversationTests
     {
-        private class OpenedWindow : IWindow
-        {
-            public IWindowParam Param { get; set; }
-            public void Show() { }
-        }
-
         internal static void WaitForJobs()
         {
             GlobalApp.JobManager.MainJobServer.Enqueue(() => { }).Wait();

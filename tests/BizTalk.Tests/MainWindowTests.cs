@@ -22,12 +22,6 @@ namespace BizTalk.Tests
 {
     public class MainWindowTests
     {
-        private class OpenedWindow : IWindow
-        {
-            public IWindowParam Param { get; set; }
-            public void Show() { }
-        }
-
         [Fact]
         public void MainWindow_OpensOnTheMemberPage_AndThePageCommandShowsEachPageOnce()
         {

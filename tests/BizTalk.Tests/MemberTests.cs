@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using System.Collections.Concurrent;
 using BizTalk.Common.General;
 using BizTalk.Core.Model.Interface;
@@ -20,12 +18,6 @@ namespace BizTalk.Tests
 {
     public class MemberTests
     {
-        private class OpenedWindow : IWindow
-        {
-            public IWindowParam Param { get; set; }
-            public void Show() { }
-        }
-
         private static MyListVM MemberPage(MainWindowVM mainWindow)
         {
             var main = (MainVM)mainWindow.CurrentMainViewModel;
@@ -36,16 +28,6 @@ namespace BizTalk.Tests
         private static IInteractiveUserVM Row(AllListVM allList, string title)
         {
             return allList.GridMemberListVM.MemberListCollection.Single(row => row.Title == title);
-        }
-
-        private static void WaitUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "Nothing came.");
-                Thread.Sleep(10);
-            }
         }
 
         [Fact]
@@ -69,7 +51,7 @@ namespace BizTalk.Tests
 
             allList.Keyword = "LEE@";
             Assert.True(allList.IsSearching);
-            WaitUntil(() => allList.SearchMemberListVM.MemberListCollection.Count > 0);
+            SignedIn.WaitFor(() => allList.SearchMemberListVM.MemberListCollection.Count > 0);
             Assert.Equal(new[] { "lee@search.test" }, allList.SearchMemberListVM.MemberListCollection.Select(row => row.Title));
         }
 
@@ -133,7 +115,7 @@ namespace BizTalk.Tests
 
             nickname.Display = "Park";
             edit.OnButtonSaveCommand.Execute(null);
-            WaitUntil(() => own.Title == "Park");
+            SignedIn.WaitFor(() => own.Title == "Park");
             Assert.Equal("Park", profile.ItemVM.Title);
         }
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using BizTalk.Login;
+using BizTalk.Main;
 using Xunit;
 
 namespace BizTalk.Tests
@@ -74,5 +75,14 @@ namespace BizTalk.Tests
             }
             return result;
         }
+    }
+
+    /// <summary>
+    /// A window that the window system opened in a test, in place of the program's own.
+    /// </summary>
+    internal class OpenedWindow : IWindow
+    {
+        public IWindowParam Param { get; set; }
+        public void Show() { }
     }
 }
