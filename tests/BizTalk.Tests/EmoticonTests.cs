@@ -45,6 +45,8 @@ namespace BizTalk.Tests
                     timeout.Stop();
                 };
                 var selector = new EmoticonSelectorWindowVM(conversation.Id);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 selector.OnEmoticonItemDoubleClickCommand.Execute(selector.EmoticonSetList.Single(set => set.SetName == "TestPack").EmoticonItems.Single(item => item.ResourceMeta.Id == "TestPack/" + file));
                 ConversationTests.WaitForJobs();
                 Assert.True(loaded);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Main.Conversation;
@@ -32,6 +33,8 @@ namespace BizTalk.Tests
             ConversationTests.WaitForJobs();
 
             var navBar = new SettingVM(UserContext.CurrentContext).SettingNavBarVM;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Assert.IsType<SettingGeneralVM>(navBar.SettingPageModel.CurrentPageVM);
             navBar.PageMenuItems.Last().MenuCommand.Execute(null);
 

@@ -15,7 +15,7 @@ namespace BizTalk.Setting.SettingNavBar
         {
             _menuItem = menuHeader;
             _menuPageType = pageType;
-            _isCheckChangedCommand = new RelayCommand(() => showPage(_menuPageType));
+            _isCheckChangedCommand = new RelayCommand(() => showPage(_menuPageType), keepTargetAlive: true);
         }
 
         private string _menuItem;

@@ -72,7 +72,7 @@ namespace BizTalk.Setting.SettingSecurity
         private ICommand CreatePincodeCommand(PinCodeViewStatus status, bool hasPincode)
         {
             return new RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingPincodeWindow(new SettingSecurityPinCodeVM(_mySettings, status))),
-                () => string.IsNullOrEmpty(_mySettings.LockModePincode) != hasPincode);
+                () => string.IsNullOrEmpty(_mySettings.LockModePincode) != hasPincode, keepTargetAlive: true);
         }
 
         #region Command

@@ -89,9 +89,9 @@ namespace BizTalk.Main.Conversation.Popups
 					_conversationNoticeItemList.Add(new Notice.ConversationNoticeItemVM(userContext, notice.SenderId, _userVmPolicy, _interactiveUserVMHandler,
 						conversationId, notice.Id, notice.Message, default(DateTime), notice.SenderId, false));
 			}));
-			_getNoticeListCommand = new RelayCommand(() => GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, conversationId));
+			_getNoticeListCommand = new RelayCommand(() => GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, conversationId), keepTargetAlive: true);
 			_onConversatioNoticeItemOpenCommand = new RelayCommand<object>(item => GlobalApp.UiState.Conversation.LastJumpToMessageId = ((Notice.ConversationNoticeItemVM)item).NoticeId);
-			_onClickRemoveNoticeItemCommand = new RelayCommand<long>(noticeId => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, conversationId, noticeId, false));
+			_onClickRemoveNoticeItemCommand = new RelayCommand<long>(noticeId => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, conversationId, noticeId, false), keepTargetAlive: true);
 			_getNoticeListCommand.Execute(null);
 		}
 

@@ -63,7 +63,7 @@ namespace BizTalk.Main.Conversation.Popups {
             _emoticonSetList = new ObservableCollection<EmoticonSetModel>(_emoticonResourceManager.Emoticons.GroupBy(meta => meta.PackName)
                 .Select(pack => new EmoticonSetModel(pack.Key, pack.Select(meta => new EmoticonItemModel(userContext, meta)))));
             _onEmoticonItemDoubleClickCommand = new RelayCommand<object>(item =>
-                GlobalApp.Request.SendEmoticon(GlobalApp.JobManager.MainJobServer, userContext, conversationId, ((EmoticonItemModel)item).ResourceMeta.Id));
+                GlobalApp.Request.SendEmoticon(GlobalApp.JobManager.MainJobServer, userContext, conversationId, ((EmoticonItemModel)item).ResourceMeta.Id), keepTargetAlive: true);
         }
 
         public ObservableCollection<EmoticonSetModel> EmoticonSetList => _emoticonSetList;

@@ -56,7 +56,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
             {
                 if (_taskItemModel.TryGetTarget(out _))
                     _deleteAssigneeCallback(userVM as ITaskUserDecorator);
-            });
+            }, keepTargetAlive: true);
             return new List<Control> { new MenuItem { Header = "담당자 삭제", Command = deleteAssigneeCommand } };
         }
 
