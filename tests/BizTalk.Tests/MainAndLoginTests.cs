@@ -99,6 +99,30 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void Login_AWrongOrganizationAddressIsRefused_AndTheSettingsAddressSignsIn()
+        {
+            if (System.Windows.Application.Current == null)
+                new App();
+            var login = new NewLoginVM(false);
+            var emailPage = (LoginEmailVM)login.ViewModelStack.Current;
+            emailPage.SwitchLoginTypeCommand.Execute(null);
+            var orgType = (OrgTypeVM)emailPage.CurrentLoginTypeVM;
+
+            orgType.InputField = "https://localhost/other";
+            emailPage.ConfirmCommand.Execute(null);
+            SignedIn.WaitFor(() => orgType.InputEnabled);
+            Assert.True(orgType.IsInvalidInput);
+            Assert.Same(emailPage, login.ViewModelStack.Current);
+
+            orgType.InputField = orgType.InputHint;
+            Assert.StartsWith("https://localhost/", orgType.InputField);
+            emailPage.ConfirmCommand.Execute(null);
+            SignedIn.WaitFor(() => login.ViewModelStack.Current as SpaceLoginVM).LoadedCommand.Execute(null);
+
+            Assert.IsType<MainVM>(login.MainWindowVM.CurrentMainViewModel);
+        }
+
+        [Fact]
         public void Login_DeviceMenuItemsOpenTheirPages_AndEachGoesBack()
         {
             var login = new NewLoginVM(false);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Reactive.Disposables;
 using System.Windows;
 using System.Windows.Input;
@@ -31,11 +32,17 @@ namespace BizTalk.Login
             _loginTypeVMDictionary = new Dictionary<LoginType, ILoginTypeVM>
             {
                 { LoginType.Email, new EmailTypeVM(loginDelegate) },
-                { LoginType.URL, new OrgTypeVM(loginDelegate, "https://") },
+                { LoginType.URL, new OrgTypeVM(loginDelegate, OrganizationLoginUrl) },
                 { LoginType.EmailnUrl, new EmailAndOrgTypeVM(loginDelegate) },
             };
             SwitchLoginType(LoginType.Email);
         }
+
+        /// <summary>
+        /// The organization's sign-in address, from the program's settings (BizTalk.exe's
+        /// App.config).
+        /// </summary>
+        private static string OrganizationLoginUrl => ConfigurationManager.OpenExeConfiguration(typeof(App).Assembly.Location).AppSettings.Settings["OrganizationLoginUrl"].Value;
 
         /// <summary>
         /// The way of signing in that the page shows now.

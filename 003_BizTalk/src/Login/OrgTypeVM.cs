@@ -12,6 +12,10 @@ namespace BizTalk.Login
         private readonly ILoginViewDelegate _loginDelegate;
         
         private string _organizationURL;
+        /// <summary>
+        /// The last address that the sign-in service said no organization signs in at.
+        /// </summary>
+        private string _refusedOrganizationURL;
         private bool _inputEnabled;
         private RelayCommand _confirmCommand;
 
@@ -47,15 +51,16 @@ namespace BizTalk.Login
         }
 
         /// <summary>
-        /// Typed text that is not an absolute http or https address.
+        /// Typed text that is not an absolute http or https address, or the address that was
+        /// refused.
         /// </summary>
-        public bool IsInvalidInput => !string.IsNullOrEmpty(_organizationURL) && !IsOrganizationUrl(_organizationURL);
+        public bool IsInvalidInput => !string.IsNullOrEmpty(_organizationURL) && (!IsOrganizationUrl(_organizationURL) || _organizationURL == _refusedOrganizationURL);
 
         public bool InputEnabled => _inputEnabled;
 
         /// <summary>
         /// Checks that an organization signs in at the address; when one does, its workspace is
-        /// the one to sign in to.
+        /// the one to sign in to; a refused address is shown as invalid.
         /// </summary>
         public ICommand ConfirmCommand => _confirmCommand ?? (_confirmCommand = new RelayCommand(() =>
         {
@@ -63,9 +68,12 @@ namespace BizTalk.Login
             SetInputEnabled(false);
             _loginDelegate.ConfirmOrganizationURL(organizationURL, result =>
             {
-                SetInputEnabled(true);
                 if (result.IsSuccess)
                     _loginDelegate.SelectWorkSpace(new IdentificationEntity(LoginType.URL.ToString(), organizationURL));
+                else
+                    _refusedOrganizationURL = _organizationURL;
+                RaisePropertyChanged(nameof(IsInvalidInput));
+                SetInputEnabled(true);
             });
         }, () => _inputEnabled && !string.IsNullOrEmpty(_organizationURL) && !IsInvalidInput));
 

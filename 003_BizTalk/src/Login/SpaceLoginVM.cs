@@ -44,7 +44,7 @@ namespace BizTalk.Login
         {
             _loginDelegate = loginDelegate;
             _workspaceEntity = workspaceEntity;
-            _spaceName = workspaceEntity.Value;
+            _spaceName = (workspaceEntity as WorkspaceEntity)?.SpaceName;
         }
 
         public IIdentificationEntity WorkspaceEntity => _workspaceEntity;
