@@ -47,6 +47,11 @@ namespace BizTalk.Main
         public BaseViewModel CurrentMainViewModel => _currentMainViewModel;
 
         /// <summary>
+        /// Whether the window is locked; its title bar and the user's other windows follow it.
+        /// </summary>
+        public bool IsMainWindowLockMode => _rxIsMainWindowLockMode.Value;
+
+        /// <summary>
         /// The new-conversation shortcut opens the member picker from the main page.
         /// </summary>
         public BizTalk.Shortcut.CommandInformation GetCommand(BizTalk.Shortcut.ShortcutCommandType type)
@@ -73,6 +78,7 @@ namespace BizTalk.Main
                 _currentMainViewModel = _mainVM;
             }
             RaisePropertyChanged(nameof(CurrentMainViewModel));
+            RaisePropertyChanged(nameof(IsMainWindowLockMode));
         }
 
         protected override void Dispose(bool disposing)

@@ -58,6 +58,16 @@ namespace BizTalk.Resources.Controls
             _delegate = windowTitleBarDelegate;
         }
 
+        /// <summary>
+        /// Whether the lock-mode title bar shows the message alarm button; off unless turned on.
+        /// </summary>
+        public bool ShowMsgAlarmBtn => _showMsgAlarmBtn;
+
+        /// <summary>
+        /// Whether the lock-mode title bar shows the menu button; off unless turned on.
+        /// </summary>
+        public bool UseMenuTitleBar => _useMenuTitleBar;
+
         public RelayCommand WindowMinimizeCommand => _windowMinimizeCommand ?? (_windowMinimizeCommand = new RelayCommand(() => _delegate?.WindowMinimize(this)));
 
         /// <summary>

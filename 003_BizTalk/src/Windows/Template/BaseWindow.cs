@@ -354,6 +354,12 @@ namespace BizTalk.Windows.Template
 
         #region ViewModel of WindowTitleBar
         private WindowTitleBarVM _myWindowTitleBarVM;
+
+        /// <summary>
+        /// The title bar's view model: the one the window's view model gives, or the window's own,
+        /// whose buttons act on the window, when its view model has none.
+        /// </summary>
+        public WindowTitleBarVM WindowTitleBarVM => (DataContext as IWindowTitleBarViewModelProvider)?.WindowTitleBarVM ?? _myWindowTitleBarVM ?? (_myWindowTitleBarVM = new WindowTitleBarVM(this));
         #endregion
 
         #region Manage Top-based, Bottom-based Components
@@ -411,6 +417,7 @@ namespace BizTalk.Windows.Template
                 _baseViewModel = e.NewValue as BaseViewModel;
                 if (IsLoaded)
                     _baseViewModel?.ViewLoaded(this);
+                _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(WindowTitleBarVM)));
             };
             Loaded += (s, e) => _baseViewModel?.ViewLoaded(this);
             IsVisibleChanged += (s, e) =>

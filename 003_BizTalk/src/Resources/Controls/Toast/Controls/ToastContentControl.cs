@@ -36,6 +36,35 @@ namespace BizTalk.Resources.Controls.Toast.Controls
         #endregion
 
         /// <summary>
+        /// Once shown, a toast that closes automatically is removed when its time is up.
+        /// </summary>
+        public ToastContentControl()
+        {
+            Loaded += (s, e) =>
+            {
+                if (!_automaticallyClosing || _showTimer != null || isDisposed)
+                    return;
+
+                _showTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(_timeoutUntilRemove) };
+                _showTimer.Tick += (ts, te) =>
+                {
+                    Dispose();
+                    RaiseEvent(new RoutedEventArgs(ToastClosedEvent, this));
+                };
+                _showTimer.Start();
+            };
+        }
+
+        /// <summary>
+        /// Whether the toast closes by itself after its time.
+        /// </summary>
+        public bool AutomaticallyClosing
+        {
+            get { return _automaticallyClosing; }
+            set { _automaticallyClosing = value; }
+        }
+
+        /// <summary>
         /// Raised when closing the toast is asked for.
         /// </summary>
         public event RoutedEventHandler ToastCloseEventRaised

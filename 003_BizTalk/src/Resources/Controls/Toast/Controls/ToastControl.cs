@@ -34,6 +34,7 @@ namespace BizTalk.Resources.Controls.Toast.Controls
         public ToastControl()
         {
             _items = new ObservableCollection<object>();
+            AddHandler(ToastContentControl.ToastClosedEvent, new RoutedEventHandler((s, e) => _items.Remove(((FrameworkElement)e.OriginalSource).DataContext)));
         }
 
         public ToastPositionEx Position
@@ -63,7 +64,7 @@ namespace BizTalk.Resources.Controls.Toast.Controls
         public IList Items => _items;
 
         /// <summary>
-        /// Shows the toast; past MaxItems the oldest toasts make room.
+        /// Shows the toast until its time is up; past MaxItems the oldest toasts make room.
         /// </summary>
         public void AddToast(object toast)
         {
