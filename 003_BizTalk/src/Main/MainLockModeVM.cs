@@ -89,6 +89,17 @@ namespace BizTalk.Main
             ResetPincode();
         }));
 
+        /// <summary>
+        /// A digit typed in a box: the PIN keeps it, and the box shows the mask in its place.
+        /// </summary>
+        public void InputPincode(int index, string digit)
+        {
+            _pincode[index] = digit;
+            _pincodeMask[index] = "●";
+            RaisePropertyChanged(nameof(Pincode));
+            RaisePropertyChanged(nameof(PincodeMask));
+        }
+
         public ICommand ResetPincodeCommand => _resetPincodeCommand ?? (_resetPincodeCommand = new RelayCommand(ResetPincode));
 
         private void ResetPincode()

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
 using BizTalk.Helper;
@@ -37,6 +39,21 @@ namespace BizTalk.Main
         {
             private bool _isMaximizedWindowStateBeforeLockMode;
             private double _windowWidthBeforeLockMode;
+
+            public BeforeLockMode(Window window)
+            {
+                _isMaximizedWindowStateBeforeLockMode = window.WindowState == WindowState.Maximized;
+                _windowWidthBeforeLockMode = window.Width;
+            }
+
+            /// <summary>
+            /// Gives the window back the state and width it had before the lock.
+            /// </summary>
+            public void Restore(Window window)
+            {
+                window.Width = _windowWidthBeforeLockMode;
+                window.WindowState = _isMaximizedWindowStateBeforeLockMode ? WindowState.Maximized : WindowState.Normal;
+            }
         }
 
         private BeforeLockMode _beforeLockMode;
@@ -49,6 +66,39 @@ namespace BizTalk.Main
         {
             InitializeComponent();
             _instance = this;
+            DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is MainWindowVM oldViewModel)
+                    oldViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+                if (e.NewValue is MainWindowVM newViewModel)
+                    newViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            };
+        }
+
+        private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(MainWindowVM.IsMainWindowLockMode))
+                SetLockMode(((MainWindowVM)sender).IsMainWindowLockMode);
+        }
+
+        /// <summary>
+        /// The lock keeps the window's state and width and disables the user's other windows; its
+        /// end enables them again and gives the window back its state and width.
+        /// </summary>
+        private void SetLockMode(bool isLockMode)
+        {
+            if (isLockMode == (_beforeLockMode != null))
+                return;
+
+            if (isLockMode)
+                _beforeLockMode = new BeforeLockMode(this);
+            foreach (var window in Application.Current.Windows.OfType<BaseWindowImpl>().Where(window => window != this))
+                window.SetLockMode(isLockMode);
+            if (!isLockMode)
+            {
+                _beforeLockMode.Restore(this);
+                _beforeLockMode = null;
+            }
         }
 
         /// <summary>

@@ -47,6 +47,24 @@ namespace BizTalk.Windows.Template
         {
             private bool bSubWindowsDisabled = false;
             private double height;
+
+            /// <summary>
+            /// Disables the window for the lock; a window that was disabled already is left so.
+            /// </summary>
+            public BeforeLockMode(Window window)
+            {
+                bSubWindowsDisabled = window.IsEnabled;
+                window.IsEnabled = false;
+            }
+
+            /// <summary>
+            /// Enables again the window that the lock disabled.
+            /// </summary>
+            public void Restore(Window window)
+            {
+                if (bSubWindowsDisabled)
+                    window.IsEnabled = true;
+            }
         }
         /// <summary>
         /// Stays null until lock mode is entered. It keeps the state that has to be restored when
@@ -107,6 +125,23 @@ namespace BizTalk.Windows.Template
         {
             InitWindow();
             base.OnSourceInitialized(e);
+        }
+
+        /// <summary>
+        /// While the user's main window is locked the window is disabled; the end of the lock
+        /// brings it back.
+        /// </summary>
+        public void SetLockMode(bool isLockMode)
+        {
+            if (isLockMode && _beforeLockMode == null)
+            {
+                _beforeLockMode = new BeforeLockMode(this);
+            }
+            else if (!isLockMode && _beforeLockMode != null)
+            {
+                _beforeLockMode.Restore(this);
+                _beforeLockMode = null;
+            }
         }
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
