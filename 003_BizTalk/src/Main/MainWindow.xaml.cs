@@ -92,7 +92,7 @@ namespace BizTalk.Main
 
             if (isLockMode)
                 _beforeLockMode = new BeforeLockMode(this);
-            foreach (var window in Application.Current.Windows.OfType<BaseWindowImpl>().Where(window => window != this))
+            foreach (var window in Application.Current.Windows.OfType<BaseWindowImpl>().Where(w => w != this))
                 window.SetLockMode(isLockMode);
             if (!isLockMode)
             {
