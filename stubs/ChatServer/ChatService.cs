@@ -1,8 +1,9 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
 // conversations it is told of, their members, their messages in the order written and how far
 // each member has read, the messages registered as notices, the name and bytes of a message's
-// file, handed back to members, and each workspace's storage quota. It starts empty and answers
-// only from what was written to it.
+// file, handed back to members, and each workspace's storage quota; it tells of each change to a
+// conversation's messages or members. It starts empty and answers only from what was written to it.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -17,6 +18,12 @@ namespace ChatServer
         private long _lastConversationId;
 
         /// <summary>
+        /// A conversation's messages or members changed: its id and the members to tell, those
+        /// who left included.
+        /// </summary>
+        public event Action<long, IReadOnlyList<long>> ConversationChanged;
+
+        /// <summary>
         /// Bytes of files that each workspace may hold.
         /// </summary>
         public const long StorageQuota = 10L * 1024 * 1024;
@@ -27,7 +34,7 @@ namespace ChatServer
             public readonly List<ChatLog> Logs = new List<ChatLog>();
             public readonly Dictionary<long, long> LastReadIds = new Dictionary<long, long>();
             public readonly Dictionary<(long messageId, string reaction), HashSet<long>> Reactions = new Dictionary<(long, string), HashSet<long>>();
-            public readonly List<long> NoticeIds = new List<long>();
+            public readonly List<(long MessageId, long RegistrantId, DateTime RegisteredAt)> Notices = new List<(long, long, DateTime)>();
         }
 
         /// <summary>
@@ -35,13 +42,15 @@ namespace ChatServer
         /// </summary>
         public long CreateConversation(IEnumerable<long> memberIds)
         {
+            long conversationId;
+            var room = new Room();
             lock (_lock)
             {
-                var room = new Room();
                 room.Members.UnionWith(memberIds);
-                _rooms[++_lastConversationId] = room;
-                return _lastConversationId;
+                _rooms[conversationId = ++_lastConversationId] = room;
             }
+            ConversationChanged?.Invoke(conversationId, room.Members.ToList());
+            return conversationId;
         }
 
         /// <summary>
@@ -51,6 +60,7 @@ namespace ChatServer
         public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog, string emoticonId = null, string fileName = null, byte[] fileBytes = null)
         {
             chatLog = null;
+            List<long> members;
             lock (_lock)
             {
                 if (!_rooms.TryGetValue(conversationId, out Room room))
@@ -62,8 +72,10 @@ namespace ChatServer
                 chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message, emoticonId, fileName, fileBytes);
                 room.Logs.Add(chatLog);
                 room.LastReadIds[senderId] = id;
-                return null;
+                members = room.Members.ToList();
             }
+            ConversationChanged?.Invoke(conversationId, members);
+            return null;
         }
 
         /// <summary>
@@ -135,6 +147,7 @@ namespace ChatServer
         /// </summary>
         public string LeaveConversation(long conversationId, long userId)
         {
+            List<long> members;
             lock (_lock)
             {
                 if (!_rooms.TryGetValue(conversationId, out Room room))
@@ -143,8 +156,10 @@ namespace ChatServer
                     return "The user is not a member of the conversation.";
 
                 room.LastReadIds.Remove(userId);
-                return null;
+                members = room.Members.Concat(new[] { userId }).ToList();
             }
+            ConversationChanged?.Invoke(conversationId, members);
+            return null;
         }
 
         /// <summary>
@@ -153,6 +168,7 @@ namespace ChatServer
         /// </summary>
         public string AddMembers(long conversationId, long userId, IEnumerable<long> memberIds)
         {
+            List<long> members;
             lock (_lock)
             {
                 if (!_rooms.TryGetValue(conversationId, out Room room))
@@ -161,8 +177,10 @@ namespace ChatServer
                     return "The user is not a member of the conversation.";
 
                 room.Members.UnionWith(memberIds);
-                return null;
+                members = room.Members.ToList();
             }
+            ConversationChanged?.Invoke(conversationId, members);
+            return null;
         }
 
         /// <summary>
@@ -190,15 +208,29 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// The conversations the user is a member of, the oldest first, with how many members
-        /// each has and how many of its messages the user has not read.
+        /// The reactions to a message: each reaction with the members who gave it.
         /// </summary>
-        public IReadOnlyList<(long ConversationId, int MemberCount, int UnreadCount)> GetConversations(long userId)
+        public IReadOnlyDictionary<string, List<long>> GetReactions(long conversationId, long messageId)
+        {
+            lock (_lock)
+            {
+                return !_rooms.TryGetValue(conversationId, out Room room) ? new Dictionary<string, List<long>>()
+                    : room.Reactions.Where(r => r.Key.messageId == messageId && r.Value.Count > 0).ToDictionary(r => r.Key.reaction, r => r.Value.ToList());
+            }
+        }
+
+        /// <summary>
+        /// The conversations the user is a member of, the oldest first, with how many members
+        /// each has, how many of its messages the user has not read, the last one the user read
+        /// (0 for none) and its last message (null for none).
+        /// </summary>
+        public IReadOnlyList<(long ConversationId, int MemberCount, int UnreadCount, long LastReadId, ChatLog LastMessage)> GetConversations(long userId)
         {
             lock (_lock)
             {
                 return _rooms.Where(r => r.Value.Members.Contains(userId)).OrderBy(r => r.Key)
-                    .Select(r => (r.Key, r.Value.Members.Count, r.Value.Logs.Count(l => l.Id > (r.Value.LastReadIds.TryGetValue(userId, out long id) ? id : 0)))).ToList();
+                    .Select(r => (r.Key, r.Value.Members.Count, r.Value.Logs.Count(l => l.Id > (r.Value.LastReadIds.TryGetValue(userId, out long id) ? id : 0)),
+                        r.Value.LastReadIds.TryGetValue(userId, out long lastReadId) ? lastReadId : 0, r.Value.Logs.LastOrDefault())).ToList();
             }
         }
 
@@ -215,8 +247,9 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Registers a message of the conversation as its notice, the newest first, or takes it
-        /// back; only a member may. Returns null when done, or why not.
+        /// Registers a message of the conversation as its notice, the newest first, with who
+        /// registered it and when, or takes it back; only a member may. Returns null when done, or
+        /// why not.
         /// </summary>
         public string SetNotice(long conversationId, long messageId, long userId, bool add)
         {
@@ -229,21 +262,24 @@ namespace ChatServer
                 if (!room.Logs.Any(l => l.Id == messageId))
                     return "No such message.";
 
-                room.NoticeIds.Remove(messageId);
+                room.Notices.RemoveAll(n => n.MessageId == messageId);
                 if (add)
-                    room.NoticeIds.Insert(0, messageId);
+                    room.Notices.Insert(0, (messageId, userId, DateTime.Now));
                 return null;
             }
         }
 
         /// <summary>
-        /// The messages registered as the conversation's notices, the newest first.
+        /// The messages registered as the conversation's notices, the newest first, with who
+        /// registered each and when.
         /// </summary>
-        public IReadOnlyList<ChatLog> GetNotices(long conversationId)
+        public IReadOnlyList<(ChatLog Log, long RegistrantId, DateTime RegisteredAt)> GetNotices(long conversationId)
         {
             lock (_lock)
             {
-                return _rooms.TryGetValue(conversationId, out Room room) ? room.NoticeIds.Select(id => room.Logs.First(l => l.Id == id)).ToList() : new List<ChatLog>();
+                return _rooms.TryGetValue(conversationId, out Room room)
+                    ? room.Notices.Select(n => (room.Logs.First(l => l.Id == n.MessageId), n.RegistrantId, n.RegisteredAt)).ToList()
+                    : new List<(ChatLog, long, DateTime)>();
             }
         }
 

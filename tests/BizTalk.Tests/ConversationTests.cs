@@ -163,6 +163,84 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void TheList_ShowsAConversationTheUserIsAddedTo_AndItsNewMessages()
+        {
+            var list = ListPageWithConversation("follow@example.com");
+            long conversationId = ChatService.Instance.CreateConversation(new long[] { 85 });
+            ChatService.Instance.AddMembers(conversationId, 85, new[] { UserContext.CurrentContext.UserId });
+            WaitForJobs();
+            var row = list.ConversationCollection.Single(r => r.ConversationId == conversationId);
+
+            ChatService.Instance.Write(conversationId, 85, "Kim", "new", out _);
+            WaitForJobs();
+            Assert.Equal((1, "new"), (row.UnreadCount, row.LastMessageText));
+        }
+
+        [Fact]
+        public void OneUsersReading_LeavesAnotherUsersUnreadCount()
+        {
+            var otherList = ListPageWithConversation("b@perread.test");
+            var list = ListPageWithConversation("a@perread.test", otherList.UserContext.UserId, 86);
+            long conversationId = list.ConversationCollection.Single().ConversationId;
+            ChatService.Instance.Write(conversationId, 86, "Kim", "hi", out _);
+            WaitForJobs();
+            var otherRow = otherList.ConversationCollection.Single(r => r.ConversationId == conversationId);
+
+            list.ReadAllConversationCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal((0, 1), (list.ConversationCollection.Single().UnreadCount, otherRow.UnreadCount));
+        }
+
+        [Fact]
+        public void ActivatingTheWindowOfAConversation_MarksItReadForItsUser()
+        {
+            var row = ListPageWithConversation("opener@example.com", 87).ConversationCollection.Single();
+            ChatService.Instance.Write(row.ConversationId, 87, "Kim", "hi", out _);
+            WaitForJobs();
+            Assert.Equal(1, row.UnreadCount);
+            SignedIn.As("another@example.com");
+
+            var window = new ConversationWindowVM(row.ConversationModel);
+            WaitForJobs();
+            window.ConversationMessageViewVM.SubscribeConversationCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal(0, row.UnreadCount);
+            Assert.Equal(0, ChatService.Instance.GetConversations(row.ConversationModel.UserContext.UserId).Single().UnreadCount);
+        }
+
+        [Fact]
+        public void AConversationLongerThanAListHolds_OpensAtItsNewest_AndLoadsOlderAtTheTop()
+        {
+            var conversation = ListPageWithConversation("long@example.com", 88).ConversationCollection.Single().ConversationModel;
+            for (int i = 0; i < 305; i++)
+                ChatService.Instance.Write(conversation.Id, 88, "Kim", "hi", out _);
+            var view = new ConversationWindowVM(conversation).ConversationMessageViewVM;
+            WaitForJobs();
+            view.ResetConversationMessageCollectionFrom(Resources.Controls.ScrollPosition.Top);
+            Assert.Equal((300, 305L), (view.MessageListViewModel.Count, view.MessageListViewModel.Last().MessageId));
+
+            view.LoadMoreMessagesFrom(Resources.Controls.ScrollPosition.Top);
+            WaitForJobs();
+            Assert.Equal((305, 1L), (view.MessageListViewModel.Count, view.MessageListViewModel.First().MessageId));
+        }
+
+        [Fact]
+        public void ANoticeRow_ShowsWhenItWasRegistered_AndOffersDeletingToWhoRegisteredIt()
+        {
+            var conversation = ListPageWithConversation("registrant@example.com", 89).ConversationCollection.Single().ConversationModel;
+            ChatService.Instance.Write(conversation.Id, 89, "Kim", "keep", out _);
+            var window = new ConversationWindowVM(conversation);
+            WaitForJobs();
+            ((BaseBubble)window.ConversationMessageViewVM.MessageListViewModel.Single()).OnMenuMessageNoticeCommand.Execute(null);
+
+            var notices = new ConversationNoticeWindowVM(conversation.UserContext, conversation.Id);
+            WaitForJobs();
+            var item = notices.ConversationNoticeItemList.Single();
+            Assert.True(DateTime.Now - DateTime.Parse(item.BottomText) < TimeSpan.FromMinutes(2));
+            Assert.True(item.IsShowDeleteButton);
+        }
+
+        [Fact]
         public void PreviewMessage_IsAskedOnlyForAnOpenChatNotJoined()
         {
             SignedIn.As("preview@example.com");

@@ -27,6 +27,11 @@ namespace BizTalk.Core
         private long _lastJumpToMessageId;
 
         /// <summary>
+        /// The conversation whose view the jump is for; only its views follow it.
+        /// </summary>
+        public long LastJumpToConversationId { get; set; }
+
+        /// <summary>
         /// The message a conversation view last jumped to; a list opened after that starts there,
         /// 0 to start at the newest.
         /// </summary>

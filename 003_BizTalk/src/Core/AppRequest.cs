@@ -22,9 +22,13 @@ namespace BizTalk.Core
     {
         private readonly AppSignal _signal;
 
+        /// <summary>
+        /// The chat server's changes to a conversation are told to the views.
+        /// </summary>
         public AppRequest(AppSignal signal)
         {
             _signal = signal;
+            ChatService.Instance.ConversationChanged += (conversationId, memberIds) => _signal.Publish(new ViewSignal.ConversationChanged { ConversationId = conversationId, MemberIds = memberIds });
         }
 
         public Task GetPreViewMessage(JobServer jobServer, long conversationId)
@@ -47,17 +51,18 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// Marks the conversation read up to its last message for the signed-in user.
+        /// Marks the conversation read up to its last message for the signed-in user of userContext.
         /// </summary>
-        public Task UpdateLastReadchatlogs(JobServer jobServer, long conversationId)
+        public Task UpdateLastReadchatlogs(JobServer jobServer, IUserContext userContext, long conversationId)
         {
-            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            long userId = userContext.UserId;
             return jobServer.Enqueue(() =>
             {
                 string error = ChatService.Instance.UpdateLastReadChatLogs(conversationId, userId, out long lastReadId);
                 _signal.Publish(new ViewSignal.UpdateLastReadchatlogs
                 {
                     ConversationId = conversationId,
+                    UserId = userId,
                     LastReadMessageId = lastReadId,
                     Watermarks = ChatService.Instance.GetWatermarks(conversationId),
                     Response = error == null ? Result.Success() : Result.Fail(error),
@@ -66,11 +71,11 @@ namespace BizTalk.Core
         }
     
         /// <summary>
-        /// Adds or takes back the signed-in user's reaction to a message.
+        /// Adds or takes back the reaction of the signed-in user of userContext to a message.
         /// </summary>
-        public Task UpdateMessageReaction(JobServer jobServer, long conversationId, long messageId, string reaction, bool add)
+        public Task UpdateMessageReaction(JobServer jobServer, IUserContext userContext, long conversationId, long messageId, string reaction, bool add)
         {
-            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            long userId = userContext.UserId;
             return jobServer.Enqueue(() =>
             {
                 string error = ChatService.Instance.React(conversationId, messageId, userId, reaction, add);
@@ -87,17 +92,18 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// Takes the signed-in user out of the conversation.
+        /// Takes the signed-in user of userContext out of the conversation.
         /// </summary>
-        public Task LeaveConversation(JobServer jobServer, long conversationId)
+        public Task LeaveConversation(JobServer jobServer, IUserContext userContext, long conversationId)
         {
-            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            long userId = userContext.UserId;
             return jobServer.Enqueue(() =>
             {
                 string error = ChatService.Instance.LeaveConversation(conversationId, userId);
                 _signal.Publish(new ViewSignal.LeaveConversation
                 {
                     ConversationId = conversationId,
+                    UserId = userId,
                     Response = error == null ? Result.Success() : Result.Fail(error),
                 });
             });
@@ -121,6 +127,8 @@ namespace BizTalk.Core
                         Type = c.MemberCount == 1 ? ConversationType.MyTalk : c.MemberCount == 2 ? ConversationType.Direct : ConversationType.Group,
                         Title = string.Join(", ", ChatService.Instance.GetMembers(c.ConversationId).Where(m => m != userId || c.MemberCount == 1).Select(m => DisplayName(userContext, m) ?? m.ToString())),
                         UnreadCount = c.UnreadCount,
+                        LastReadMessageId = c.LastReadId,
+                        LastMessage = c.LastMessage?.Message,
                     }).ToList(),
                     Response = Result.Success(),
                 });
@@ -254,7 +262,21 @@ namespace BizTalk.Core
         /// </summary>
         public Task GetMessageList(JobServer jobServer, long conversationId, long afterId)
         {
-            return jobServer.Enqueue(() => PublishMessages(conversationId, ChatService.Instance.GetMessages(conversationId, afterId), null));
+            return jobServer.Enqueue(() => PublishMessages(conversationId, ChatService.Instance.GetMessages(conversationId, afterId), null, afterId));
+        }
+
+        /// <summary>
+        /// The most messages a list holds, just before the given id, for the list that starts there.
+        /// </summary>
+        public Task GetMessageListBefore(JobServer jobServer, long conversationId, long beforeId, int count)
+        {
+            return jobServer.Enqueue(() => _signal.Publish(new ViewSignal.GetMessageList
+            {
+                ConversationId = conversationId,
+                BeforeId = beforeId,
+                Messages = ChatService.Instance.GetMessages(conversationId, 0).Where(l => l.Id < beforeId).Reverse().Take(count).Reverse().Select(ToEntity).ToList(),
+                Response = Result.Success(),
+            }));
         }
 
         /// <summary>
@@ -272,11 +294,12 @@ namespace BizTalk.Core
             });
         }
 
-        private void PublishMessages(long conversationId, System.Collections.Generic.IEnumerable<ChatLog> chatLogs, string error)
+        private void PublishMessages(long conversationId, System.Collections.Generic.IEnumerable<ChatLog> chatLogs, string error, long afterId = 0)
         {
             _signal.Publish(new ViewSignal.GetMessageList
             {
                 ConversationId = conversationId,
+                AfterId = afterId,
                 Messages = chatLogs.Select(ToEntity).ToList(),
                 Response = error == null ? Result.Success() : Result.Fail(error),
             });
@@ -284,16 +307,17 @@ namespace BizTalk.Core
 
         private static MessageEntity ToEntity(ChatLog chatLog)
         {
-            return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message, EmoticonId = chatLog.EmoticonId, FileName = chatLog.FileName };
+            return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message, EmoticonId = chatLog.EmoticonId, FileName = chatLog.FileName,
+                Reactions = ChatService.Instance.GetReactions(chatLog.ConversationId, chatLog.Id) };
         }
 
         /// <summary>
-        /// Registers the message as the conversation's notice for the signed-in user, or takes it
-        /// back; the conversation's notices follow.
+        /// Registers the message as the conversation's notice for the signed-in user of
+        /// userContext, or takes it back; the conversation's notices follow.
         /// </summary>
-        public Task SetNotice(JobServer jobServer, long conversationId, long messageId, bool add)
+        public Task SetNotice(JobServer jobServer, IUserContext userContext, long conversationId, long messageId, bool add)
         {
-            long userId = UserContext.CurrentContext?.UserId ?? 0;
+            long userId = userContext.UserId;
             return jobServer.Enqueue(() => PublishNotices(conversationId, ChatService.Instance.SetNotice(conversationId, messageId, userId, add)));
         }
 
@@ -307,7 +331,11 @@ namespace BizTalk.Core
             _signal.Publish(new ViewSignal.GetNoticeList
             {
                 ConversationId = conversationId,
-                Notices = ChatService.Instance.GetNotices(conversationId).Select(ToEntity).ToList(),
+                Notices = ChatService.Instance.GetNotices(conversationId).Select(n => new NoticeEntity
+                {
+                    Id = n.Log.Id, ConversationId = n.Log.ConversationId, SenderId = n.Log.SenderId, SenderNickname = n.Log.SenderNickname, Message = n.Log.Message,
+                    RegistrantId = n.RegistrantId, RegisteredAt = n.RegisteredAt,
+                }).ToList(),
                 Response = error == null ? Result.Success() : Result.Fail(error),
             });
         }

@@ -21,11 +21,12 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// The signed-in user has read a conversation up to its last message.
+        /// A user has read a conversation up to its last message.
         /// </summary>
         public class UpdateLastReadchatlogs
         {
             public long ConversationId { get; set; }
+            public long UserId { get; set; }
             public long LastReadMessageId { get; set; }
 
             /// <summary>
@@ -49,11 +50,12 @@ namespace BizTalk.Core
         }
 
         /// <summary>
-        /// The signed-in user left a conversation.
+        /// A user left a conversation.
         /// </summary>
         public class LeaveConversation
         {
             public long ConversationId { get; set; }
+            public long UserId { get; set; }
             public Result Response { get; set; }
         }
     
@@ -73,6 +75,17 @@ namespace BizTalk.Core
         public class GetMessageList
         {
             public long ConversationId { get; set; }
+
+            /// <summary>
+            /// The messages are those just before this id, for the list that starts there; 0 for
+            /// others.
+            /// </summary>
+            public long BeforeId { get; set; }
+
+            /// <summary>
+            /// The messages are all those after this id; 0 for those just written or forwarded.
+            /// </summary>
+            public long AfterId { get; set; }
             public IReadOnlyList<IMessageEntity> Messages { get; set; }
             public Result Response { get; set; }
         }
@@ -83,8 +96,17 @@ namespace BizTalk.Core
         public class GetNoticeList
         {
             public long ConversationId { get; set; }
-            public IReadOnlyList<IMessageEntity> Notices { get; set; }
+            public IReadOnlyList<NoticeEntity> Notices { get; set; }
             public Result Response { get; set; }
+        }
+
+        /// <summary>
+        /// The messages or members of a conversation changed on the service: the members told.
+        /// </summary>
+        public class ConversationChanged
+        {
+            public long ConversationId { get; set; }
+            public IReadOnlyList<long> MemberIds { get; set; }
         }
 
         /// <summary>

@@ -11,8 +11,8 @@ namespace BizTalk.Core.Model
 {
     /// <summary>
     /// A conversation as the signed-in user sees it. It follows the service's answers about it: a
-    /// preview names the sender of its newest message, reading it clears its unread count, and its
-    /// notices and newest message id follow the service.
+    /// preview names the sender of its newest message, the user's reading it clears its unread count,
+    /// and its notices and newest message id follow the service.
     /// </summary>
     public class ConversationModel : IConversationModel, IDisposable
     {
@@ -43,6 +43,8 @@ namespace BizTalk.Core.Model
         }
 
         public long Id { get; }
+        public IUserContext UserContext => _userContext;
+        public long LastReadMessageId { get; set; }
         public ConversationType Type { get; }
         public long MaxMessageId { get; set; }
         public bool IsTalkNoneConversationType => Type == ConversationType.TalkNone;
@@ -75,7 +77,8 @@ namespace BizTalk.Core.Model
         }
 
         /// <summary>
-        /// Every message is read now, so no mention is left to jump to.
+        /// Every message is read now by the user, so no mention is left to jump to; another member's
+        /// reading moves only how far each member has read.
         /// </summary>
         private void OnLastReadChatlogsUpdated(ViewSignal.UpdateLastReadchatlogs signal)
         {
@@ -83,6 +86,9 @@ namespace BizTalk.Core.Model
                 return;
 
             Watermarks = signal.Watermarks;
+            if (signal.UserId != _userContext.UserId)
+                return;
+            LastReadMessageId = signal.LastReadMessageId;
             MentionMessageIds = new long[0];
             _rxUnreadCount.Value = 0;
         }

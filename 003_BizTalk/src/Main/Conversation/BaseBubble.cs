@@ -32,6 +32,7 @@ namespace BizTalk.Main.Conversation
         private bool _isContextMenuOpen = default;
         private bool _needAnimation = default;
         private bool _hasTail = default;
+        private bool _isUnreadThreadView = default;
 
         /// <summary>
         /// Reactions keyed by emoji, each holding a list of ids.
@@ -108,13 +109,21 @@ namespace BizTalk.Main.Conversation
             _sender = (message as Core.Model.Entity.MessageEntity)?.SenderNickname;
             _rxUserModel_Sender = userContext.UserModelProvider?.GetUserModel(message.SenderId);
             _messageDirection = message.SenderId == userContext.UserId ? MessageDirection.Me : MessageDirection.You;
+            _reactions = new ObservableDictionary<string, List<long>>();
+            foreach (var reaction in (message as Core.Model.Entity.MessageEntity)?.Reactions ?? new Dictionary<string, List<long>>())
+                _reactions[reaction.Key] = reaction.Value;
         }
+
+        /// <summary>
+        /// The first message not read when the conversation was opened; the unread mark shows above it.
+        /// </summary>
+        public bool IsUnreadThreadView { get => _isUnreadThreadView; set => Set(ref _isUnreadThreadView, value); }
 
         /// <summary>
         /// Registers the message as its conversation's notice.
         /// </summary>
         public ICommand OnMenuMessageNoticeCommand => _onMenuMessageNoticeCommand ?? (_onMenuMessageNoticeCommand = new RelayCommand(
-            () => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, _conversationId, _msgId, true)));
+            () => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, _userContext, _conversationId, _msgId, true)));
 
         /// <summary>
         /// Only a user's message can be a draft.

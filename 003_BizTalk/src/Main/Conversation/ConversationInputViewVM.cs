@@ -141,7 +141,7 @@ namespace BizTalk.Main.Conversation
         /// The input of the conversation's window; what it sends goes out as the signed-in user of
         /// userContext.
         /// </summary>
-        public ConversationInputViewVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, IRxReadOnlyProperty<IConversationModel> rxConversationModel)
+        public ConversationInputViewVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, IRxReadOnlyProperty<IConversationModel> rxConversationModel) : base(userContext)
         {
             _rxConversationModel = rxConversationModel;
             _messageQueue = new Queue<object>();
@@ -185,7 +185,7 @@ namespace BizTalk.Main.Conversation
         }));
 
         /// <summary>
-        /// Sends the file as a file message of the signed-in user; a file that can't be read is
+        /// Sends the file as a file message of the input's user; a file that can't be read is
         /// refused with a toast.
         /// </summary>
         public void SendFile(string filePath)
@@ -201,7 +201,7 @@ namespace BizTalk.Main.Conversation
                 return;
             }
 
-            GlobalApp.Request.SendFile(GlobalApp.JobManager.MainJobServer, Core.Profile.Context.User.UserContext.CurrentContext, _rxConversationModel.Value.Id,
+            GlobalApp.Request.SendFile(GlobalApp.JobManager.MainJobServer, UserContext, _rxConversationModel.Value.Id,
                 System.IO.Path.GetFileName(filePath), fileBytes);
         }
 

@@ -87,6 +87,15 @@ namespace BizTalk.Main.Conversation
         public string DisplayName => _displayName;
 
         /// <summary>
+        /// The text of the conversation's last message; null for none.
+        /// </summary>
+        public string LastMessageText
+        {
+            get => _lastMessageText;
+            set => SetProperty(ref _lastMessageText, value);
+        }
+
+        /// <summary>
         /// Stops following the conversation while the row is not shown.
         /// </summary>
         public virtual void Virtualizing_Unload()

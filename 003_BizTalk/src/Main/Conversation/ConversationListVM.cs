@@ -70,13 +70,20 @@ namespace BizTalk.Main.Conversation
 
         /// <summary>
         /// The conversations of the signed-in user of userContext, each shown by a row; the
-        /// provider holds them.
+        /// provider holds them. The list is asked for again whenever the service changes one of
+        /// the user's conversations, and a conversation the user leaves loses its row.
         /// </summary>
-        public ConversationListVM(IUserContext userContext, IConversationModelProvider conversationModelProvider)
+        public ConversationListVM(IUserContext userContext, IConversationModelProvider conversationModelProvider) : base(userContext)
         {
             _conversationModelProvider = conversationModelProvider;
             _conversationCollection = new ObservableCollection<ConversationItemVM>();
             GlobalApp.Signal.SubscribeEvent<ViewSignal.GetConversationList>(signal => OnConversationList(userContext, signal)).AddTo(Disposables);
+            GlobalApp.Signal.SubscribeEvent<ViewSignal.ConversationChanged>(signal =>
+            {
+                if (signal.MemberIds.Contains(userContext.UserId) && !Disposables.IsDisposed)
+                    GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
+            }).AddTo(Disposables);
+            GlobalApp.Signal.SubscribeEvent<ViewSignal.LeaveConversation>(OnLeaveConversation).AddTo(Disposables);
             GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, userContext);
         }
 
@@ -105,7 +112,7 @@ namespace BizTalk.Main.Conversation
 
         /// <summary>
         /// Conversations new to the list get a model and a row; those it holds take the service's
-        /// unread count.
+        /// unread count, last read message and last message.
         /// </summary>
         private void OnConversationList(IUserContext userContext, ViewSignal.GetConversationList signal)
         {
@@ -114,15 +121,29 @@ namespace BizTalk.Main.Conversation
 
             foreach (IConversationEntity entity in signal.Conversations)
             {
-                if (_conversationModelProvider.Conversations.FirstOrDefault(c => c.Id == entity.ConvID) is ConversationModel known)
-                {
-                    known.UnreadCount = entity.UnreadCount;
-                    continue;
-                }
-                var model = new ConversationModel(userContext, entity.ConvID, entity.Type) { UnreadCount = entity.UnreadCount };
-                _conversationModelProvider.Add(model);
-                _conversationCollection.Add(new ConversationItemVM(userContext, entity, model));
+                var model = _conversationModelProvider.Conversations.FirstOrDefault(c => c.Id == entity.ConvID) as ConversationModel;
+                if (model == null)
+                    _conversationModelProvider.Add(model = new ConversationModel(userContext, entity.ConvID, entity.Type));
+                model.UnreadCount = entity.UnreadCount;
+                model.LastReadMessageId = entity.LastReadMessageId;
+                var row = _conversationCollection.FirstOrDefault(r => r.ConversationId == entity.ConvID);
+                if (row == null)
+                    _conversationCollection.Add(row = new ConversationItemVM(userContext, entity, model));
+                row.LastMessageText = entity.LastMessage;
             }
+        }
+
+        /// <summary>
+        /// The conversation the user left loses its row and its unread messages.
+        /// </summary>
+        private void OnLeaveConversation(ViewSignal.LeaveConversation signal)
+        {
+            var row = _conversationCollection.FirstOrDefault(r => r.ConversationId == signal.ConversationId);
+            if (signal.UserId != UserContext.UserId || !signal.Response.IsSuccess || row == null)
+                return;
+
+            ((ConversationModel)row.ConversationModel).UnreadCount = 0;
+            _conversationCollection.Remove(row);
         }
 
         /// <summary>
@@ -135,7 +156,7 @@ namespace BizTalk.Main.Conversation
         private void ReadAllConversation()
         {
             foreach (var conversation in _conversationModelProvider.Conversations.Where(c => c.RxUnreadCount.Value > 0))
-                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, conversation.Id);
+                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, UserContext, conversation.Id);
         }
     }
 }

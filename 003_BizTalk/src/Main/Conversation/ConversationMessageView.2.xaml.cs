@@ -131,7 +131,7 @@ namespace BizTalk.Main.Conversation
                 _initialJumpToMessageId = GlobalApp.UiState.Conversation.LastJumpToMessageId;
                 _messageListViewModel = new MessageListViewModel(_initialJumpToMessageId);
 
-                _messageListViewModel._lastReadMessageIdOnConversationOpen = _initialJumpToMessageId;
+                _messageListViewModel._lastReadMessageIdOnConversationOpen = _rxConversationModel.Value?.LastReadMessageId ?? 0;
 
                 // A null name tells bindings that every property may have changed, refreshing the
                 // whole view after the list model is replaced.
@@ -449,7 +449,7 @@ namespace BizTalk.Main.Conversation
                     // routed through the same command are ignored.
                     if (elementParam == _messageView)
                     {
-                        GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.Id);
+                        GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.UserContext, _rxConversationModel.Value.Id);
                     }
                 }));
             }
@@ -769,17 +769,27 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
-        /// A jump to a message that is not loaded reloads the list around it.
+        /// A jump to a message of this view's conversation reloads the list around it.
         /// </summary>
         void UiState_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(ConversationUiState.LastJumpToMessageId))
+            if (e.PropertyName != nameof(ConversationUiState.LastJumpToMessageId) || GlobalApp.UiState.Conversation.LastJumpToConversationId != _rxConversationModel.Value?.Id)
                 return;
 
             var jumpToMessageId = GlobalApp.UiState.Conversation.LastJumpToMessageId;
             if (jumpToMessageId == _messageListViewModel.JumpToMessageId)
                 return;
 
+            ReloadMessageList(jumpToMessageId);
+        }
+
+        /// <summary>
+        /// Loads this view's list again around the message, and goes to it once loaded.
+        /// </summary>
+        void ReloadMessageList(long jumpToMessageId)
+        {
+            _initialJumpToMessageId = jumpToMessageId;
+            _bInitialMessageLoadAndScrollCompleted = false;
             var lastReadMessageId = _messageListViewModel._lastReadMessageIdOnConversationOpen;
             _messageListViewModel = new MessageListViewModel(jumpToMessageId)
             {
@@ -827,11 +837,12 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
-        /// The list is at its bottom and holds the conversation's newest message.
+        /// The list is at its bottom, or shows all it holds, and holds the conversation's newest
+        /// message.
         /// </summary>
         bool isBottomMessage()
         {
-            if (_scrollPosition != ConversationScrollState.Bottom)
+            if (_scrollPosition != ConversationScrollState.Bottom && _scrollPosition != ConversationScrollState.NoScroll)
                 return false;
 
             var lastBubble = _messageListViewModel.LastOrDefault();
@@ -876,7 +887,7 @@ namespace BizTalk.Main.Conversation
             var bubble = _messageListViewModel.FirstOrDefault(b => b.MessageId == messageId);
             if (bubble == null || (direction == JumpToDirection.Top && messageId == 0))
             {
-                GlobalApp.UiState.Conversation.LastJumpToMessageId = messageId;
+                ReloadMessageList(messageId);
                 return;
             }
 
@@ -906,7 +917,7 @@ namespace BizTalk.Main.Conversation
         {
             var conversation = _rxConversationModel.Value;
             if (conversation != null && !conversation.IsTalkNoneConversationType && isBottomMessage())
-                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, conversation.Id);
+                GlobalApp.Request.UpdateLastReadchatlogs(GlobalApp.JobManager.MainJobServer, conversation.UserContext, conversation.Id);
         }
 
         public void ResetConversationMessageCollectionFrom(BizTalk.Resources.Controls.ScrollPosition position)
@@ -915,12 +926,26 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
-        /// Finds the first message not read when the conversation was opened.
+        /// At the top the messages before the list's first load; at the bottom the newest come
+        /// back once a reset dropped them.
+        /// </summary>
+        public void LoadMoreMessagesFrom(BizTalk.Resources.Controls.ScrollPosition position)
+        {
+            if (position == BizTalk.Resources.Controls.ScrollPosition.Top)
+                _messageListViewModel.LoadOlder();
+            else
+                _messageListViewModel.LoadNewer();
+        }
+
+        /// <summary>
+        /// Finds the first message not read when the conversation was opened, which the view marks.
         /// </summary>
         public void InitItemUnreadThreadView()
         {
             var lastReadMessageId = _messageListViewModel._lastReadMessageIdOnConversationOpen;
             _itemUnreadThreadView = lastReadMessageId > 0 ? _messageListViewModel.FirstOrDefault(b => b.MessageId > lastReadMessageId) : null;
+            if (_itemUnreadThreadView is BaseBubble bubble)
+                bubble.IsUnreadThreadView = true;
             NotifyPropertyChanged(nameof(ItemUnreadThreadView));
         }
 
@@ -972,13 +997,13 @@ namespace BizTalk.Main.Conversation
         void FaceClick_NonEmojiPopup(IMessageBubble bubble)
         {
             bool given = bubble.Reactions != null && bubble.Reactions.TryGetValue(DefaultEmojiReaction, out List<long> userIds)
-                && userIds.Contains(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext?.UserId ?? 0);
-            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, bubble.ConversationId, bubble.MessageId, DefaultEmojiReaction, !given);
+                && userIds.Contains(_rxConversationModel.Value.UserContext.UserId);
+            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.UserContext, bubble.ConversationId, bubble.MessageId, DefaultEmojiReaction, !given);
         }
 
         void FaceClick_ReEmotiTalk(IMessageBubble bubble, bool add)
         {
-            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, bubble.ConversationId, bubble.MessageId, ReEmotiTalkReaction, add);
+            GlobalApp.Request.UpdateMessageReaction(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.UserContext, bubble.ConversationId, bubble.MessageId, ReEmotiTalkReaction, add);
         }
 
         void FeedWidget_Detail(long? feedId)

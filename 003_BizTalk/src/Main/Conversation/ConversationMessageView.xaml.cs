@@ -43,15 +43,12 @@ namespace BizTalk.Main.Conversation
 
         private async Task ConversationMessageListBox_LoadedDataAfter(object sender, ListBoxContainerEventArgs args)
         {
-            // Only a scroll-bar scroll updates the read message id, not a scroll from code.
-            if(args.ScrollSource == ScrollSource.ScrollBar)
-            {
-                this._viewModelDelegator.UpdateReadMessageID();
-            }
-
-            // If the list cannot scroll, none of the scroll handling below applies.
+            // If the list cannot scroll, none of the scroll handling below applies: every message
+            // shows, so the newest is read once it is the conversation's newest.
             if(args.CanScroll == false)
             {
+                await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(ConversationMessageListBox, args);
+                this._viewModelDelegator.UpdateReadMessageID();
                 return;
             }
 
@@ -79,8 +76,13 @@ namespace BizTalk.Main.Conversation
             {
                 case ScrollPosition.Top:
                     {
-                        // At the top the message collection is reset from the top.
+                        // At the top the message collection is reset from the top, and the user's
+                        // scroll there loads the messages before it.
                         this._viewModelDelegator.ResetConversationMessageCollectionFrom(ScrollPosition.Top);
+                        if(args.ScrollSource == ScrollSource.ScrollBar)
+                        {
+                            this._viewModelDelegator.LoadMoreMessagesFrom(ScrollPosition.Top);
+                        }
 
                         // Skipped when the data came from the local database.
                         if(args.Source.IsInitFromDatabase == false)
@@ -107,6 +109,7 @@ namespace BizTalk.Main.Conversation
                         // At the bottom the collection is reset from the bottom and the preview
                         // follows the last visible bubble.
                         this._viewModelDelegator.ResetConversationMessageCollectionFrom(ScrollPosition.Bottom);
+                        this._viewModelDelegator.LoadMoreMessagesFrom(ScrollPosition.Bottom);
                         
                         this._viewModelDelegator.UpdateNewMessagePreviewData(visibleLastItem as IMessageBubble);
                     }
@@ -148,6 +151,9 @@ namespace BizTalk.Main.Conversation
                         _viewModelDelegator.IsTaskCancel);
                 }
             }
+
+            // The scroll position is set now, so the read goes out once the newest message shows.
+            this._viewModelDelegator.UpdateReadMessageID();
             #endregion
         }
     }

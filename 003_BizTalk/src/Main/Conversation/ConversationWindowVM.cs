@@ -195,7 +195,7 @@ namespace BizTalk.Main.Conversation
                 dragDropHandler = _dragDropHandler,
             });
             Disposables.Add(_conversationMessageViewVM);
-            _conversationInputViewVM = new ConversationInputViewVM(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext, _rxConversationModel);
+            _conversationInputViewVM = new ConversationInputViewVM(conversationModel.UserContext, _rxConversationModel);
             Disposables.Add(_conversationInputViewVM);
             Disposables.Add(_conversationInputViewVM.ShowToast.Subscribe(toastConfig =>
             {
@@ -266,7 +266,7 @@ namespace BizTalk.Main.Conversation
         /// </summary>
         public void OnExitConversationHandler()
         {
-            GlobalApp.Request.LeaveConversation(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.Id);
+            GlobalApp.Request.LeaveConversation(GlobalApp.JobManager.MainJobServer, _rxConversationModel.Value.UserContext, _rxConversationModel.Value.Id);
         }
 
         /// <summary>

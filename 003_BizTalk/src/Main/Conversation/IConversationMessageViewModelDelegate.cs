@@ -34,6 +34,11 @@ namespace BizTalk.Main.Conversation
         void UpdateNewMessagePreviewData(IMessageBubble bubble);
         void UpdateReadMessageID();
         void ResetConversationMessageCollectionFrom(BizTalk.Resources.Controls.ScrollPosition position);
+
+        /// <summary>
+        /// Loads the messages beyond the list's end at the position.
+        /// </summary>
+        void LoadMoreMessagesFrom(BizTalk.Resources.Controls.ScrollPosition position);
         void InitItemUnreadThreadView();
         void ScrollToSilentOrForced(IMessageBubble bubble);
 

@@ -62,6 +62,11 @@ namespace BizTalk.Main.Conversation
 		bool _bInitialMessageLoadComplete;
 		bool _bHasJoinConversation;
 
+		/// <summary>
+		/// A reset at the top dropped the newest messages; they come back when asked for.
+		/// </summary>
+		bool _bNewestDropped;
+
 		IConversationModel _ownerConversationModel;
 		TalkGetMessageListUseCase _talkGetMessageListUse;
 
@@ -92,7 +97,6 @@ namespace BizTalk.Main.Conversation
 		{
 			_recentMessageId = jumpToMessageId;
 			_dicDraftMessageModels = new Dictionary<string, IDraftMessageModel>();
-			_userContext = UserContext.CurrentContext;
 		}
 
 		/// <summary>
@@ -109,6 +113,7 @@ namespace BizTalk.Main.Conversation
 				_ownerConversationModel = value;
 				if (first)
 				{
+					_userContext = value.UserContext;
 					GlobalApp.Signal.SubscribeEvent<ViewSignal.GetMessageList>(OnMessageList);
 					GlobalApp.Request.GetMessageList(GlobalApp.JobManager.MainJobServer, value.Id, 0);
 				}
@@ -117,17 +122,58 @@ namespace BizTalk.Main.Conversation
 
 		/// <summary>
 		/// Messages of the conversation that the list does not hold yet go after those it holds,
-		/// whichever window wrote them.
+		/// whichever window wrote them; the first load keeps the newest the list holds at most, or
+		/// from the message it is loaded around when that is older. Older messages asked for by the
+		/// list go before those it holds. A list whose newest were dropped takes only the messages
+		/// after its last one.
 		/// </summary>
 		void OnMessageList(ViewSignal.GetMessageList signal)
 		{
 			if (signal.ConversationId != _ownerConversationModel.Id || !signal.Response.IsSuccess)
 				return;
 
+			if (signal.BeforeId != 0)
+			{
+				if (Count > 0 && this[0].MessageId == signal.BeforeId)
+				{
+					for (int i = 0; i < signal.Messages.Count; i++)
+						Insert(i, CreateBubble(signal.Messages[i]));
+				}
+				return;
+			}
+
 			long lastId = Count == 0 ? 0 : this[Count - 1].MessageId;
-			foreach (var message in signal.Messages.Where(m => m.Id > lastId))
+			if (_bNewestDropped && signal.AfterId != lastId)
+				return;
+			_bNewestDropped = false;
+			var messages = signal.Messages.Where(m => m.Id > lastId).ToList();
+			if (!_bInitialMessageLoadComplete)
+			{
+				int start = Math.Max(0, messages.Count - MaxBubbleCount);
+				int jumpIndex = messages.FindIndex(m => m.Id == _recentMessageId);
+				messages = messages.Skip(jumpIndex >= 0 ? Math.Min(start, jumpIndex) : start).ToList();
+			}
+			foreach (var message in messages)
 				Add(CreateBubble(message));
 			_bInitialMessageLoadComplete = true;
+		}
+
+		/// <summary>
+		/// Asks for the messages just before the first one the list holds.
+		/// </summary>
+		public void LoadOlder()
+		{
+			if (Count > 0)
+				GlobalApp.Request.GetMessageListBefore(GlobalApp.JobManager.MainJobServer, _ownerConversationModel.Id, this[0].MessageId, MaxBubbleCount);
+		}
+
+		/// <summary>
+		/// Asks for the messages after the last one the list holds, once its newest were dropped.
+		/// </summary>
+		public void LoadNewer()
+		{
+			if (_bNewestDropped)
+				GlobalApp.Request.GetMessageList(GlobalApp.JobManager.MainJobServer, _ownerConversationModel.Id, this[Count - 1].MessageId);
 		}
 
 		/// <summary>
@@ -174,6 +220,7 @@ namespace BizTalk.Main.Conversation
 			while (Count > MaxBubbleCount)
 			{
 				int index = position == BizTalk.Resources.Controls.ScrollPosition.Top ? Count - 1 : 0;
+				_bNewestDropped |= index > 0;
 				var bubble = this[index];
 				RemoveAt(index);
 				bubble.Cleanup();

@@ -12,6 +12,13 @@ namespace BizTalk.Core.Model.Entity
         public ConversationType Type { get; set; }
         public string Title { get; set; }
         public int UnreadCount { get; set; }
+
+        /// <summary>
+        /// The last message the signed-in user read, 0 for none; the text of the conversation's
+        /// last message, null for none.
+        /// </summary>
+        public long LastReadMessageId { get; set; }
+        public string LastMessage { get; set; }
     }
 
     /// <summary>
@@ -30,5 +37,19 @@ namespace BizTalk.Core.Model.Entity
         /// </summary>
         public string EmoticonId { get; set; }
         public string FileName { get; set; }
+
+        /// <summary>
+        /// The reactions to the message, each with the members who gave it.
+        /// </summary>
+        public System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<long>> Reactions { get; set; }
+    }
+
+    /// <summary>
+    /// A message registered as its conversation's notice, with who registered it and when.
+    /// </summary>
+    public class NoticeEntity : MessageEntity
+    {
+        public long RegistrantId { get; set; }
+        public System.DateTime RegisteredAt { get; set; }
     }
 }

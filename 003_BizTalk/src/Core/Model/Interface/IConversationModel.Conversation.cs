@@ -9,6 +9,16 @@ namespace BizTalk.Core.Model.Interface
         long Id { get; }
 
         /// <summary>
+        /// The signed-in user who sees the conversation; its windows act for this user.
+        /// </summary>
+        BizTalk.Core.Profile.Context.User.IUserContext UserContext { get; }
+
+        /// <summary>
+        /// The last message the user has read; 0 for none.
+        /// </summary>
+        long LastReadMessageId { get; }
+
+        /// <summary>
         /// Id of the conversation's newest message.
         /// </summary>
         long MaxMessageId { get; }

@@ -70,10 +70,19 @@ namespace BizTalk.Main.Conversation.Popups
 		RelayCommand _getNoticeListCommand;
 
 		/// <summary>
-		/// The notices of the conversation, as rows with their writers; they follow the service.
+		/// The user the window acts for, and the conversation whose notices it shows.
+		/// </summary>
+		readonly IUserContext _userContext;
+		readonly long _conversationId;
+
+		/// <summary>
+		/// The notices of the conversation, as rows with the users who registered them and when;
+		/// they follow the service.
 		/// </summary>
 		public ConversationNoticeWindowVM(IUserContext userContext, long conversationId)
 		{
+			_userContext = userContext;
+			_conversationId = conversationId;
 			_userVmPolicy = new UserVMPolicyPrototype();
 			_interactiveUserVMHandler = new Member.Collection.CollectionItem.User.Factory.InteractiveUserVMHandlerBuilder().SetUserInputHandlerRules().Build();
 			_conversationNoticeItemList = new ObservableCollection<Notice.ConversationNoticeItemVM>();
@@ -86,12 +95,16 @@ namespace BizTalk.Main.Conversation.Popups
 					item.Dispose();
 				_conversationNoticeItemList.Clear();
 				foreach (var notice in signal.Notices)
-					_conversationNoticeItemList.Add(new Notice.ConversationNoticeItemVM(userContext, notice.SenderId, _userVmPolicy, _interactiveUserVMHandler,
-						conversationId, notice.Id, notice.Message, default(DateTime), notice.SenderId, false));
+					_conversationNoticeItemList.Add(new Notice.ConversationNoticeItemVM(userContext, notice.RegistrantId, _userVmPolicy, _interactiveUserVMHandler,
+						conversationId, notice.Id, notice.Message, notice.RegisteredAt, notice.SenderId, false));
 			}));
-			_getNoticeListCommand = new RelayCommand(() => GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, conversationId));
-			_onConversatioNoticeItemOpenCommand = new RelayCommand<object>(item => GlobalApp.UiState.Conversation.LastJumpToMessageId = ((Notice.ConversationNoticeItemVM)item).NoticeId);
-			_onClickRemoveNoticeItemCommand = new RelayCommand<long>(noticeId => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, conversationId, noticeId, false));
+			_getNoticeListCommand = new RelayCommand(() => GlobalApp.Request.GetNoticeList(GlobalApp.JobManager.MainJobServer, _conversationId));
+			_onConversatioNoticeItemOpenCommand = new RelayCommand<object>(item =>
+			{
+				GlobalApp.UiState.Conversation.LastJumpToConversationId = _conversationId;
+				GlobalApp.UiState.Conversation.LastJumpToMessageId = ((Notice.ConversationNoticeItemVM)item).NoticeId;
+			});
+			_onClickRemoveNoticeItemCommand = new RelayCommand<long>(noticeId => GlobalApp.Request.SetNotice(GlobalApp.JobManager.MainJobServer, _userContext, _conversationId, noticeId, false));
 			_getNoticeListCommand.Execute(null);
 		}
 

@@ -17,5 +17,15 @@ namespace BizTalk.Core.Model.Entity.Interface
         /// Messages the signed-in user has not read.
         /// </summary>
         int UnreadCount { get; }
+
+        /// <summary>
+        /// The last message the signed-in user read, 0 for none.
+        /// </summary>
+        long LastReadMessageId { get; }
+
+        /// <summary>
+        /// The text of the conversation's last message; null for none.
+        /// </summary>
+        string LastMessage { get; }
     }
 }
