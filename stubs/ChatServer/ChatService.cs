@@ -1,5 +1,6 @@
 // Stand-in for the messenger's chat server, a server that is not here: in memory, it keeps the
-// conversations it is told of, their members, their messages in the order written and how far
+// conversations it is told of, their members, their messages in the order written (a reply with
+// the message it answers) and how far
 // each member has read, the messages registered as notices, the name and bytes of a message's
 // file, handed back to members, and each workspace's storage quota; it tells of each change to a
 // conversation's messages or members. It starts empty and answers only from what was written to it.
@@ -57,7 +58,7 @@ namespace ChatServer
         /// Writes a message of a member; its id follows the conversation's last one, and the
         /// writer has read it. Returns null when written, or why not.
         /// </summary>
-        public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog, string emoticonId = null, string fileName = null, byte[] fileBytes = null)
+        public string Write(long conversationId, long senderId, string senderNickname, string message, out ChatLog chatLog, string emoticonId = null, string fileName = null, byte[] fileBytes = null, long replyToId = 0)
         {
             chatLog = null;
             List<long> members;
@@ -69,7 +70,7 @@ namespace ChatServer
                     return "The sender is not a member of the conversation.";
 
                 long id = room.Logs.Count == 0 ? 1 : room.Logs[room.Logs.Count - 1].Id + 1;
-                chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message, emoticonId, fileName, fileBytes);
+                chatLog = new ChatLog(id, conversationId, senderId, senderNickname, message, emoticonId, fileName, fileBytes, replyToId);
                 room.Logs.Add(chatLog);
                 room.LastReadIds[senderId] = id;
                 members = room.Members.ToList();
@@ -340,8 +341,9 @@ namespace ChatServer
 
     public class ChatLog
     {
-        public ChatLog(long id, long conversationId, long senderId, string senderNickname, string message, string emoticonId = null, string fileName = null, byte[] fileBytes = null)
+        public ChatLog(long id, long conversationId, long senderId, string senderNickname, string message, string emoticonId = null, string fileName = null, byte[] fileBytes = null, long replyToId = 0)
         {
+            ReplyToId = replyToId;
             EmoticonId = emoticonId;
             FileName = fileName;
             FileBytes = fileBytes;
@@ -364,5 +366,10 @@ namespace ChatServer
         public string EmoticonId { get; }
         public string FileName { get; }
         public byte[] FileBytes { get; }
+
+        /// <summary>
+        /// The message this one answers; 0 for none.
+        /// </summary>
+        public long ReplyToId { get; }
     }
 }

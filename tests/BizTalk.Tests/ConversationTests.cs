@@ -225,6 +225,37 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void AReactionFromABubble_IsKeptByTheServer_AndShowsOnTheBubbleOfAWindowOpenedLater()
+        {
+            var conversation = ListPageWithConversation("react@example.com", 90).ConversationCollection.Single().ConversationModel;
+            ChatService.Instance.Write(conversation.Id, 90, "Kim", "like me", out _);
+            var view = new ConversationWindowVM(conversation).ConversationMessageViewVM;
+            WaitForJobs();
+            var bubble = view.MessageListViewModel.Single();
+
+            view.OnExecuteEmojiReactionCommand.Execute(bubble);
+            WaitForJobs();
+            var me = new[] { conversation.UserContext.UserId };
+            Assert.Equal(me, bubble.Reactions["like"]);
+            var later = new ConversationWindowVM(conversation).ConversationMessageViewVM;
+            WaitForJobs();
+            Assert.Equal(me, later.MessageListViewModel.Single().Reactions["like"]);
+        }
+
+        [Fact]
+        public void LeavingFromTheWindowMenu_TakesTheUserOut_AndDropsTheRow()
+        {
+            var list = ListPageWithConversation("leaver@example.com", 91);
+            var conversation = list.ConversationCollection.Single().ConversationModel;
+            var window = new ConversationWindowVM(conversation);
+
+            window.ContextMenuItems.Single(item => item.Header == "대화방 나가기").MenuCommand.Execute(null);
+            WaitForJobs();
+            Assert.Equal(new long[] { 91 }, ChatService.Instance.GetMembers(conversation.Id));
+            Assert.Empty(list.ConversationCollection);
+        }
+
+        [Fact]
         public void ANoticeRow_ShowsWhenItWasRegistered_AndOffersDeletingToWhoRegisteredIt()
         {
             var conversation = ListPageWithConversation("registrant@example.com", 89).ConversationCollection.Single().ConversationModel;

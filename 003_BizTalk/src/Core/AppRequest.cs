@@ -281,15 +281,16 @@ namespace BizTalk.Core
 
         /// <summary>
         /// Writes the message as the signed-in user of userContext, under the name the user has
-        /// now; every list of the conversation gets it.
+        /// now, as a reply to the message replyToId names (0 for none); every list of the
+        /// conversation gets it.
         /// </summary>
-        public Task SendMessage(JobServer jobServer, IUserContext userContext, long conversationId, string message)
+        public Task SendMessage(JobServer jobServer, IUserContext userContext, long conversationId, string message, long replyToId = 0)
         {
             long userId = userContext.UserId;
             string nickname = DisplayName(userContext, userId);
             return jobServer.Enqueue(() =>
             {
-                string error = ChatService.Instance.Write(conversationId, userId, nickname, message, out ChatLog chatLog);
+                string error = ChatService.Instance.Write(conversationId, userId, nickname, message, out ChatLog chatLog, replyToId: replyToId);
                 PublishMessages(conversationId, chatLog == null ? new ChatLog[0] : new[] { chatLog }, error);
             });
         }
@@ -308,7 +309,7 @@ namespace BizTalk.Core
         private static MessageEntity ToEntity(ChatLog chatLog)
         {
             return new MessageEntity { Id = chatLog.Id, ConversationId = chatLog.ConversationId, SenderId = chatLog.SenderId, SenderNickname = chatLog.SenderNickname, Message = chatLog.Message, EmoticonId = chatLog.EmoticonId, FileName = chatLog.FileName,
-                Reactions = ChatService.Instance.GetReactions(chatLog.ConversationId, chatLog.Id) };
+                ReplyToId = chatLog.ReplyToId, Reactions = ChatService.Instance.GetReactions(chatLog.ConversationId, chatLog.Id) };
         }
 
         /// <summary>

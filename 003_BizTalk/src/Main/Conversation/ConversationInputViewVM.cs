@@ -136,19 +136,42 @@ namespace BizTalk.Main.Conversation
         private RxCommand<UIElement> _mentionPopupShiftEnterCommand = null;
         private RxCommand<UIElement> _mentionPopupTabCommand = null;
         private RxCommand _mentionPopupEscCommand = null;
+        private RxCommand _cancelReplyCommand = null;
 
         /// <summary>
         /// The input of the conversation's window; what it sends goes out as the signed-in user of
-        /// userContext.
+        /// userContext, as a reply to the message the reply mode the message view sets names.
         /// </summary>
-        public ConversationInputViewVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, IRxReadOnlyProperty<IConversationModel> rxConversationModel) : base(userContext)
+        public ConversationInputViewVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, IRxReadOnlyProperty<IConversationModel> rxConversationModel, IObservable<ReplyModeVM> observableReplyMode) : base(userContext)
         {
             _rxConversationModel = rxConversationModel;
             _messageQueue = new Queue<object>();
             _subjectMessageQueue = new Subject<object>();
             _subjectShowToast = new Subject<IToastConfig>();
-            Disposables.Add(_subjectMessageQueue.Subscribe(_ => GlobalApp.Request.SendMessage(GlobalApp.JobManager.MainJobServer, userContext, _rxConversationModel.Value.Id, (string)_messageQueue.Dequeue())));
+            Disposables.Add(_subjectMessageQueue.Subscribe(_ => GlobalApp.Request.SendMessage(GlobalApp.JobManager.MainJobServer, userContext, _rxConversationModel.Value.Id, (string)_messageQueue.Dequeue(), _replyMessage?.MessageId ?? 0)));
+            Disposables.Add(observableReplyMode.Subscribe(replyMode => ReplyMessage = replyMode));
         }
+
+        /// <summary>
+        /// The message a reply is being written to; null when none is.
+        /// </summary>
+        public ReplyModeVM ReplyMessage
+        {
+            get => _replyMessage;
+            private set
+            {
+                _inputMode = value == null ? _inputMode & ~ConversationInputMode.Reply : _inputMode | ConversationInputMode.Reply;
+                SetProperty(ref _replyMessage, value);
+                RaisePropertyChanged(nameof(IsReplyMode));
+            }
+        }
+
+        public bool IsReplyMode => _inputMode.HasFlag(ConversationInputMode.Reply);
+
+        /// <summary>
+        /// Writes the next message as a plain one again.
+        /// </summary>
+        public ICommand CancelReplyCommand => _cancelReplyCommand ?? (_cancelReplyCommand = new RxCommand(() => ReplyMessage = null));
 
         public string InputText
         {
@@ -165,6 +188,7 @@ namespace BizTalk.Main.Conversation
                 return;
             DoSendMessage(_lastEditingText);
             InputText = string.Empty;
+            ReplyMessage = null;
         }));
 
         private InputValidateResult ValidateInput(string text)

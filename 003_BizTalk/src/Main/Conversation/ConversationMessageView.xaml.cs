@@ -41,6 +41,14 @@ namespace BizTalk.Main.Conversation
             }
         }
 
+        /// <summary>
+        /// The message whose menu opens is the one the menu's actions take when given none.
+        /// </summary>
+        private void MessageItem_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            (DataContext as ConversationMessageViewVM)?.OnMessageContextOpenedCommand.Execute(((FrameworkElement)sender).DataContext);
+        }
+
         private async Task ConversationMessageListBox_LoadedDataAfter(object sender, ListBoxContainerEventArgs args)
         {
             // If the list cannot scroll, none of the scroll handling below applies: every message

@@ -61,6 +61,8 @@ namespace BizTalk.Main.Conversation
             DataContext = viewModel;
             ConversationMessageView.DataContext = viewModel.ConversationMessageViewVM;
             ConversationInputView.DataContext = viewModel.ConversationInputViewVM;
+            // The window's activation marks its conversation read.
+            Activated += (s, e) => viewModel.ConversationMessageViewVM.SubscribeConversationCommand.Execute(ConversationMessageView);
             viewModel.PropertyChanged += (s, e) =>
             {
                 if (e.PropertyName == nameof(ConversationWindowVM.ToastConfig))

@@ -195,7 +195,7 @@ namespace BizTalk.Main.Conversation
                 dragDropHandler = _dragDropHandler,
             });
             Disposables.Add(_conversationMessageViewVM);
-            _conversationInputViewVM = new ConversationInputViewVM(conversationModel.UserContext, _rxConversationModel);
+            _conversationInputViewVM = new ConversationInputViewVM(conversationModel.UserContext, _rxConversationModel, _conversationMessageViewVM.ObservableReplyMode);
             Disposables.Add(_conversationInputViewVM);
             Disposables.Add(_conversationInputViewVM.ShowToast.Subscribe(toastConfig =>
             {
@@ -226,6 +226,13 @@ namespace BizTalk.Main.Conversation
         public ICommand OnInviteCommand => _rxInviteCommand?.Value;
 
         public ICommand OnShowConfigCommand => _rxShowConfigCommand?.Value;
+
+        /// <summary>
+        /// The rows of the window's menu: those of the conversation, or of one not created yet.
+        /// </summary>
+        public System.Collections.Generic.IReadOnlyList<EpWpfBase.Models.MenuModel.IMenuModel> ContextMenuItems => _rxConversationModel.Value != null
+            ? new ConversationWindowContextMenuBuilder(_rxConversationModel.Value.UserContext, _rxConversationModel.Value, _rxConversationSettings.Value, this).MenuItems
+            : new PreConversationWindowContextMenuBuilder(_rxPreConversationModel.Value, this).MenuItems;
 
         public ICommand OnAlwaysOnTopCommand => _onAlwaysOnTopCommand ?? (_onAlwaysOnTopCommand = new RxCommand(() =>
         {

@@ -177,7 +177,7 @@ namespace BizTalk.Main.Conversation
 		}
 
 		/// <summary>
-		/// The bubble of the message's kind: an image, another file, an emoticon, or text.
+		/// The bubble of the message's kind: an image, another file, an emoticon, a reply, or text.
 		/// </summary>
 		IMessageBubble CreateBubble(IMessageEntity message)
 		{
@@ -186,6 +186,8 @@ namespace BizTalk.Main.Conversation
 				return BizTalk.Main.Conversation.Popups.Contents.MediaListViewModel.IsImageFile(entity.FileName) ? (IMessageBubble)new ImageMessageBubble(_userContext, message) : new FileMessageBubble(_userContext, message);
 			if (entity.EmoticonId != null)
 				return new EmoticonMessageBubble(_userContext, message);
+			if (entity.ReplyToId != 0)
+				return new ReplyMessageBubble(_userContext, message);
 			return new MessageBubble(_userContext, message);
 		}
 

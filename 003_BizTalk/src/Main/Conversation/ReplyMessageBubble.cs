@@ -48,5 +48,13 @@ namespace BizTalk.Main.Conversation
 		/// 이 메시지가 받은 메시지일 때, 원본 메시지로 이동
 		/// </summary>
 		RelayCommand<IMessageBubble> _onReplyOriginalMessageClickCommand;
+
+		/// <summary>
+		/// The bubble of a reply, which leads to the message it answers.
+		/// </summary>
+		public ReplyMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
+		{
+			SourceMessageId = ((BizTalk.Core.Model.Entity.MessageEntity)message).ReplyToId;
+		}
 	}
 }

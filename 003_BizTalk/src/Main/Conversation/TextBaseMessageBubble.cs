@@ -53,6 +53,7 @@ namespace BizTalk.Main.Conversation
 		public TextBaseMessageBubble(BizTalk.Core.Profile.Context.User.IUserContext userContext, IMessageEntity message) : base(userContext, message)
 		{
 			_text = message.Message;
+			FillLongTextData(message);
 		}
 
 		public string Text => _text;

@@ -42,6 +42,11 @@ namespace BizTalk.Core.Model.Entity
         /// The reactions to the message, each with the members who gave it.
         /// </summary>
         public System.Collections.Generic.IReadOnlyDictionary<string, System.Collections.Generic.List<long>> Reactions { get; set; }
+
+        /// <summary>
+        /// The message this one answers; 0 for none.
+        /// </summary>
+        public long ReplyToId { get; set; }
     }
 
     /// <summary>

@@ -19,6 +19,20 @@ namespace BizTalk.Main.Conversation.Popups.Config.Model {
         private object _menuCommandParameter;
         private bool _isEnabled;
 
+        public ButtonConfigModel()
+        {
+        }
+
+        /// <summary>
+        /// A row titled header that runs the command.
+        /// </summary>
+        public ButtonConfigModel(string header, ICommand menuCommand)
+        {
+            _header = header;
+            _menuCommand = menuCommand;
+            _isEnabled = true;
+        }
+
         public string Header { get => _header; set => Set(ref _header, value); }
         public string SubHeader { get => _subHeader; set => Set(ref _subHeader, value); }
         public ICommand MenuCommand => _menuCommand;
