@@ -51,10 +51,10 @@ namespace BizTalk.Main.Conversation
 
         private async Task ConversationMessageListBox_LoadedDataAfter(object sender, ListBoxContainerEventArgs args)
         {
-            // If the list cannot scroll, none of the scroll handling below applies: every message
-            // shows, so the newest is read once it is the conversation's newest.
+            // If the list cannot scroll, none of the scroll handling below applies.
             if(args.CanScroll == false)
             {
+                // Every message shows, so the newest is read once it is the conversation's newest.
                 await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(ConversationMessageListBox, args);
                 this._viewModelDelegator.UpdateReadMessageID();
                 return;
@@ -84,9 +84,9 @@ namespace BizTalk.Main.Conversation
             {
                 case ScrollPosition.Top:
                     {
-                        // At the top the message collection is reset from the top, and the user's
-                        // scroll there loads the messages before it.
+                        // At the top the message collection is reset from the top.
                         this._viewModelDelegator.ResetConversationMessageCollectionFrom(ScrollPosition.Top);
+                        // The user's scroll to the top loads the messages before it.
                         if(args.ScrollSource == ScrollSource.ScrollBar)
                         {
                             this._viewModelDelegator.LoadMoreMessagesFrom(ScrollPosition.Top);
