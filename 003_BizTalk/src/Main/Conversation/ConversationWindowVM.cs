@@ -195,7 +195,7 @@ namespace BizTalk.Main.Conversation
                 dragDropHandler = _dragDropHandler,
             });
             Disposables.Add(_conversationMessageViewVM);
-            _conversationInputViewVM = new ConversationInputViewVM(conversationModel.UserContext, _rxConversationModel, _conversationMessageViewVM.ObservableReplyMode);
+            _conversationInputViewVM = new ConversationInputViewVM(conversationModel?.UserContext, _rxConversationModel, _conversationMessageViewVM.ObservableReplyMode);
             Disposables.Add(_conversationInputViewVM);
             Disposables.Add(_conversationInputViewVM.ShowToast.Subscribe(toastConfig =>
             {
