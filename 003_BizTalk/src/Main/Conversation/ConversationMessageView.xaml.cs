@@ -41,17 +41,22 @@ namespace BizTalk.Main.Conversation
             }
         }
 
+        /// <summary>
+        /// The message whose menu opens is the one the menu's actions take when given none.
+        /// </summary>
+        private void MessageItem_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            (DataContext as ConversationMessageViewVM)?.OnMessageContextOpenedCommand.Execute(((FrameworkElement)sender).DataContext);
+        }
+
         private async Task ConversationMessageListBox_LoadedDataAfter(object sender, ListBoxContainerEventArgs args)
         {
-            // Only a scroll-bar scroll updates the read message id, not a scroll from code.
-            if(args.ScrollSource == ScrollSource.ScrollBar)
-            {
-                this._viewModelDelegator.UpdateReadMessageID();
-            }
-
             // If the list cannot scroll, none of the scroll handling below applies.
             if(args.CanScroll == false)
             {
+                // Every message shows, so the newest is read once it is the conversation's newest.
+                await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(ConversationMessageListBox, args);
+                this._viewModelDelegator.UpdateReadMessageID();
                 return;
             }
 
@@ -81,6 +86,11 @@ namespace BizTalk.Main.Conversation
                     {
                         // At the top the message collection is reset from the top.
                         this._viewModelDelegator.ResetConversationMessageCollectionFrom(ScrollPosition.Top);
+                        // The user's scroll to the top loads the messages before it.
+                        if(args.ScrollSource == ScrollSource.ScrollBar)
+                        {
+                            this._viewModelDelegator.LoadMoreMessagesFrom(ScrollPosition.Top);
+                        }
 
                         // Skipped when the data came from the local database.
                         if(args.Source.IsInitFromDatabase == false)
@@ -107,6 +117,7 @@ namespace BizTalk.Main.Conversation
                         // At the bottom the collection is reset from the bottom and the preview
                         // follows the last visible bubble.
                         this._viewModelDelegator.ResetConversationMessageCollectionFrom(ScrollPosition.Bottom);
+                        this._viewModelDelegator.LoadMoreMessagesFrom(ScrollPosition.Bottom);
                         
                         this._viewModelDelegator.UpdateNewMessagePreviewData(visibleLastItem as IMessageBubble);
                     }
@@ -148,6 +159,9 @@ namespace BizTalk.Main.Conversation
                         _viewModelDelegator.IsTaskCancel);
                 }
             }
+
+            // The scroll position is set now, so the read goes out once the newest message shows.
+            this._viewModelDelegator.UpdateReadMessageID();
             #endregion
         }
     }
