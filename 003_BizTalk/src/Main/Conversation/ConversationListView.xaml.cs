@@ -35,6 +35,16 @@ namespace BizTalk.Main.Conversation
 
         #region Events
 
+        /// <summary>
+        /// The button opens its menu on a click too.
+        /// </summary>
+        private void MenuButton_Click(object sender, RoutedEventArgs e)
+        {
+            var button = (FrameworkElement)sender;
+            button.ContextMenu.PlacementTarget = button;
+            button.ContextMenu.IsOpen = true;
+        }
+
         private void ButtonContextMenu_Opened(object sender, RoutedEventArgs e)
         {
             // A DataContext of another type throws on the cast; a null one, or a command of
