@@ -42,6 +42,10 @@ namespace BizTalk.Main.Conversation
         bool _isGifEmoticon;
         bool _isDeleted = false;
         int _frameIndex;
+        /// <summary>
+        /// How many times the animation has played to its last frame.
+        /// </summary>
+        int _playCount;
         DispatcherTimer _frameTimer;
 
         /// <summary>
@@ -72,21 +76,29 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
-        /// Shows the frame, and the next one when its duration is over, up to the last.
+        /// Shows the frame, and the next one when its duration is over; after the last frame the
+        /// animation starts again until it has played as many times as its RepeatCount says (0: for
+        /// ever).
         /// </summary>
         private void PlayFrame(int index)
         {
             _frameIndex = index;
             RaisePropertyChanged(nameof(CurrentFrame));
-            var frames = _emoticonItemResource.Animation.Frames;
-            if (index + 1 >= frames.Count)
-                return;
+            var animation = _emoticonItemResource.Animation;
+            int next = index + 1;
+            if (next >= animation.Frames.Count)
+            {
+                _playCount++;
+                if (animation.RepeatCount != 0 && _playCount >= animation.RepeatCount)
+                    return;
+                next = 0;
+            }
 
-            _frameTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(frames[index].Duration) };
+            _frameTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(animation.Frames[index].Duration) };
             _frameTimer.Tick += (sender, e) =>
             {
                 _frameTimer.Stop();
-                PlayFrame(index + 1);
+                PlayFrame(next);
             };
             _frameTimer.Start();
         }
