@@ -2,8 +2,9 @@
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
 // Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
 // conversation view models name in their fields, Visibility, which its login pages hold, and
-// MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name, and
-// Stretch, which its image bubbles hold.
+// MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name,
+// Stretch, which its image bubbles hold, and the drag-and-drop arguments that its conversation
+// window's drop handler reads (the dropped data, by format, and the drop effect).
 // Copied beside the example and the tests;
 // everything compiles against the real reference assemblies.
 namespace System.Windows.Media
@@ -95,5 +96,71 @@ namespace System.Windows.Input
 {
     public class MouseButtonEventArgs
     {
+    }
+}
+
+namespace System.Windows
+{
+    public class RoutedEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
+    }
+
+    [Flags]
+    public enum DragDropEffects
+    {
+        None = 0,
+        Copy = 1,
+        Move = 2,
+        Link = 4
+    }
+
+    [Flags]
+    public enum DragDropKeyStates
+    {
+        None = 0
+    }
+
+    public interface IDataObject
+    {
+        object GetData(string format);
+
+        bool GetDataPresent(string format);
+    }
+
+    /// <summary>Data of one format.</summary>
+    public sealed class DataObject : IDataObject
+    {
+        private readonly string _format;
+        private readonly object _data;
+
+        public DataObject(string format, object data)
+        {
+            _format = format;
+            _data = data;
+        }
+
+        public object GetData(string format) => GetDataPresent(format) ? _data : null;
+
+        public bool GetDataPresent(string format) => format == _format;
+    }
+
+    public static class DataFormats
+    {
+        public static readonly string FileDrop = "FileDrop";
+    }
+
+    /// <summary>Made by the drag-and-drop system only, as in WPF; the effect starts as the allowed effects.</summary>
+    public sealed class DragEventArgs : RoutedEventArgs
+    {
+        internal DragEventArgs(IDataObject data, DragDropKeyStates dragDropKeyStates, DragDropEffects allowedEffects, DependencyObject target, Point point)
+        {
+            Data = data;
+            Effects = allowedEffects;
+        }
+
+        public IDataObject Data { get; }
+
+        public DragDropEffects Effects { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BizTalk.Core.Model;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase.Conversation;
@@ -90,6 +91,23 @@ namespace BizTalk.Tests
             new FileDownloadHelper(UserContext.CurrentContext).Download(bubble.ConversationId, bubble.MessageId, path => downloaded = path);
             ConversationTests.WaitForJobs();
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(downloaded));
+        }
+
+        [Fact]
+        public void FileDroppedOnTheWindow_IsSentAsTheAttachButtonSendsIt_AndADroppedFolderIsRefusedWithTheWindowsToast()
+        {
+            var window = Window("drop@example.com");
+            string file = TempFile("dropped.txt", 7);
+            string folder = Path.GetDirectoryName(file);
+            // Made as the drag-and-drop system makes it for the files dropped on the window.
+            var drop = (System.Windows.DragEventArgs)Activator.CreateInstance(typeof(System.Windows.DragEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { new System.Windows.DataObject(System.Windows.DataFormats.FileDrop, new[] { file, folder }), System.Windows.DragDropKeyStates.None, System.Windows.DragDropEffects.Copy, null, new System.Windows.Point() }, null);
+
+            window.ConversationMessageViewVM.DragDropHandler.OnDragDrop(this, drop);
+            ConversationTests.WaitForJobs();
+            var bubble = Assert.IsType<FileMessageBubble>(window.ConversationMessageViewVM.MessageListViewModel.Single());
+            Assert.Equal("dropped.txt", bubble.FileName);
+            Assert.Contains(Path.GetFileName(folder), ((ToastConfig)window.ToastConfig).ContentMsg);
         }
 
         [Fact]

@@ -18,8 +18,26 @@ namespace BizTalk.Main.Conversation
         private readonly IConversationAttachFileValidator _attachFileValidator;
         private readonly IRxReadOnlyProperty<bool> _rxIsEnableDragDrop;
         private readonly Subject<List<string>> _subjectDragDropFiles;
+        /// <summary>
+        /// The names of the dropped files that the validator refused.
+        /// </summary>
+        private readonly Subject<List<string>> _subjectRefusedFiles;
+
+        /// <summary>
+        /// Drops count while rxIsEnableDragDrop is true, which the handler disposes with itself.
+        /// </summary>
+        public ConversationDragDropHandler(IConversationAttachFileValidator attachFileValidator, IRxReadOnlyProperty<bool> rxIsEnableDragDrop)
+        {
+            _attachFileValidator = attachFileValidator;
+            _rxIsEnableDragDrop = rxIsEnableDragDrop;
+            _compositeDisposable = new CompositeDisposable { rxIsEnableDragDrop };
+            _subjectDragDropFiles = new Subject<List<string>>();
+            _subjectRefusedFiles = new Subject<List<string>>();
+        }
 
         public IObservable<List<string>> ObservableDragDropFileList => _subjectDragDropFiles;
+
+        public IObservable<List<string>> ObservableRefusedFileList => _subjectRefusedFiles;
 
         public void OnPreviewDragOver(object sender, DragEventArgs e)
         {
@@ -32,8 +50,8 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
-        /// Hands on the dropped files that pass validation; the validator names the others by
-        /// path or by file name.
+        /// Hands on the dropped files that pass validation, and the names of the others; the
+        /// validator names the others by path or by file name.
         /// </summary>
         public void OnDragDrop(object sender, DragEventArgs e)
         {
@@ -46,6 +64,8 @@ namespace BizTalk.Main.Conversation
             var acceptedFiles = files.Where(f => !invalidFiles.Contains(f) && !invalidFiles.Contains(System.IO.Path.GetFileName(f))).ToList();
             if (acceptedFiles.Count > 0)
                 _subjectDragDropFiles.OnNext(acceptedFiles);
+            if (invalidFiles.Count > 0)
+                _subjectRefusedFiles.OnNext(invalidFiles);
         }
 
         private bool CanDrop(DragEventArgs e)
@@ -63,6 +83,7 @@ namespace BizTalk.Main.Conversation
         {
             _compositeDisposable.Dispose();
             _subjectDragDropFiles.Dispose();
+            _subjectRefusedFiles.Dispose();
         }
     }
 }

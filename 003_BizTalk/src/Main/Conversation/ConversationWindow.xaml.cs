@@ -51,7 +51,8 @@ namespace BizTalk.Main.Conversation
 
         /// <summary>
         /// The window of the conversation the param carries; the message view shows its messages,
-        /// and the window shows the toasts of its view model.
+        /// the window shows the toasts of its view model, and files dropped anywhere on the window
+        /// (the input too) go to its view model's drag-and-drop handler.
         /// </summary>
         public ConversationWindow(WindowParam param)
         {
@@ -66,6 +67,10 @@ namespace BizTalk.Main.Conversation
                 if (e.PropertyName == nameof(ConversationWindowVM.ToastConfig))
                     ShowToast(viewModel.ToastConfig);
             };
+            var dragDropHandler = viewModel.ConversationMessageViewVM.DragDropHandler;
+            PreviewDragEnter += dragDropHandler.OnPreviewDragEnter;
+            PreviewDragOver += dragDropHandler.OnPreviewDragOver;
+            PreviewDrop += dragDropHandler.OnDragDrop;
         }
     }
 }

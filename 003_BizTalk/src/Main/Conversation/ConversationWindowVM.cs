@@ -181,6 +181,11 @@ namespace BizTalk.Main.Conversation
             _rxEmoticonItemResource = new RxProperty<BizTalk.Emoticon.IEmoticonItemResource>();
             _rxBackgroundColor = new RxProperty<string>();
             _rxProfileImageSource = new RxProperty<ImageSource>();
+            // Files dropped on the window count while its input is not blocked.
+            _attachFileValidator = new ConversationAttachFileValidator();
+            var dragDropHandler = new ConversationDragDropHandler(_attachFileValidator, _rxIsBlockedConversationInput.Select(blocked => !blocked).ToRxReadOnlyProperty(!_rxIsBlockedConversationInput.Value));
+            _dragDropHandler = dragDropHandler;
+            Disposables.Add(dragDropHandler);
 
             _conversationMessageViewVM = new ConversationMessageViewVM(new ConversationViewMessageDelegate
             {
@@ -200,6 +205,13 @@ namespace BizTalk.Main.Conversation
             Disposables.Add(_conversationInputViewVM.ShowToast.Subscribe(toastConfig =>
             {
                 _toastConfig = toastConfig;
+                RaisePropertyChanged(nameof(ToastConfig));
+            }));
+            // Dropped files are sent as the attach button sends them; the refused ones are named in a toast.
+            Disposables.Add(_dragDropHandler.ObservableDragDropFileList.Subscribe(files => files.ForEach(_conversationInputViewVM.SendFile)));
+            Disposables.Add(dragDropHandler.ObservableRefusedFileList.Subscribe(names =>
+            {
+                _toastConfig = new ToastConfig { ContentMsg = "보낼 수 없는 파일입니다: " + string.Join(", ", names) };
                 RaisePropertyChanged(nameof(ToastConfig));
             }));
             _rxInviteCommand = new RxProperty<ICommand>(new RxCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_rxConversationModel.Value))));
