@@ -121,9 +121,9 @@ namespace BizTalk.Tests
             Assert.Equal(3, images.Count);
 
             // What the contents window that the bubble's click opens makes for the bubble.
+            // The list may load before the window's constructor has returned.
             var contents = new ContentsWindowVM(UserContext.CurrentContext, images[1].ConversationId, images[1].MessageId, null, null);
-            ConversationTests.WaitForJobs();
-            ConversationTests.WaitForJobs();
+            SignedIn.WaitFor(() => contents.ImageViewerViewVM?.ImageLocalFilePath);
             ImageViewerViewVM viewer = contents.ImageViewerViewVM;
             Assert.Same(viewer, contents.PresentViewModel);
             Assert.Equal(new byte[] { 3 }, File.ReadAllBytes(viewer.ImageLocalFilePath));

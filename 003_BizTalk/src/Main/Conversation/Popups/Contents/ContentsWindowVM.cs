@@ -46,9 +46,11 @@ namespace BizTalk.Main.Conversation.Popups.Contents {
         {
             _conversationId = conversationId;
             _isMediaListLoading = true;
-            _mediaListModel = new MediaListViewModel(userContext, conversationId, () =>
+            // The list can be loaded before the constructor has set the field, so the viewer is made
+            // from the list handed to the callback.
+            _mediaListModel = new MediaListViewModel(userContext, conversationId, mediaList =>
             {
-                _imageViewerViewVM = new ImageViewerViewVM(conversationId, _mediaListModel, _mediaListModel.FirstOrDefault(m => m.MessageId == messageId), 0,
+                _imageViewerViewVM = new ImageViewerViewVM(conversationId, mediaList, mediaList.FirstOrDefault(m => m.MessageId == messageId), 0,
                     userContext, isViewerActiveFunc, viewerStateChangedAction);
                 Disposables.Add(_imageViewerViewVM);
                 PresentViewModel = _imageViewerViewVM;

@@ -74,14 +74,14 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
         /// <summary>
         /// The images of the conversation, the oldest first, loaded from the service for the
-        /// signed-in user of userContext; loadedEventAction runs once they are in the list, on the
-        /// thread that made it.
+        /// signed-in user of userContext; loadedEventAction is handed the list once they are in it,
+        /// on the thread that made it.
         /// </summary>
-        public MediaListViewModel(IUserContext userContext, long conversationId, Action loadedEventAction)
+        public MediaListViewModel(IUserContext userContext, long conversationId, Action<MediaListViewModel> loadedEventAction)
         {
             _userContext = userContext;
             _conversationId = conversationId;
-            _loadedEventAction = loadedEventAction;
+            _loadedEventAction = () => loadedEventAction(this);
             _hasMoreItems = true;
 
             var uiContext = SynchronizationContext.Current;
