@@ -51,6 +51,7 @@ namespace CyvaRa
 			{
 				// Unhooked so the child control holds no reference back to this host.
 				D2DWinFormImage.LogCallback -= D2DWinFormImage_LogCallback;
+				D2DWinFormImage.ImageRenderFailed -= D2DWinFormImage_ImageRenderFailed;
 			}
 			base.Dispose(disposing);
 			if (D2DWinFormImage != null)
@@ -297,12 +298,27 @@ namespace CyvaRa
 			base.OnInitialized(e);
 			D2DWinFormImage = new D2DWinFormImageControl();
 			D2DWinFormImage.LogCallback += D2DWinFormImage_LogCallback;
+			D2DWinFormImage.ImageRenderFailed += D2DWinFormImage_ImageRenderFailed;
 			Child = D2DWinFormImage;
 		}
 
 		private void D2DWinFormImage_LogCallback(string obj)
 		{
 			WriteLog(obj);
+		}
+
+		/// <summary>
+		/// A picture that loaded but could not be drawn is reported as a failed load is.
+		/// </summary>
+		private void D2DWinFormImage_ImageRenderFailed(D2DRenderingFailedEventArgs e)
+		{
+			WriteLog(string.Format("[Failed] Render(D2DWinFormImage.ErrorInfo={0})", D2DWinFormImage.ErrorInfo));
+			IsRenderingSuccess = false;
+			D2DRenderingFailedEventHandler d2DRenderingFailed = D2DRenderingFailed;
+			if (d2DRenderingFailed != null)
+			{
+				d2DRenderingFailed(this, e);
+			}
 		}
 
 		/// <summary>

@@ -58,13 +58,15 @@ namespace BizTalk.Main.Conversation.Popups.Contents
 
         /// <summary>
         /// The Direct2D image control works with the view model that is the view's data context:
-        /// it calls the view model's image viewer members and reports its rendering failures.
+        /// it calls the view model's image viewer members and reports its rendering failures and
+        /// the mouse buttons released over it.
         /// </summary>
         public ImageViewerView()
         {
             InitializeComponent();
             // The control copies the image it shows when the view model asks it to.
             BizTalkD2DImage.D2DWinFormImage.BitmapCopyToClipboard += BizTalkD2DImage.D2DWinFormImage.ImageSourceCopyToClipboard;
+            BizTalkD2DImage.D2DWinFormImage.MouseButtonUp += e => (DataContext as CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM)?.MouseButtonUp();
             DataContextChanged += (s, e) =>
             {
                 if (e.OldValue is CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM oldViewModel)
