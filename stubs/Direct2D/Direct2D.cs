@@ -1,6 +1,7 @@
 // Stand-in for Direct2D, a renderer that is not rebuilt here: render targets and bitmaps accept
-// the calls that SeldaRex makes, keep their real sizes, transform and clip stack and check the
-// BeginDraw/EndDraw pairing, and draw no pixels.
+// the calls that SeldaRex makes, keep their real sizes, transform and clip stack, check the
+// BeginDraw/EndDraw pairing, refuse a bitmap made from an image larger than Direct2D's maximum
+// bitmap size, and draw no pixels.
 // Rectangles are four floats (left, top, right, bottom); a transform is six (a 3x2 matrix).
 using System;
 using System.Collections.Generic;
@@ -43,6 +44,10 @@ namespace SeldaRex
     {
         public const int D2DERR_WRONG_STATE = unchecked((int)0x88990001);
         public const int D2DERR_PUSH_POP_UNBALANCED = unchecked((int)0x88990016);
+        public const int D2DERR_MAX_TEXTURE_SIZE_EXCEEDED = unchecked((int)0x8899000F);
+
+        /// <summary>The largest bitmap side that a render target takes, as Direct2D's GetMaximumBitmapSize gives it.</summary>
+        public const uint MaxBitmapSize = 16384;
 
         public static void* New(object target) => (void*)IUnknown.Create(target);
     }
@@ -151,6 +156,8 @@ namespace SeldaRex
             int hr = wicBitmapSource->GetSize(&width, &height);
             if (hr < 0)
                 return hr;
+            if (width > D2d.MaxBitmapSize || height > D2d.MaxBitmapSize)
+                return D2d.D2DERR_MAX_TEXTURE_SIZE_EXCEEDED;
             *bitmap = (ID2D1Bitmap*)D2d.New(new D2dBitmap { Width = width, Height = height });
             return 0;
         }

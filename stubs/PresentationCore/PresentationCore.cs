@@ -1,7 +1,8 @@
 // Stand-in for WPF's PresentationCore at run time under Mono, which has none: the types that
 // D2DWinFormImageControl and its button model touch (Rotation, Mouse.OverrideCursor, Cursors and
-// Cursor, and the image types their fields and signatures name), UIElement, which BizTalk's
-// conversation view models name in their fields, Visibility, which its login pages hold, and
+// Cursor, and the image types their fields and signatures name), UIElement (a DependencyObject of
+// Mono's WindowsBase), which BizTalk's conversation view models name in their fields and the
+// Direct2D host derives from, Visibility, which its login pages hold, and
 // MouseButtonEventArgs and BitmapImage, which its user rows and emoticon resources name,
 // Stretch, which its image bubbles hold, and the drag-and-drop arguments that its conversation
 // window's drop handler reads (the dropped data, by format, and the drop effect).
@@ -80,7 +81,7 @@ namespace System.Windows.Input
 
 namespace System.Windows
 {
-    public class UIElement
+    public class UIElement : DependencyObject
     {
     }
 

@@ -5,8 +5,10 @@
 // IStyleConnector of the profile window, the combo item that the setting pages hold, the inline
 // text that the message bubbles hold, the DataTemplate of the pick rows' select button, the Window
 // that the PIN window's view model closes, and the Application that BizTalk's App derives from (the
-// first one made is Current, as in WPF). Copied beside the example and the tests; everything
-// compiles against the real reference assemblies.
+// first one made is Current, as in WPF), and the FrameworkElement and HwndHost that CyvaRa's
+// Direct2D host derives from (initialized when its initialization ends, as XAML ends it; no window
+// is made). Copied beside the example and the tests; everything compiles against the real
+// reference assemblies.
 namespace System.Windows.Controls
 {
     public class ToolTip
@@ -109,5 +111,46 @@ namespace System.Windows.Documents
 {
     public class Inline
     {
+    }
+}
+
+namespace System.Windows
+{
+    public class FrameworkElement : UIElement, ComponentModel.ISupportInitialize
+    {
+        public virtual void BeginInit()
+        {
+        }
+
+        /// <summary>Ends the initialization, as XAML ends it when the element is made.</summary>
+        public virtual void EndInit()
+        {
+            OnInitialized(EventArgs.Empty);
+        }
+
+        protected virtual void OnInitialized(EventArgs e)
+        {
+        }
+    }
+}
+
+namespace System.Windows.Interop
+{
+    public abstract class HwndHost : FrameworkElement, IDisposable
+    {
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        /// <summary>No window is made here, so no message comes.</summary>
+        protected virtual IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+        {
+            return IntPtr.Zero;
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
@@ -259,6 +261,29 @@ namespace CyvaRa.Tests
 
             Control.LoadImageFromFile("data/missing.png");
             Assert.Null(Control.ErrorInfo);
+        }
+
+        [Fact]
+        public void ImageTooLargeToDrawIsReportedThroughTheWpfHostsD2DRenderingFailed()
+        {
+            // The WPF host makes its control when its initialization ends, as XAML ends it.
+            var host = new WindowsFormsHost_D2DImage();
+            host.EndInit();
+            var failures = new List<D2DRenderingFailedEventArgs>();
+            host.D2DRenderingFailed += (sender, e) => failures.Add(e);
+            host.D2DWinFormImage.SetBaseImageViewerVM(new ImageViewerVM(new string[0], path => { }));
+            using (Form form = new Form { ClientSize = new Size(200, 200) })
+            {
+                host.D2DWinFormImage.Dock = DockStyle.Fill;
+                form.Controls.Add(host.D2DWinFormImage);
+                form.Show();
+
+                // Direct2D makes no bitmap wider than 16384 pixels: the image loads, but is not drawn.
+                host.D2DWinFormImage.LoadImageFromFile(WidePng(16385, 1));
+                host.D2DWinFormImage.Refresh();
+            }
+            Assert.Equal(unchecked((int)0x8899000F), failures.Single().HResult);
+            Assert.False(host.IsRenderingSuccess);
         }
 
         [Fact]
