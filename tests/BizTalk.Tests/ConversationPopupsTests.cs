@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BizTalk.Core.Model;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase.Conversation;
@@ -93,6 +94,23 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void FileDroppedOnTheWindow_IsSentAsTheAttachButtonSendsIt_AndADroppedFolderIsRefusedWithTheWindowsToast()
+        {
+            var window = Window("drop@example.com");
+            string file = TempFile("dropped.txt", 7);
+            string folder = Path.GetDirectoryName(file);
+            // Made as the drag-and-drop system makes it for the files dropped on the window.
+            var drop = (System.Windows.DragEventArgs)Activator.CreateInstance(typeof(System.Windows.DragEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { new System.Windows.DataObject(System.Windows.DataFormats.FileDrop, new[] { file, folder }), System.Windows.DragDropKeyStates.None, System.Windows.DragDropEffects.Copy, null, new System.Windows.Point() }, null);
+
+            window.ConversationMessageViewVM.DragDropHandler.OnDragDrop(this, drop);
+            ConversationTests.WaitForJobs();
+            var bubble = Assert.IsType<FileMessageBubble>(window.ConversationMessageViewVM.MessageListViewModel.Single());
+            Assert.Equal("dropped.txt", bubble.FileName);
+            Assert.Contains(Path.GetFileName(folder), ((ToastConfig)window.ToastConfig).ContentMsg);
+        }
+
+        [Fact]
         public void ImageViewer_OpenedFromAnImageBubble_StepsThroughTheConversationsImagesInOrder_AndGivesTheControlEachImage()
         {
             var window = Window("images@example.com");
@@ -103,9 +121,9 @@ namespace BizTalk.Tests
             Assert.Equal(3, images.Count);
 
             // What the contents window that the bubble's click opens makes for the bubble.
+            // The list may load before the window's constructor has returned.
             var contents = new ContentsWindowVM(UserContext.CurrentContext, images[1].ConversationId, images[1].MessageId, null, null);
-            ConversationTests.WaitForJobs();
-            ConversationTests.WaitForJobs();
+            SignedIn.WaitFor(() => contents.ImageViewerViewVM?.ImageLocalFilePath);
             ImageViewerViewVM viewer = contents.ImageViewerViewVM;
             Assert.Same(viewer, contents.PresentViewModel);
             Assert.Equal(new byte[] { 3 }, File.ReadAllBytes(viewer.ImageLocalFilePath));
