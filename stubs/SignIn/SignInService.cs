@@ -83,9 +83,9 @@ namespace SignIn
             lock (_lock)
             {
                 if (!_issuedCodes.TryGetValue(key, out string issued))
-                    return "No verification code was issued for this identification.";
+                    return "이 주소로 보낸 인증 코드가 없습니다.";
                 if (issued != code)
-                    return "The verification code does not match.";
+                    return "인증 코드가 일치하지 않습니다.";
 
                 _issuedCodes.Remove(key);
                 _confirmed.Add(key);

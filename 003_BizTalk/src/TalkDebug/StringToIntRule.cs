@@ -14,7 +14,7 @@ namespace BizTalk.TalkDebug
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
             if (!int.TryParse(value as string, NumberStyles.Integer, cultureInfo, out var number))
-                return new ValidationResult(false, "Enter a whole number.");
+                return new ValidationResult(false, "정수를 입력해 주세요.");
 
             if (number < _min || number > _max)
                 return new ValidationResult(false, $"Enter a number from {_min} to {_max}.");

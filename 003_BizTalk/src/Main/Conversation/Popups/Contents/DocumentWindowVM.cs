@@ -85,7 +85,7 @@ namespace BizTalk.Main.Conversation.Popups.Contents
             {
                 if (path == null)
                 {
-                    RxNoExistFileMsg = new ToastConfig { ContentMsg = "The file does not exist." };
+                    RxNoExistFileMsg = new ToastConfig { ContentMsg = "파일이 없습니다." };
                     return;
                 }
 
