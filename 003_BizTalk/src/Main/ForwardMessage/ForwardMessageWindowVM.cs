@@ -163,7 +163,8 @@ namespace BizTalk.Main.ForwardMessage
         public IListItemPick SelectedItem => _selectedItem;
 
         /// <summary>
-        /// Forwards to the pick; the parameter is the ForwardType of the tab the pick is on.
+        /// Forwards to the pick, a conversation or a user whichever tab is shown; the parameter is
+        /// the ForwardType of the tab shown.
         /// </summary>
         public ICommand OkButtonCommand => _okButtonCommand ?? (_okButtonCommand = new RelayCommand<int>(Forward, _ => _selectedItem != null || _forwardInfo.TargetUserId != 0));
 
@@ -171,14 +172,20 @@ namespace BizTalk.Main.ForwardMessage
 
         private void OnConversationList(IUserContext userContext, Core.ViewSignal.GetConversationList signal)
         {
-            if (!signal.Response.IsSuccess || Disposables.IsDisposed)
+            if (!signal.Response.IsSuccess || Disposables.IsDisposed || signal.UserId != userContext.UserId)
                 return;
 
+            // A later answer replaces the rows; the conversation picked stays picked.
+            long pickedId = (_selectedItem as SelectableConversationItemVM)?.Id ?? 0;
+            _conversationItemList.Clear();
+            _conversationItemsDisposable.Clear();
             foreach (IConversationEntity conversation in signal.Conversations)
             {
                 var item = new SelectableConversationItemVM(userContext, conversation, OnConversationPickChanged);
                 _conversationItemsDisposable.Add(item);
                 _conversationItemList.Add(item);
+                if (item.Id == pickedId)
+                    item.IsSelected = true;
             }
         }
 
@@ -215,10 +222,10 @@ namespace BizTalk.Main.ForwardMessage
 
         private void Forward(int forwardType)
         {
-            if (_selectedItem != null && (ForwardType)forwardType == ForwardType.User)
-                _forwardInfo.TargetUserId = _selectedItem.Id;
-            else if (_selectedItem != null)
+            if (_selectedItem is SelectableConversationItemVM)
                 _forwardInfo.TargetConvId = _selectedItem.Id;
+            else if (_selectedItem != null)
+                _forwardInfo.TargetUserId = _selectedItem.Id;
 
             _onForward?.Invoke(_forwardInfo);
             CloseWindows();

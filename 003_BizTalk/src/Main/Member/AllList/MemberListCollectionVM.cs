@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using System.Windows.Input;
 using BizTalk.Connectivity.Util;
 using BizTalk.Core.Event.EventArgs;
 using BizTalk.Core.Global;
@@ -62,6 +63,8 @@ namespace BizTalk.Main.Member.AllList
         /// </summary>
         private int _loadVersion;
 
+        private ICommand _loadMoreCommand;
+
         #endregion
 
         #region Constructor
@@ -87,6 +90,11 @@ namespace BizTalk.Main.Member.AllList
         }
 
         public bool HasMoreItems => _hasMoreItem;
+
+        /// <summary>
+        /// Loads the next page, as a list scrolled to its end asks.
+        /// </summary>
+        public ICommand LoadMoreCommand => _loadMoreCommand ?? (_loadMoreCommand = new RelayCommand(() => LoadMoreItemsAsync()));
 
         #endregion
 

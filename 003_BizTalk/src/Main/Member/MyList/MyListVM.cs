@@ -45,6 +45,12 @@ namespace BizTalk.Main.Member.MyList
 
         private readonly InteractiveUserVMFactory _generalInteractiveUserVMFactory;
 
+        /// <summary>
+        /// Makes the favourite rows, with their favourite buttons, working hours and vacation
+        /// icons.
+        /// </summary>
+        private readonly FavoriteUserDecoratorFactory _favoriteUserFactory;
+
         private bool _isEmptyFavoriteListImageVisible;
 
         /// <summary>
@@ -80,6 +86,14 @@ namespace BizTalk.Main.Member.MyList
         {
             var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
             _generalInteractiveUserVMFactory = new InteractiveUserVMFactory(userContext);
+            var policy = new UserVMPolicyPrototype
+            {
+                FavoriteButtonVisibilityRule = new BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.FavoriteButtonVisibilityRuleCommon(),
+                WorkTimeTextRule = BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create(),
+                VacationIconVisibilityRule = new BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.VacationIconVisibilityRuleCommon(),
+            };
+            _favoriteUserFactory = new FavoriteUserDecoratorFactory(userContext, policy, new BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.DefaultOpenConversationUserAction(),
+                policy.FavoriteButtonVisibilityRule, GridMemberListVM.ToggleFavoriteUserAction);
             _myRxUserModel = userContext.UserModelProvider.GetUserModel(userContext.UserId);
             _itemVM_MyProfileWorkTime = new UserWorkTimeVM(_myRxUserModel).AddTo(Disposables);
             _collection.Add(_generalInteractiveUserVMFactory.Create(userContext.UserId));
@@ -120,7 +134,7 @@ namespace BizTalk.Main.Member.MyList
                 row.Dispose();
             }
             foreach (var favoriteUserId in favoriteUserIds.Where(id => _favoriteUserIds?.Contains(id) != true))
-                _collection.Add(_generalInteractiveUserVMFactory.Create(favoriteUserId));
+                _collection.Add(_favoriteUserFactory.Create(favoriteUserId));
             _favoriteUserIds = favoriteUserIds;
             IsEmptyFavoriteListImageVisible = favoriteUserIds.Count == 0;
         }

@@ -128,12 +128,18 @@ namespace BizTalk.Main.Member.Profile
         private readonly BizTalk.Core.Profile.Context.User.IUserContext _userContext;
 
         /// <summary>
+        /// The thread the window was made on, where the directory's changes are shown.
+        /// </summary>
+        private readonly System.Threading.SynchronizationContext _uiContext;
+
+        /// <summary>
         /// The profile of the user as the signed-in user of the context sees it; it follows the
         /// member directory.
         /// </summary>
         public MemberProfileVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, long userId)
         {
             _userContext = userContext;
+            _uiContext = System.Threading.SynchronizationContext.Current;
             _disposablesForCleanup = new CompositeDisposable();
             _rxUserModel = userContext.UserModelProvider.GetUserModel(userId);
             _itemVM = new UserVM(userContext, userId, new BizTalk.Main.Member.Collection.CollectionItem.User.UserVMPolicyPrototype
@@ -166,12 +172,13 @@ namespace BizTalk.Main.Member.Profile
         }
 
         /// <summary>
-        /// Only the signed-in user's own profile is edited.
+        /// Only the signed-in user's own profile is edited. The edit window is owned by the owner
+        /// of the profile window, which closes as soon as it is left.
         /// </summary>
         public ICommand OnEditCommand => _onEditCommand ?? (_onEditCommand = new RelayCommand<Window>(window => BizTalk.GlobalApp.WindowSystem.ShowDialog(new BizTalk.Main.WindowParam
         {
             WindowType = BizTalk.Main.WindowType.ProfileEditWindow,
-            Owner = window,
+            Owner = (window as BizTalk.Main.IWindow)?.Param.Owner,
             OptionalParam = _userContext,
         }), window => _rxUserModel.Id == _userContext.UserId));
 
@@ -184,19 +191,25 @@ namespace BizTalk.Main.Member.Profile
         public ICommand OnCloseCommand => _onCloseCommand ?? (_onCloseCommand = new RelayCommand(CloseWindows));
 
         /// <summary>
-        /// The fields the user wrote, each under the title of its field.
+        /// The fields the user wrote, each under the name of its field, shown on the window's
+        /// thread.
         /// </summary>
         private void OnMemberChanged(long userId)
         {
             if (userId != _rxUserModel.Id)
                 return;
+            if (_uiContext != null && System.Threading.SynchronizationContext.Current != _uiContext)
+            {
+                _uiContext.Post(_ => OnMemberChanged(userId), null);
+                return;
+            }
 
             var profile = global::SignIn.MemberDirectoryService.Instance.GetMember(userId).Profile;
             Introduction = profile.TryGetValue(ProfileEditFieldInfo.Introduction.Type.ToString(), out var introduction) ? introduction : null;
             _detailProfileCollection.Clear();
             foreach (var field in ProfileEditFieldInfo.All)
                 if (field != ProfileEditFieldInfo.Introduction && profile.TryGetValue(field.Type.ToString(), out var text) && !string.IsNullOrEmpty(text))
-                    _detailProfileCollection.Add(new ProfileCategoryModel(field.Title, text));
+                    _detailProfileCollection.Add(new ProfileCategoryModel(field.FieldName, text));
         }
 
         protected override void Dispose(bool disposing)

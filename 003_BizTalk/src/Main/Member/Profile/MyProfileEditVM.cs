@@ -9,6 +9,7 @@ using BizTalk.Core.Statistics;
 using BizTalk.Core.UseCase;
 using BizTalk.Log;
 using BizTalk.Main.Member.Profile.Model;
+using BizTalk.Main.Member.Profile.Model.Interface;
 using BizTalk.Main.Member.Profile.Sketch.Factory;
 using BizTalk.Model.ProfileImage;
 using BizTalk.MVVM;
@@ -97,6 +98,8 @@ namespace BizTalk.Main.Member.Profile
             var profile = global::SignIn.MemberDirectoryService.Instance.GetMember(userContext.UserId).Profile;
             _detailProfileCollection = new ObservableCollection<ProfileEditInfoListModel>(ProfileEditFieldInfo.All
                 .Select(field => new ProfileEditInfoListModel(field, profile.TryGetValue(field.Type.ToString(), out var text) ? text : null)));
+            foreach (var entry in _detailProfileCollection.SelectMany(list => list.BodyCollection))
+                entry.PropertyChanged += OnEntryChanged;
         }
 
         public ObservableCollection<ProfileEditInfoListModel> DetailProfileCollection => _detailProfileCollection;
@@ -108,6 +111,15 @@ namespace BizTalk.Main.Member.Profile
             () => _detailProfileCollection.All(list => list.BodyCollection.All(entry => !entry.IsError))));
 
         public ICommand OnButtonCancelCommand => _onButtonCancelCommand ?? (_onButtonCancelCommand = new GalaSoft.MvvmLight.Command.RelayCommand(CloseWindows));
+
+        /// <summary>
+        /// Save turns off while an entry is in error, and on again when none is.
+        /// </summary>
+        private void OnEntryChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(IProfileEditContentModel.IsError))
+                (_onButtonSaveCommand as GalaSoft.MvvmLight.Command.RelayCommand)?.RaiseCanExecuteChanged();
+        }
 
         private async void Save()
         {

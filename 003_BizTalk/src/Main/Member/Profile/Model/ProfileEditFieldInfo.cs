@@ -25,6 +25,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Introduction = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Introduction,
             IsEditable = true,
             Type = ProfileEditFildType.Introduction,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Introduction),
@@ -38,6 +39,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Name = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Name,
             IsEditable = true,
             Type = ProfileEditFildType.Name,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Name),
@@ -48,6 +50,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Nickname = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Nickname,
             IsEditable = true,
             Type = ProfileEditFildType.Nickname,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Nickname),
@@ -56,6 +59,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Position = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.PositionResponsibility,
             IsEditable = true,
             Type = ProfileEditFildType.DisplayPosition,
             Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.PositionResponsibility),
@@ -67,6 +71,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo DepartmentInfos = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.PositionResponsibilityDepartment,
             Type = ProfileEditFildType.DepartmentInfos,
             Title = ProfileNames.FieldNameOfModifyPoorOfOnly(
                 ProfileNames.Fields.PositionResponsibilityDepartment)
@@ -77,6 +82,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Mobiles = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Mobiles,
             IsEditable = true,
             Type = ProfileEditFildType.Mobiles,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Mobiles)),
@@ -86,6 +92,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Tels = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Phones,
             IsEditable = true,
             Type = ProfileEditFildType.Tels,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Phones)),
@@ -95,6 +102,7 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public static readonly ProfileEditFieldInfo Emails = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Emails,
             IsEditable = true,
             Type = ProfileEditFildType.Emails,
             Title = string.Format(ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Emails)),
@@ -110,6 +118,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Location = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Location,
             IsEditable = true,
             Type = ProfileEditFildType.Location,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Location),
@@ -121,6 +130,7 @@ namespace BizTalk.Main.Member.Profile.Model
         /// </summary>
         public static readonly ProfileEditFieldInfo Birthday = new ProfileEditFieldInfo
         {
+            FieldName = ProfileNames.Fields.Birthday,
             Type = ProfileEditFildType.Birthday,
             Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.Birthday)
         };
@@ -148,6 +158,11 @@ namespace BizTalk.Main.Member.Profile.Model
             get => _title;
             private set => _title = value;
         }
+
+        /// <summary>
+        /// The field's name, under which a profile shows its entries.
+        /// </summary>
+        public string FieldName { get; private set; }
 
         public int MaxTextLength
         {

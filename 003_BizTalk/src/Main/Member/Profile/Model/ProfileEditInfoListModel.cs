@@ -24,6 +24,7 @@ namespace BizTalk.Main.Member.Profile.Model
         private ObservableCollection<IProfileEditContentModel> _originBodyCollection;
         private bool _isVerify;
         private ProfileEditFildType _type;
+        private readonly string _title;
         private bool _isAddEnabled;
         private ICommand _onBtnProfileFiledRemoveCommand;
         private ICommand _onAddProfileInfoCommand;
@@ -36,6 +37,7 @@ namespace BizTalk.Main.Member.Profile.Model
         public ProfileEditInfoListModel(ProfileEditFieldInfo fieldInfo, string display)
         {
             _type = fieldInfo.Type;
+            _title = fieldInfo.Title;
             _bodyCollection = new ObservableCollection<IProfileEditContentModel>();
             _bodyCollection.Add(new ProfilePlainContentModel
             {
@@ -44,6 +46,7 @@ namespace BizTalk.Main.Member.Profile.Model
                 IsRemoveAble = false,
                 Display = display,
                 MaxLength = fieldInfo.MaxTextLength,
+                MinLength = fieldInfo.AllowNull ? 0 : fieldInfo.Min,
                 TextType = null,
                 IsLastInfo = true,
                 IsAddEnabled = true
@@ -120,6 +123,11 @@ namespace BizTalk.Main.Member.Profile.Model
                 RaisePropertyChanged(nameof(IsVerify));
             }
         }
+
+        /// <summary>
+        /// The title of the field, shown above its entries.
+        /// </summary>
+        public string Title => _title;
 
         public ProfileEditFildType Type
         {

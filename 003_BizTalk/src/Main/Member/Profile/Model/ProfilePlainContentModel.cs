@@ -24,6 +24,7 @@ namespace BizTalk.Main.Member.Profile.Model
         private string _display;
         private bool _necessary;
         private int _maxLength;
+        private int _minLength;
         private string _textType;
         private bool _isIgnorablePatchToServer;
         private ProfileEditFildType _type;
@@ -90,6 +91,19 @@ namespace BizTalk.Main.Member.Profile.Model
         }
 
         /// <summary>
+        /// The fewest characters the text may have; an empty text is under it too.
+        /// </summary>
+        public int MinLength
+        {
+            get => _minLength;
+            set
+            {
+                if (Set(ref _minLength, value))
+                    UpdateLengthInfo();
+            }
+        }
+
+        /// <summary>
         /// An entry that must not be left empty.
         /// </summary>
         public bool Necessary
@@ -115,7 +129,7 @@ namespace BizTalk.Main.Member.Profile.Model
         }
 
         /// <summary>
-        /// True while a text is over the limit, or a necessary entry is empty.
+        /// True while a text is over the limit or under the floor, or a necessary entry is empty.
         /// </summary>
         public bool IsError => _isError;
 
@@ -167,7 +181,7 @@ namespace BizTalk.Main.Member.Profile.Model
             Set(ref _currentLengthInfo, $"{length}/{_maxLength}", nameof(CurrentLengthInfo));
             Set(ref _extraDisplayCurrentLengthInfo, $"{extraLength}/{_maxLength}", nameof(ExtraDisplayCurrentLengthInfo));
             var isOverLimit = _maxLength > 0 && (length > _maxLength || extraLength > _maxLength);
-            Set(ref _isError, isOverLimit || (_necessary && string.IsNullOrWhiteSpace(_display)), nameof(IsError));
+            Set(ref _isError, isOverLimit || length < _minLength || (_necessary && string.IsNullOrWhiteSpace(_display)), nameof(IsError));
         }
 
         /// <summary>
@@ -201,6 +215,7 @@ namespace BizTalk.Main.Member.Profile.Model
                 _display = _display,
                 _necessary = _necessary,
                 _maxLength = _maxLength,
+                _minLength = _minLength,
                 _textType = _textType,
                 _isIgnorablePatchToServer = _isIgnorablePatchToServer,
                 _type = _type,
