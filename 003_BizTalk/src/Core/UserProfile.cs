@@ -26,8 +26,8 @@ namespace BizTalk.Core.Profile.User
         public IUserModelProvider UserModelProvider => _userModelProvider;
 
         /// <summary>
-        /// The sign-in gives no business card, so the user has none.
+        /// The sign-in gives no business card, so the user's has no part.
         /// </summary>
-        public string BusinessCardURL => null;
+        public string BusinessCardURL => string.Empty;
     }
 }

@@ -2,6 +2,7 @@ using BizTalk.Core.Model;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
 using BizTalk.Core.UseCase.Conversation;
+using BizTalk.Helper.Member;
 using BizTalk.Main.Member.AllList;
 using BizTalk.Main.Member.Collection.CollectionItem.Interface;
 using BizTalk.Main.Member.Collection.CollectionItem.User;
@@ -14,16 +15,19 @@ using BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Decorator.Int
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 
 namespace BizTalk.SelectMember.SelectMemberPicker
 {
     /// <summary>
-    /// The member picker: it lists the members of the signed-in user's workspace to pick and those
-    /// picked, and on confirm starts a conversation of them and the signed-in user, then opens its
-    /// window; opened for a conversation, it invites them to it instead.
+    /// The member picker: it lists the members of the signed-in user's workspace and the external
+    /// users to pick and those picked, and on confirm starts a conversation of them and the
+    /// signed-in user, then opens its window; opened for a conversation, it lists the
+    /// conversation's members as fixed and invites the ones picked to it instead.
     /// </summary>
-    public class SelectablePickerViewModel : BaseWindowViewModel, IMemberPickerDelegate
+    public class SelectablePickerViewModel : BaseWindowViewModel, IMemberPickerDelegate, IBelongCacheManager
     {
         private readonly IUserContext _userContext;
         private readonly IDictionary<long, IUserVM> _dicFixedSelectedUsers = new Dictionary<long, IUserVM>();
@@ -31,6 +35,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         private readonly SelectablePickerUserVMFactorySet _userVMFactorySet;
         private readonly MemberListCollectionVM<IListItemPick> _spaceUsers;
         private readonly SelectableSpaceUserListVM _spaceUserListVM;
+        private readonly SelectableMemberListVM _memberListVM;
+        private readonly SelectableExternalUserListVM _externalUserListVM;
         private readonly SelectedMemberItemsVM _selectedMemberItemsVM;
         private readonly IConversationModel _conversationModel;
         private RelayCommand _confirmCommand;
@@ -41,18 +47,49 @@ namespace BizTalk.SelectMember.SelectMemberPicker
             _conversationModel = conversationModel;
             _userVMFactorySet = SelectablePickerUserVMFactorySet.Create(this, _dicFixedSelectedUsers, _dicSelectedUsers);
             var pickRows = new SelectableUserDecoratorFactory(new InteractiveUserVMFactory(userContext), isSelectable: true, isRemovable: false, isAvailable: true);
-            _spaceUsers = new MemberListCollectionVM<IListItemPick>(userContext, new DelegateInteractiveUserVMFactory(id => id == userContext.UserId ? null : Pickable(pickRows.CreateUser(new InteractiveUser(id)) as ISelectableUserDecorator)), null);
+            // The conversation's members are listed as already picked, and are not picked again.
+            var fixedRows = pickRows.CloneAs(new UserVMPolicyAction(true, null, true, false));
+            var rows = new DelegateInteractiveUserVMFactory(id => id == userContext.UserId ? null
+                : _dicFixedSelectedUsers.ContainsKey(id) ? fixedRows.CreateUser(new InteractiveUser(id)) as IInteractiveUserVM
+                : Pickable(pickRows.CreateUser(new InteractiveUser(id)) as ISelectableUserDecorator));
+            _spaceUsers = new MemberListCollectionVM<IListItemPick>(userContext, rows, null);
             _spaceUserListVM = new SelectableSpaceUserListVM(_spaceUsers);
+            _memberListVM = new SelectableMemberListVM(this, _userVMFactorySet, _dicFixedSelectedUsers, _dicSelectedUsers);
+            _externalUserListVM = new SelectableExternalUserListVM(new MemberListCollectionVM<IListItemPick>(userContext, rows, null));
             _selectedMemberItemsVM = new SelectedMemberItemsVM(this);
             ((INotifyCollectionChanged)_selectedMemberItemsVM.SelectedUserList).CollectionChanged += OnSelectedUserListChanged;
             Disposables.Add(_spaceUserListVM);
+            Disposables.Add(_memberListVM);
+            Disposables.Add(_externalUserListVM.MemberListCollection);
+            Disposables.Add(_externalUserListVM);
             Disposables.Add(_selectedMemberItemsVM);
+
+            if (conversationModel != null)
+            {
+                // The chat server's members of the conversation, the signed-in user aside; the
+                // selected list makes their rows through the picker.
+                var members = ChatServer.ChatService.Instance.GetMembers(conversationModel.Id).Where(id => id != userContext.UserId).ToList();
+                members.ForEach(id => _dicFixedSelectedUsers[id] = null);
+                _selectedMemberItemsVM.FeedWithFixed(members);
+            }
             _spaceUserListVM.InitialLoad(userContext.SpaceId);
+            _memberListVM.InitialLoad(userContext.SpaceId);
+            _externalUserListVM.InitialLoad(userContext.UserId);
         }
 
         public SelectableSpaceUserListVM SpaceUserListVM => _spaceUserListVM;
 
         public SelectedMemberItemsVM SelectedMemberItemsVM => _selectedMemberItemsVM;
+
+        /// <summary>
+        /// The workspace's members, with its select-all toggle and header.
+        /// </summary>
+        public SelectableMemberListVM MemberListVM => _memberListVM;
+
+        /// <summary>
+        /// The external users the directory has, page by page.
+        /// </summary>
+        public SelectableExternalUserListVM ExternalUserListVM => _externalUserListVM;
 
         /// <summary>
         /// Starts the conversation of the members picked, or invites them to the conversation the
@@ -76,6 +113,16 @@ namespace BizTalk.SelectMember.SelectMemberPicker
             GlobalApp.Request.GetConversationList(GlobalApp.JobManager.MainJobServer, _userContext);
             GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationWindow(new ConversationModel(_userContext, useCase.ConversationId, useCase.Type)));
             CloseWindows();
+        }
+
+        /// <summary>
+        /// The rows of the workspace's members: those of the paged list, once all its pages are in.
+        /// </summary>
+        public async Task<IEnumerable<IListItemPick>> GetBelongItemsAsync(long id, CancellationToken cancellationToken)
+        {
+            while (_spaceUsers.HasMoreItems && !cancellationToken.IsCancellationRequested)
+                await _spaceUsers.LoadMoreItemsAsync().Task;
+            return _spaceUsers.ToList();
         }
 
         /// <summary>
@@ -113,11 +160,12 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         }
 
         /// <summary>
-        /// A user of the selected list gets the factory set's row, which neither removes nor picks.
+        /// A fixed user of the selected list gets the factory set's row, which neither removes nor
+        /// picks: unavailable, a click on it hands the fixed and selected users the plain policy.
         /// </summary>
         public IUserVM pickerSelectedMemberListBoxAction(InteractiveUser user)
         {
-            return new SelectableUserDecoratorFactory(new InteractiveUserVMFactory(_userContext), isSelectable: false, isRemovable: false, isAvailable: true).CreateUser(user);
+            return _dicFixedSelectedUsers[user.ID] = _userVMFactorySet.CreateAs(new[] { user }).Single();
         }
     }
 }

@@ -97,6 +97,16 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         }
 
         /// <summary>
+        /// Lists users who stay chosen, as rows of the non-removable factory, which the picker
+        /// makes.
+        /// </summary>
+        public void FeedWithFixed(IEnumerable<long> userIds)
+        {
+            foreach (var userId in userIds)
+                Add(_selectedNoRemovableUserFactory.Create(userId));
+        }
+
+        /// <summary>
         /// Drops the user's rows, as their remove button does.
         /// </summary>
         public void Remove(long userId)

@@ -95,7 +95,6 @@ namespace BizTalk.Main.Member.AllList
             {
                 FavoriteButtonVisibilityRule = new Collection.CollectionItem.User.RxRule.FavoriteButtonVisibilityRuleCommon(),
                 WorkTimeTextRule = Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create(),
-                VacationIconVisibilityRule = new Collection.CollectionItem.User.RxRule.VacationIconVisibilityRuleCommon(),
             };
             _favoriteUserFactory = new FavoriteUserDecoratorFactory(userContext, policy, new Collection.CollectionItem.User.UserAction.DefaultOpenConversationUserAction(),
                 policy.FavoriteButtonVisibilityRule, ToggleFavoriteUserAction);

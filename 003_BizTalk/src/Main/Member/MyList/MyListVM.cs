@@ -46,8 +46,7 @@ namespace BizTalk.Main.Member.MyList
         private readonly InteractiveUserVMFactory _generalInteractiveUserVMFactory;
 
         /// <summary>
-        /// Makes the favourite rows, with their favourite buttons, working hours and vacation
-        /// icons.
+        /// Makes the favourite rows, with their favourite buttons and working hours.
         /// </summary>
         private readonly FavoriteUserDecoratorFactory _favoriteUserFactory;
 
@@ -90,7 +89,6 @@ namespace BizTalk.Main.Member.MyList
             {
                 FavoriteButtonVisibilityRule = new BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.FavoriteButtonVisibilityRuleCommon(),
                 WorkTimeTextRule = BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.WorkTimeTextRuleFactory.Create(),
-                VacationIconVisibilityRule = new BizTalk.Main.Member.Collection.CollectionItem.User.RxRule.VacationIconVisibilityRuleCommon(),
             };
             _favoriteUserFactory = new FavoriteUserDecoratorFactory(userContext, policy, new BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.DefaultOpenConversationUserAction(),
                 policy.FavoriteButtonVisibilityRule, GridMemberListVM.ToggleFavoriteUserAction);

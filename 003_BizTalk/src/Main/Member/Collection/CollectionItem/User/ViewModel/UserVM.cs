@@ -52,7 +52,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel
         private string _rightSideText;
         private string _description;
         private UserBadgeType _badgeType;
-        private Visibility _vacationIconVisiblity = Visibility.Collapsed;
+        private Visibility _vacationIconVisiblity;
         private string _workTimeText;
         private bool _useDimmedFilter;
         /// <summary>
