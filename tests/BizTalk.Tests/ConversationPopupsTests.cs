@@ -149,6 +149,23 @@ namespace BizTalk.Tests
             Assert.Equal("look at this", ChatService.Instance.GetMessages(own, 0).Single().Message);
         }
 
+        [Fact]
+        public void ForwardWindow_SendsToThePickedConversation_EvenWithTheUserTabShown()
+        {
+            var source = Window("tabs@example.com", 77);
+            source.ConversationInputViewVM.InputText = "which tab";
+            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            ConversationTests.WaitForJobs();
+            var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
+
+            var forward = GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, false);
+            ConversationTests.WaitForJobs();
+            forward.ConversationItemList.Single(c => c.Id == message.ConversationId).IsSelected = true;
+            forward.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
+            ConversationTests.WaitForJobs();
+            Assert.Equal(new[] { "which tab", "which tab" }, ChatService.Instance.GetMessages(message.ConversationId, 0).Select(m => m.Message));
+        }
+
         internal static string TempFile(string name, params byte[] bytes)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), name);

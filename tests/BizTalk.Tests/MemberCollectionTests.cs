@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using BizTalk.Common.General;
 using BizTalk.Core.Model.Entity.Interface;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
+using BizTalk.Main.Member.AllList;
 using BizTalk.Main.Member.Collection.CollectionItem.User;
 using BizTalk.Main.Member.Collection.CollectionItem.User.RxRule;
 using Xunit;
@@ -163,6 +165,20 @@ namespace BizTalk.Tests
             }
             Assert.Equal(new List<System.Windows.Visibility> { System.Windows.Visibility.Visible, System.Windows.Visibility.Hidden,
                 System.Windows.Visibility.Hidden, System.Windows.Visibility.Visible, System.Windows.Visibility.Hidden }, values);
+        }
+
+        [Fact]
+        public void AllMembers_ScrolledToTheEnd_LoadsTheNextPage()
+        {
+            foreach (var i in Enumerable.Range(0, 51))
+                SignedIn.As($"member{i}@paging.test");
+            var members = new AllListVM().GridMemberListVM.MemberListCollection;
+            SignedIn.WaitFor(() => members.Count == 50);
+            Assert.True(members.HasMoreItems);
+
+            members.LoadMoreCommand.Execute(null);
+            SignedIn.WaitFor(() => members.Count == 51);
+            Assert.False(members.HasMoreItems);
         }
     }
 }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using BizTalk.Main.Member.Collection.CollectionItem.User;
+using BizTalk.SelectMember.SelectMemberPicker;
+using ChatServer;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -131,6 +134,29 @@ namespace BizTalk.Tests
             Assert.False(rows.HasPickableSelected);
             free.IsSelected = false;
             Assert.False(rows.HasPickableSelected);
+        }
+
+        [Fact]
+        public void PickerOfAConversation_ShowsItsMembersAsFixed_AndInvitesOnlyThePickedOnes()
+        {
+            SignedIn.As("c@fixed.test");
+            long c = UserContext.CurrentContext.UserId;
+            SignedIn.As("d@fixed.test");
+            long d = UserContext.CurrentContext.UserId;
+            var conversation = ConversationTests.ListPageWithConversation("a@fixed.test", c).ConversationCollection.Single().ConversationModel;
+            var picker = new SelectablePickerViewModel(UserContext.CurrentContext, conversation);
+
+            var fixedUser = (IInteractiveUserVM)Assert.Single(picker.SelectedMemberItemsVM.SelectedUserList);
+            Assert.Equal(c, fixedUser.Id);
+            Assert.True(fixedUser.IsListBoxItemDimmed);
+            Assert.True(SignedIn.WaitFor(() => picker.MemberListVM.MemberListCollection?.FirstOrDefault(row => row.Id == c)).IsAlreadySelected);
+            fixedUser.OnItemDoubleClickedCommand.Execute(null);
+            Assert.False(fixedUser.IsListBoxItemDimmed);
+
+            picker.MemberListVM.MemberListCollection.Single(row => row.Id == d).IsSelected = true;
+            picker.ConfirmCommand.Execute(null);
+            ConversationTests.WaitForJobs();
+            Assert.Equal(new[] { c, d, UserContext.CurrentContext.UserId }.OrderBy(id => id), ChatService.Instance.GetMembers(conversation.Id).OrderBy(id => id));
         }
 
         [Fact]

@@ -109,6 +109,7 @@ namespace BizTalk.Tests
             Assert.False(new MemberProfileVM(UserContext.CurrentContext, Row(new AllListVM(), "lee@profile.test").Id).OnEditCommand.CanExecute(null));
 
             var edit = new MyProfileEditVM(UserContext.CurrentContext);
+            ((ProfilePlainContentModel)edit.DetailProfileCollection.Single(list => list.Type == ProfileEditFildType.Name).BodyCollection[0]).Display = "Park Jisu";
             var nickname = (ProfilePlainContentModel)edit.DetailProfileCollection.Single(list => list.Type == ProfileEditFildType.Nickname).BodyCollection[0];
             nickname.Display = new string('a', ProfileEditFieldInfo.Nickname.MaxTextLength + 1);
             Assert.False(edit.OnButtonSaveCommand.CanExecute(null));
@@ -117,6 +118,47 @@ namespace BizTalk.Tests
             edit.OnButtonSaveCommand.Execute(null);
             SignedIn.WaitFor(() => own.Title == "Park");
             Assert.Equal("Park", profile.ItemVM.Title);
+        }
+
+        [Fact]
+        public void ProfileEdit_RefusesAnEmptyOrOneLetterName_AndSaveTurnsOnOnceItIsLonger()
+        {
+            SignedIn.As("kim@name.test");
+            var edit = new MyProfileEditVM(UserContext.CurrentContext);
+            var name = (ProfilePlainContentModel)edit.DetailProfileCollection.Single(list => list.Type == ProfileEditFildType.Name).BodyCollection[0];
+            int changes = 0;
+            edit.OnButtonSaveCommand.CanExecuteChanged += (sender, e) => changes++;
+            Assert.False(edit.OnButtonSaveCommand.CanExecute(null));
+
+            name.Display = "K";
+            Assert.False(edit.OnButtonSaveCommand.CanExecute(null));
+            name.Display = "Kim";
+            Assert.True(edit.OnButtonSaveCommand.CanExecute(null));
+            Assert.Equal(1, changes);
+        }
+
+        private class ProfileWindow : System.Windows.Window, IWindow
+        {
+            public IWindowParam Param { get; set; }
+            public void Show() { }
+        }
+
+        [Fact]
+        public void ProfileEdit_IsOwnedByTheProfileWindowsOwner_NotByTheTemporaryProfileWindow()
+        {
+            var opened = new BlockingCollection<IWindowParam>();
+            GlobalApp.WindowSystem.Register(WindowType.ProfileEditWindow, param =>
+            {
+                opened.Add(param);
+                return new OpenedWindow { Param = param };
+            });
+            var page = MemberPage(SignedIn.As("park@owner.test"));
+            var mainWindow = new System.Windows.Window();
+            var profile = new MemberProfileVM(UserContext.CurrentContext, ((IInteractiveUserVM)page.Collection[0]).Id);
+
+            profile.OnEditCommand.Execute(new ProfileWindow { Param = new WindowParam { Owner = mainWindow } });
+            Assert.True(opened.TryTake(out var edit, TimeSpan.FromSeconds(10)));
+            Assert.Same(mainWindow, edit.Owner);
         }
     }
 }

@@ -130,7 +130,7 @@ namespace BizTalk.Main.Member.Profile
         /// <summary>
         /// The thread the window was made on, where the directory's changes are shown.
         /// </summary>
-        private readonly System.Threading.SynchronizationContext _uiContext;
+        private readonly DispatcherSynchronizationContext _uiContext;
 
         /// <summary>
         /// The profile of the user as the signed-in user of the context sees it; it follows the
@@ -139,7 +139,7 @@ namespace BizTalk.Main.Member.Profile
         public MemberProfileVM(BizTalk.Core.Profile.Context.User.IUserContext userContext, long userId)
         {
             _userContext = userContext;
-            _uiContext = System.Threading.SynchronizationContext.Current;
+            _uiContext = System.Threading.SynchronizationContext.Current as DispatcherSynchronizationContext;
             _disposablesForCleanup = new CompositeDisposable();
             _rxUserModel = userContext.UserModelProvider.GetUserModel(userId);
             _itemVM = new UserVM(userContext, userId, new BizTalk.Main.Member.Collection.CollectionItem.User.UserVMPolicyPrototype
@@ -198,7 +198,7 @@ namespace BizTalk.Main.Member.Profile
         {
             if (userId != _rxUserModel.Id)
                 return;
-            if (_uiContext != null && System.Threading.SynchronizationContext.Current != _uiContext)
+            if (_uiContext != null && !(System.Threading.SynchronizationContext.Current is DispatcherSynchronizationContext))
             {
                 _uiContext.Post(_ => OnMemberChanged(userId), null);
                 return;
