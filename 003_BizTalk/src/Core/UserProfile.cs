@@ -26,7 +26,7 @@ namespace BizTalk.Core.Profile.User
         public IUserModelProvider UserModelProvider => _userModelProvider;
 
         /// <summary>
-        /// The sign-in gives no business card, so the user's has no part.
+        /// The sign-in gives no business card, so the user's is empty.
         /// </summary>
         public string BusinessCardURL => string.Empty;
     }

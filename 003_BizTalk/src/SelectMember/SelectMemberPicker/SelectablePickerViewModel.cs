@@ -155,7 +155,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         private void OnSelectedUserListChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             foreach (IUserVM removed in e.OldItems ?? new IUserVM[0])
-                foreach (var row in _spaceUsers.Where(row => row.Id == removed.Id && row.IsSelected).ToList())
+                foreach (var row in _spaceUsers.Concat(_externalUserListVM.MemberListCollection).Where(row => row.Id == removed.Id && row.IsSelected).ToList())
                     row.IsSelected = false;
         }
 
