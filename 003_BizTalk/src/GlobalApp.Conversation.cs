@@ -52,8 +52,8 @@ namespace BizTalk
             windowSystem.Register(WindowType.SettingPincodeWindow, param => new Setting.SettingSecurity.SettingSecurityPinCodeWindow(param));
             RegisterMemberWindows(windowSystem);
             windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
-            windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM(UserContext.CurrentContext, param.OptionalValueTypeParam) });
-            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel(UserContext.CurrentContext, param.OptionalParam as BizTalk.Core.Model.Interface.IConversationModel) });
+            windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM((IUserContext)param.OptionalParam, param.OptionalValueTypeParam) });
+            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel((IUserContext)((WindowParam)param).OptionalParam_2, param.OptionalParam as BizTalk.Core.Model.Interface.IConversationModel) });
             return windowSystem;
         }
     }

@@ -10,6 +10,8 @@ using BizTalk.Helper;
 using BizTalk.Main.Conversation;
 using BizTalk.Main.Conversation.Popups.Contents;
 using BizTalk.Main.ForwardMessage;
+using BizTalk.Main.SignIn;
+using BizTalk.Windows;
 using ChatServer;
 using CyvaRa;
 using CyvaRa.Enum;
@@ -182,6 +184,21 @@ namespace BizTalk.Tests
             forward.OkButtonCommand.Execute((int)ForwardMessageWindowVM.ForwardType.User);
             ConversationTests.WaitForJobs();
             Assert.Equal(new[] { "which tab", "which tab" }, ChatService.Instance.GetMessages(message.ConversationId, 0).Select(m => m.Message));
+        }
+
+        [Fact]
+        public void ForwardWindow_OfAConversationOfAUserSignedInEarlier_WorksForThatUser()
+        {
+            var source = Window("earlier@teamone.test", 77);
+            source.ConversationInputViewVM.InputText = "mine";
+            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            ConversationTests.WaitForJobs();
+            var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
+            var earlier = UserContext.CurrentContext;
+            SignedIn.As("later@teamtwo.test");
+
+            var param = WindowParamBuilder.CreateForwardMessageWindow(message, false);
+            Assert.Same(earlier, UserContextResolver.Resolve(param.Team.TeamId));
         }
 
         internal static string TempFile(string name, params byte[] bytes)

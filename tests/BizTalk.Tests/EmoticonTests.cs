@@ -53,7 +53,7 @@ namespace BizTalk.Tests
                     timeout.Stop();
                     quiet.Stop();
                 };
-                var selector = new EmoticonSelectorWindowVM(conversation.Id);
+                var selector = new EmoticonSelectorWindowVM(conversation.UserContext, conversation.Id);
                 string packName = id.Split('/')[0];
                 GC.Collect();
                 GC.WaitForPendingFinalizers();

@@ -184,7 +184,7 @@ namespace BizTalk.Main
         /// Opens the member picker, which starts a conversation with the members picked.
         /// </summary>
         public ICommand NewConversationCommand => _newConversationCommand ?? (_newConversationCommand = new RelayCommand(
-            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(null))));
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_userProfile, null))));
 
         public ICommand OnMenuClickedExitCommand => _onMenuClickedExitCommand ?? (_onMenuClickedExitCommand = new RelayCommand(() => Application.Current.Shutdown()));
 

@@ -51,37 +51,46 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
-        /// Forwarding a message to other conversations, or to the user's own, in the signed-in
-        /// user's team.
+        /// Forwarding a message to other conversations, or to the user's own, in the team of the
+        /// user whose conversation holds it.
         /// </summary>
         public static WindowParam CreateForwardMessageWindow(object messageBubble, bool toMe)
         {
-            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0, SelectedTeam = UserContext.CurrentContext?.SpaceId, Team = new BizTalk.Core.Profile.Context.Team.TeamContext(UserContext.CurrentContext?.SpaceId ?? 0) };
+            return new WindowParam { WindowType = WindowType.ForwardMessage, OptionalParam = messageBubble, OptionalValueTypeParam = toMe ? 1 : 0, SelectedTeam = TeamOf(messageBubble), Team = new BizTalk.Core.Profile.Context.Team.TeamContext(TeamOf(messageBubble)) };
         }
 
         /// <summary>
         /// The image viewer on the image of a message, in front of the window it was clicked in,
-        /// in the signed-in user's team.
+        /// in the team of the user whose conversation holds it.
         /// </summary>
         public static WindowParam CreateContentsWindow(object messageBubble, System.Windows.Window owner)
         {
-            return new WindowParam { WindowType = WindowType.ContentsWindow, OptionalParam = messageBubble, Owner = owner, SelectedTeam = UserContext.CurrentContext?.SpaceId };
+            return new WindowParam { WindowType = WindowType.ContentsWindow, OptionalParam = messageBubble, Owner = owner, SelectedTeam = TeamOf(messageBubble) };
         }
 
         /// <summary>
-        /// The document window on the file of a message, in the signed-in user's team.
+        /// The document window on the file of a message, in the team of the user whose
+        /// conversation holds it.
         /// </summary>
         public static WindowParam CreateDocumentWindow(object messageBubble)
         {
-            return new WindowParam { WindowType = WindowType.DocumentWindow, OptionalParam = messageBubble, SelectedTeam = UserContext.CurrentContext?.SpaceId };
+            return new WindowParam { WindowType = WindowType.DocumentWindow, OptionalParam = messageBubble, SelectedTeam = TeamOf(messageBubble) };
         }
 
         /// <summary>
-        /// The notices of a conversation.
+        /// The team of the user whose conversation holds the message.
         /// </summary>
-        public static WindowParam CreateConversationNoticeWindow(long conversationId)
+        private static long TeamOf(object messageBubble)
         {
-            return new WindowParam { WindowType = WindowType.ConversationShowNotice, OptionalValueTypeParam = conversationId };
+            return ((Main.Conversation.BaseBubble)messageBubble).UserContext.SpaceId;
+        }
+
+        /// <summary>
+        /// The notices of a conversation, for the user whose conversation it is.
+        /// </summary>
+        public static WindowParam CreateConversationNoticeWindow(IUserContext userContext, long conversationId)
+        {
+            return new WindowParam { WindowType = WindowType.ConversationShowNotice, OptionalParam = userContext, OptionalValueTypeParam = conversationId };
         }
 
         /// <summary>
@@ -117,12 +126,12 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
-        /// The member picker: it starts a conversation with the members picked, or, given an
-        /// open conversation, invites them to it.
+        /// The member picker of the user: it starts a conversation with the members picked, or,
+        /// given an open conversation, invites them to it.
         /// </summary>
-        public static WindowParam CreateSelectMemberPicker(IConversationModel conversationModel)
+        public static WindowParam CreateSelectMemberPicker(IUserContext userContext, IConversationModel conversationModel)
         {
-            return new WindowParam { WindowType = WindowType.SelectMemberPicker, OptionalParam = conversationModel };
+            return new WindowParam { WindowType = WindowType.SelectMemberPicker, OptionalParam = conversationModel, OptionalParam_2 = userContext };
         }
     }
 }

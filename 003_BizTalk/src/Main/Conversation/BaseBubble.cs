@@ -99,6 +99,11 @@ namespace BizTalk.Main.Conversation
         }
 
         /// <summary>
+        /// The user whose conversation shows the bubble.
+        /// </summary>
+        public IUserContext UserContext => _userContext;
+
+        /// <summary>
         /// The bubble of a message, on the signed-in user's side when the user wrote it.
         /// </summary>
         protected BaseBubble(IUserContext userContext, Core.Model.Entity.Interface.IMessageEntity message)

@@ -108,7 +108,7 @@ namespace BizTalk.Main.Conversation
         /// Opens the member picker, which starts a conversation with the members picked.
         /// </summary>
         public ICommand OnNewConversationCommand => _onNewConversationCommand ?? (_onNewConversationCommand = new RelayCommand(
-            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(null))));
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(UserContext, null))));
 
         /// <summary>
         /// Conversations new to the list get a model and a row; those it holds take the service's

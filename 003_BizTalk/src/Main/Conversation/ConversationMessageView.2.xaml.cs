@@ -543,7 +543,7 @@ namespace BizTalk.Main.Conversation
                     // the accessory shown.
                     EmoticonLocation emoticonLocation = visiblePopupOnly ? EmoticonLocation.TALK_ONLY : EmoticonLocation.TALK;
                     ConversationEmoticonPopup.Instance.AccessoryVisibility = visiblePopupOnly ? false : true;
-                    ConversationEmoticonPopup.Instance.DataContext = new EmoticonSelectorWindowVM(_rxConversationModel.Value.Id);
+                    ConversationEmoticonPopup.Instance.DataContext = new EmoticonSelectorWindowVM(_rxConversationModel.Value.UserContext, _rxConversationModel.Value.Id);
 
                     EmoticonDialogController.ToggleDialog(_messageView, emoticonLocation);
                 }));

@@ -214,7 +214,7 @@ namespace BizTalk.Main.Conversation
                 _toastConfig = new ToastConfig { ContentMsg = "보낼 수 없는 파일입니다: " + string.Join(", ", names) };
                 RaisePropertyChanged(nameof(ToastConfig));
             }));
-            _rxInviteCommand = new RxProperty<ICommand>(new RxCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_rxConversationModel.Value))));
+            _rxInviteCommand = new RxProperty<ICommand>(new RxCommand(() => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSelectMemberPicker(_rxConversationModel.Value.UserContext, _rxConversationModel.Value))));
             Disposables.Add(GlobalApp.Signal.SubscribeEvent<BizTalk.Core.ViewSignal.LeaveConversation>(signal =>
             {
                 if (signal.Response.IsSuccess && signal.ConversationId == _rxConversationModel.Value?.Id)
@@ -267,7 +267,7 @@ namespace BizTalk.Main.Conversation
 
         public void OnShowNoticeHandler()
         {
-            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationNoticeWindow(_rxConversationModel.Value.Id));
+            GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateConversationNoticeWindow(_rxConversationModel.Value.UserContext, _rxConversationModel.Value.Id));
         }
 
         public void OnImageCollectionViewHandler()

@@ -14,12 +14,13 @@ namespace BizTalk.Main.SignIn
         private static readonly ConditionalWeakTable<IUserContext, Dictionary<Type, object>> _singletons = new ConditionalWeakTable<IUserContext, Dictionary<Type, object>>();
 
         /// <summary>
-        /// The context of the user signed in to the team; null when no one is.
+        /// The context of the user signed in to the team: the one who works in the program now, or
+        /// else another signed-in user of the team; null when no one is.
         /// </summary>
         public static IUserContext Resolve(long teamId)
         {
             IUserContext context = UserContext.CurrentContext;
-            return context != null && context.SpaceId == teamId ? context : null;
+            return context != null && context.SpaceId == teamId ? context : App.SignedInUserOfTeam(teamId);
         }
 
         /// <summary>

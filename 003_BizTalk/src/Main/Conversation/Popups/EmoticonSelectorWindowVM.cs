@@ -54,11 +54,11 @@ namespace BizTalk.Main.Conversation.Popups {
         private RelayCommand _onObnenixAccountLink;
 
         /// <summary>
-        /// The emoticon packs of the signed-in user; a picked emoticon is sent to the conversation.
+        /// The emoticon packs of the user whose conversation it is; a picked emoticon is sent to the
+        /// conversation as that user's.
         /// </summary>
-        public EmoticonSelectorWindowVM(long conversationId)
+        public EmoticonSelectorWindowVM(Core.Profile.Context.User.IUserContext userContext, long conversationId)
         {
-            var userContext = Core.Profile.Context.User.UserContext.CurrentContext;
             _emoticonResourceManager = EmoticonResourceManager.Get(userContext);
             _emoticonSetList = new ObservableCollection<EmoticonSetModel>(_emoticonResourceManager.Emoticons.GroupBy(meta => meta.PackName)
                 .Select(pack => new EmoticonSetModel(pack.Key, pack.Select(meta => new EmoticonItemModel(userContext, meta)))));
