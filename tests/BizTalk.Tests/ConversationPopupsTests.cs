@@ -172,11 +172,7 @@ namespace BizTalk.Tests
         [Fact]
         public void ForwardWindow_SendsToThePickedConversation_EvenWithTheUserTabShown()
         {
-            var source = Window("tabs@example.com", 77);
-            source.ConversationInputViewVM.InputText = "which tab";
-            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
-            ConversationTests.WaitForJobs();
-            var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
+            var message = Sent("tabs@example.com", "which tab");
 
             var forward = GlobalApp.CreateForwardMessageWindowVM(UserContext.CurrentContext, message.ConversationId, message.MessageId, false);
             ConversationTests.WaitForJobs();
@@ -189,16 +185,25 @@ namespace BizTalk.Tests
         [Fact]
         public void ForwardWindow_OfAConversationOfAUserSignedInEarlier_WorksForThatUser()
         {
-            var source = Window("earlier@teamone.test", 77);
-            source.ConversationInputViewVM.InputText = "mine";
-            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
-            ConversationTests.WaitForJobs();
-            var message = source.ConversationMessageViewVM.MessageListViewModel.Single();
+            var message = Sent("earlier@teamone.test", "mine");
             var earlier = UserContext.CurrentContext;
             SignedIn.As("later@teamtwo.test");
 
             var param = WindowParamBuilder.CreateForwardMessageWindow(message, false);
             Assert.Same(earlier, UserContextResolver.Resolve(param.Team.TeamId));
+        }
+
+        /// <summary>
+        /// The bubble of a message that the user signed in by the email sent in a conversation's
+        /// window.
+        /// </summary>
+        private static IMessageBubble Sent(string email, string text)
+        {
+            var source = Window(email, 77);
+            source.ConversationInputViewVM.InputText = text;
+            source.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            ConversationTests.WaitForJobs();
+            return source.ConversationMessageViewVM.MessageListViewModel.Single();
         }
 
         internal static string TempFile(string name, params byte[] bytes)

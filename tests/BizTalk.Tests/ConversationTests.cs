@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using BizTalk.Core.Model.EnumType;
 using BizTalk.Core.Model.Interface;
@@ -38,12 +37,7 @@ namespace BizTalk.Tests
         [Fact]
         public void PickerConfirmed_StartsTheConversationOfThePickedMember_ThatTheListPageShows()
         {
-            var opened = new BlockingCollection<IWindowParam>();
-            GlobalApp.WindowSystem.Register(WindowType.ConversationWindow, param =>
-            {
-                opened.Add(param);
-                return new OpenedWindow { Param = param };
-            });
+            var opened = SignedIn.Opened(WindowType.ConversationWindow);
             SignedIn.As("b@picker.test");
             long b = UserContext.CurrentContext.UserId;
             var main = (MainVM)SignedIn.As("a@picker.test").CurrentMainViewModel;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Collections.Concurrent;
 using BizTalk.Common.General;
 using BizTalk.Core.Model.Interface;
 using BizTalk.Core.Profile.Context.User;
@@ -77,12 +76,7 @@ namespace BizTalk.Tests
         public void DoubleClickingARow_OpensTheOneToOneConversation_MadeOnTheChatServerOnce()
         {
             GlobalApp.RegisterMemberMessages();
-            var opened = new BlockingCollection<IWindowParam>();
-            GlobalApp.WindowSystem.Register(WindowType.ConversationWindow, param =>
-            {
-                opened.Add(param);
-                return new OpenedWindow { Param = param };
-            });
+            var opened = SignedIn.Opened(WindowType.ConversationWindow);
             SignedIn.As("lee@conversation.test");
             SignedIn.As("kim@conversation.test");
             var lee = Row(new AllListVM(), "lee@conversation.test");
@@ -146,12 +140,7 @@ namespace BizTalk.Tests
         [Fact]
         public void ProfileEdit_IsOwnedByTheProfileWindowsOwner_NotByTheTemporaryProfileWindow()
         {
-            var opened = new BlockingCollection<IWindowParam>();
-            GlobalApp.WindowSystem.Register(WindowType.ProfileEditWindow, param =>
-            {
-                opened.Add(param);
-                return new OpenedWindow { Param = param };
-            });
+            var opened = SignedIn.Opened(WindowType.ProfileEditWindow);
             var page = MemberPage(SignedIn.As("park@owner.test"));
             var mainWindow = new System.Windows.Window();
             var profile = new MemberProfileVM(UserContext.CurrentContext, ((IInteractiveUserVM)page.Collection[0]).Id);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -59,6 +60,21 @@ namespace BizTalk.Tests
         public static string DeliveredCode(string email)
         {
             return File.ReadAllLines(SignIn.SignInService.Mailbox).Last(line => line.StartsWith(email + " ")).Substring(email.Length + 1);
+        }
+
+        /// <summary>
+        /// Has the window system open a stand-in window for the kind, and returns the params of
+        /// the windows it opens.
+        /// </summary>
+        public static BlockingCollection<IWindowParam> Opened(WindowType windowType)
+        {
+            var opened = new BlockingCollection<IWindowParam>();
+            GlobalApp.WindowSystem.Register(windowType, param =>
+            {
+                opened.Add(param);
+                return new OpenedWindow { Param = param };
+            });
+            return opened;
         }
 
         /// <summary>
