@@ -172,7 +172,7 @@ namespace BizTalk.Tests
         {
             foreach (var i in Enumerable.Range(0, 51))
                 SignedIn.As($"member{i}@paging.test");
-            var members = new AllListVM().GridMemberListVM.MemberListCollection;
+            var members = new AllListVM(Core.Profile.Context.User.UserContext.CurrentContext).GridMemberListVM.MemberListCollection;
             SignedIn.WaitFor(() => members.Count == 50);
             Assert.True(members.HasMoreItems);
 

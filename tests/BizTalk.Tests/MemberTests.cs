@@ -37,7 +37,7 @@ namespace BizTalk.Tests
 
             Assert.Equal("kim@page.test", ((IInteractiveUserVM)page.Collection[0]).Title);
             Assert.Equal(StringResource.UserWorkTimeStatusUnknown, page.MyProfileWorkTime.RxWorkTime.Value);
-            var lee = Row(new AllListVM(), "lee@page.test");
+            var lee = Row(new AllListVM(UserContext.CurrentContext), "lee@page.test");
             Assert.Equal(StringResource.UserWorkTimeStatusUnknown, lee.WorkTimeText);
         }
 
@@ -46,7 +46,7 @@ namespace BizTalk.Tests
         {
             SignedIn.As("lee@search.test");
             SignedIn.As("kim@search.test");
-            var allList = new AllListVM();
+            var allList = new AllListVM(UserContext.CurrentContext);
 
             allList.Keyword = "LEE@";
             Assert.True(allList.IsSearching);
@@ -60,7 +60,7 @@ namespace BizTalk.Tests
             GlobalApp.RegisterMemberMessages();
             SignedIn.As("lee@favourite.test");
             var page = MemberPage(SignedIn.As("kim@favourite.test"));
-            var lee = (FavoriteUserDecorator)Row(new AllListVM(), "lee@favourite.test");
+            var lee = (FavoriteUserDecorator)Row(new AllListVM(UserContext.CurrentContext), "lee@favourite.test");
             Assert.Equal(System.Windows.Visibility.Visible, lee.FavoriteButtonVisibility);
 
             lee.OnItemFavoriteClickedCommand.Execute(null);
@@ -79,7 +79,7 @@ namespace BizTalk.Tests
             var opened = SignedIn.Opened(WindowType.ConversationWindow);
             SignedIn.As("lee@conversation.test");
             SignedIn.As("kim@conversation.test");
-            var lee = Row(new AllListVM(), "lee@conversation.test");
+            var lee = Row(new AllListVM(UserContext.CurrentContext), "lee@conversation.test");
 
             lee.OnItemDoubleClickedCommand.Execute(null);
             Assert.True(opened.TryTake(out var first, TimeSpan.FromSeconds(10)));
@@ -100,7 +100,7 @@ namespace BizTalk.Tests
             var own = (IInteractiveUserVM)page.Collection[0];
             var profile = new MemberProfileVM(UserContext.CurrentContext, own.Id);
             Assert.True(profile.OnEditCommand.CanExecute(null));
-            Assert.False(new MemberProfileVM(UserContext.CurrentContext, Row(new AllListVM(), "lee@profile.test").Id).OnEditCommand.CanExecute(null));
+            Assert.False(new MemberProfileVM(UserContext.CurrentContext, Row(new AllListVM(UserContext.CurrentContext), "lee@profile.test").Id).OnEditCommand.CanExecute(null));
 
             var edit = new MyProfileEditVM(UserContext.CurrentContext);
             ((ProfilePlainContentModel)edit.DetailProfileCollection.Single(list => list.Type == ProfileEditFildType.Name).BodyCollection[0]).Display = "Park Jisu";

@@ -178,7 +178,7 @@ namespace BizTalk.Main
         /// Opens the setting window over the main window.
         /// </summary>
         public ICommand OnBtnClickedShowSettingCommand => _onBtnClickedShowSettingCommand ?? (_onBtnClickedShowSettingCommand = new RelayCommand(
-            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingWindow())));
+            () => GlobalApp.WindowSystem.ShowDialog(WindowParamBuilder.CreateSettingWindow(_userProfile))));
 
         /// <summary>
         /// Opens the member picker, which starts a conversation with the members picked.

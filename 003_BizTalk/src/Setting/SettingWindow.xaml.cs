@@ -30,7 +30,7 @@ namespace BizTalk.Setting
         public IWindowParam Param => _parameter;
 
         /// <summary>
-        /// The settings of the signed-in user, opened on the first page of the menu.
+        /// The settings of the signed-in user the param carries, opened on the first page of the menu.
         /// </summary>
         public SettingWindow(IWindowParam param)
         {
@@ -38,7 +38,7 @@ namespace BizTalk.Setting
 
             _parameter = param;
             Owner = param.Owner;
-            DataContext = _settingVM = new SettingVM(Core.Profile.Context.User.UserContext.CurrentContext);
+            DataContext = _settingVM = new SettingVM((Core.Profile.Context.User.IUserContext)param.OptionalParam);
         }
     }
 }

@@ -102,11 +102,11 @@ namespace BizTalk.Windows
         }
 
         /// <summary>
-        /// The settings of the signed-in user.
+        /// The settings of the signed-in user of the context.
         /// </summary>
-        public static WindowParam CreateSettingWindow()
+        public static WindowParam CreateSettingWindow(IUserContext userContext)
         {
-            return new WindowParam { WindowType = WindowType.SettingWindow };
+            return new WindowParam { WindowType = WindowType.SettingWindow, OptionalParam = userContext };
         }
 
         /// <summary>

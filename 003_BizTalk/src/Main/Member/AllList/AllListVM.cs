@@ -41,13 +41,19 @@ namespace BizTalk.Main.Member.AllList
         private string _keyword;
 
         private ICommand _onInviteSpaceMemberCommand;
+
+        /// <summary>
+        /// The user whose workspace the lists show.
+        /// </summary>
+        private readonly IUserContext _userContext;
         #endregion
 
-        public AllListVM()
+        public AllListVM(IUserContext userContext)
         {
-            _gridMemberListVM = new GridMemberListVM().AddTo(Disposables);
-            _externalMemberListVM = new ExternalMemberListVM().AddTo(Disposables);
-            _searchMemberListVM = new SearchMemberListVM(_gridMemberListVM.UserVMFactory).AddTo(Disposables);
+            _userContext = userContext;
+            _gridMemberListVM = new GridMemberListVM(userContext).AddTo(Disposables);
+            _externalMemberListVM = new ExternalMemberListVM(userContext).AddTo(Disposables);
+            _searchMemberListVM = new SearchMemberListVM(userContext, _gridMemberListVM.UserVMFactory).AddTo(Disposables);
         }
 
         public GridMemberListVM GridMemberListVM => _gridMemberListVM;
@@ -79,6 +85,6 @@ namespace BizTalk.Main.Member.AllList
         }
 
         public ICommand OnInviteSpaceMemberCommand => _onInviteSpaceMemberCommand ?? (_onInviteSpaceMemberCommand =
-            new RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow })));
+            new RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow, OptionalParam = _userContext })));
     }
 }

@@ -32,7 +32,7 @@ namespace BizTalk.Main.Member.AllList
             _windowParam = param;
             InitializeComponent();
             Owner = param.Owner;
-            DataContext = new AllListVM();
+            DataContext = new AllListVM((BizTalk.Core.Profile.Context.User.IUserContext)param.OptionalParam);
         }
     }
 }

@@ -68,11 +68,11 @@ namespace BizTalk.Main.Member.AllList
         /// <summary>
         /// The external users of the signed-in user, from the first page on.
         /// </summary>
-        public ExternalMemberListVM()
+        public ExternalMemberListVM(IUserContext userContext)
         {
             _getExternalUserListAsyncMethod = new GetExternalUserListAsyncMethod(this);
-            _externalMemberListCollection = new MemberListCollectionVM<IInteractiveUserVM>(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext,
-                new InteractiveUserVMFactory(BizTalk.Core.Profile.Context.User.UserContext.CurrentContext), _getExternalUserListAsyncMethod).AddTo(Disposables);
+            _externalMemberListCollection = new MemberListCollectionVM<IInteractiveUserVM>(userContext,
+                new InteractiveUserVMFactory(userContext), _getExternalUserListAsyncMethod).AddTo(Disposables);
             _externalMemberListCollection.LoadFirstAsync();
         }
 

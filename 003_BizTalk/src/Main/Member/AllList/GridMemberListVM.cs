@@ -88,9 +88,8 @@ namespace BizTalk.Main.Member.AllList
         /// The members of the signed-in user's workspace, with their favourite buttons, from the
         /// first page on.
         /// </summary>
-        public GridMemberListVM()
+        public GridMemberListVM(IUserContext userContext)
         {
-            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
             var policy = new UserVMPolicyPrototype
             {
                 FavoriteButtonVisibilityRule = new Collection.CollectionItem.User.RxRule.FavoriteButtonVisibilityRuleCommon(),

@@ -60,14 +60,19 @@ namespace BizTalk.Main.Member.AllList
         private ObservableCollection<IInteractiveUserVM> _memberListCollection;
 
         private NetworkErrorPageVM _networkErrorPageVM;
+
+        /// <summary>
+        /// The user whose workspace is searched.
+        /// </summary>
+        private readonly IUserContext _userContext;
         #endregion
 
         /// <summary>
         /// The search list, whose rows the given factory makes.
         /// </summary>
-        public SearchMemberListVM(IInteractiveUserVMFactory favoriteUserFactory)
+        public SearchMemberListVM(IUserContext userContext, IInteractiveUserVMFactory favoriteUserFactory)
         {
-            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            _userContext = userContext;
             _favoriteUserFactory = favoriteUserFactory;
             _getSearchUserListMethod = new GetSearchUserListMethod(userContext, Enumerable.Empty<ICollectionEntity>());
             _searchMemberListCollection = new MemberListCollectionVM<IInteractiveUserVM>(userContext, _favoriteUserFactory, _getSearchUserListMethod).AddTo(Disposables);
@@ -80,7 +85,7 @@ namespace BizTalk.Main.Member.AllList
         /// </summary>
         public async Task Search(string keyword)
         {
-            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            var userContext = _userContext;
             var members = await MemberDirectoryService.Instance.GetSpaceMembersAsync(userContext.SpaceId, null, int.MaxValue, CancellationToken.None);
             var found = new List<ICollectionEntity>();
             foreach (var user in members.UserIds.Select(userContext.UserModelProvider.GetUserModel).OfType<RxUserModel>())

@@ -31,10 +31,11 @@ namespace BizTalk.Main.Member.Invite
         private ICommand _loadedCommand;
 
         /// <summary>
-        /// Starts on the page that makes a link.
+        /// Starts on the page that makes a link, for the workspace of the user of the context.
         /// </summary>
-        public InviteSpaceMemberVM()
+        public InviteSpaceMemberVM(IUserContext userContext)
         {
+            _userContext = userContext;
             _errorPage = new NetworkErrorPageVM();
             _contentsView = new InviteSpaceMemberCreateLinkVM(this);
         }
@@ -74,9 +75,11 @@ namespace BizTalk.Main.Member.Invite
         }
 
         /// <summary>
-        /// The workspace of the user who works in the program now.
+        /// The workspace of the user the window was opened for.
         /// </summary>
-        private static long SpaceId => BizTalk.Core.Profile.Context.User.UserContext.CurrentContext.SpaceId;
+        private long SpaceId => _userContext.SpaceId;
+
+        private readonly IUserContext _userContext;
 
         /// <summary>
         /// A new request drops the answer of the one before.

@@ -20,7 +20,7 @@ namespace BizTalk.Main.Member.Invite
             _param = param;
             InitializeComponent();
             Owner = param.Owner;
-            DataContext = new InviteSpaceMemberVM();
+            DataContext = new InviteSpaceMemberVM((BizTalk.Core.Profile.Context.User.IUserContext)param.OptionalParam);
         }
     }
 }

@@ -46,6 +46,11 @@ namespace BizTalk.Main.Member.MyList
         private readonly InteractiveUserVMFactory _generalInteractiveUserVMFactory;
 
         /// <summary>
+        /// The user whose page it is; the windows the page opens are theirs.
+        /// </summary>
+        private readonly BizTalk.Core.Profile.Context.User.IUserContext _userContext;
+
+        /// <summary>
         /// Makes the favourite rows, with their favourite buttons and working hours.
         /// </summary>
         private readonly FavoriteUserDecoratorFactory _favoriteUserFactory;
@@ -83,7 +88,7 @@ namespace BizTalk.Main.Member.MyList
         /// </summary>
         public MyListVM()
         {
-            var userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
+            var userContext = _userContext = BizTalk.Core.Profile.Context.User.UserContext.CurrentContext;
             _generalInteractiveUserVMFactory = new InteractiveUserVMFactory(userContext);
             var policy = new UserVMPolicyPrototype
             {
@@ -111,10 +116,10 @@ namespace BizTalk.Main.Member.MyList
         }
 
         public ICommand OnBtnClickedShowAllListCommand => _onBtnClickedShowAllListCommand ?? (_onBtnClickedShowAllListCommand =
-            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.AllListWindow })));
+            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.AllListWindow, OptionalParam = _userContext })));
 
         public ICommand OnBtnClickedInviteMemberCommand => _onBtnClickedInviteMemberCommand ?? (_onBtnClickedInviteMemberCommand =
-            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow })));
+            new GalaSoft.MvvmLight.Command.RelayCommand(() => GlobalApp.WindowSystem.ShowDialog(new WindowParam { WindowType = WindowType.InviteSpaceMemberWindow, OptionalParam = _userContext })));
 
         /// <summary>
         /// The favourite rows follow the user's favourites in the directory: rows of users no
