@@ -230,8 +230,11 @@ namespace ChatServer
             lock (_lock)
             {
                 return _rooms.Where(r => r.Value.Members.Contains(userId)).OrderBy(r => r.Key)
-                    .Select(r => (r.Key, r.Value.Members.Count, r.Value.Logs.Count(l => l.Id > (r.Value.LastReadIds.TryGetValue(userId, out long id) ? id : 0)),
-                        r.Value.LastReadIds.TryGetValue(userId, out long lastReadId) ? lastReadId : 0, r.Value.Logs.LastOrDefault())).ToList();
+                    .Select(r =>
+                    {
+                        long lastReadId = r.Value.LastReadIds.TryGetValue(userId, out long id) ? id : 0;
+                        return (r.Key, r.Value.Members.Count, r.Value.Logs.Count(l => l.Id > lastReadId), lastReadId, r.Value.Logs.LastOrDefault());
+                    }).ToList();
             }
         }
 
