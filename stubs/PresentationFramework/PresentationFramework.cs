@@ -1,6 +1,7 @@
 // Stand-in for WPF's PresentationFramework at run time under Mono, which has none: the ToolTip that
 // D2DWinFormImageControl's buttons hold, the control and view types that BizTalk's
-// conversation view models hold in their fields, and the popup placement and margin that its main
+// conversation view models hold in their fields (the message list and its scroll viewer), and the
+// popup placement and margin that its main
 // page and member list hold, the Control and ContextMenuEventArgs of the user rows' menus, the
 // IStyleConnector of the profile window, the combo item that the setting pages hold, the inline
 // text that the message bubbles hold, the DataTemplate of the pick rows' select button, the Window
@@ -65,6 +66,10 @@ namespace System.Windows.Controls
     }
 
     public class ListBox
+    {
+    }
+
+    public class ScrollViewer
     {
     }
 

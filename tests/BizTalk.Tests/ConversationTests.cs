@@ -8,6 +8,7 @@ using BizTalk.Main;
 using BizTalk.Main.Conversation;
 using BizTalk.Main.Conversation.Popups;
 using BizTalk.Main.ForwardMessage;
+using BizTalk.Resources.Controls;
 using BizTalk.SelectMember.SelectMemberPicker;
 using ChatServer;
 using Xunit;
@@ -263,6 +264,51 @@ namespace BizTalk.Tests
             var item = notices.ConversationNoticeItemList.Single();
             Assert.True(DateTime.Now - DateTime.Parse(item.BottomText) < TimeSpan.FromMinutes(2));
             Assert.True(item.IsShowDeleteButton);
+            Assert.Equal("registrant@example.com", item.Title);
+        }
+
+        [Fact]
+        public void ANoticeJump_MovesOnlyTheWindowsOfItsConversation()
+        {
+            var list = ListPageWithConversation("jumper@example.com", 92);
+            var noticed = list.ConversationCollection.Single().ConversationModel;
+            new TalkConversationCreateUseCase(noticed.UserContext, new long[] { 93 }).ExecuteAsync().Wait();
+            ChatService.Instance.Write(noticed.Id, 92, "Kim", "notice", out ChatLog notice);
+            ChatService.Instance.Write(noticed.Id, 92, "Kim", "newest", out _);
+            var window = new ConversationWindowVM(noticed);
+            WaitForJobs();
+            ((BaseBubble)window.ConversationMessageViewVM.MessageListViewModel.First()).OnMenuMessageNoticeCommand.Execute(null);
+            var notices = new ConversationNoticeWindowVM(noticed.UserContext, noticed.Id);
+            WaitForJobs();
+
+            notices.OnConversatioNoticeItemOpenCommand.Execute(notices.ConversationNoticeItemList.Single());
+            var other = list.ConversationCollection.Single(row => row.ConversationId != noticed.Id).ConversationModel;
+            Assert.Equal(0, new ConversationWindowVM(other).ConversationMessageViewVM.MessageListViewModel.JumpToMessageId);
+            Assert.Equal(notice.Id, new ConversationWindowVM(noticed).ConversationMessageViewVM.MessageListViewModel.JumpToMessageId);
+        }
+
+        [Fact]
+        public void ANewMessage_IsFollowedOnlyWhileTheListShowsItsNewest()
+        {
+            var conversation = ListPageWithConversation("follower@example.com", 94).ConversationCollection.Single().ConversationModel;
+            ChatService.Instance.Write(conversation.Id, 94, "Kim", "first", out _);
+            var window = new ConversationWindowVM(conversation);
+            var view = window.ConversationMessageViewVM;
+            WaitForJobs();
+            view.CompleteBubbleChangedToConversationListBox(null, new ListBoxContainerEventArgs(null, ScrollSource.Code, false, view.MessageListViewModel));
+
+            window.ConversationInputViewVM.InputText = "shown";
+            window.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            WaitForJobs();
+            Assert.True(view.IsNeedToScrollBottom);
+
+            view.IsNeedToScrollBottom = false;
+            view.ScrollPosition = ConversationScrollState.Middle;
+            view.TrySet_VisibleScrollBottomButton();
+            window.ConversationInputViewVM.InputText = "below";
+            window.ConversationInputViewVM.OnInputKeyDownCommand.Execute(null);
+            WaitForJobs();
+            Assert.False(view.IsNeedToScrollBottom);
         }
 
         [Fact]

@@ -126,10 +126,11 @@ namespace BizTalk.Main.Conversation
             _rxChatTypeMetaDataForTiara = viewMessageDelegate.observableChatTypeMetaData.ToRxReadOnlyProperty((DailyChat1000VChatType.Unknown, DailyChat1000VChatType.Unknown.ToString()));
 
             {
-                // The last jump target from the shared UI state seeds both the list's starting
-                // position and its last-read marker for this opening.
-                _initialJumpToMessageId = GlobalApp.UiState.Conversation.LastJumpToMessageId;
+                // The last jump target from the shared UI state seeds the list's starting position
+                // when it is a message of this conversation; otherwise the list opens at its newest.
+                _initialJumpToMessageId = GlobalApp.UiState.Conversation.LastJumpToConversationId == _rxConversationModel.Value?.Id ? GlobalApp.UiState.Conversation.LastJumpToMessageId : 0;
                 _messageListViewModel = new MessageListViewModel(_initialJumpToMessageId);
+                _messageListViewModel.CollectionChanged += MessageList_CollectionChanged;
 
                 _messageListViewModel._lastReadMessageIdOnConversationOpen = _rxConversationModel.Value?.LastReadMessageId ?? 0;
 
@@ -796,8 +797,20 @@ namespace BizTalk.Main.Conversation
                 OwnerConversationModel = _rxConversationModel.Value,
             };
             _messageListViewModel._lastReadMessageIdOnConversationOpen = lastReadMessageId;
+            _messageListViewModel.CollectionChanged += MessageList_CollectionChanged;
             _itemUnreadThreadView = null;
             NotifyPropertyChanged(nameof(MessageListViewModel));
+        }
+
+        /// <summary>
+        /// A message added after the last of the list while it shows its newest (its scroll-bottom
+        /// button hidden) is followed by the view.
+        /// </summary>
+        void MessageList_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            if (sender == _messageListViewModel && e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add && e.NewStartingIndex > 0
+                && e.NewStartingIndex == _messageListViewModel.Count - 1 && _bInitialMessageLoadAndScrollCompleted && !_visibleScrollBottomButton)
+                _isNeedToScrollBottom = true;
         }
 
         /// <summary>

@@ -17,6 +17,11 @@ namespace BizTalk.Main.Conversation
         private IConversationMessageViewModelDelegate _viewModelDelegator = default;
 
         /// <summary>
+        /// The list has gone to the unread separator; it goes there once.
+        /// </summary>
+        private bool _isUnreadSeparatorShown;
+
+        /// <summary>
         /// The list's handlers reach the view model that is the view's data context.
         /// </summary>
         public ConversationMessageView()
@@ -54,7 +59,9 @@ namespace BizTalk.Main.Conversation
             // If the list cannot scroll, none of the scroll handling below applies.
             if(args.CanScroll == false)
             {
-                // Every message shows, so the newest is read once it is the conversation's newest.
+                // Every message shows, so the newest is read once it is the conversation's newest,
+                // and there is nothing below to follow.
+                this._viewModelDelegator.IsNeedToScrollBottom = false;
                 await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(ConversationMessageListBox, args);
                 this._viewModelDelegator.UpdateReadMessageID();
                 return;
@@ -75,9 +82,6 @@ namespace BizTalk.Main.Conversation
             }
 
             var scrollPosition = ConversationMessageListBox.GetScrollPosition();
-            // Cleared before the switch; only the case handling the unread separator sets it
-            // again.
-            this._viewModelDelegator.IsNeedToScrollBottom = false;
 
             #region 리스트 스크롤
             switch(scrollPosition)
@@ -102,8 +106,10 @@ namespace BizTalk.Main.Conversation
                                 // scrolling to it.
                                 _viewModelDelegator.InitItemUnreadThreadView();
                             }
-                            else
+                            else if(_isUnreadSeparatorShown == false)
                             {
+                                // Later scrolls to the top stay there, on the older messages loaded.
+                                _isUnreadSeparatorShown = true;
                                 this._viewModelDelegator.ScrollToSilentOrForced(unreadSeparatorLine);
                                 this._viewModelDelegator.IsNeedToScrollBottom = false;
                                 // After jumping to the unread separator, that position is kept.
@@ -136,28 +142,26 @@ namespace BizTalk.Main.Conversation
                 ConversationMessageListBox,
                 args);
 
-            // Execution only reaches here when CanScroll is true, so the else branch does not run.
             if(args.CanScroll)
             {
                 await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(
                     ConversationMessageListBox
                    , args);
             }
-            else
-            {
-                if(_viewModelDelegator?.IsNeedToScrollBottom == true)
-                {
-                    _viewModelDelegator.IsNeedToScrollBottom = false;
-                    // Offset passed to the forced scroll-down.
-                    int moveOffset = 10;
 
-                    await BizTalk.MVVM.Bindings.BehaviorOf.ListBox.ListBoxBehaviors
-                        .GetScrollDownEnforceTimeset().ScrollDownEnforceAfterXMiliseconds(
-                        ConversationMessageListBox,
-                        moveOffset,
-                        default,
-                        _viewModelDelegator.IsTaskCancel);
-                }
+            // A message added while the list showed its newest: the list follows it.
+            if(_viewModelDelegator?.IsNeedToScrollBottom == true)
+            {
+                _viewModelDelegator.IsNeedToScrollBottom = false;
+                // Offset passed to the forced scroll-down.
+                int moveOffset = 10;
+
+                await BizTalk.MVVM.Bindings.BehaviorOf.ListBox.ListBoxBehaviors
+                    .GetScrollDownEnforceTimeset().ScrollDownEnforceAfterXMiliseconds(
+                    ConversationMessageListBox,
+                    moveOffset,
+                    default,
+                    _viewModelDelegator.IsTaskCancel);
             }
 
             // The scroll position is set now, so the read goes out once the newest message shows.
