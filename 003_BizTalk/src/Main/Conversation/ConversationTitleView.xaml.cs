@@ -23,5 +23,21 @@ namespace BizTalk.Main.Conversation
     /// <summary> Class of Title </summary>
     public partial class ConversationTitleView : BaseUserControl
     {
+        /// <summary>
+        /// The title row of the conversation window, bound to the window's view model.
+        /// </summary>
+        public ConversationTitleView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The menu button opens the window's menu on a click too.
+        /// </summary>
+        private void ConversationMenuButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConversationMenuButton.ContextMenu.PlacementTarget = ConversationMenuButton;
+            ConversationMenuButton.ContextMenu.IsOpen = true;
+        }
     }
 }

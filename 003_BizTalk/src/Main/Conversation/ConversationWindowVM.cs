@@ -235,6 +235,11 @@ namespace BizTalk.Main.Conversation
 
         public bool IsTopMostWindow => _isTopMostWindow;
 
+        /// <summary>
+        /// The conversation's notifications are off.
+        /// </summary>
+        public bool IsNotificationOff => _rxConversationSettings.Value.IsNotificationOff;
+
         public ICommand OnInviteCommand => _rxInviteCommand?.Value;
 
         public ICommand OnShowConfigCommand => _rxShowConfigCommand?.Value;
@@ -258,6 +263,8 @@ namespace BizTalk.Main.Conversation
         public ICommand OnChangedNotificationCommand => _onChangedNotificationCommand ?? (_onChangedNotificationCommand = new RxCommand(() =>
         {
             _rxConversationSettings.Value = new ConversationSettings { IsNotificationOff = !_rxConversationSettings.Value.IsNotificationOff };
+            RaisePropertyChanged(nameof(IsNotificationOff));
+            RaisePropertyChanged(nameof(ContextMenuItems));
         }));
 
         public void OnShowAIBotPageHandler()
