@@ -66,7 +66,16 @@ namespace BizTalk.Main.Conversation.Popups.Contents
             InitializeComponent();
             // The control copies the image it shows when the view model asks it to.
             BizTalkD2DImage.D2DWinFormImage.BitmapCopyToClipboard += BizTalkD2DImage.D2DWinFormImage.ImageSourceCopyToClipboard;
-            BizTalkD2DImage.D2DWinFormImage.MouseButtonUp += e => (DataContext as CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM)?.MouseButtonUp();
+            BizTalkD2DImage.D2DWinFormImage.MouseButtonUp += e =>
+            {
+                (DataContext as CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM)?.MouseButtonUp();
+                // Over the control the right button does not reach WPF, so its release opens the copy menu.
+                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                {
+                    CanvasGrid.ContextMenu.PlacementTarget = CanvasGrid;
+                    CanvasGrid.ContextMenu.IsOpen = true;
+                }
+            };
             DataContextChanged += (s, e) =>
             {
                 if (e.OldValue is CyvaRa.ViewModels.BaseD2DImageViewerVM.Interface.IBaseD2DImageViewerVM oldViewModel)
