@@ -73,6 +73,21 @@ namespace BizTalk.Tests
         }
 
         [Fact]
+        public void Login_TheVerifiedEmailCanBeUnlinked_AndIsForgotten()
+        {
+            var login = SignedIn.Verified("unlink@example.com");
+            var workspaces = (LoginedWorkSpacesVM)login.ViewModelStack.Current;
+            var item = workspaces.IdentifyVerificationItems[0];
+
+            Assert.True(workspaces.UnlinkIdentifyVerificationCommand.CanExecute(item));
+            workspaces.UnlinkIdentifyVerificationCommand.Execute(item);
+
+            Assert.Empty(workspaces.IdentifyVerificationItems);
+            Assert.IsType<LoginEmailVM>(login.ViewModelStack.Current);
+            Assert.False(SignIn.SignInService.Instance.IsConfirmed("Email", "unlink@example.com"));
+        }
+
+        [Fact]
         public void Login_TypesSwitchInTurn_AndAnUnknownOrganizationOpensNoPage()
         {
             var login = new NewLoginVM(false);
