@@ -71,7 +71,7 @@ public partial class Interpreter
                 }
 
             case TypeCode.Single:
-                return new DoubleValue(ReadSingle(left, isUnsigned) * ReadSingle(right, isUnsigned));
+                return new SingleValue(ReadSingle(left, isUnsigned) * ReadSingle(right, isUnsigned));
 
             case TypeCode.Double:
                 return new DoubleValue(ReadDouble(left, isUnsigned) * ReadDouble(right, isUnsigned));

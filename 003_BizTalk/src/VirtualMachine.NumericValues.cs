@@ -66,7 +66,7 @@ public partial class VirtualMachine
                 case TypeCode.Int64:
                     return unsigned ? (long)(uint)ioy : (long)ioy;
                 case TypeCode.UInt64:
-                    return unsigned ? (uint)ioy : checked((uint)ioy);
+                    return unsigned ? (ulong)(uint)ioy : checked((ulong)ioy);
                 case TypeCode.Double:
                     return unsigned ? (double)(uint)ioy : (double)ioy;
             }
@@ -383,6 +383,8 @@ public partial class VirtualMachine
                     return checked((int)value);
                 case TypeCode.UInt32:
                     return checked((uint)value);
+                case TypeCode.Int64:
+                    return checked((long)value);
                 case TypeCode.UInt64:
                     return checked((ulong)value);
             }
