@@ -169,7 +169,7 @@ namespace BizTalk.Windows.Template
                 // thus, close the window with normal state.. by just hiding
 
                 if (afterMotion != null)
-                    Task.Delay(100).ContinueWith(x => afterMotion());
+                    Task.Delay(100).ContinueWith(x => Dispatcher.BeginInvoke(afterMotion));
 
                 Hide();
                 return;
