@@ -240,7 +240,10 @@ namespace BizTalk.Main.Conversation
                             // The profile image binds only on success; on failure the sender name
                             // and text are still shown, and the image stays as before.
                             if (signal.Response.IsSuccess)
+                            {
                                 _rxPreviewProfileImage = newConvModel.RxSender.SelectRxProperty(m => m.RxProfileImageWpfSource);
+                                NotifyPropertyChanged(nameof(RxReadOnlyPreviewProfileImage));
+                            }
                         }));
 
 

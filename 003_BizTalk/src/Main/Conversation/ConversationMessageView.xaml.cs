@@ -142,13 +142,6 @@ namespace BizTalk.Main.Conversation
                 ConversationMessageListBox,
                 args);
 
-            if(args.CanScroll)
-            {
-                await this._viewModelDelegator.CompleteBubbleChangedToConversationListBox(
-                    ConversationMessageListBox
-                   , args);
-            }
-
             // A message added while the list showed its newest: the list follows it.
             if(_viewModelDelegator?.IsNeedToScrollBottom == true)
             {
