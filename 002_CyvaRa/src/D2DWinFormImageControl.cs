@@ -1178,8 +1178,6 @@ namespace CyvaRa
             if (_deviceContext == null)
                 return;
 
-            _deviceContext.BeginDraw();
-
             // For animations the display bitmap is taken again from the composing target on every
             // paint.
             if (_animation != null)
@@ -1202,6 +1200,10 @@ namespace CyvaRa
                     return;
                 }
             }
+
+            // Drawing begins only once the bitmap exists, so a bitmap that fails leaves no draw
+            // open.
+            _deviceContext.BeginDraw();
 
             if (!PrevButton.Initialzed)
                 PrevButton.InitByDC(_deviceContext);
@@ -1237,9 +1239,10 @@ namespace CyvaRa
             }
             catch (ComException comEx)
             {
+                // The failure is reported and the frame is finished, so the draw is still ended
+                // below.
                 ErrorInfo = new D2DWinFormImageControlErrorInfo(comEx);
                 ImageRenderFailed?.Invoke(new D2DRenderingFailedEventArgs(ErrorInfo));
-                return;
             }
 
             // Buttons are 40×40 scaled by DpiScaleFactor, sit 12 × DpiScaleFactor from the side

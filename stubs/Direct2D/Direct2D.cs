@@ -35,6 +35,7 @@ namespace SeldaRex
         public float Height;
         public bool Bound;
         public bool Drawing;
+        public bool BegunTwice;
         public float[] Transform = { 1, 0, 0, 1, 0, 0 };
         public readonly Stack<float[]> Clips = new Stack<float[]>();
         public D2dBitmap Bitmap;
@@ -96,16 +97,21 @@ namespace SeldaRex
             *height = Target.Height;
         }
 
+        /// <summary>A second BeginDraw before EndDraw puts the target in an error state that EndDraw reports.</summary>
         public void BeginDraw()
         {
+            Target.BegunTwice = Target.Drawing;
             Target.Drawing = true;
         }
 
         public int EndDraw()
         {
             D2dTarget target = Target;
-            if (!target.Drawing || !target.Bound)
+            if (!target.Drawing || !target.Bound || target.BegunTwice)
+            {
+                target.Drawing = target.BegunTwice = false;
                 return D2d.D2DERR_WRONG_STATE;
+            }
             target.Drawing = false;
             if (target.Clips.Count != 0)
             {

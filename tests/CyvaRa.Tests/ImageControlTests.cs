@@ -220,7 +220,7 @@ namespace CyvaRa.Tests
         }
 
         [Fact]
-        public void WatermarkIsSetFromAStreamAndANullStreamTurnsItOff()
+        public void WatermarkIsSetFromAStreamATooLargeOneIsReportedAndANullStreamTurnsItOff()
         {
             Show(200, 200, "data/still.png");
             Control.SetWaterMark(File.OpenRead("data/still.png"), 30, 0.5);
@@ -228,8 +228,16 @@ namespace CyvaRa.Tests
             Assert.True(Field<bool>("_useWaterMark"));
             Assert.Null(Control.ErrorInfo);
 
+            // A watermark too large for Direct2D is reported, and the draw is still ended.
+            Control.SetWaterMark(File.OpenRead(WidePng(16385, 1)), 30, 0.5);
+            Paint();
+            Assert.Equal(unchecked((int)0x8899000F), Control.ErrorInfo.HResult);
+            D2D1_DeviceContext context = Field<D2D1_DeviceContext>("_deviceContext");
+
             Control.SetWaterMark(null, 0, 0);
             Assert.False(Field<bool>("_useWaterMark"));
+            Paint();
+            Assert.Same(context, Field<D2D1_DeviceContext>("_deviceContext"));
         }
 
         [Fact]
