@@ -1130,9 +1130,14 @@ namespace CyvaRa
             if (_deviceContext == null)
             {
                 // A null device context also means the last EndDraw failed. Every target and
-                // device-dependent bitmap is rebuilt from scratch.
+                // device-dependent bitmap is rebuilt from scratch; the buttons make theirs again in
+                // InitByDC, and the ones shown are picked again when the mouse moves.
                 _d2D_Bitmap?.Dispose();
                 _d2D_Bitmap = null;
+                PrevButton.Cleanup();
+                NextButton.Cleanup();
+                _prevBitmap = null;
+                _nextBitmap = null;
                 _d2D1_DCRenderTarget?.Dispose();
                 _d2D1_DCRenderTarget = WIC_Util.D2DFactory.CreateDCRenderTarget();
 
@@ -1140,6 +1145,8 @@ namespace CyvaRa
 
                 if (_animation != null)
                 {
+                    _savedBitmap?.Dispose();
+                    _savedBitmap = null;
                     _d2D1_BitmapRenderTarget?.Dispose();
                     // The animation targets are sized to the animation's logical screen, not to
                     // the control.
