@@ -509,8 +509,9 @@ namespace CyvaRa
                     _originalWicBitmapSource.Initialize(frameDecode);
                     Invalidate();
                     // The view model reports the image's stored orientation, and it is applied as
-                    // RotationAngle.
-                    _baseImageViewerVM.ImageSourceLoaded(imageRotation =>
+                    // RotationAngle. A picture that the WPF host loads as it is initialized comes
+                    // before any view model, and stays unturned.
+                    _baseImageViewerVM?.ImageSourceLoaded(imageRotation =>
                     {
                         switch (imageRotation)
                         {

@@ -216,12 +216,13 @@ namespace CyvaRa
 
 		/// <summary>
 		/// A null, empty or missing path leaves IsRenderingSuccess unchanged; any load error or
-		/// exception sets it to false.
+		/// exception sets it to false. A path set before the child control exists is loaded by
+		/// OnInitialized.
 		/// </summary>
 		private void OnLocalFilePath_Changed(string localFilePath)
 		{
 			WriteLog("[] OnLocalFilePath_Changed(localFilePath=" + localFilePath + ")");
-			if (string.IsNullOrEmpty(localFilePath))
+			if (string.IsNullOrEmpty(localFilePath) || D2DWinFormImage == null)
 			{
 				return;
 			}
@@ -258,15 +259,15 @@ namespace CyvaRa
 		private void SetImageSourceStream(ComStream comStream)
 		{
 			WriteLog(string.Format("[] SetImageSourceStream(comStream={0})", comStream));
-			if (comStream == null)
+			// Loading needs the child control created in OnInitialized, which loads a stream set
+			// before it.
+			if (comStream == null || D2DWinFormImage == null)
 			{
 				return;
 			}
 			try
 			{
 				WriteLog(string.Format("[Before] LoadImageFromComStream(comStream={0})", comStream));
-				// Loading needs the child control created in OnInitialized; a stream set before
-				// initialization throws, and the exception is logged below.
 				D2DWinFormImage.LoadImageFromComStream(comStream);
 				WriteLog(string.Format("[After] LoadImageFromComStream(comStream={0})", comStream));
 				if (D2DWinFormImage.ErrorInfo == null)
@@ -291,7 +292,7 @@ namespace CyvaRa
 
 		/// <summary>
 		/// The child control exists only from initialization on, so property callbacks that run
-		/// earlier cannot reach it.
+		/// earlier cannot reach it; the path or stream that they were given is loaded here.
 		/// </summary>
 		protected override void OnInitialized(EventArgs e)
 		{
@@ -300,6 +301,8 @@ namespace CyvaRa
 			D2DWinFormImage.LogCallback += D2DWinFormImage_LogCallback;
 			D2DWinFormImage.ImageRenderFailed += D2DWinFormImage_ImageRenderFailed;
 			Child = D2DWinFormImage;
+			OnLocalFilePath_Changed(LocalFilePath);
+			SetImageSourceStream(SourceStream as ComStream);
 		}
 
 		private void D2DWinFormImage_LogCallback(string obj)

@@ -272,11 +272,14 @@ namespace CyvaRa.Tests
         }
 
         [Fact]
-        public void ImageTooLargeToDrawIsReportedThroughTheWpfHostsD2DRenderingFailed()
+        public void WpfHostLoadsAPathSetBeforeItsInitializationAndReportsAnImageTooLargeToDraw()
         {
-            // The WPF host makes its control when its initialization ends, as XAML ends it.
-            var host = new WindowsFormsHost_D2DImage();
+            // The WPF host makes its control when its initialization ends, as XAML ends it after
+            // setting the literal values.
+            var host = new WindowsFormsHost_D2DImage { LocalFilePath = "data/still.png" };
             host.EndInit();
+            Assert.Equal(5u, host.D2DWinFormImage.OriginalImagePixelSize.width);
+            Assert.True(host.IsRenderingSuccess);
             var failures = new List<D2DRenderingFailedEventArgs>();
             host.D2DRenderingFailed += (sender, e) => failures.Add(e);
             host.D2DWinFormImage.SetBaseImageViewerVM(new ImageViewerVM(new string[0], path => { }));
