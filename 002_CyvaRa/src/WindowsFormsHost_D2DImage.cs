@@ -40,13 +40,17 @@ namespace CyvaRa
 
 		/// <summary>
 		/// Cleanup runs before the base dispose so that the child control is released and the bound
-		/// properties are reset while the control is still attached.
+		/// properties are reset while the control is still attached; only when disposing, since the
+		/// finalizer's thread may not touch the properties.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
 			// Resetting the properties here runs their change callbacks, which return early on
 			// null, so no load is started during teardown.
-			Cleanup();
+			if (disposing)
+			{
+				Cleanup();
+			}
 			if (D2DWinFormImage != null)
 			{
 				// Unhooked so the child control holds no reference back to this host.
