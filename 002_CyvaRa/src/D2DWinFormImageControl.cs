@@ -681,10 +681,14 @@ namespace CyvaRa
                     src = _wicBitmap;
                 }
 
+                // With nothing loaded, or no frame composed yet, nothing is copied.
+                if (src == null)
+                    return false;
+
                 // Converts the clockwise view angle to the opposite direction, in radians. For
                 // example, 90 becomes 270 degrees, which is 3π/2.
                 double angle = Math.PI * (360.0 - RotationAngle) / 180.0;
-                src?.CopyToClipboard(angle, _animation == null ? _comStream : null);
+                src.CopyToClipboard(angle, _animation == null ? _comStream : null);
             }
             catch (ComException comException)
             {
@@ -1081,6 +1085,7 @@ namespace CyvaRa
                 _savedWicBitmap = null;
             }
 
+            _comStream = null;
             ErrorInfo = null;
             RotationAngle = 0;
             CustomScale = 0;
