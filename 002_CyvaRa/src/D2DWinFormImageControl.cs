@@ -558,9 +558,18 @@ namespace CyvaRa
                             frameDecode.GetMedataDataQueryReader())
                         {
                             // Every frame is converted once up front and handed to its
-                            // D2DAnimationFrame together with that frame's metadata.
+                            // D2DAnimationFrame together with that frame's metadata. A converter
+                            // whose Initialize throws belongs to no frame, so it is disposed here.
                             WicFormatConverter convertedFrame = WIC_Util.WicImagingFactory.CreateFormatConverter();
-                            convertedFrame.Initialize(frameDecode);
+                            try
+                            {
+                                convertedFrame.Initialize(frameDecode);
+                            }
+                            catch
+                            {
+                                convertedFrame.Dispose();
+                                throw;
+                            }
                             D2DAnimationFrame animationFrame = new D2DAnimationFrame();
                             animationFrame.Initialize(firstFrameMetadataQueryReader, convertedFrame);
                             _animation.AddFrame(animationFrame);
@@ -1118,8 +1127,14 @@ namespace CyvaRa
         {
             Rectangle rt = ClientRectangle;
             IntPtr hdc = e.Graphics.GetHdc();
-            Draw(hdc, rt);
-            e.Graphics.ReleaseHdc(hdc);
+            try
+            {
+                Draw(hdc, rt);
+            }
+            finally
+            {
+                e.Graphics.ReleaseHdc(hdc);
+            }
         }
         /// <summary>
         /// Paint order: compose the animation frame, bind the DC, draw the image, then dimming and

@@ -141,6 +141,8 @@ namespace CyvaRa
 			}
 			WIC_Util.Log(string.Format("WicImagingFactory={0}", WIC_Util.WicImagingFactory));
 			WicBitmapSource result;
+			// Kept outside the try so that a converter whose Initialize throws is disposed below.
+			WicFormatConverter wicFormatConverter = null;
 			try
 			{
 				using (WicBitmapFrameDecode frame = decoder.GetFrame(nFrame))
@@ -149,7 +151,7 @@ namespace CyvaRa
 					{
 						return null;
 					}
-					WicFormatConverter wicFormatConverter = WIC_Util.WicImagingFactory.CreateFormatConverter();
+					wicFormatConverter = WIC_Util.WicImagingFactory.CreateFormatConverter();
 					// The converter is initialized from the frame alone, so the output pixel
 					// format is whatever that Initialize overload chooses.
 					wicFormatConverter.Initialize(frame);
@@ -161,11 +163,13 @@ namespace CyvaRa
 			catch (COMException ex)
 			{
 				WIC_Util.Log(string.Format("{0} : {1}", ex, ex.Message));
+				wicFormatConverter?.Dispose();
 				result = null;
 			}
 			catch (Exception ex2)
 			{
 				WIC_Util.Log(string.Format("{0} : {1}", ex2, ex2.Message));
+				wicFormatConverter?.Dispose();
 				result = null;
 			}
 			return result;
