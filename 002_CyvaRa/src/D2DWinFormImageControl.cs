@@ -509,8 +509,9 @@ namespace CyvaRa
                     _originalWicBitmapSource.Initialize(frameDecode);
                     Invalidate();
                     // The view model reports the image's stored orientation, and it is applied as
-                    // RotationAngle.
-                    _baseImageViewerVM.ImageSourceLoaded(imageRotation =>
+                    // RotationAngle. A picture that the WPF host loads as it is initialized comes
+                    // before any view model, and stays unturned.
+                    _baseImageViewerVM?.ImageSourceLoaded(imageRotation =>
                     {
                         switch (imageRotation)
                         {
@@ -557,9 +558,18 @@ namespace CyvaRa
                             frameDecode.GetMedataDataQueryReader())
                         {
                             // Every frame is converted once up front and handed to its
-                            // D2DAnimationFrame together with that frame's metadata.
+                            // D2DAnimationFrame together with that frame's metadata. A converter
+                            // whose Initialize throws belongs to no frame, so it is disposed here.
                             WicFormatConverter convertedFrame = WIC_Util.WicImagingFactory.CreateFormatConverter();
-                            convertedFrame.Initialize(frameDecode);
+                            try
+                            {
+                                convertedFrame.Initialize(frameDecode);
+                            }
+                            catch
+                            {
+                                convertedFrame.Dispose();
+                                throw;
+                            }
                             D2DAnimationFrame animationFrame = new D2DAnimationFrame();
                             animationFrame.Initialize(firstFrameMetadataQueryReader, convertedFrame);
                             _animation.AddFrame(animationFrame);
@@ -680,10 +690,14 @@ namespace CyvaRa
                     src = _wicBitmap;
                 }
 
+                // With nothing loaded, or no frame composed yet, nothing is copied.
+                if (src == null)
+                    return false;
+
                 // Converts the clockwise view angle to the opposite direction, in radians. For
                 // example, 90 becomes 270 degrees, which is 3π/2.
                 double angle = Math.PI * (360.0 - RotationAngle) / 180.0;
-                src?.CopyToClipboard(angle, _animation == null ? _comStream : null);
+                src.CopyToClipboard(angle, _animation == null ? _comStream : null);
             }
             catch (ComException comException)
             {
@@ -1080,6 +1094,7 @@ namespace CyvaRa
                 _savedWicBitmap = null;
             }
 
+            _comStream = null;
             ErrorInfo = null;
             RotationAngle = 0;
             CustomScale = 0;
@@ -1112,8 +1127,14 @@ namespace CyvaRa
         {
             Rectangle rt = ClientRectangle;
             IntPtr hdc = e.Graphics.GetHdc();
-            Draw(hdc, rt);
-            e.Graphics.ReleaseHdc(hdc);
+            try
+            {
+                Draw(hdc, rt);
+            }
+            finally
+            {
+                e.Graphics.ReleaseHdc(hdc);
+            }
         }
         /// <summary>
         /// Paint order: compose the animation frame, bind the DC, draw the image, then dimming and
@@ -1130,9 +1151,14 @@ namespace CyvaRa
             if (_deviceContext == null)
             {
                 // A null device context also means the last EndDraw failed. Every target and
-                // device-dependent bitmap is rebuilt from scratch.
+                // device-dependent bitmap is rebuilt from scratch; the buttons make theirs again in
+                // InitByDC, and the ones shown are picked again when the mouse moves.
                 _d2D_Bitmap?.Dispose();
                 _d2D_Bitmap = null;
+                PrevButton.Cleanup();
+                NextButton.Cleanup();
+                _prevBitmap = null;
+                _nextBitmap = null;
                 _d2D1_DCRenderTarget?.Dispose();
                 _d2D1_DCRenderTarget = WIC_Util.D2DFactory.CreateDCRenderTarget();
 
@@ -1140,6 +1166,8 @@ namespace CyvaRa
 
                 if (_animation != null)
                 {
+                    _savedBitmap?.Dispose();
+                    _savedBitmap = null;
                     _d2D1_BitmapRenderTarget?.Dispose();
                     // The animation targets are sized to the animation's logical screen, not to
                     // the control.
@@ -1178,8 +1206,6 @@ namespace CyvaRa
             if (_deviceContext == null)
                 return;
 
-            _deviceContext.BeginDraw();
-
             // For animations the display bitmap is taken again from the composing target on every
             // paint.
             if (_animation != null)
@@ -1202,6 +1228,10 @@ namespace CyvaRa
                     return;
                 }
             }
+
+            // Drawing begins only once the bitmap exists, so a bitmap that fails leaves no draw
+            // open.
+            _deviceContext.BeginDraw();
 
             if (!PrevButton.Initialzed)
                 PrevButton.InitByDC(_deviceContext);
@@ -1237,9 +1267,10 @@ namespace CyvaRa
             }
             catch (ComException comEx)
             {
+                // The failure is reported and the frame is finished, so the draw is still ended
+                // below.
                 ErrorInfo = new D2DWinFormImageControlErrorInfo(comEx);
                 ImageRenderFailed?.Invoke(new D2DRenderingFailedEventArgs(ErrorInfo));
-                return;
             }
 
             // Buttons are 40×40 scaled by DpiScaleFactor, sit 12 × DpiScaleFactor from the side

@@ -40,13 +40,17 @@ namespace CyvaRa
 
 		/// <summary>
 		/// Cleanup runs before the base dispose so that the child control is released and the bound
-		/// properties are reset while the control is still attached.
+		/// properties are reset while the control is still attached; only when disposing, since the
+		/// finalizer's thread may not touch the properties.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
 			// Resetting the properties here runs their change callbacks, which return early on
 			// null, so no load is started during teardown.
-			Cleanup();
+			if (disposing)
+			{
+				Cleanup();
+			}
 			if (D2DWinFormImage != null)
 			{
 				// Unhooked so the child control holds no reference back to this host.
@@ -216,12 +220,13 @@ namespace CyvaRa
 
 		/// <summary>
 		/// A null, empty or missing path leaves IsRenderingSuccess unchanged; any load error or
-		/// exception sets it to false.
+		/// exception sets it to false. A path set before the child control exists is loaded by
+		/// OnInitialized.
 		/// </summary>
 		private void OnLocalFilePath_Changed(string localFilePath)
 		{
 			WriteLog("[] OnLocalFilePath_Changed(localFilePath=" + localFilePath + ")");
-			if (string.IsNullOrEmpty(localFilePath))
+			if (string.IsNullOrEmpty(localFilePath) || D2DWinFormImage == null)
 			{
 				return;
 			}
@@ -258,15 +263,15 @@ namespace CyvaRa
 		private void SetImageSourceStream(ComStream comStream)
 		{
 			WriteLog(string.Format("[] SetImageSourceStream(comStream={0})", comStream));
-			if (comStream == null)
+			// Loading needs the child control created in OnInitialized, which loads a stream set
+			// before it.
+			if (comStream == null || D2DWinFormImage == null)
 			{
 				return;
 			}
 			try
 			{
 				WriteLog(string.Format("[Before] LoadImageFromComStream(comStream={0})", comStream));
-				// Loading needs the child control created in OnInitialized; a stream set before
-				// initialization throws, and the exception is logged below.
 				D2DWinFormImage.LoadImageFromComStream(comStream);
 				WriteLog(string.Format("[After] LoadImageFromComStream(comStream={0})", comStream));
 				if (D2DWinFormImage.ErrorInfo == null)
@@ -291,7 +296,7 @@ namespace CyvaRa
 
 		/// <summary>
 		/// The child control exists only from initialization on, so property callbacks that run
-		/// earlier cannot reach it.
+		/// earlier cannot reach it; the path or stream that they were given is loaded here.
 		/// </summary>
 		protected override void OnInitialized(EventArgs e)
 		{
@@ -300,6 +305,8 @@ namespace CyvaRa
 			D2DWinFormImage.LogCallback += D2DWinFormImage_LogCallback;
 			D2DWinFormImage.ImageRenderFailed += D2DWinFormImage_ImageRenderFailed;
 			Child = D2DWinFormImage;
+			OnLocalFilePath_Changed(LocalFilePath);
+			SetImageSourceStream(SourceStream as ComStream);
 		}
 
 		private void D2DWinFormImage_LogCallback(string obj)

@@ -220,7 +220,7 @@ namespace CyvaRa.Tests
         }
 
         [Fact]
-        public void WatermarkIsSetFromAStreamAndANullStreamTurnsItOff()
+        public void WatermarkIsSetFromAStreamATooLargeOneIsReportedAndANullStreamTurnsItOff()
         {
             Show(200, 200, "data/still.png");
             Control.SetWaterMark(File.OpenRead("data/still.png"), 30, 0.5);
@@ -228,8 +228,16 @@ namespace CyvaRa.Tests
             Assert.True(Field<bool>("_useWaterMark"));
             Assert.Null(Control.ErrorInfo);
 
+            // A watermark too large for Direct2D is reported, and the draw is still ended.
+            Control.SetWaterMark(File.OpenRead(WidePng(16385, 1)), 30, 0.5);
+            Paint();
+            Assert.Equal(unchecked((int)0x8899000F), Control.ErrorInfo.HResult);
+            D2D1_DeviceContext context = Field<D2D1_DeviceContext>("_deviceContext");
+
             Control.SetWaterMark(null, 0, 0);
             Assert.False(Field<bool>("_useWaterMark"));
+            Paint();
+            Assert.Same(context, Field<D2D1_DeviceContext>("_deviceContext"));
         }
 
         [Fact]
@@ -264,11 +272,14 @@ namespace CyvaRa.Tests
         }
 
         [Fact]
-        public void ImageTooLargeToDrawIsReportedThroughTheWpfHostsD2DRenderingFailed()
+        public void WpfHostLoadsAPathSetBeforeItsInitializationAndReportsAnImageTooLargeToDraw()
         {
-            // The WPF host makes its control when its initialization ends, as XAML ends it.
-            var host = new WindowsFormsHost_D2DImage();
+            // The WPF host makes its control when its initialization ends, as XAML ends it after
+            // setting the literal values.
+            var host = new WindowsFormsHost_D2DImage { LocalFilePath = "data/still.png" };
             host.EndInit();
+            Assert.Equal(5u, host.D2DWinFormImage.OriginalImagePixelSize.width);
+            Assert.True(host.IsRenderingSuccess);
             var failures = new List<D2DRenderingFailedEventArgs>();
             host.D2DRenderingFailed += (sender, e) => failures.Add(e);
             host.D2DWinFormImage.SetBaseImageViewerVM(new ImageViewerVM(new string[0], path => { }));
