@@ -17,8 +17,7 @@ namespace SeldaRex
 
         public unsafe static string Convert(int hr, char* msg)
         {
-            int _hr = hr;
-            return "hr=" + _hr.ToString() + ", " + new string(msg);
+            return "hr=" + hr.ToString() + ", " + new string(msg);
         }
     }
 }

@@ -35,9 +35,9 @@ namespace SeldaRex
         {
             // Shifts bind tighter than &, so each channel is one byte divided by 255. For example,
             // 0x336699 gives r 0.2, g 0.4 and b 0.6. Bits above the low 24 are ignored.
-            r = (float)((double)(D2D_Color.sc_redMask >> 16 & rgb >> 16) / 255.0);
-            g = (float)((double)(D2D_Color.sc_greenMask >> 8 & rgb >> 8) / 255.0);
-            b = (float)((double)(D2D_Color.sc_blueMask & rgb) / 255.0);
+            r = (float)((D2D_Color.sc_redMask >> 16 & rgb >> 16) / 255.0);
+            g = (float)((D2D_Color.sc_greenMask >> 8 & rgb >> 8) / 255.0);
+            b = (float)((D2D_Color.sc_blueMask & rgb) / 255.0);
 
             // Alpha is stored exactly as passed, with no clamping to 0..1.
             a = alpha;

@@ -153,12 +153,12 @@ namespace SeldaRex
         public float Width()
         {
             // Not normalized: left 10 and right 4 give -6.
-            return (float)(this.right - this.left);
+            return this.right - this.left;
         }
 
         public float Height()
         {
-            return (float)(this.bottom - this.top);
+            return this.bottom - this.top;
         }
 
         /// <summary>
@@ -168,8 +168,8 @@ namespace SeldaRex
         public D2D_SizeF Size()  // required for struct!!!!!! (ValueType = D2D_SizeF)
         {
             D2D_SizeF size = new D2D_SizeF();
-            size.width = (float)(this.right - this.left);
-            size.height = (float)(this.bottom - this.top);
+            size.width = this.right - this.left;
+            size.height = this.bottom - this.top;
             return size;
         }
 
@@ -192,7 +192,7 @@ namespace SeldaRex
             str = "D2D_RectF (" + left.ToString() + ", " +
                                   top.ToString() + ", " +
                                   right.ToString() + ", " +
-                                  bottom.ToString() + ")";;
+                                  bottom.ToString() + ")";
             return str;
         }
     }
