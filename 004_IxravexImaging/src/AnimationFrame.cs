@@ -61,9 +61,9 @@ namespace Ixravex.Imaging
 
 
 
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 dispose();
             }
