@@ -39,9 +39,9 @@ namespace SeldaRex
         {
             // The decoder is created first. The stream's parent storage, possibly null, is then
             // attached to it as dependency data.
-            WicBitmapDecoder pF = CreateDecoderFromStream(stream.Get_IStream());
-            pF.AssignDependencyDataObject((IUnknown*)stream.Get_ParentIStorage());
-            return pF;
+            WicBitmapDecoder decoder = CreateDecoderFromStream(stream.Get_IStream());
+            decoder.AssignDependencyDataObject((IUnknown*)stream.Get_ParentIStorage());
+            return decoder;
         }
 
         public unsafe void ImageFileToClipboard(string filePath)
