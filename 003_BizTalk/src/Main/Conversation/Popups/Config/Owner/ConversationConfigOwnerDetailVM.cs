@@ -47,7 +47,6 @@ using BizTalk.Main.Conversation.ViewModel;
 using BizTalk.Main.Global;
 using BizTalk.Main.Main.Conversation;
 using BizTalk.Main.Main.MainBase;
-using BizTalk.Main.MessageBox;
 using BizTalk.Main.Notification;
 using BizTalk.Main.Notification.Pop;
 using BizTalk.Main.Notification.View;
