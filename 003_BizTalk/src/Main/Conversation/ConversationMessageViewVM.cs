@@ -102,7 +102,7 @@ namespace BizTalk.Main.Conversation
             _rxConversationModel = viewMessageDelegate.observableConversationModel.ToRxReadOnlyProperty(null);
             _rxConversationSettings = viewMessageDelegate.observableConversationSettings.ToRxReadOnlyProperty(ConversationSettings.Unknown);
             settings = GlobalApp.Client.Settings;
-            _viewModelNM = new ConversationMessageInteraction(_rxConversationModel, _subjectReplyMode);
+            _messageInteraction = new ConversationMessageInteraction(_rxConversationModel, _subjectReplyMode);
 
             #endregion // Data from outside.
 
@@ -575,17 +575,17 @@ namespace BizTalk.Main.Conversation
                 return _onMessageContextOpenedCommand ?? (_onMessageContextOpenedCommand = new RxCommand<IMessageBubble>((bubble) =>
                 {
 
-                    _viewModelNM.OnMessageRightClicked(bubble);
+                    _messageInteraction.OnMessageRightClicked(bubble);
                 }));
             }
         }
 
         public ICommand UploadClipboardImageCommand { get => _uploadClipboardImageCommand; }
 
-        public ICommand OnExecuteReplyCommand { get => _viewModelNM.OnExecuteReplyCommand; }
-        public ICommand OnExecuteForwardCommand { get => _viewModelNM.OnExecuteForwardCommand; }
-        public ICommand OnExecuteForwardMeCommand { get => _viewModelNM.OnExecuteForwardMeCommand; }
-        public ICommand OnShowLongTextDetailCommand { get => _viewModelNM.OnShowLongTextDetailCommand; }
+        public ICommand OnExecuteReplyCommand { get => _messageInteraction.OnExecuteReplyCommand; }
+        public ICommand OnExecuteForwardCommand { get => _messageInteraction.OnExecuteForwardCommand; }
+        public ICommand OnExecuteForwardMeCommand { get => _messageInteraction.OnExecuteForwardMeCommand; }
+        public ICommand OnShowLongTextDetailCommand { get => _messageInteraction.OnShowLongTextDetailCommand; }
 
         public ICommand OnMessageContextMenuOpenedCommand { get => _onMessageContextMenuOpenedCommand; }
 
@@ -629,7 +629,7 @@ namespace BizTalk.Main.Conversation
                 return _openConversationFileShareCommand ?? (_openConversationFileShareCommand = new RxCommand(() =>
                 {
                     GlobalApp.WindowSystem.ShowDialog(
-                         WindowParamBuilder.CreateConversationImageLinkCollectionWindow(_viewModelNM.Conversation.Id)
+                         WindowParamBuilder.CreateConversationImageLinkCollectionWindow(_messageInteraction.Conversation.Id)
                      );
                 }));
             }
@@ -743,7 +743,7 @@ namespace BizTalk.Main.Conversation
         /// </summary>
         const string ReEmotiTalkReaction = "re_emoticon";
 
-        readonly ConversationMessageInteraction _viewModelNM;
+        readonly ConversationMessageInteraction _messageInteraction;
         readonly ConversationMessageProcessor _conversationMassageProcessor = new ConversationMessageProcessor();
         bool _isNeedToScrollBottom;
         IMessageBubble _itemUnreadThreadView;
