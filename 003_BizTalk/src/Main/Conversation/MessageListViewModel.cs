@@ -71,9 +71,10 @@ namespace BizTalk.Main.Conversation
 		TalkGetMessageListUseCase _talkGetMessageListUse;
 
 		/// <summary>
-		/// Most recent and last read message ids, used to place loading and unread counts.
+		/// The message the list is loaded around, and the last read message id, used to place loading
+		/// and unread counts.
 		/// </summary>
-		long _recentMessageId;
+		long _jumpToMessageId;
 		long _lastReadMessageId;
 		/// <summary>
 		/// Message that plays the jump animation after a move to it.
@@ -95,14 +96,14 @@ namespace BizTalk.Main.Conversation
 		/// </summary>
 		public MessageListViewModel(long jumpToMessageId)
 		{
-			_recentMessageId = jumpToMessageId;
+			_jumpToMessageId = jumpToMessageId;
 			_dicDraftMessageModels = new Dictionary<string, IDraftMessageModel>();
 		}
 
 		/// <summary>
 		/// The message the list is loaded around; 0 for the newest.
 		/// </summary>
-		public long JumpToMessageId => _recentMessageId;
+		public long JumpToMessageId => _jumpToMessageId;
 
 		public IConversationModel OwnerConversationModel
 		{
@@ -150,7 +151,7 @@ namespace BizTalk.Main.Conversation
 			if (!_bInitialMessageLoadComplete)
 			{
 				int start = Math.Max(0, messages.Count - MaxBubbleCount);
-				int jumpIndex = messages.FindIndex(m => m.Id == _recentMessageId);
+				int jumpIndex = messages.FindIndex(m => m.Id == _jumpToMessageId);
 				messages = messages.Skip(jumpIndex >= 0 ? Math.Min(start, jumpIndex) : start).ToList();
 			}
 			foreach (var message in messages)
