@@ -554,7 +554,7 @@ namespace CyvaRa
                 {
                     using (WicBitmapFrameDecode frameDecode = decoder.GetFrame(i))
                     {
-                        using (WICMetadataQueryReader firstFrameMetadataQueryReader =
+                        using (WICMetadataQueryReader frameMetadataQueryReader =
                             frameDecode.GetMedataDataQueryReader())
                         {
                             // Every frame is converted once up front and handed to its
@@ -571,7 +571,7 @@ namespace CyvaRa
                                 throw;
                             }
                             D2DAnimationFrame animationFrame = new D2DAnimationFrame();
-                            animationFrame.Initialize(firstFrameMetadataQueryReader, convertedFrame);
+                            animationFrame.Initialize(frameMetadataQueryReader, convertedFrame);
                             _animation.AddFrame(animationFrame);
                         }
                     }
@@ -785,12 +785,12 @@ namespace CyvaRa
                 double width = imageSize.width * _customScale;
                 double height = imageSize.height * _customScale;
                 var maxBitmapPixelSize = 8192f * DpiScaleFactor;
-                var flag = false;
+                var fittedToTarget = false;
 
                 // 원본이미지가 컨트롤 화면 내부일때
-                var percent1 = imageSize.width <= targetRect.Width() && imageSize.height <= targetRect.Height();
+                var imageInsideTarget = imageSize.width <= targetRect.Width() && imageSize.height <= targetRect.Height();
                 // 확대(customscale에 의한)에 의해 화면보다 커져도 원본이미지 사이즈보다 작으면 원본사이즈
-                if (percent1 && (width <= imageSize.width || height <= imageSize.height))
+                if (imageInsideTarget && (width <= imageSize.width || height <= imageSize.height))
                 {
                     // An image that fits the control is never drawn smaller than its original
                     // size, so zooming out stops at a scale of 1.
@@ -802,14 +802,14 @@ namespace CyvaRa
                 }
                 // 원본이미지가 컨트롤 화면 외부일때
                 // 확대(customscale에 의해)되어도 컨트롤 화면 내부일때
-                else if (!percent1 && width <= targetRect.Width() && height <= targetRect.Height())
+                else if (!imageInsideTarget && width <= targetRect.Width() && height <= targetRect.Height())
                 {
-                    // A large image zoomed out until it fits snaps to the uniform fit. The flag
-                    // keeps this fitted rect from being replaced below.
+                    // A large image zoomed out until it fits snaps to the uniform fit.
+                    // fittedToTarget keeps this fitted rect from being replaced below.
                     rect = WIC_Util.FitToTargetRect_Uniform_Center(imageSize, targetRect);
                     ActualScale = (double)rect.Width() / imageSize.width;
 
-                    flag = true;
+                    fittedToTarget = true;
                     IsZoomInEnabled = true;
                     IsZoomOutEnabled = false;
                 }
@@ -845,7 +845,7 @@ namespace CyvaRa
                 }
 
 
-                if (!flag)
+                if (!fittedToTarget)
                 {
                     rect = WIC_Util.FitToTargetRect_Center(width, height, targetRect);
                 }
