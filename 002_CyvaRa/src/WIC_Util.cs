@@ -199,9 +199,9 @@ namespace CyvaRa
 			// Only the target's width and height are used, so the result is relative to the
 			// target's own origin.
 			Size size = new Size((double)targetRect.Width(), (double)targetRect.Height());
-			double num = (size.Width - w_src) / 2.0;
-			double num2 = (size.Height - h_src) / 2.0;
-			return new D2D_RectF((float)num, (float)num2, (float)(num + w_src), (float)(num2 + h_src));
+			double left = (size.Width - w_src) / 2.0;
+			double top = (size.Height - h_src) / 2.0;
+			return new D2D_RectF((float)left, (float)top, (float)(left + w_src), (float)(top + h_src));
 		}
 
 		public static D2D_RectF FitToTargetRect_Uniform_Center(D2D_Size srcSize, D2D_RectF targetRect)
@@ -221,29 +221,29 @@ namespace CyvaRa
 		public static D2D_RectF FitToTargetRect_Uniform_Center(double w_src, double h_src, D2D_RectF targetRect)
 		{
 			Size size = new Size((double)targetRect.Width(), (double)targetRect.Height());
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
-			double num4 = 0.0;
+			double left = 0.0;
+			double top = 0.0;
+			double width = 0.0;
+			double height = 0.0;
 			// A zero source or target height makes these ratios infinite or NaN, and the result
 			// then holds no usable size.
-			double num5 = w_src / h_src;
-			double num6 = size.Width / size.Height;
+			double srcRatio = w_src / h_src;
+			double targetRatio = size.Width / size.Height;
 			// A source narrower in ratio than the target fills the height and leaves side bars;
 			// otherwise it fills the width and leaves bars above and below.
-			if (num5 < num6)
+			if (srcRatio < targetRatio)
 			{
-				num4 = size.Height;
-				num3 = w_src * num4 / h_src;
-				num = (size.Width - num3) / 2.0;
+				height = size.Height;
+				width = w_src * height / h_src;
+				left = (size.Width - width) / 2.0;
 			}
 			else
 			{
-				num3 = size.Width;
-				num4 = num3 * h_src / w_src;
-				num2 = (size.Height - num4) / 2.0;
+				width = size.Width;
+				height = width * h_src / w_src;
+				top = (size.Height - height) / 2.0;
 			}
-			return new D2D_RectF((float)num, (float)num2, (float)(num + num3), (float)(num2 + num4));
+			return new D2D_RectF((float)left, (float)top, (float)(left + width), (float)(top + height));
 		}
 
 		public static event Action<string> LogCallback;
