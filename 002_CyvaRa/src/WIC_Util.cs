@@ -182,12 +182,12 @@ namespace CyvaRa
 
 		public static D2D_RectF FitToTargetRect_Center(D2D_Size srcSize, D2D_RectF targetRect)
 		{
-			return WIC_Util.FitToTargetRect_Center((double)srcSize.width, (double)srcSize.height, targetRect);
+			return WIC_Util.FitToTargetRect_Center(srcSize.width, srcSize.height, targetRect);
 		}
 
 		public static D2D_RectF FitToTargetRect_Center(D2D_SizeF srcSize, D2D_RectF targetRect)
 		{
-			return WIC_Util.FitToTargetRect_Center((double)srcSize.width, (double)srcSize.height, targetRect);
+			return WIC_Util.FitToTargetRect_Center(srcSize.width, srcSize.height, targetRect);
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace CyvaRa
 		{
 			// Only the target's width and height are used, so the result is relative to the
 			// target's own origin.
-			Size size = new Size((double)targetRect.Width(), (double)targetRect.Height());
+			Size size = new Size(targetRect.Width(), targetRect.Height());
 			double left = (size.Width - w_src) / 2.0;
 			double top = (size.Height - h_src) / 2.0;
 			return new D2D_RectF((float)left, (float)top, (float)(left + w_src), (float)(top + h_src));
@@ -206,12 +206,12 @@ namespace CyvaRa
 
 		public static D2D_RectF FitToTargetRect_Uniform_Center(D2D_Size srcSize, D2D_RectF targetRect)
 		{
-			return WIC_Util.FitToTargetRect_Uniform_Center((double)srcSize.width, (double)srcSize.height, targetRect);
+			return WIC_Util.FitToTargetRect_Uniform_Center(srcSize.width, srcSize.height, targetRect);
 		}
 
 		public static D2D_RectF FitToTargetRect_Uniform_Center(D2D_SizeF srcSize, D2D_RectF targetRect)
 		{
-			return WIC_Util.FitToTargetRect_Uniform_Center((double)srcSize.width, (double)srcSize.height, targetRect);
+			return WIC_Util.FitToTargetRect_Uniform_Center(srcSize.width, srcSize.height, targetRect);
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace CyvaRa
 		/// </summary>
 		public static D2D_RectF FitToTargetRect_Uniform_Center(double w_src, double h_src, D2D_RectF targetRect)
 		{
-			Size size = new Size((double)targetRect.Width(), (double)targetRect.Height());
+			Size size = new Size(targetRect.Width(), targetRect.Height());
 			double left = 0.0;
 			double top = 0.0;
 			double width = 0.0;
