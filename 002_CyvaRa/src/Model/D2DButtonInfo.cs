@@ -110,15 +110,15 @@ namespace CyvaRa.Model
 
             if(DisableDrawingImage != null)
             {
-                var disableDrawingImage = ToBitmapSource(DisableDrawingImage);
-                using (var wicDisableDrawingImage = ToWicFormatImageSource(disableDrawingImage))
+                var disableBitmap = ToBitmapSource(DisableDrawingImage);
+                using (var wicDisableBitmap = ToWicFormatImageSource(disableBitmap))
                 {
                     if (D2DBitmap_Disabled != null)
                     {
                         D2DBitmap_Disabled.Dispose();
                         D2DBitmap_Disabled = null;
                     }
-                    D2DBitmap_Disabled = dc.CreateBitmapFromWicBitmap(wicDisableDrawingImage);
+                    D2DBitmap_Disabled = dc.CreateBitmapFromWicBitmap(wicDisableBitmap);
                 }
             }
 
