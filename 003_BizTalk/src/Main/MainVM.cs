@@ -1,5 +1,4 @@
 using System;
-using BizTalk.Windows;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls.Primitives;
