@@ -75,7 +75,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
         /// </summary>
         public virtual IList<IUserVM> CreateAs(IEnumerable<IAugmentedItemPickItem> lsOrganizationMemberVM)
         {
-            return lsOrganizationMemberVM.Select(input => this.userVMFactory_SelectablePickActionDelegate.CreateUser(input) as IUserVM).ToList();
+            return lsOrganizationMemberVM.Select(input => this.userVMFactory_SelectablePickActionDelegate.CreateUser(input)).ToList();
         }
         /// <summary>
         /// Projection for users with no special policy: not selectable, not removable, still
@@ -83,9 +83,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
         /// </summary>
         protected virtual IUserVM create_MustByBeNonSelectableAndNonRemovable(InteractiveUser interactiveUser)
         {
-            //1. selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser) : 비삭제 비선택 팩토리 생성자를 통해 interactiveUser가 비삭제 비선택 user로 만들어짐
-            //2. as IMemberItemVM : CreateUser 생성자에서는 IMemberItemVM의 구현체 객체를 return하는데 IUserVM 타입 되야 하기 때문에 형전환
-            return selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser) as IUserVM;
+            //selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser) : 비삭제 비선택 팩토리 생성자를 통해 interactiveUser가 비삭제 비선택 user로 만들어짐
+            return selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser);
         }
         /// <summary>
         /// For users already fixed or selected, an unavailable variant is returned, and clicking it
@@ -113,7 +112,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
             //user가 fixedSelected or SelectedUsers에 속하지 않을 때
             else
             {
-                return selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser) as IUserVM;
+                return selectableUserFactory_NonSelectableDisable.CreateUser(interactiveUser);
             }
         }
         /// <summary>
