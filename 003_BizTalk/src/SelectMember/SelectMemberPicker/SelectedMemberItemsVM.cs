@@ -60,9 +60,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker
         /// </summary>
         public void FeedWith(IAugmentedItemPickItem userVM)
         {
-            var USER = _selectedRemovableUserFactory.CreateUser(userVM);
-
-            Add(USER);
+            Add(_selectedRemovableUserFactory.CreateUser(userVM));
         }
 
         /// <summary>

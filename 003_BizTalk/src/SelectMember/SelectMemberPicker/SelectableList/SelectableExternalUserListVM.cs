@@ -96,9 +96,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
 
         private void Load_ProfileLink()
         {
-            string[] profileLink = null;
             // BusinessCardURL holds several parts separated by ';'; a null value throws here.
-            profileLink = App.Profile.BusinessCardURL.Split(';');
+            string[] profileLink = App.Profile.BusinessCardURL.Split(';');
             _profileLink = new ProfileLink(profileLink);
         }
 
@@ -130,10 +129,8 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
         public void SearchTextChanged(object arg)
         {
             var args = arg as AugmentedSearchTextBoxSearchArgs;
-            var ss = args.ArgsEventType;
-            var text = args.SearchText;
 
-            switch (ss)
+            switch (args.ArgsEventType)
             {
                 // Both typing and an explicit search reload from the first page; text is not
                 // passed, so the collection must read the query itself.

@@ -164,9 +164,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
         public void SearchTextChanged(object arg)
         {
             var args = arg as AugmentedSearchTextBoxSearchArgs;
-            var ss = args.ArgsEventType;
-            var text = args.SearchText;
-            switch (ss)
+            switch (args.ArgsEventType)
             {
                 case SearchEventType.TextChanged:
                     break;

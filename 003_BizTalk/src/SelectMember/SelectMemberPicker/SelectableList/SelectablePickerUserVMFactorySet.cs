@@ -105,9 +105,7 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
                                                     true));
 
                 //MemberPolicy + UserPolicy
-                var UserPolicyAction = interactiveUser.PolicyToAct(MemberPolicyAction);
-
-                return UserPolicyAction;
+                return interactiveUser.PolicyToAct(MemberPolicyAction);
             }
             //user가 fixedSelected or SelectedUsers에 속하지 않을 때
             else
