@@ -114,19 +114,19 @@ namespace BizTalk.SelectMember.SelectMemberPicker.SelectableList
             }
         }
         /// <summary>
-        /// Parameter X is unused; all users in both dictionaries get policy Y, and fixed users are
-        /// processed before selected ones.
+        /// Parameter fromPolicy is unused; all users in both dictionaries get toPolicy, and fixed
+        /// users are processed before selected ones.
         /// </summary>
-        protected virtual void UpdateProjectAction(UserVMPolicyPrototype X, UserVMPolicyPrototype Y)
+        protected virtual void UpdateProjectAction(UserVMPolicyPrototype fromPolicy, UserVMPolicyPrototype toPolicy)
         {
-            foreach (var k in _dicFixedSelectedUsers.Values)
+            foreach (var user in _dicFixedSelectedUsers.Values)
             {
-                k.Policy = Y;
+                user.Policy = toPolicy;
             }
 
-            foreach (var k in _dicSelectedUsers.Values)
+            foreach (var user in _dicSelectedUsers.Values)
             {
-                k.Policy = Y;
+                user.Policy = toPolicy;
             }
         }
     }
