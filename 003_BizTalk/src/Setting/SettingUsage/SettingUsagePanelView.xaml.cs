@@ -42,11 +42,11 @@ namespace BizTalk.Setting.SettingUsage
         /// <summary>
         /// Clears and rebuilds the text block inlines; runs on every Usage change.
         /// </summary>
-        private static void PropertyChangedCallback(DependencyObject x, DependencyPropertyChangedEventArgs y)
+        private static void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var result = x as UsageStatusTextBlock;
-            result._textBlock.Inlines.Clear();
-            result._textBlock.Inlines.AddRange(result.MakeInlines((UsagePercentage)y.NewValue));
+            var control = d as UsageStatusTextBlock;
+            control._textBlock.Inlines.Clear();
+            control._textBlock.Inlines.AddRange(control.MakeInlines((UsagePercentage)e.NewValue));
         }
 
         /// <summary>
