@@ -13,17 +13,17 @@ namespace BizTalk.Setting.SettingNavBar
         /// </summary>
         public NavMenuModel(string menuHeader, SettingPage pageType, Action<SettingPage> showPage)
         {
-            _menuItem = menuHeader;
+            _menuHeader = menuHeader;
             _menuPageType = pageType;
             _isCheckChangedCommand = new RelayCommand(() => showPage(_menuPageType), keepTargetAlive: true);
         }
 
-        private string _menuItem;
+        private string _menuHeader;
         private ICommand _isCheckChangedCommand;
         private bool _isChecked;
         private SettingPage _menuPageType;
 
-        public string Header => _menuItem;
+        public string Header => _menuHeader;
 
         /// <summary>
         /// Runs when the item is checked or unchecked.
