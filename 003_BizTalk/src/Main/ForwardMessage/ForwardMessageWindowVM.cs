@@ -65,7 +65,7 @@ namespace BizTalk.Main.ForwardMessage
             ConversationList_Done = 2
         }
 
-        #region Letiables ====================================
+        #region Variables ====================================
 
         // 로깅
         public static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
