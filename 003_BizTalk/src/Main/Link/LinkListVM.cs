@@ -46,7 +46,7 @@ namespace BizTalk.Main.Link
         /// <summary>
         /// Bound list of link items; it is readonly, so it is changed in place and never replaced.
         /// </summary>
-        private readonly ObservableCollection<LinkItemModel> _aRLinkItemModel = new ObservableCollection<LinkItemModel>();
+        private readonly ObservableCollection<LinkItemModel> _linkItems = new ObservableCollection<LinkItemModel>();
 
         private NetworkErrorPageVM _networkErrorPageVM;
         
