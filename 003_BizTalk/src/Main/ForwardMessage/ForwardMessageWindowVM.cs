@@ -181,7 +181,7 @@ namespace BizTalk.Main.ForwardMessage
             _conversationItemsDisposable.Clear();
             foreach (IConversationEntity conversation in signal.Conversations)
             {
-                var item = new SelectableConversationItemVM(userContext, conversation, OnConversationPickChanged);
+                var item = new SelectableConversationItemVM(userContext, conversation, OnPickChanged);
                 _conversationItemsDisposable.Add(item);
                 _conversationItemList.Add(item);
                 if (item.Id == pickedId)
@@ -194,7 +194,7 @@ namespace BizTalk.Main.ForwardMessage
             row.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(IListItemPick.IsSelected))
-                    OnConversationPickChanged(row);
+                    OnPickChanged(row);
             };
             return row;
         }
@@ -202,7 +202,7 @@ namespace BizTalk.Main.ForwardMessage
         /// <summary>
         /// One conversation or user is picked at a time: picking one drops the one picked before.
         /// </summary>
-        private void OnConversationPickChanged(IListItemPick item)
+        private void OnPickChanged(IListItemPick item)
         {
             if (item.IsSelected)
             {
