@@ -31,7 +31,6 @@ namespace BizTalk.Core.DataModel.Adapter.User { }
 namespace BizTalk.Core.DataModel.Support { }
 namespace BizTalk.Core.DataModel.Util { }
 namespace BizTalk.Core.Entities { }
-namespace BizTalk.Core.Enums { }
 namespace BizTalk.Core.Enums.Drive { }
 namespace BizTalk.Core.Enums.Link { }
 namespace BizTalk.Core.Event.EventArgs { }
@@ -113,7 +112,6 @@ namespace BizTalk.Core.Profile.Context.House { }
 namespace BizTalk.Core.Profile.Context.ReferrerTiara { }
 namespace BizTalk.Core.Profile.Context.Space { }
 namespace BizTalk.Core.Profile.Context.Talk { }
-namespace BizTalk.Core.Profile.Context.Team { }
 namespace BizTalk.Core.Profile.Member { }
 namespace BizTalk.Core.Repository { }
 namespace BizTalk.Core.Repository.Entity { }
@@ -138,14 +136,12 @@ namespace BizTalk.Core.UseCase.Chat { }
 namespace BizTalk.Core.UseCase.Chat.InputBoundary { }
 namespace BizTalk.Core.UseCase.Chat.OutputBoundary { }
 namespace BizTalk.Core.UseCase.Contact { }
-namespace BizTalk.Core.UseCase.Emoticon { }
 namespace BizTalk.Core.UseCase.FileBox { }
 namespace BizTalk.Core.UseCase.Organization { }
 namespace BizTalk.Core.UseCase.Params { }
 namespace BizTalk.Core.UseCase.Problem { }
 namespace BizTalk.Core.UseCase.QRCode { }
 namespace BizTalk.Core.UseCase.Service { }
-namespace BizTalk.Core.UseCase.Spaces { }
 namespace BizTalk.Core.UseCase.Spaces.InputBoundary { }
 namespace BizTalk.Core.UseCase.Spaces.OutputBoundary { }
 namespace BizTalk.Core.UseCase.TalkTalkConnect { }
@@ -165,7 +161,6 @@ namespace BizTalk.Drive.Tiara.ClientLog { }
 namespace BizTalk.Drive.Tiara.ClientLog.Interface { }
 namespace BizTalk.Drive.Tiara.CommonCategory { }
 namespace BizTalk.Drive.Tiara.Payload { }
-namespace BizTalk.Emoticon { }
 namespace BizTalk.Emoticon.Type { }
 namespace BizTalk.Environment.Service { }
 namespace BizTalk.Event { }
@@ -174,7 +169,6 @@ namespace BizTalk.Extensions { }
 namespace BizTalk.ForwardWaveEngine.Add_inAutomation.Win32 { }
 namespace BizTalk.FunctionHook { }
 namespace BizTalk.FunctionHook.WinAPI { }
-namespace BizTalk.Helper { }
 namespace BizTalk.Helper.Audio { }
 namespace BizTalk.Helper.Env { }
 namespace BizTalk.Helper.FileValidation { }
@@ -189,7 +183,6 @@ namespace BizTalk.Helper.Utils.AvatarRunnable { }
 namespace BizTalk.Helper.Utils.Interface { }
 namespace BizTalk.Log { }
 namespace BizTalk.Logic { }
-namespace BizTalk.Main { }
 namespace BizTalk.Main.Account.Popups.Menu { }
 namespace BizTalk.Main.Alert.Top.VM.Toast { }
 namespace BizTalk.Main.Alert.VM { }
@@ -241,8 +234,6 @@ namespace BizTalk.Main.Invite { }
 namespace BizTalk.Main.Login { }
 namespace BizTalk.Main.Main.Conversation { }
 namespace BizTalk.Main.Main.MainBase { }
-namespace BizTalk.Main.ManageChat { }
-namespace BizTalk.Main.Member.AllList { }
 namespace BizTalk.Main.Member.Chat.ChatRoom.View { }
 namespace BizTalk.Main.Member.Chat.ChatRoom.ViewModel.RegistedChatRoom { }
 namespace BizTalk.Main.Member.Collection.CollectionItem.Base { }
@@ -265,7 +256,6 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction.Handler.
 namespace BizTalk.Main.Member.Collection.CollectionItem.User.ViewModel.Part.RobbyUserActions { }
 namespace BizTalk.Main.Member.Collection.Interface { }
 namespace BizTalk.Main.Member.Collection.MemberCollectionItem.Interface { }
-namespace BizTalk.Main.Member.Collection.Module { }
 namespace BizTalk.Main.Member.Collection.UserCollectionItem.ExternalPickUser.Factory { }
 namespace BizTalk.Main.Member.Collection.UserCollectionItem.SpacePickUser { }
 namespace BizTalk.Main.Member.Collection.UserCollectionItem.SpacePickUser.Factory { }
@@ -276,12 +266,10 @@ namespace BizTalk.Main.Member.Contents.Collection { }
 namespace BizTalk.Main.Member.Conversation { }
 namespace BizTalk.Main.Member.DectNotice { }
 namespace BizTalk.Main.Member.Home.MemberGallery { }
-namespace BizTalk.Main.Member.Invite { }
 namespace BizTalk.Main.Member.Invite.Unit { }
 namespace BizTalk.Main.Member.Main.Model.Interface { }
 namespace BizTalk.Main.Member.MemberAction { }
 namespace BizTalk.Main.Member.Popups { }
-namespace BizTalk.Main.Member.Profile.Model { }
 namespace BizTalk.Main.Member.Profile.Model.Collection { }
 namespace BizTalk.Main.Member.Profile.Model.Component { }
 namespace BizTalk.Main.Member.Profile.Model.Part { }
@@ -290,7 +278,6 @@ namespace BizTalk.Main.Member.Profile.Sketch { }
 namespace BizTalk.Main.Member.Profile.Sketch.Factory { }
 namespace BizTalk.Main.Member.Profile.View { }
 namespace BizTalk.Main.Member.Profile.ViewModel.Profile.Building { }
-namespace BizTalk.Main.Member.RobbyUserActions { }
 namespace BizTalk.Main.Member.SettingProblemLog { }
 namespace BizTalk.Main.Member.Util.EventInvoker { }
 namespace BizTalk.Main.Message { }
@@ -308,7 +295,6 @@ namespace BizTalk.Main.Profile.Context.LoginContext { }
 namespace BizTalk.Main.Profile.Context.ToastContext { }
 namespace BizTalk.Main.Profile.Context.ToastContext.Type { }
 namespace BizTalk.Main.Resource.Icon.Resource { }
-namespace BizTalk.Main.Resources { }
 namespace BizTalk.Main.Resources.Control.Toast.ViewModel { }
 namespace BizTalk.Main.Root { }
 namespace BizTalk.Main.Root.Window.Converter { }
@@ -405,7 +391,6 @@ namespace BizTalk.RxUI { }
 namespace BizTalk.SelectFile { }
 namespace BizTalk.SelectMember.Factory { }
 namespace BizTalk.Service.AccountService { }
-namespace BizTalk.Setting { }
 namespace BizTalk.Setting.App { }
 namespace BizTalk.Setting.Config { }
 namespace BizTalk.Setting.Model { }
