@@ -22,13 +22,13 @@ namespace BizTalk.Behavior
     private static double opacity = 0.05;
 
     /// <summary>
-    /// Typed as DataSeriyTaskType rather than text; each change runs WaterMarkTextsPropertyChanged.
+    /// Typed as WaterMarkTexts rather than text; each change runs WaterMarkTextsPropertyChanged.
     /// </summary>
     public static readonly DependencyProperty WaterMarkTextsProperty = DependencyProperty.RegisterAttached(
       "WaterMarkTexts",
-      typeof( DataSeriyTaskType ),
+      typeof( WaterMarkTexts ),
       typeof( WaterMarkBehavior ),
-      new FrameworkPropertyMetadata( default( DataSeriyTaskType ), WaterMarkTextsPropertyChanged ) );
+      new FrameworkPropertyMetadata( default( WaterMarkTexts ), WaterMarkTextsPropertyChanged ) );
 
     /// <summary>
     /// Defaults to true, so the watermark is on unless turned off.
@@ -77,7 +77,7 @@ namespace BizTalk.Behavior
         if ( adorner is WaterMarkAdorner )
           layer.Remove( adorner );
 
-      var texts = element.GetValue( WaterMarkTextsProperty ) as DataSeriyTaskType;
+      var texts = element.GetValue( WaterMarkTextsProperty ) as WaterMarkTexts;
       if ( ( bool )element.GetValue( IsEnableWarterMarkProperty ) && texts != null && texts.Texts.Count > 0 )
         layer.Add( new WaterMarkAdorner( element, string.Join( "  ", texts.Texts ) ) );
     }
