@@ -32,7 +32,7 @@ namespace BizTalk.Emoticon
   public partial class EmoticonItemResource : IEmoticonItemResource
   {
     private readonly EmoticonResourceMeta _emoticonResourceMeta;
-    private AnimationItem _excResult;
+    private AnimationItem _animation;
     private BitmapImage _sticker;
     private string _soundFilePath;
     private Stream _gifStream;
@@ -50,7 +50,7 @@ namespace BizTalk.Emoticon
 
     public EmoticonResourceMeta ResourceMeta => _emoticonResourceMeta;
 
-    public AnimationItem Animation => _excResult;
+    public AnimationItem Animation => _animation;
 
     public BitmapImage Sticker => _sticker;
 
@@ -77,7 +77,7 @@ namespace BizTalk.Emoticon
     /// </summary>
     internal void Loaded( AnimationItem animation )
     {
-      _excResult = animation;
+      _animation = animation;
       _bLoaded = true;
       _loadedHandlers?.ForEach(handler => handler(this));
       _loadedHandlers = null;
