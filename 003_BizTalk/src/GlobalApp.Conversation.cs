@@ -53,7 +53,7 @@ namespace BizTalk
             RegisterMemberWindows(windowSystem);
             windowSystem.Register(WindowType.ContentsWindow, param => new ContentsWindow(param));
             windowSystem.Register(WindowType.ConversationShowNotice, param => new ConversationNoticeWindow((WindowParam)param) { DataContext = new ConversationNoticeWindowVM((IUserContext)param.OptionalParam, param.OptionalValueTypeParam) });
-            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel((IUserContext)((WindowParam)param).OptionalParam_2, param.OptionalParam as BizTalk.Core.Model.Interface.IConversationModel) });
+            windowSystem.Register(WindowType.SelectMemberPicker, param => new SelectMemberPickerWindow((WindowParam)param) { DataContext = new SelectablePickerViewModel((IUserContext)param.OptionalParam_2, param.OptionalParam as BizTalk.Core.Model.Interface.IConversationModel) });
             return windowSystem;
         }
     }
