@@ -43,7 +43,7 @@ namespace BizTalk.Main.Member.Profile.Model
             IsEditable = true,
             Type = ProfileEditFildType.Name,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Name),
-            MaxTextLength = 50,
+            MaxTextLength = _commonMaxLength,
             AllowNull = false,
             Min = 2
         };
@@ -54,7 +54,7 @@ namespace BizTalk.Main.Member.Profile.Model
             IsEditable = true,
             Type = ProfileEditFildType.Nickname,
             Title = ProfileNames.FieldNameOfModifyPoorOfMany(ProfileNames.Fields.Nickname),
-            MaxTextLength = 50
+            MaxTextLength = _commonMaxLength
         };
 
         public static readonly ProfileEditFieldInfo Position = new ProfileEditFieldInfo
@@ -63,7 +63,7 @@ namespace BizTalk.Main.Member.Profile.Model
             IsEditable = true,
             Type = ProfileEditFildType.DisplayPosition,
             Title = ProfileNames.FieldNameOfModifyPoorOfOnly(ProfileNames.Fields.PositionResponsibility),
-            MaxTextLength = 50
+            MaxTextLength = _commonMaxLength
         };
 
         /// <summary>
