@@ -67,7 +67,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
                     // only the status text.
                     if (userSetting.TimezoneId != null)
                     {
-                        var tz = TimeZoneEx.FindSystemTimeZoneByIdEx((string)userSetting.TimezoneId);
+                        var tz = TimeZoneEx.FindSystemTimeZoneByIdEx(userSetting.TimezoneId);
                         string timeZoneOffsetText = "";
                         // The int cast truncates toward zero, so fractional offsets lose their
                         // minutes. An offset of +5:30 gives "GMT+5" and one of -3:30 gives
