@@ -85,10 +85,9 @@ namespace BizTalk.Main.Member.AllList
         /// </summary>
         public async Task Search(string keyword)
         {
-            var userContext = _userContext;
-            var members = await MemberDirectoryService.Instance.GetSpaceMembersAsync(userContext.SpaceId, null, int.MaxValue, CancellationToken.None);
+            var members = await MemberDirectoryService.Instance.GetSpaceMembersAsync(_userContext.SpaceId, null, int.MaxValue, CancellationToken.None);
             var found = new List<ICollectionEntity>();
-            foreach (var user in members.UserIds.Select(userContext.UserModelProvider.GetUserModel).OfType<RxUserModel>())
+            foreach (var user in members.UserIds.Select(_userContext.UserModelProvider.GetUserModel).OfType<RxUserModel>())
             {
                 if ((await user.RxDisplayName.FirstAsync()).IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0)
                     found.Add(user);

@@ -12,18 +12,14 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.RxRule
         {
             // Only onVacation decides the value, but a new value is still emitted on every
             // work-hour change. Nothing is emitted until both streams have produced a value.
-            var observableInWorkTimeState = Observable.CombineLatest(user.RxWorkHour,
+            return Observable.CombineLatest(user.RxWorkHour,
                 user.RxOnVacation,
                 (workHour, onVacation) =>
                 {
                     // Hidden rather than Collapsed, so rows keep the same width whether or not the
                     // icon shows.
-                    var vacationIconVisiblity = onVacation ? Visibility.Visible : Visibility.Hidden;
-
-                    return vacationIconVisiblity;
+                    return onVacation ? Visibility.Visible : Visibility.Hidden;
                 });
-
-            return observableInWorkTimeState;
         }
     }
 }
