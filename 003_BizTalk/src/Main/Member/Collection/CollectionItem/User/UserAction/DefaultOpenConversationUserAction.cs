@@ -16,15 +16,13 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.User.UserAction
             var isMyActionBot = userVM.BaseUser.IsMyActionBot == true;
             // A null IsBot fails the == false test, so an unknown bot flag blocks the action
             // unless the user is the caller's own action bot.
-            var isNotReentrant = userVM.IsBot == false || isMyActionBot;
+            var isNotBotOrMyActionBot = userVM.IsBot == false || isMyActionBot;
             var isChatable = userVM.IsChatable == true;
             // Users whose info visibility state is invisible are treated as dimmed and cannot be
             // opened here.
             var isDimmed = userVM.UserInfoVisibleState.IsInvisible();
 
-            var canExecute = isNotReentrant && isChatable && !isDimmed;
-
-            return canExecute;
+            return isNotBotOrMyActionBot && isChatable && !isDimmed;
         }
 
         protected override bool Do(UserInputInfo userActionInfo, IInteractiveUserVM interactiveUserVM)
