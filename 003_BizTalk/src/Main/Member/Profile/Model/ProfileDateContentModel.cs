@@ -18,7 +18,7 @@ namespace BizTalk.Main.Member.Profile.Model
     {
         private string _display;
         private string _month;
-        private bool _isEditing;
+        private bool _isEditAble;
         private int _columnIndex;
         private string _leapString;
         private bool _isLeapMonth;
@@ -60,8 +60,8 @@ namespace BizTalk.Main.Member.Profile.Model
 
         public bool IsEditAble
         {
-            get => _isEditing;
-            set => Set(ref _isEditing, value);
+            get => _isEditAble;
+            set => Set(ref _isEditAble, value);
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace BizTalk.Main.Member.Profile.Model
             {
                 _display = _display,
                 _month = _month,
-                _isEditing = _isEditing,
+                _isEditAble = _isEditAble,
                 _columnIndex = _columnIndex,
                 _leapString = _leapString,
                 _isLeapMonth = _isLeapMonth,

@@ -53,7 +53,7 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department
         /// <summary>
         /// Decorator wrapping this view model, exposed through IDecoratable.
         /// </summary>
-        private IDecoratable _decorated;
+        private IDecoratable _decorator;
         private long _id;
         private long _spaceId;
 
@@ -89,8 +89,8 @@ namespace BizTalk.Main.Member.Collection.CollectionItem.Department
 
         public IDecoratable Decorator
         {
-            get => _decorated;
-            set => _decorated = value;
+            get => _decorator;
+            set => _decorator = value;
         }
 
         #endregion
