@@ -61,7 +61,7 @@ namespace Ixravex.Imaging
 
 
 
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        private void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
