@@ -5,28 +5,28 @@ namespace Microsoft.CSharp
     using System.Reflection;
     using System.Reflection.Emit;
 
-    public partial class agv
+    public partial class StackMachine
     {
-        private agv.ahf ihy(MethodBase mb, bool doInvoke)
+        private StackMachine.ahf ihy(MethodBase mb, bool doInvoke)
         {
             MethodInfo info = mb as MethodInfo;
             ParameterInfo[] parameters = mb.GetParameters();
             // Holds the argument positions whose values are written back after the call; the key
             // is the parameter index.
-            Dictionary<int, agv.ahf> dictionary = new Dictionary<int, agv.ahf>();
+            Dictionary<int, StackMachine.ahf> dictionary = new Dictionary<int, StackMachine.ahf>();
             object[] args = new object[parameters.Length];
             // Arguments are taken last parameter first, so args[n] is filled from the highest
             // index down.
             for (int n = parameters.Length - 1; n >= 0; n--)
             {
-                agv.ahf ahf2 = this.igu();
+                StackMachine.ahf ahf2 = this.igu();
                 if (ahf2.__n3a264bcce0d6721508f16a63())
                 {
                     dictionary[n] = ahf2;
                 }
                 args[n] = this.ihr(ahf2, parameters[n].ParameterType).__nb72453953f3a7624ca03d21e();
             }
-            agv.ahf ahf = !mb.IsStatic ? this.igu() : null;
+            StackMachine.ahf ahf = !mb.IsStatic ? this.igu() : null;
             object obj4 = (ahf == null) ? null : ahf.__nb72453953f3a7624ca03d21e();
             // Only this path rejects a null instance up front; the stub path would pass null
             // through as the instance.
@@ -79,7 +79,7 @@ namespace Microsoft.CSharp
                             }
                             string name = "";
                             Type returnType = (info != null && info.ReturnType != typeof(void)) ? info.ReturnType : null;
-                            method = new DynamicMethod(name, returnType, types, typeof(agv).Module, true);
+                            method = new DynamicMethod(name, returnType, types, typeof(StackMachine).Module, true);
                             ILGenerator iLGenerator = method.GetILGenerator();
                             // Qualifying entries are loaded by address rather than by value; index
                             // v maps to dictionary key v - 1 because of the instance slot.
@@ -98,7 +98,7 @@ namespace Microsoft.CSharp
                     obj2 = method.Invoke(null, callArgs);
                     // Values are read back from callArgs at key + 1, the same one-slot shift used
                     // when building it.
-                    foreach (KeyValuePair<int, agv.ahf> pair in dictionary)
+                    foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
                     {
                         pair.Value.__nd9ab8a8a8775fc1292062cfe(callArgs[pair.Key + 1]);
                     }
@@ -107,7 +107,7 @@ namespace Microsoft.CSharp
                     dictionary.Clear();
                 }
             }
-            foreach (KeyValuePair<int, agv.ahf> pair2 in dictionary)
+            foreach (KeyValuePair<int, StackMachine.ahf> pair2 in dictionary)
             {
                 pair2.Value.__nd9ab8a8a8775fc1292062cfe(args[pair2.Key]);
             }
@@ -118,21 +118,21 @@ namespace Microsoft.CSharp
             return null;
         }
 
-        private agv.ahf ihz(int offset, bool checkThis)
+        private StackMachine.ahf ihz(int offset, bool checkThis)
         {
             // The read position is moved to offset and restored before returning; offset then
             // holds the position reached after reading.
             int saved = this.igh;
             this.igh = offset;
             ushort num = (ushort)this.igx();
-            Dictionary<int, agv.ahf> dictionary = new Dictionary<int, agv.ahf>();
+            Dictionary<int, StackMachine.ahf> dictionary = new Dictionary<int, StackMachine.ahf>();
             object[] objArray = null;
             if (num > 0)
             {
                 objArray = new object[num];
                 for (int i = num - 1; i >= 0; i--)
                 {
-                    agv.ahf ahf2 = this.igu();
+                    StackMachine.ahf ahf2 = this.igu();
                     if (ahf2.__n3a264bcce0d6721508f16a63())
                     {
                         dictionary[i] = ahf2;
@@ -149,8 +149,8 @@ namespace Microsoft.CSharp
             {
                 throw new NullReferenceException();
             }
-            object obj2 = new agv().ilb(objArray, offset);
-            foreach (KeyValuePair<int, agv.ahf> pair in dictionary)
+            object obj2 = new StackMachine().ilb(objArray, offset);
+            foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
             {
                 pair.Value.__nd9ab8a8a8775fc1292062cfe(objArray[pair.Key]);
             }

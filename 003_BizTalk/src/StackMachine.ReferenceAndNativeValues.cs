@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-public partial class agv
+public partial class StackMachine
 {
     private sealed partial class ahz : ahy
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Reflection.Emit;
 
-public partial class agv
+public partial class StackMachine
 {
     /* value held by the machine; reads default to the boxed value, unchecked */
     protected abstract class ahf
@@ -158,7 +158,7 @@ public partial class agv
 
     protected Type iht(int token)
     {
-        return typeof(agv).Module.ResolveType(token);
+        return typeof(StackMachine).Module.ResolveType(token);
     }
 
     /* wraps a value, or the value an entry holds, as an entry of the given type */

@@ -2,9 +2,9 @@ namespace Microsoft.CSharp
 {
     /// <summary>
     /// Call handling of the machine; values, the evaluation stack and the code stream come from
-    /// the global agv.
+    /// the global StackMachine.
     /// </summary>
-    public partial class agv : global::agv
+    public partial class StackMachine : global::StackMachine
     {
     }
 }
