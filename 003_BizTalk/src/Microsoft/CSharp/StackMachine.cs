@@ -19,47 +19,47 @@ namespace Microsoft.CSharp
             // index down.
             for (int n = parameters.Length - 1; n >= 0; n--)
             {
-                StackMachine.ahf ahf2 = this.igu();
-                if (ahf2.__n3a264bcce0d6721508f16a63())
+                StackMachine.ahf argument = this.igu();
+                if (argument.__n3a264bcce0d6721508f16a63())
                 {
-                    dictionary[n] = ahf2;
+                    dictionary[n] = argument;
                 }
-                args[n] = this.ihr(ahf2, parameters[n].ParameterType).__nb72453953f3a7624ca03d21e();
+                args[n] = this.ihr(argument, parameters[n].ParameterType).__nb72453953f3a7624ca03d21e();
             }
-            StackMachine.ahf ahf = !mb.IsStatic ? this.igu() : null;
-            object obj4 = (ahf == null) ? null : ahf.__nb72453953f3a7624ca03d21e();
+            StackMachine.ahf receiver = !mb.IsStatic ? this.igu() : null;
+            object instance = (receiver == null) ? null : receiver.__nb72453953f3a7624ca03d21e();
             // Only this path rejects a null instance up front; the stub path would pass null
             // through as the instance.
-            if (doInvoke && obj4 == null)
+            if (doInvoke && instance == null)
             {
                 throw new NullReferenceException();
             }
-            object obj2 = null;
+            object result = null;
             // A value-type constructor runs through Activator, which yields a new value; it is
             // stored back only when the receiver entry qualifies.
             if (mb.IsConstructor && mb.DeclaringType.IsValueType)
             {
-                obj4 = Activator.CreateInstance(mb.DeclaringType, args);
-                if (ahf != null && ahf.__n3a264bcce0d6721508f16a63())
+                instance = Activator.CreateInstance(mb.DeclaringType, args);
+                if (receiver != null && receiver.__n3a264bcce0d6721508f16a63())
                 {
-                    ahf.__nd9ab8a8a8775fc1292062cfe(this.ihr(obj4, mb.DeclaringType).__nb72453953f3a7624ca03d21e());
+                    receiver.__nd9ab8a8a8775fc1292062cfe(this.ihr(instance, mb.DeclaringType).__nb72453953f3a7624ca03d21e());
                 }
             }
-            else if (!this.ihx(mb, obj4, ref obj2, args))
+            else if (!this.ihx(mb, instance, ref result, args))
             {
                 // MethodBase.Invoke dispatches virtually, so a non-virtual call to an overridable
                 // method goes through an emitted IL call instruction instead, which binds to this
                 // exact method.
                 if (doInvoke || !mb.IsVirtual || mb.IsFinal)
                 {
-                    obj2 = mb.Invoke(obj4, args);
+                    result = mb.Invoke(instance, args);
                 }
                 else
                 {
                     // Slot 0 carries the instance and the arguments shift up by one, matching the
                     // parameter list of the dynamic method.
                     object[] callArgs = new object[parameters.Length + 1];
-                    callArgs[0] = obj4;
+                    callArgs[0] = instance;
                     for (int w = 0; w < parameters.Length; w++)
                     {
                         callArgs[w + 1] = args[w];
@@ -83,19 +83,19 @@ namespace Microsoft.CSharp
                             ILGenerator iLGenerator = method.GetILGenerator();
                             // Qualifying entries are loaded by address rather than by value; index
                             // v maps to dictionary key v - 1 because of the instance slot.
-                            OpCode code = !ahf.__n3a264bcce0d6721508f16a63() ? OpCodes.Ldarg : OpCodes.Ldarga;
+                            OpCode code = !receiver.__n3a264bcce0d6721508f16a63() ? OpCodes.Ldarg : OpCodes.Ldarga;
                             iLGenerator.Emit(code, (short)0);
                             for (int v = 1; v < types.Length; v++)
                             {
-                                OpCode ldarga = !dictionary.ContainsKey(v - 1) ? OpCodes.Ldarg : OpCodes.Ldarga;
-                                iLGenerator.Emit(ldarga, (short)v);
+                                OpCode argumentCode = !dictionary.ContainsKey(v - 1) ? OpCodes.Ldarg : OpCodes.Ldarga;
+                                iLGenerator.Emit(argumentCode, (short)v);
                             }
                             iLGenerator.Emit(OpCodes.Call, info);
                             iLGenerator.Emit(OpCodes.Ret);
                             igl[mb] = method;
                         }
                     }
-                    obj2 = method.Invoke(null, callArgs);
+                    result = method.Invoke(null, callArgs);
                     // Values are read back from callArgs at key + 1, the same one-slot shift used
                     // when building it.
                     foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
@@ -113,7 +113,7 @@ namespace Microsoft.CSharp
             }
             if (info != null && info.ReturnType != typeof(void))
             {
-                return this.ihr(obj2, info.ReturnType);
+                return this.ihr(result, info.ReturnType);
             }
             return null;
         }
@@ -124,20 +124,20 @@ namespace Microsoft.CSharp
             // holds the position reached after reading.
             int saved = this.igh;
             this.igh = offset;
-            ushort num = (ushort)this.igx();
+            ushort argumentCount = (ushort)this.igx();
             Dictionary<int, StackMachine.ahf> dictionary = new Dictionary<int, StackMachine.ahf>();
-            object[] objArray = null;
-            if (num > 0)
+            object[] args = null;
+            if (argumentCount > 0)
             {
-                objArray = new object[num];
-                for (int i = num - 1; i >= 0; i--)
+                args = new object[argumentCount];
+                for (int i = argumentCount - 1; i >= 0; i--)
                 {
-                    StackMachine.ahf ahf2 = this.igu();
-                    if (ahf2.__n3a264bcce0d6721508f16a63())
+                    StackMachine.ahf argument = this.igu();
+                    if (argument.__n3a264bcce0d6721508f16a63())
                     {
-                        dictionary[i] = ahf2;
+                        dictionary[i] = argument;
                     }
-                    objArray[i] = this.ihr(ahf2, this.iht(this.igy())).__nb72453953f3a7624ca03d21e();
+                    args[i] = this.ihr(argument, this.iht(this.igy())).__nb72453953f3a7624ca03d21e();
                 }
             }
             int returnToken = this.igy();
@@ -145,14 +145,14 @@ namespace Microsoft.CSharp
             this.igh = saved;
             // With checkThis set, element 0 is the instance, so a missing array or a null first
             // element counts as a null receiver.
-            if (checkThis && (objArray == null || objArray[0] == null))
+            if (checkThis && (args == null || args[0] == null))
             {
                 throw new NullReferenceException();
             }
-            object obj2 = new StackMachine().ilb(objArray, offset);
+            object result = new StackMachine().ilb(args, offset);
             foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
             {
-                pair.Value.__nd9ab8a8a8775fc1292062cfe(objArray[pair.Key]);
+                pair.Value.__nd9ab8a8a8775fc1292062cfe(args[pair.Key]);
             }
             // A zero token, or one resolving to void, yields null.
             if (returnToken != 0)
@@ -160,7 +160,7 @@ namespace Microsoft.CSharp
                 Type expectedType = this.iht(returnToken);
                 if (expectedType != typeof(void))
                 {
-                    return this.ihr(obj2, expectedType);
+                    return this.ihr(result, expectedType);
                 }
             }
             return null;
