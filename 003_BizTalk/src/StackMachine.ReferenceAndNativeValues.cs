@@ -4,178 +4,178 @@ using System.Runtime.InteropServices;
 
 public partial class StackMachine
 {
-    private sealed partial class ahz : ahy
+    private sealed partial class ValueReference : ReferenceValue
     {
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new ahz(ipu);
+            return new ValueReference(target);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
-            return ipu.__nb72453953f3a7624ca03d21e();
+            return target.GetValue();
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
-            ipu.__nd9ab8a8a8775fc1292062cfe(value);
+            target.SetValue(value);
         }
 
         /// <summary>
         /// This reports true whenever a target wrapper is present, regardless of the value the
         /// target holds.
         /// </summary>
-        public override bool DD5344B1()
+        public override bool IsTrue()
         {
-            return ipu != null;
+            return target != null;
         }
     }
 
     /* value that is mirrored into a second slot on every write */
-    private sealed partial class aia : ahy
+    private sealed partial class MirroredReference : ReferenceValue
     {
-        private ahf primary;
-        private ahf mirror;
+        private MachineValue primary;
+        private MachineValue mirror;
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
-            return primary.__nd5cdd2667cc69649d2c6c968();
+            return primary.GetValueType();
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aia(primary, mirror);
+            return new MirroredReference(primary, mirror);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
-            return primary.__nb72453953f3a7624ca03d21e();
+            return primary.GetValue();
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
-            primary.__nd9ab8a8a8775fc1292062cfe(value);
+            primary.SetValue(value);
             // The mirror receives the value read back from primary, not the raw argument, so both
             // slots hold whatever primary stored after any conversion it applies. Primary must be
             // written first for this to hold.
-            mirror.__nd9ab8a8a8775fc1292062cfe(primary.__nb72453953f3a7624ca03d21e());
+            mirror.SetValue(primary.GetValue());
         }
 
-        public override bool DD5344B1()
+        public override bool IsTrue()
         {
             return primary != null;
         }
     }
 
     /* reference to a field of an object */
-    private sealed class aib : ahy
+    private sealed class FieldReference : ReferenceValue
     {
         private FieldInfo field;
         private object instance;
 
-        public aib(FieldInfo field, object instance)
+        public FieldReference(FieldInfo field, object instance)
         {
             this.field = field;
             this.instance = instance;
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return field.FieldType;
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
             // The copy refers to the same field on the same instance, so writes through either
             // wrapper affect the same storage. The instance is null for static fields.
-            return new aib(field, instance);
+            return new FieldReference(field, instance);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             return field.GetValue(instance);
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
             field.SetValue(instance, value);
         }
     }
 
     /* reference to an array element */
-    private sealed class aic : ahy
+    private sealed class ArrayElementReference : ReferenceValue
     {
         private Array array;
         private int index;
 
-        public aic(Array array, int index)
+        public ArrayElementReference(Array array, int index)
         {
             this.array = array;
             this.index = index;
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return array.GetType().GetElementType();
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
             // The copy aliases the same array slot, not a snapshot of its value.
-            return new aic(array, index);
+            return new ArrayElementReference(array, index);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             // The single int index means only one-dimensional arrays work; GetValue(int) throws
             // for arrays of other ranks.
             return array.GetValue(index);
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
             array.SetValue(value, index);
         }
     }
 
     /* method handle */
-    private sealed class aid : ahg
+    private sealed class MethodHandleValue : StackValue
     {
         private MethodBase method;
 
-        public aid(MethodBase method)
+        public MethodHandleValue(MethodBase method)
         {
             this.method = method;
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return typeof(MethodBase);
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aid(method);
+            return new MethodHandleValue(method);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             return method;
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
             // Any value that is not a MethodBase fails the cast and leaves the current method
             // unchanged.
             method = (MethodBase)value;
         }
 
-        public override bool DD5344B1()
+        public override bool IsTrue()
         {
             return method != null;
         }
 
-        public override nint F9D15481()
+        public override nint ToIntPtr()
         {
             // This returns the native entry point of the method. It requires a non-null method.
             return method.MethodHandle.GetFunctionPointer();
@@ -183,44 +183,44 @@ public partial class StackMachine
     }
 
     /* native signed pointer-sized integer */
-    private sealed partial class aie : ahg
+    private sealed partial class IntPtrValue : StackValue
     {
         private nint pointer;
-        private ahf numeric;
+        private MachineValue numeric;
 
-        private static ahf ToNumeric(IntPtr value)
+        private static MachineValue ToNumeric(IntPtr value)
         {
             // The pointer's number is cached in the width of the process: an int form on 32-bit
             // and a long form on 64-bit. All numeric reads below go through this cache.
             if (IntPtr.Size == 4)
             {
-                return new ahh(value.ToInt32());
+                return new Int32Value(value.ToInt32());
             }
 
-            return new ahi(value.ToInt64());
+            return new Int64Value(value.ToInt64());
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return typeof(nint);
         }
 
-        public override TypeCode __n0869d717fb443b331bada416()
+        public override TypeCode GetTypeCode()
         {
-            return numeric.__n0869d717fb443b331bada416();
+            return numeric.GetTypeCode();
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aie(pointer);
+            return new IntPtrValue(pointer);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             return pointer;
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
             // The cast requires a boxed nint. The numeric cache is rebuilt on every write so that
             // it always matches pointer.
@@ -228,205 +228,205 @@ public partial class StackMachine
             numeric = ToNumeric(pointer);
         }
 
-        public override bool DD5344B1()
+        public override bool IsTrue()
         {
             // Truthiness is a zero test on the address.
             return pointer != IntPtr.Zero;
         }
 
-        public override sbyte __n873ac8464cd349476fbe46ab()
+        public override sbyte ToSByte()
         {
-            return numeric.__n873ac8464cd349476fbe46ab();
+            return numeric.ToSByte();
         }
 
-        public override short A78899E2()
+        public override short ToInt16()
         {
-            return numeric.A78899E2();
+            return numeric.ToInt16();
         }
 
-        public override int A3338DCB()
+        public override int ToInt32()
         {
-            return numeric.A3338DCB();
+            return numeric.ToInt32();
         }
 
-        public override long __nff93a88627b65b3348b61738()
+        public override long ToInt64()
         {
-            return numeric.__nff93a88627b65b3348b61738();
+            return numeric.ToInt64();
         }
 
-        public override byte __n1473c43c89e314463ba81f93()
+        public override byte ToByte()
         {
-            return numeric.__n1473c43c89e314463ba81f93();
+            return numeric.ToByte();
         }
 
-        public override ushort __nc8e85486e998ece22354f106()
+        public override ushort ToUInt16()
         {
-            return numeric.__nc8e85486e998ece22354f106();
+            return numeric.ToUInt16();
         }
 
-        public override uint __n73ebfc4e654c67bdc5860831()
+        public override uint ToUInt32()
         {
-            return numeric.__n73ebfc4e654c67bdc5860831();
+            return numeric.ToUInt32();
         }
 
-        public override ulong __nd6c51a11f652f1141283283e()
+        public override ulong ToUInt64()
         {
-            return numeric.__nd6c51a11f652f1141283283e();
+            return numeric.ToUInt64();
         }
 
-        public override float FBCC4212()
+        public override float ToSingle()
         {
-            return numeric.FBCC4212();
+            return numeric.ToSingle();
         }
 
-        public override double C259ED76()
+        public override double ToDouble()
         {
-            return numeric.C259ED76();
+            return numeric.ToDouble();
         }
 
-        public override nint F9D15481()
+        public override nint ToIntPtr()
         {
             return pointer;
         }
 
-        public override nuint __na2744eb7f1199a3ea2be4759()
+        public override nuint ToUIntPtr()
         {
-            return numeric.__na2744eb7f1199a3ea2be4759();
+            return numeric.ToUIntPtr();
         }
 
-        public override object __n331d63e24f43235f93d4e0ae(Type type, bool flag)
+        public override object ConvertTo(Type type, bool unsigned)
         {
-            return numeric.__n331d63e24f43235f93d4e0ae(type, flag);
+            return numeric.ConvertTo(type, unsigned);
         }
     }
 
     /* native unsigned pointer-sized integer */
-    private sealed partial class aif : ahg
+    private sealed partial class UIntPtrValue : StackValue
     {
         private nuint value;
-        private ahf numeric;
+        private MachineValue numeric;
 
-        private static ahf ToNumeric(UIntPtr value)
+        private static MachineValue ToNumeric(UIntPtr value)
         {
             if (IntPtr.Size == 4)
             {
                 // The unsigned value is cast to int, which keeps the bits but not the sign: on a
                 // 32-bit process 0xFFFFFFFF is held as -1, so signed reads of the cached number
                 // see -1.
-                return new ahh((int)value.ToUInt32());
+                return new Int32Value((int)value.ToUInt32());
             }
 
             // On 64-bit the same cast applies: values above long.MaxValue are held as negative
             // longs with the same bit pattern.
-            return new ahi((long)value.ToUInt64());
+            return new Int64Value((long)value.ToUInt64());
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return typeof(nuint);
         }
 
-        public override TypeCode __n0869d717fb443b331bada416()
+        public override TypeCode GetTypeCode()
         {
-            return numeric.__n0869d717fb443b331bada416();
+            return numeric.GetTypeCode();
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aif(value);
+            return new UIntPtrValue(value);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             return value;
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object newValue)
+        public override void SetValue(object newValue)
         {
             value = (nuint)newValue;
             numeric = ToNumeric(value);
         }
 
-        public override bool DD5344B1()
+        public override bool IsTrue()
         {
             return value != UIntPtr.Zero;
         }
 
-        public override sbyte __n873ac8464cd349476fbe46ab()
+        public override sbyte ToSByte()
         {
-            return numeric.__n873ac8464cd349476fbe46ab();
+            return numeric.ToSByte();
         }
 
-        public override short A78899E2()
+        public override short ToInt16()
         {
-            return numeric.A78899E2();
+            return numeric.ToInt16();
         }
 
-        public override int A3338DCB()
+        public override int ToInt32()
         {
-            return numeric.A3338DCB();
+            return numeric.ToInt32();
         }
 
-        public override long __nff93a88627b65b3348b61738()
+        public override long ToInt64()
         {
-            return numeric.__nff93a88627b65b3348b61738();
+            return numeric.ToInt64();
         }
 
-        public override byte __n1473c43c89e314463ba81f93()
+        public override byte ToByte()
         {
-            return numeric.__n1473c43c89e314463ba81f93();
+            return numeric.ToByte();
         }
 
-        public override ushort __nc8e85486e998ece22354f106()
+        public override ushort ToUInt16()
         {
-            return numeric.__nc8e85486e998ece22354f106();
+            return numeric.ToUInt16();
         }
 
-        public override uint __n73ebfc4e654c67bdc5860831()
+        public override uint ToUInt32()
         {
-            return numeric.__n73ebfc4e654c67bdc5860831();
+            return numeric.ToUInt32();
         }
 
-        public override ulong __nd6c51a11f652f1141283283e()
+        public override ulong ToUInt64()
         {
-            return numeric.__nd6c51a11f652f1141283283e();
+            return numeric.ToUInt64();
         }
 
-        public override float FBCC4212()
+        public override float ToSingle()
         {
-            return numeric.FBCC4212();
+            return numeric.ToSingle();
         }
 
-        public override double C259ED76()
+        public override double ToDouble()
         {
-            return numeric.C259ED76();
+            return numeric.ToDouble();
         }
 
-        public override nint F9D15481()
+        public override nint ToIntPtr()
         {
             // The signed-pointer view is taken from the cache, so it carries the bit
             // reinterpretation described in ToNumeric.
-            return numeric.F9D15481();
+            return numeric.ToIntPtr();
         }
 
-        public override nuint __na2744eb7f1199a3ea2be4759()
+        public override nuint ToUIntPtr()
         {
             return value;
         }
 
-        public override object __n331d63e24f43235f93d4e0ae(Type type, bool flag)
+        public override object ConvertTo(Type type, bool unsigned)
         {
-            return numeric.__n331d63e24f43235f93d4e0ae(type, flag);
+            return numeric.ConvertTo(type, unsigned);
         }
     }
 
     /* enum value */
-    private sealed partial class aig : ahg
+    private sealed partial class EnumValue : StackValue
     {
         private Enum value;
-        private ahf numeric;
+        private MachineValue numeric;
 
-        private static ahf ToNumeric(Enum value)
+        private static MachineValue ToNumeric(Enum value)
         {
             switch (value.GetTypeCode())
             {
@@ -436,17 +436,17 @@ public partial class StackMachine
                     // Byte, UInt16 and UInt32 enums are cached as int. Byte and UInt16 always fit;
                     // a UInt32 value such as 4000000000 keeps its bits but is held as a negative
                     // int.
-                    return new ahh((int)Convert.ToUInt32(value));
+                    return new Int32Value((int)Convert.ToUInt32(value));
                 case TypeCode.SByte:
                 case TypeCode.Int16:
                 case TypeCode.Int32:
-                    return new ahh(Convert.ToInt32(value));
+                    return new Int32Value(Convert.ToInt32(value));
                 case TypeCode.UInt64:
                     // UInt64 values above long.MaxValue are held as negative longs with the same
                     // bits.
-                    return new ahi((long)Convert.ToUInt64(value));
+                    return new Int64Value((long)Convert.ToUInt64(value));
                 case TypeCode.Int64:
-                    return new ahi(Convert.ToInt64(value));
+                    return new Int64Value(Convert.ToInt64(value));
                 default:
                     // Any other underlying type code is rejected, so every cached number is either
                     // the int form or the long form.
@@ -454,33 +454,33 @@ public partial class StackMachine
             }
         }
 
-        public override ahf __n6087b933d988fe470f179a42()
+        public override MachineValue ToUnderlyingValue()
         {
-            return numeric.__n6087b933d988fe470f179a42();
+            return numeric.ToUnderlyingValue();
         }
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             // This reports the enum type itself, not its underlying integral type.
             return value.GetType();
         }
 
-        public override TypeCode __n0869d717fb443b331bada416()
+        public override TypeCode GetTypeCode()
         {
-            return numeric.__n0869d717fb443b331bada416();
+            return numeric.GetTypeCode();
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aig(value);
+            return new EnumValue(value);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             return value;
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object newValue)
+        public override void SetValue(object newValue)
         {
             // Without this check, casting null to Enum would succeed and ToNumeric would fail with
             // a null dereference. Rejecting it here reports the bad argument instead.
@@ -493,119 +493,119 @@ public partial class StackMachine
             numeric = ToNumeric(value);
         }
 
-        public override byte __n1473c43c89e314463ba81f93()
+        public override byte ToByte()
         {
-            return numeric.__n1473c43c89e314463ba81f93();
+            return numeric.ToByte();
         }
 
-        public override sbyte __n873ac8464cd349476fbe46ab()
+        public override sbyte ToSByte()
         {
-            return numeric.__n873ac8464cd349476fbe46ab();
+            return numeric.ToSByte();
         }
 
-        public override short A78899E2()
+        public override short ToInt16()
         {
-            return numeric.A78899E2();
+            return numeric.ToInt16();
         }
 
-        public override ushort __nc8e85486e998ece22354f106()
+        public override ushort ToUInt16()
         {
-            return numeric.__nc8e85486e998ece22354f106();
+            return numeric.ToUInt16();
         }
 
-        public override int A3338DCB()
+        public override int ToInt32()
         {
-            return numeric.A3338DCB();
+            return numeric.ToInt32();
         }
 
-        public override uint __n73ebfc4e654c67bdc5860831()
+        public override uint ToUInt32()
         {
-            return numeric.__n73ebfc4e654c67bdc5860831();
+            return numeric.ToUInt32();
         }
 
-        public override long __nff93a88627b65b3348b61738()
+        public override long ToInt64()
         {
-            return numeric.__nff93a88627b65b3348b61738();
+            return numeric.ToInt64();
         }
 
-        public override ulong __nd6c51a11f652f1141283283e()
+        public override ulong ToUInt64()
         {
-            return numeric.__nd6c51a11f652f1141283283e();
+            return numeric.ToUInt64();
         }
 
-        public override float FBCC4212()
+        public override float ToSingle()
         {
-            return numeric.FBCC4212();
+            return numeric.ToSingle();
         }
 
-        public override double C259ED76()
+        public override double ToDouble()
         {
-            return numeric.C259ED76();
+            return numeric.ToDouble();
         }
 
-        public override nint F9D15481()
+        public override nint ToIntPtr()
         {
             long result;
             // The width follows the process. On a 32-bit process only the int reading is used, so
             // new IntPtr(long) is never given a value outside the 32-bit range.
             if (IntPtr.Size != 4)
             {
-                result = __nff93a88627b65b3348b61738();
+                result = ToInt64();
             }
             else
             {
-                result = A3338DCB();
+                result = ToInt32();
             }
 
             return new IntPtr(result);
         }
 
-        public override nuint __na2744eb7f1199a3ea2be4759()
+        public override nuint ToUIntPtr()
         {
             ulong result;
             // On 32-bit the uint reading is used because new UIntPtr(ulong) would overflow for
             // values above uint.MaxValue.
             if (IntPtr.Size == 4)
             {
-                result = __n73ebfc4e654c67bdc5860831();
+                result = ToUInt32();
             }
             else
             {
-                result = __nd6c51a11f652f1141283283e();
+                result = ToUInt64();
             }
 
             return new UIntPtr(result);
         }
 
-        public override object __n331d63e24f43235f93d4e0ae(Type type, bool flag)
+        public override object ConvertTo(Type type, bool unsigned)
         {
-            return numeric.__n331d63e24f43235f93d4e0ae(type, flag);
+            return numeric.ConvertTo(type, unsigned);
         }
     }
 
     /* typed native pointer */
-    private sealed partial class aih : ahy
+    private sealed partial class PointerValue : ReferenceValue
     {
         private nint address;
         private Type type;
 
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
             return typeof(Pointer);
         }
 
-        public override TypeCode __n0869d717fb443b331bada416()
+        public override TypeCode GetTypeCode()
         {
             // A raw pointer has no TypeCode, so it reports Empty rather than a numeric code.
             return TypeCode.Empty;
         }
 
-        public override ahf __ndc7710667ecb76c270e6d469()
+        public override MachineValue Clone()
         {
-            return new aih(address, type);
+            return new PointerValue(address, type);
         }
 
-        public override object __nb72453953f3a7624ca03d21e()
+        public override object GetValue()
         {
             // Only value types can be materialized from raw memory; reading through a pointer to
             // any other type throws.
@@ -617,7 +617,7 @@ public partial class StackMachine
             throw new InvalidOperationException();
         }
 
-        public override void __nd9ab8a8a8775fc1292062cfe(object value)
+        public override void SetValue(object value)
         {
             if (value == null)
             {
@@ -680,59 +680,59 @@ public partial class StackMachine
             }
         }
 
-        public override sbyte __n873ac8464cd349476fbe46ab()
+        public override sbyte ToSByte()
         {
             return (sbyte)Marshal.ReadByte(address);
         }
 
-        public override short A78899E2()
+        public override short ToInt16()
         {
             return Marshal.ReadInt16(address);
         }
 
-        public override int A3338DCB()
+        public override int ToInt32()
         {
             return Marshal.ReadInt32(address);
         }
 
-        public override long __nff93a88627b65b3348b61738()
+        public override long ToInt64()
         {
             return Marshal.ReadInt64(address);
         }
 
-        public override char BD57EA45()
+        public override char ToChar()
         {
             // This reads 2 bytes as a UTF-16 code unit, mirroring how a Char is written.
             return (char)Marshal.ReadInt16(address);
         }
 
-        public override byte __n1473c43c89e314463ba81f93()
+        public override byte ToByte()
         {
             return Marshal.ReadByte(address);
         }
 
-        public override ushort __nc8e85486e998ece22354f106()
+        public override ushort ToUInt16()
         {
             return (ushort)Marshal.ReadInt16(address);
         }
 
-        public override uint __n73ebfc4e654c67bdc5860831()
+        public override uint ToUInt32()
         {
             return (uint)Marshal.ReadInt32(address);
         }
 
-        public override ulong __nd6c51a11f652f1141283283e()
+        public override ulong ToUInt64()
         {
             return (ulong)Marshal.ReadInt64(address);
         }
 
-        public override float FBCC4212()
+        public override float ToSingle()
         {
             // This reinterprets the 4 bytes as a float, the reverse of the Single write.
             return BitConverter.ToSingle(BitConverter.GetBytes(Marshal.ReadInt32(address)), 0);
         }
 
-        public override double C259ED76()
+        public override double ToDouble()
         {
             return BitConverter.ToDouble(BitConverter.GetBytes(Marshal.ReadInt64(address)), 0);
         }

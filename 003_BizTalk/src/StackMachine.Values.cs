@@ -6,138 +6,138 @@ using System.Reflection.Emit;
 public partial class StackMachine
 {
     /* value held by the machine; reads default to the boxed value, unchecked */
-    protected abstract class ahf
+    protected abstract class MachineValue
     {
-        public abstract Type __nd5cdd2667cc69649d2c6c968();
-        public abstract ahf __ndc7710667ecb76c270e6d469();
-        public abstract object __nb72453953f3a7624ca03d21e();
-        public abstract void __nd9ab8a8a8775fc1292062cfe(object value);
+        public abstract Type GetValueType();
+        public abstract MachineValue Clone();
+        public abstract object GetValue();
+        public abstract void SetValue(object value);
 
-        public virtual TypeCode __n0869d717fb443b331bada416() { return Type.GetTypeCode(__nd5cdd2667cc69649d2c6c968()); }
-        public virtual ahf __n6087b933d988fe470f179a42() { return this; }
-        public virtual bool __n3a264bcce0d6721508f16a63() { return false; }
-        public virtual bool DD5344B1() { return __nff93a88627b65b3348b61738() != 0; }
-        public virtual char BD57EA45() { return (char)__nc8e85486e998ece22354f106(); }
-        public virtual sbyte __n873ac8464cd349476fbe46ab() { return (sbyte)A3338DCB(); }
-        public virtual byte __n1473c43c89e314463ba81f93() { return (byte)A3338DCB(); }
-        public virtual short A78899E2() { return (short)A3338DCB(); }
-        public virtual ushort __nc8e85486e998ece22354f106() { return (ushort)A3338DCB(); }
-        public virtual int A3338DCB() { return (int)__nff93a88627b65b3348b61738(); }
-        public virtual uint __n73ebfc4e654c67bdc5860831() { return (uint)A3338DCB(); }
-        public virtual long __nff93a88627b65b3348b61738() { return Convert.ToInt64(__nb72453953f3a7624ca03d21e()); }
-        public virtual ulong __nd6c51a11f652f1141283283e() { return (ulong)__nff93a88627b65b3348b61738(); }
-        public virtual float FBCC4212() { return Convert.ToSingle(__nb72453953f3a7624ca03d21e()); }
-        public virtual double C259ED76() { return Convert.ToDouble(__nb72453953f3a7624ca03d21e()); }
-        public virtual nint F9D15481() { return IntPtr.Size == 4 ? new IntPtr(A3338DCB()) : new IntPtr(__nff93a88627b65b3348b61738()); }
-        public virtual nuint __na2744eb7f1199a3ea2be4759() { return IntPtr.Size == 4 ? new UIntPtr(__n73ebfc4e654c67bdc5860831()) : new UIntPtr(__nd6c51a11f652f1141283283e()); }
+        public virtual TypeCode GetTypeCode() { return Type.GetTypeCode(GetValueType()); }
+        public virtual MachineValue ToUnderlyingValue() { return this; }
+        public virtual bool IsReference() { return false; }
+        public virtual bool IsTrue() { return ToInt64() != 0; }
+        public virtual char ToChar() { return (char)ToUInt16(); }
+        public virtual sbyte ToSByte() { return (sbyte)ToInt32(); }
+        public virtual byte ToByte() { return (byte)ToInt32(); }
+        public virtual short ToInt16() { return (short)ToInt32(); }
+        public virtual ushort ToUInt16() { return (ushort)ToInt32(); }
+        public virtual int ToInt32() { return (int)ToInt64(); }
+        public virtual uint ToUInt32() { return (uint)ToInt32(); }
+        public virtual long ToInt64() { return Convert.ToInt64(GetValue()); }
+        public virtual ulong ToUInt64() { return (ulong)ToInt64(); }
+        public virtual float ToSingle() { return Convert.ToSingle(GetValue()); }
+        public virtual double ToDouble() { return Convert.ToDouble(GetValue()); }
+        public virtual nint ToIntPtr() { return IntPtr.Size == 4 ? new IntPtr(ToInt32()) : new IntPtr(ToInt64()); }
+        public virtual nuint ToUIntPtr() { return IntPtr.Size == 4 ? new UIntPtr(ToUInt32()) : new UIntPtr(ToUInt64()); }
 
         /* overflow-checked conversion to the given type */
-        public virtual object __n331d63e24f43235f93d4e0ae(Type type, bool flag)
+        public virtual object ConvertTo(Type type, bool unsigned)
         {
-            object value = __nb72453953f3a7624ca03d21e();
-            if (flag && value is IConvertible && value.GetType().IsPrimitive)
-                value = __nd6c51a11f652f1141283283e();
+            object value = GetValue();
+            if (unsigned && value is IConvertible && value.GetType().IsPrimitive)
+                value = ToUInt64();
             return Convert.ChangeType(value, type);
         }
     }
 
     /* value as it sits on the evaluation stack */
-    protected abstract class ahg : ahf
+    protected abstract class StackValue : MachineValue
     {
     }
 
     /* reference to a storage place; reads and writes go to the place */
-    protected abstract class ahy : ahf
+    protected abstract class ReferenceValue : MachineValue
     {
-        public override Type __nd5cdd2667cc69649d2c6c968()
+        public override Type GetValueType()
         {
-            object value = __nb72453953f3a7624ca03d21e();
+            object value = GetValue();
             return value == null ? typeof(object) : value.GetType();
         }
 
-        public override bool __n3a264bcce0d6721508f16a63() { return true; }
+        public override bool IsReference() { return true; }
     }
 
     /* 32-bit integer */
-    private sealed class ahh : ahg
+    private sealed class Int32Value : StackValue
     {
         private int value;
-        public ahh(int value) { this.value = value; }
-        public override Type __nd5cdd2667cc69649d2c6c968() { return typeof(int); }
-        public override ahf __ndc7710667ecb76c270e6d469() { return new ahh(value); }
-        public override object __nb72453953f3a7624ca03d21e() { return value; }
-        public override void __nd9ab8a8a8775fc1292062cfe(object value) { this.value = Convert.ToInt32(value); }
-        public override int A3338DCB() { return value; }
-        public override long __nff93a88627b65b3348b61738() { return value; }
+        public Int32Value(int value) { this.value = value; }
+        public override Type GetValueType() { return typeof(int); }
+        public override MachineValue Clone() { return new Int32Value(value); }
+        public override object GetValue() { return value; }
+        public override void SetValue(object value) { this.value = Convert.ToInt32(value); }
+        public override int ToInt32() { return value; }
+        public override long ToInt64() { return value; }
     }
 
     /* 64-bit integer */
-    private sealed class ahi : ahg
+    private sealed class Int64Value : StackValue
     {
         private long value;
-        public ahi(long value) { this.value = value; }
-        public override Type __nd5cdd2667cc69649d2c6c968() { return typeof(long); }
-        public override ahf __ndc7710667ecb76c270e6d469() { return new ahi(value); }
-        public override object __nb72453953f3a7624ca03d21e() { return value; }
-        public override void __nd9ab8a8a8775fc1292062cfe(object value) { this.value = Convert.ToInt64(value); }
-        public override long __nff93a88627b65b3348b61738() { return value; }
+        public Int64Value(long value) { this.value = value; }
+        public override Type GetValueType() { return typeof(long); }
+        public override MachineValue Clone() { return new Int64Value(value); }
+        public override object GetValue() { return value; }
+        public override void SetValue(object value) { this.value = Convert.ToInt64(value); }
+        public override long ToInt64() { return value; }
     }
 
     /* any other object, kept as it is */
-    private sealed class ahj : ahg
+    private sealed class ObjectValue : StackValue
     {
         private object value;
         private readonly Type type;
-        public ahj(object value, Type type) { this.value = value; this.type = type; }
-        public override Type __nd5cdd2667cc69649d2c6c968() { return type; }
-        public override ahf __ndc7710667ecb76c270e6d469() { return new ahj(value, type); }
-        public override object __nb72453953f3a7624ca03d21e() { return value; }
-        public override void __nd9ab8a8a8775fc1292062cfe(object value) { this.value = value; }
-        public override bool DD5344B1() { return value != null; }
+        public ObjectValue(object value, Type type) { this.value = value; this.type = type; }
+        public override Type GetValueType() { return type; }
+        public override MachineValue Clone() { return new ObjectValue(value, type); }
+        public override object GetValue() { return value; }
+        public override void SetValue(object value) { this.value = value; }
+        public override bool IsTrue() { return value != null; }
     }
 
-    private sealed partial class ahz
+    private sealed partial class ValueReference
     {
-        private ahf ipu;
-        public ahz(ahf ipu) { this.ipu = ipu; }
+        private MachineValue target;
+        public ValueReference(MachineValue target) { this.target = target; }
     }
 
-    private sealed partial class aia
+    private sealed partial class MirroredReference
     {
-        public aia(ahf primary, ahf mirror) { this.primary = primary; this.mirror = mirror; }
+        public MirroredReference(MachineValue primary, MachineValue mirror) { this.primary = primary; this.mirror = mirror; }
     }
 
-    private sealed partial class aie
+    private sealed partial class IntPtrValue
     {
-        public aie(nint pointer) { __nd9ab8a8a8775fc1292062cfe(pointer); }
+        public IntPtrValue(nint pointer) { SetValue(pointer); }
     }
 
-    private sealed partial class aif
+    private sealed partial class UIntPtrValue
     {
-        public aif(nuint value) { __nd9ab8a8a8775fc1292062cfe(value); }
+        public UIntPtrValue(nuint value) { SetValue(value); }
     }
 
-    private sealed partial class aig
+    private sealed partial class EnumValue
     {
-        public aig(Enum value) { __nd9ab8a8a8775fc1292062cfe(value); }
+        public EnumValue(Enum value) { SetValue(value); }
     }
 
-    private sealed partial class aih
+    private sealed partial class PointerValue
     {
-        public aih(nint address, Type type) { this.address = address; this.type = type; }
+        public PointerValue(nint address, Type type) { this.address = address; this.type = type; }
     }
 
     /* methods built to make non-virtual calls, one per method */
     protected static readonly Dictionary<MethodBase, DynamicMethod> igl = new Dictionary<MethodBase, DynamicMethod>();
 
     /* evaluation stack */
-    private readonly Stack<ahf> igs = new Stack<ahf>();
+    private readonly Stack<MachineValue> igs = new Stack<MachineValue>();
 
     /* code stream and read position; nothing here loads a code stream */
     private readonly byte[] igc = new byte[0];
     protected int igh;
 
-    protected ahf igu()
+    protected MachineValue igu()
     {
         return igs.Pop();
     }
@@ -162,21 +162,21 @@ public partial class StackMachine
     }
 
     /* wraps a value, or the value an entry holds, as an entry of the given type */
-    protected ahf ihr(object value, Type type)
+    protected MachineValue ihr(object value, Type type)
     {
-        if (value is ahf entry)
-            value = type.IsPrimitive || type.IsEnum ? entry.__n331d63e24f43235f93d4e0ae(type.IsEnum ? Enum.GetUnderlyingType(type) : type, false) : entry.__nb72453953f3a7624ca03d21e();
+        if (value is MachineValue entry)
+            value = type.IsPrimitive || type.IsEnum ? entry.ConvertTo(type.IsEnum ? Enum.GetUnderlyingType(type) : type, false) : entry.GetValue();
         if (type.IsEnum && value != null)
-            return new aig((Enum)Enum.ToObject(type, value));
+            return new EnumValue((Enum)Enum.ToObject(type, value));
         if (value is int i)
-            return new ahh(i);
+            return new Int32Value(i);
         if (value is long l)
-            return new ahi(l);
+            return new Int64Value(l);
         if (value is nint p)
-            return new aie(p);
+            return new IntPtrValue(p);
         if (value is nuint u)
-            return new aif(u);
-        return new ahj(value, type);
+            return new UIntPtrValue(u);
+        return new ObjectValue(value, type);
     }
 
     /* a constructor called with no instance creates the object */

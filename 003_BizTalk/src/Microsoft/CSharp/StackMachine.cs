@@ -7,27 +7,27 @@ namespace Microsoft.CSharp
 
     public partial class StackMachine
     {
-        private StackMachine.ahf ihy(MethodBase mb, bool doInvoke)
+        private StackMachine.MachineValue ihy(MethodBase mb, bool doInvoke)
         {
             MethodInfo info = mb as MethodInfo;
             ParameterInfo[] parameters = mb.GetParameters();
             // Holds the argument positions whose values are written back after the call; the key
             // is the parameter index.
-            Dictionary<int, StackMachine.ahf> dictionary = new Dictionary<int, StackMachine.ahf>();
+            Dictionary<int, StackMachine.MachineValue> dictionary = new Dictionary<int, StackMachine.MachineValue>();
             object[] args = new object[parameters.Length];
             // Arguments are taken last parameter first, so args[n] is filled from the highest
             // index down.
             for (int n = parameters.Length - 1; n >= 0; n--)
             {
-                StackMachine.ahf argument = this.igu();
-                if (argument.__n3a264bcce0d6721508f16a63())
+                StackMachine.MachineValue argument = this.igu();
+                if (argument.IsReference())
                 {
                     dictionary[n] = argument;
                 }
-                args[n] = this.ihr(argument, parameters[n].ParameterType).__nb72453953f3a7624ca03d21e();
+                args[n] = this.ihr(argument, parameters[n].ParameterType).GetValue();
             }
-            StackMachine.ahf receiver = !mb.IsStatic ? this.igu() : null;
-            object instance = (receiver == null) ? null : receiver.__nb72453953f3a7624ca03d21e();
+            StackMachine.MachineValue receiver = !mb.IsStatic ? this.igu() : null;
+            object instance = (receiver == null) ? null : receiver.GetValue();
             // Only this path rejects a null instance up front; the stub path would pass null
             // through as the instance.
             if (doInvoke && instance == null)
@@ -40,9 +40,9 @@ namespace Microsoft.CSharp
             if (mb.IsConstructor && mb.DeclaringType.IsValueType)
             {
                 instance = Activator.CreateInstance(mb.DeclaringType, args);
-                if (receiver != null && receiver.__n3a264bcce0d6721508f16a63())
+                if (receiver != null && receiver.IsReference())
                 {
-                    receiver.__nd9ab8a8a8775fc1292062cfe(this.ihr(instance, mb.DeclaringType).__nb72453953f3a7624ca03d21e());
+                    receiver.SetValue(this.ihr(instance, mb.DeclaringType).GetValue());
                 }
             }
             else if (!this.ihx(mb, instance, ref result, args))
@@ -83,7 +83,7 @@ namespace Microsoft.CSharp
                             ILGenerator iLGenerator = method.GetILGenerator();
                             // Qualifying entries are loaded by address rather than by value; index
                             // v maps to dictionary key v - 1 because of the instance slot.
-                            OpCode code = !receiver.__n3a264bcce0d6721508f16a63() ? OpCodes.Ldarg : OpCodes.Ldarga;
+                            OpCode code = !receiver.IsReference() ? OpCodes.Ldarg : OpCodes.Ldarga;
                             iLGenerator.Emit(code, (short)0);
                             for (int v = 1; v < types.Length; v++)
                             {
@@ -98,18 +98,18 @@ namespace Microsoft.CSharp
                     result = method.Invoke(null, callArgs);
                     // Values are read back from callArgs at key + 1, the same one-slot shift used
                     // when building it.
-                    foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
+                    foreach (KeyValuePair<int, StackMachine.MachineValue> pair in dictionary)
                     {
-                        pair.Value.__nd9ab8a8a8775fc1292062cfe(callArgs[pair.Key + 1]);
+                        pair.Value.SetValue(callArgs[pair.Key + 1]);
                     }
                     // Cleared so the write-back loop below does not overwrite these values with
                     // the stale entries from args.
                     dictionary.Clear();
                 }
             }
-            foreach (KeyValuePair<int, StackMachine.ahf> pair2 in dictionary)
+            foreach (KeyValuePair<int, StackMachine.MachineValue> pair2 in dictionary)
             {
-                pair2.Value.__nd9ab8a8a8775fc1292062cfe(args[pair2.Key]);
+                pair2.Value.SetValue(args[pair2.Key]);
             }
             if (info != null && info.ReturnType != typeof(void))
             {
@@ -118,26 +118,26 @@ namespace Microsoft.CSharp
             return null;
         }
 
-        private StackMachine.ahf ihz(int offset, bool checkThis)
+        private StackMachine.MachineValue ihz(int offset, bool checkThis)
         {
             // The read position is moved to offset and restored before returning; offset then
             // holds the position reached after reading.
             int saved = this.igh;
             this.igh = offset;
             ushort argumentCount = (ushort)this.igx();
-            Dictionary<int, StackMachine.ahf> dictionary = new Dictionary<int, StackMachine.ahf>();
+            Dictionary<int, StackMachine.MachineValue> dictionary = new Dictionary<int, StackMachine.MachineValue>();
             object[] args = null;
             if (argumentCount > 0)
             {
                 args = new object[argumentCount];
                 for (int i = argumentCount - 1; i >= 0; i--)
                 {
-                    StackMachine.ahf argument = this.igu();
-                    if (argument.__n3a264bcce0d6721508f16a63())
+                    StackMachine.MachineValue argument = this.igu();
+                    if (argument.IsReference())
                     {
                         dictionary[i] = argument;
                     }
-                    args[i] = this.ihr(argument, this.iht(this.igy())).__nb72453953f3a7624ca03d21e();
+                    args[i] = this.ihr(argument, this.iht(this.igy())).GetValue();
                 }
             }
             int returnToken = this.igy();
@@ -150,9 +150,9 @@ namespace Microsoft.CSharp
                 throw new NullReferenceException();
             }
             object result = new StackMachine().ilb(args, offset);
-            foreach (KeyValuePair<int, StackMachine.ahf> pair in dictionary)
+            foreach (KeyValuePair<int, StackMachine.MachineValue> pair in dictionary)
             {
-                pair.Value.__nd9ab8a8a8775fc1292062cfe(args[pair.Key]);
+                pair.Value.SetValue(args[pair.Key]);
             }
             // A zero token, or one resolving to void, yields null.
             if (returnToken != 0)
