@@ -128,41 +128,41 @@ public partial class StackMachine
     }
 
     /* methods built to make non-virtual calls, one per method */
-    protected static readonly Dictionary<MethodBase, DynamicMethod> igl = new Dictionary<MethodBase, DynamicMethod>();
+    protected static readonly Dictionary<MethodBase, DynamicMethod> nonVirtualCallStubs = new Dictionary<MethodBase, DynamicMethod>();
 
     /* evaluation stack */
-    private readonly Stack<MachineValue> igs = new Stack<MachineValue>();
+    private readonly Stack<MachineValue> evaluationStack = new Stack<MachineValue>();
 
     /* code stream and read position; nothing here loads a code stream */
-    private readonly byte[] igc = new byte[0];
-    protected int igh;
+    private readonly byte[] codeStream = new byte[0];
+    protected int codePosition;
 
-    protected MachineValue igu()
+    protected MachineValue Pop()
     {
-        return igs.Pop();
+        return evaluationStack.Pop();
     }
 
-    protected int igx()
+    protected int ReadUInt16()
     {
-        int value = BitConverter.ToUInt16(igc, igh);
-        igh += 2;
+        int value = BitConverter.ToUInt16(codeStream, codePosition);
+        codePosition += 2;
         return value;
     }
 
-    protected int igy()
+    protected int ReadInt32()
     {
-        int value = BitConverter.ToInt32(igc, igh);
-        igh += 4;
+        int value = BitConverter.ToInt32(codeStream, codePosition);
+        codePosition += 4;
         return value;
     }
 
-    protected Type iht(int token)
+    protected Type ResolveType(int token)
     {
         return typeof(StackMachine).Module.ResolveType(token);
     }
 
     /* wraps a value, or the value an entry holds, as an entry of the given type */
-    protected MachineValue ihr(object value, Type type)
+    protected MachineValue WrapValue(object value, Type type)
     {
         if (value is MachineValue entry)
             value = type.IsPrimitive || type.IsEnum ? entry.ConvertTo(type.IsEnum ? Enum.GetUnderlyingType(type) : type, false) : entry.GetValue();
@@ -180,7 +180,7 @@ public partial class StackMachine
     }
 
     /* a constructor called with no instance creates the object */
-    protected bool ihx(MethodBase mb, object instance, ref object result, object[] args)
+    protected bool TryConstruct(MethodBase mb, object instance, ref object result, object[] args)
     {
         if (mb is ConstructorInfo constructor && instance == null)
         {
@@ -192,7 +192,7 @@ public partial class StackMachine
 
     /* runs the body at offset with the given arguments; bodies live only in a code stream, and
        none is loaded here */
-    protected object ilb(object[] args, int offset)
+    protected object RunBody(object[] args, int offset)
     {
         throw new InvalidOperationException($"No code stream is loaded: no body at offset {offset} to run with {args?.Length ?? 0} arguments.");
     }

@@ -7,7 +7,7 @@ namespace Microsoft.CSharp
 
     public partial class StackMachine
     {
-        private StackMachine.MachineValue ihy(MethodBase mb, bool doInvoke)
+        private StackMachine.MachineValue CallMethod(MethodBase mb, bool doInvoke)
         {
             MethodInfo info = mb as MethodInfo;
             ParameterInfo[] parameters = mb.GetParameters();
@@ -19,14 +19,14 @@ namespace Microsoft.CSharp
             // index down.
             for (int n = parameters.Length - 1; n >= 0; n--)
             {
-                StackMachine.MachineValue argument = this.igu();
+                StackMachine.MachineValue argument = this.Pop();
                 if (argument.IsReference())
                 {
                     dictionary[n] = argument;
                 }
-                args[n] = this.ihr(argument, parameters[n].ParameterType).GetValue();
+                args[n] = this.WrapValue(argument, parameters[n].ParameterType).GetValue();
             }
-            StackMachine.MachineValue receiver = !mb.IsStatic ? this.igu() : null;
+            StackMachine.MachineValue receiver = !mb.IsStatic ? this.Pop() : null;
             object instance = (receiver == null) ? null : receiver.GetValue();
             // Only this path rejects a null instance up front; the stub path would pass null
             // through as the instance.
@@ -42,10 +42,10 @@ namespace Microsoft.CSharp
                 instance = Activator.CreateInstance(mb.DeclaringType, args);
                 if (receiver != null && receiver.IsReference())
                 {
-                    receiver.SetValue(this.ihr(instance, mb.DeclaringType).GetValue());
+                    receiver.SetValue(this.WrapValue(instance, mb.DeclaringType).GetValue());
                 }
             }
-            else if (!this.ihx(mb, instance, ref result, args))
+            else if (!this.TryConstruct(mb, instance, ref result, args))
             {
                 // MethodBase.Invoke dispatches virtually, so a non-virtual call to an overridable
                 // method goes through an emitted IL call instruction instead, which binds to this
@@ -67,9 +67,9 @@ namespace Microsoft.CSharp
                     DynamicMethod method;
                     // The stub cache is shared and keyed by method, so each stub is built once
                     // under the lock.
-                    lock (igl)
+                    lock (nonVirtualCallStubs)
                     {
-                        if (!igl.TryGetValue(mb, out method))
+                        if (!nonVirtualCallStubs.TryGetValue(mb, out method))
                         {
                             Type[] types = new Type[callArgs.Length];
                             types[0] = mb.DeclaringType;
@@ -92,7 +92,7 @@ namespace Microsoft.CSharp
                             }
                             iLGenerator.Emit(OpCodes.Call, info);
                             iLGenerator.Emit(OpCodes.Ret);
-                            igl[mb] = method;
+                            nonVirtualCallStubs[mb] = method;
                         }
                     }
                     result = method.Invoke(null, callArgs);
@@ -113,18 +113,18 @@ namespace Microsoft.CSharp
             }
             if (info != null && info.ReturnType != typeof(void))
             {
-                return this.ihr(result, info.ReturnType);
+                return this.WrapValue(result, info.ReturnType);
             }
             return null;
         }
 
-        private StackMachine.MachineValue ihz(int offset, bool checkThis)
+        private StackMachine.MachineValue CallBody(int offset, bool checkThis)
         {
             // The read position is moved to offset and restored before returning; offset then
             // holds the position reached after reading.
-            int saved = this.igh;
-            this.igh = offset;
-            ushort argumentCount = (ushort)this.igx();
+            int saved = this.codePosition;
+            this.codePosition = offset;
+            ushort argumentCount = (ushort)this.ReadUInt16();
             Dictionary<int, StackMachine.MachineValue> dictionary = new Dictionary<int, StackMachine.MachineValue>();
             object[] args = null;
             if (argumentCount > 0)
@@ -132,24 +132,24 @@ namespace Microsoft.CSharp
                 args = new object[argumentCount];
                 for (int i = argumentCount - 1; i >= 0; i--)
                 {
-                    StackMachine.MachineValue argument = this.igu();
+                    StackMachine.MachineValue argument = this.Pop();
                     if (argument.IsReference())
                     {
                         dictionary[i] = argument;
                     }
-                    args[i] = this.ihr(argument, this.iht(this.igy())).GetValue();
+                    args[i] = this.WrapValue(argument, this.ResolveType(this.ReadInt32())).GetValue();
                 }
             }
-            int returnToken = this.igy();
-            offset = this.igh;
-            this.igh = saved;
+            int returnToken = this.ReadInt32();
+            offset = this.codePosition;
+            this.codePosition = saved;
             // With checkThis set, element 0 is the instance, so a missing array or a null first
             // element counts as a null receiver.
             if (checkThis && (args == null || args[0] == null))
             {
                 throw new NullReferenceException();
             }
-            object result = new StackMachine().ilb(args, offset);
+            object result = new StackMachine().RunBody(args, offset);
             foreach (KeyValuePair<int, StackMachine.MachineValue> pair in dictionary)
             {
                 pair.Value.SetValue(args[pair.Key]);
@@ -157,16 +157,16 @@ namespace Microsoft.CSharp
             // A zero token, or one resolving to void, yields null.
             if (returnToken != 0)
             {
-                Type expectedType = this.iht(returnToken);
+                Type expectedType = this.ResolveType(returnToken);
                 if (expectedType != typeof(void))
                 {
-                    return this.ihr(result, expectedType);
+                    return this.WrapValue(result, expectedType);
                 }
             }
             return null;
         }
 
-        private bool iia(object obj, Type type)
+        private bool IsAssignable(object obj, Type type)
         {
             // Null is accepted for every type, including value types.
             if (obj == null)
