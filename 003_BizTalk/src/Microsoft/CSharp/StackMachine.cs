@@ -77,9 +77,8 @@ namespace Microsoft.CSharp
                             {
                                 types[t + 1] = parameters[t].ParameterType;
                             }
-                            string name = "";
                             Type returnType = (info != null && info.ReturnType != typeof(void)) ? info.ReturnType : null;
-                            method = new DynamicMethod(name, returnType, types, typeof(StackMachine).Module, true);
+                            method = new DynamicMethod("", returnType, types, typeof(StackMachine).Module, true);
                             ILGenerator iLGenerator = method.GetILGenerator();
                             // Qualifying entries are loaded by address rather than by value; index
                             // v maps to dictionary key v - 1 because of the instance slot.
