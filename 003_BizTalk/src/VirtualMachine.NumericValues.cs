@@ -5,8 +5,8 @@ public partial class VirtualMachine
     private sealed partial class Int32Value : NumericValue
     {
         /// <summary>
-        /// Overflow-checked conversion of ioy to the requested type. The unsigned flag makes ioy be
-        /// read as a uint before the range check.
+        /// Overflow-checked conversion of the value to the requested type. The unsigned flag makes
+        /// the value be read as a uint before the range check.
         /// </summary>
         public override object ConvertChecked(Type type, bool unsigned)
         {
@@ -14,21 +14,21 @@ public partial class VirtualMachine
             {
                 if (IntPtr.Size == 4)
                 {
-                    // On a 32-bit process the unsigned view must still fit in an int, so an ioy of
+                    // On a 32-bit process the unsigned view must still fit in an int, so a value of
                     // -1 read as 4294967295 throws OverflowException here.
-                    int narrow = unsigned ? checked((int)(uint)ioy) : ioy;
+                    int narrow = unsigned ? checked((int)(uint)value) : value;
                     return new IntPtr(narrow);
                 }
-                // On a 64-bit process the unsigned view zero-extends, so an ioy of -1 becomes
+                // On a 64-bit process the unsigned view zero-extends, so a value of -1 becomes
                 // 4294967295 rather than -1.
-                long wide = unsigned ? (long)(uint)ioy : (long)ioy;
+                long wide = unsigned ? (long)(uint)value : (long)value;
                 return new IntPtr(wide);
             }
             if (type == typeof(UIntPtr))
             {
                 // The unsigned view reinterprets the bits without a check, while the signed view
-                // rejects any negative ioy.
-                uint pointer = unsigned ? (uint)ioy : checked((uint)ioy);
+                // rejects any negative value.
+                uint pointer = unsigned ? (uint)value : checked((uint)value);
                 return new UIntPtr(pointer);
             }
             switch (Type.GetTypeCode(type))
@@ -38,37 +38,37 @@ public partial class VirtualMachine
                     {
                         // The bits are read as uint first, then range-checked, so -1 becomes
                         // 4294967295 and overflows sbyte.
-                        uint source = checked((uint)ioy);
+                        uint source = checked((uint)value);
                         return checked((sbyte)source);
                     }
-                    return checked((sbyte)ioy);
+                    return checked((sbyte)value);
                 case TypeCode.Byte:
-                    return unsigned ? checked((byte)(uint)ioy) : checked((byte)ioy);
+                    return unsigned ? checked((byte)(uint)value) : checked((byte)value);
                 case TypeCode.Int16:
-                    return unsigned ? checked((short)(uint)ioy) : checked((short)ioy);
+                    return unsigned ? checked((short)(uint)value) : checked((short)value);
                 case TypeCode.UInt16:
                     if (unsigned)
                     {
-                        uint source = checked((uint)ioy);
+                        uint source = checked((uint)value);
                         return checked((ushort)source);
                     }
-                    return checked((ushort)ioy);
+                    return checked((ushort)value);
                 case TypeCode.Int32:
                     if (unsigned)
                     {
-                        uint source = checked((uint)ioy);
+                        uint source = checked((uint)value);
                         return checked((int)source);
                     }
-                    return ioy;
+                    return value;
                 case TypeCode.UInt32:
                     // With the unsigned view, -1 yields 4294967295 with no exception.
-                    return unsigned ? (uint)ioy : checked((uint)ioy);
+                    return unsigned ? (uint)value : checked((uint)value);
                 case TypeCode.Int64:
-                    return unsigned ? (long)(uint)ioy : (long)ioy;
+                    return unsigned ? (long)(uint)value : (long)value;
                 case TypeCode.UInt64:
-                    return unsigned ? (ulong)(uint)ioy : checked((ulong)ioy);
+                    return unsigned ? (ulong)(uint)value : checked((ulong)value);
                 case TypeCode.Double:
-                    return unsigned ? (double)(uint)ioy : (double)ioy;
+                    return unsigned ? (double)(uint)value : (double)value;
             }
             // Any target not handled above, such as Single or Boolean, is rejected here.
             throw new ArgumentException();

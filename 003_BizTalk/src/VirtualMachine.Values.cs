@@ -99,11 +99,11 @@ public partial class VirtualMachine
 
     private sealed partial class Int32Value
     {
-        private int ioy;
+        private int value;
 
         public Int32Value(int value)
         {
-            ioy = value;
+            this.value = value;
         }
 
         public override Type GetValueType()
@@ -113,27 +113,27 @@ public partial class VirtualMachine
 
         public override VmValue Clone()
         {
-            return new Int32Value(ioy);
+            return new Int32Value(value);
         }
 
         public override object GetValue()
         {
-            return ioy;
+            return value;
         }
 
         public override void SetValue(object newValue)
         {
-            ioy = Convert.ToInt32(newValue);
+            value = Convert.ToInt32(newValue);
         }
 
         public override int ToInt32()
         {
-            return ioy;
+            return value;
         }
 
         public override long ToInt64()
         {
-            return ioy;
+            return value;
         }
     }
 
