@@ -139,8 +139,6 @@ public partial class VirtualMachine
 
     private sealed partial class DoubleValue
     {
-        private double ipb => value;
-
         public DoubleValue(double value)
         {
             this.value = value;

@@ -11,49 +11,49 @@ public partial class VirtualMachine {
 			// instead of producing a wrapped address; the fractional part is truncated toward
 			// zero.
 			if (type == typeof(IntPtr)) {
-				return new System.IntPtr(checked((long)ipb));
+				return new System.IntPtr(checked((long)value));
 			}
 			if (type == typeof(UIntPtr)) {
-				return new System.UIntPtr(checked((ulong)ipb));
+				return new System.UIntPtr(checked((ulong)value));
 			}
 			switch (System.Type.GetTypeCode(type)) {
 				case System.TypeCode.SByte:
 					sbyte sbyteValue;
 					if (!unsigned) {
-						sbyteValue = checked((sbyte)ipb);
+						sbyteValue = checked((sbyte)value);
 					} else {
 						// With the unsigned flag, the double must first fit in uint and then in
 						// sbyte, so 200.0 passes the first cast but throws on the second; negative
 						// inputs throw already at the uint step.
-						uint unsignedValue = checked((uint)ipb);
+						uint unsignedValue = checked((uint)value);
 						sbyteValue = checked((sbyte)unsignedValue);
 					}
 					return sbyteValue;
 				case System.TypeCode.Byte:
-					return checked((byte)ipb);
+					return checked((byte)value);
 				case System.TypeCode.Int16:
 					short shortValue;
 					if (!unsigned) {
-						shortValue = checked((short)ipb);
+						shortValue = checked((short)value);
 					} else {
 						// Same two-stage check as for SByte: the value must be a non-negative uint
 						// that also fits in short, so 40000.0 throws.
-						uint unsignedValue = checked((uint)ipb);
+						uint unsignedValue = checked((uint)value);
 						shortValue = checked((short)unsignedValue);
 					}
 					return shortValue;
 				case System.TypeCode.UInt16:
-					return checked((ushort)ipb);
+					return checked((ushort)value);
 				case System.TypeCode.Int32:
-					return checked((int)ipb);
+					return checked((int)value);
 				case System.TypeCode.UInt32:
-					return checked((uint)ipb);
+					return checked((uint)value);
 				case System.TypeCode.Int64:
-					return checked((long)ipb);
+					return checked((long)value);
 				case System.TypeCode.UInt64:
-					return checked((ulong)ipb);
+					return checked((ulong)value);
 				case System.TypeCode.Double:
-					return ipb;
+					return value;
 				// Any other target, including Single, Decimal and Char, falls through to the
 				// ArgumentException below.
 				default:
