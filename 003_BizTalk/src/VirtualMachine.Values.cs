@@ -11,7 +11,7 @@ public partial class VirtualMachine
         public abstract Type GetValueType();
         public abstract VmValue Clone();
         public abstract object GetValue();
-        public abstract void SetValue(object a);
+        public abstract void SetValue(object newValue);
 
         /// <summary>
         /// The form the value takes on the evaluation stack.
@@ -147,41 +147,41 @@ public partial class VirtualMachine
 
     private sealed partial class CharValue
     {
-        public CharValue(char a)
+        public CharValue(char value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ByteValue
     {
-        public ByteValue(byte a)
+        public ByteValue(byte value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class UInt64Value
     {
-        public UInt64Value(ulong a)
+        public UInt64Value(ulong value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ObjectValue
     {
-        public ObjectValue(object a)
+        public ObjectValue(object value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ArrayValue
     {
-        public ArrayValue(Array a)
+        public ArrayValue(Array value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
@@ -197,9 +197,9 @@ public partial class VirtualMachine
             return target.GetValue();
         }
 
-        public override void SetValue(object a)
+        public override void SetValue(object newValue)
         {
-            target.SetValue(a);
+            target.SetValue(newValue);
         }
     }
 }

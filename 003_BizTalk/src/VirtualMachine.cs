@@ -65,8 +65,8 @@ public partial class VirtualMachine {
 
 	private sealed class StringValue : VirtualMachine.StackValue {
 		private string value;
-		public StringValue(string a) {
-			value = a;
+		public StringValue(string value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(string);
@@ -84,10 +84,10 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
+		public override void SetValue(object newValue) {
 			// Null stays null; any other input is turned into its string form, so a number set
 			// here is stored as text.
-			value = a == null ? null : System.Convert.ToString(a);
+			value = newValue == null ? null : System.Convert.ToString(newValue);
 		}
 		/// <summary>
 		/// Truth means non-null only, so an empty string still counts as true.
@@ -102,8 +102,8 @@ public partial class VirtualMachine {
 
 	private sealed class Int16Value : VirtualMachine.VmValue {
 		private short value;
-		public Int16Value(short a) {
-			value = a;
+		public Int16Value(short value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(short);
@@ -114,8 +114,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToInt16(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToInt16(newValue);
 		}
 		/// <summary>
 		/// Narrow integer kinds are widened to a 32-bit stack value before use, as on the CLI
@@ -148,8 +148,8 @@ public partial class VirtualMachine {
 
 	private sealed class UInt16Value : VirtualMachine.VmValue {
 		private ushort value;
-		public UInt16Value(ushort a) {
-			value = a;
+		public UInt16Value(ushort value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(ushort);
@@ -160,8 +160,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToUInt16(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToUInt16(newValue);
 		}
 		/// <summary>
 		/// A ushort is zero-extended, so 65535 becomes 65535 in the Int32 stack value, never -1.
@@ -191,8 +191,8 @@ public partial class VirtualMachine {
 
 	private sealed class BooleanValue : VirtualMachine.VmValue {
 		private bool value;
-		public BooleanValue(bool a) {
-			value = a;
+		public BooleanValue(bool value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(bool);
@@ -203,8 +203,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToBoolean(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToBoolean(newValue);
 		}
 		public override VirtualMachine.StackValue ToStackValue() {
 			return new VirtualMachine.Int32Value(ToInt32());
@@ -228,8 +228,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToChar(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToChar(newValue);
 		}
 		public override VirtualMachine.StackValue ToStackValue() {
 			return new VirtualMachine.Int32Value(ToInt32());
@@ -267,8 +267,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToByte(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToByte(newValue);
 		}
 		public override VirtualMachine.StackValue ToStackValue() {
 			return new VirtualMachine.Int32Value(ToInt32());
@@ -295,8 +295,8 @@ public partial class VirtualMachine {
 
 	private sealed class SByteValue : VirtualMachine.VmValue {
 		private sbyte value;
-		public SByteValue(sbyte a) {
-			value = a;
+		public SByteValue(sbyte value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(sbyte);
@@ -307,8 +307,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToSByte(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToSByte(newValue);
 		}
 		/// <summary>
 		/// Sign-extended on widening: an sbyte of -1 becomes the Int32 -1, while ToUInt32 below
@@ -339,8 +339,8 @@ public partial class VirtualMachine {
 
 	private sealed class UInt32Value : VirtualMachine.VmValue {
 		private uint value;
-		public UInt32Value(uint a) {
-			value = a;
+		public UInt32Value(uint value) {
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(uint);
@@ -351,8 +351,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToUInt32(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToUInt32(newValue);
 		}
 		public override VirtualMachine.StackValue ToStackValue() {
 			// A uint is reinterpreted, not range-checked, when it goes on the stack, so 4294967295
@@ -390,8 +390,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = System.Convert.ToUInt64(a);
+		public override void SetValue(object newValue) {
+			value = System.Convert.ToUInt64(newValue);
 		}
 		public override VirtualMachine.StackValue ToStackValue() {
 			// A ulong goes on the stack as a 64-bit signed value; values above long.MaxValue wrap
@@ -438,8 +438,8 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = a;
+		public override void SetValue(object newValue) {
+			value = newValue;
 		}
 		public override bool IsTrue() {
 			return value != null;
@@ -455,17 +455,17 @@ public partial class VirtualMachine {
 		/// change together; every numeric conversion reads the cached address rather than the
 		/// pointer object.
 		/// </summary>
-		public PointerValue(object a, System.Type b) {
-			value = a;
-			pointerType = b;
-			address = ToAddressValue(a);
+		public PointerValue(object value, System.Type pointerType) {
+			this.value = value;
+			this.pointerType = pointerType;
+			address = ToAddressValue(value);
 		}
-		private static unsafe VirtualMachine.VmValue ToAddressValue(object a) {
+		private static unsafe VirtualMachine.VmValue ToAddressValue(object value) {
 			System.IntPtr pointer;
-			if (a != null) {
+			if (value != null) {
 				// A non-null value must be a boxed System.Reflection.Pointer, because
 				// Pointer.Unbox rejects anything else; null maps to the zero address.
-				pointer = new System.IntPtr(System.Reflection.Pointer.Unbox(a));
+				pointer = new System.IntPtr(System.Reflection.Pointer.Unbox(value));
 			} else {
 				pointer = System.IntPtr.Zero;
 			}
@@ -496,9 +496,9 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			value = a;
-			address = ToAddressValue(a);
+		public override void SetValue(object newValue) {
+			value = newValue;
+			address = ToAddressValue(newValue);
 		}
 		/// <summary>
 		/// A pointer counts as true whenever a pointer object is held, even when its address is
@@ -543,20 +543,20 @@ public partial class VirtualMachine {
 		public override System.UIntPtr ToUIntPtr() {
 			return address.ToUIntPtr();
 		}
-		public override object ConvertTo(System.Type a, bool b) {
-			return address.ConvertTo(a, b);
+		public override object ConvertTo(System.Type type, bool unsigned) {
+			return address.ConvertTo(type, unsigned);
 		}
 	}
 
 	private sealed class BoxedValue : VirtualMachine.StackValue {
 		private object value;
-		public BoxedValue(object a) {
+		public BoxedValue(object value) {
 			// Only value types or null are accepted, both here and in SetValue, so a held
 			// reference type is never reported as a boxed value.
-			if (a != null && !(a is System.ValueType)) {
+			if (value != null && !(value is System.ValueType)) {
 				throw new System.ArgumentException();
 			}
-			value = a;
+			this.value = value;
 		}
 		public override System.Type GetValueType() {
 			return typeof(System.ValueType);
@@ -567,11 +567,11 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
-			if (a != null && !(a is System.ValueType)) {
+		public override void SetValue(object newValue) {
+			if (newValue != null && !(newValue is System.ValueType)) {
 				throw new System.ArgumentException();
 			}
-			value = a;
+			value = newValue;
 		}
 	}
 
@@ -588,10 +588,10 @@ public partial class VirtualMachine {
 		public override object GetValue() {
 			return value;
 		}
-		public override void SetValue(object a) {
+		public override void SetValue(object newValue) {
 			// The direct cast throws InvalidCastException for a non-array argument; null is
 			// accepted.
-			value = (System.Array)a;
+			value = (System.Array)newValue;
 		}
 		public override bool IsTrue() {
 			return value != null;
@@ -611,8 +611,8 @@ public partial class VirtualMachine {
 
 	private sealed partial class ValueReference : VirtualMachine.ReferenceValue {
 		private VirtualMachine.VmValue target;
-		public ValueReference(VirtualMachine.VmValue a) {
-			target = a;
+		public ValueReference(VirtualMachine.VmValue target) {
+			this.target = target;
 		}
 		public override System.Type GetValueType() {
 			// The reference reports the type of the value it points at, not a reference type of
