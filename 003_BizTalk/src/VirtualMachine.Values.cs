@@ -11,7 +11,7 @@ public partial class VirtualMachine
         public abstract Type GetValueType();
         public abstract VmValue Clone();
         public abstract object GetValue();
-        public abstract void SetValue(object a);
+        public abstract void SetValue(object newValue);
 
         /// <summary>
         /// The form the value takes on the evaluation stack.
@@ -99,11 +99,11 @@ public partial class VirtualMachine
 
     private sealed partial class Int32Value
     {
-        private int ioy;
+        private int value;
 
         public Int32Value(int value)
         {
-            ioy = value;
+            this.value = value;
         }
 
         public override Type GetValueType()
@@ -113,34 +113,32 @@ public partial class VirtualMachine
 
         public override VmValue Clone()
         {
-            return new Int32Value(ioy);
+            return new Int32Value(value);
         }
 
         public override object GetValue()
         {
-            return ioy;
+            return value;
         }
 
         public override void SetValue(object newValue)
         {
-            ioy = Convert.ToInt32(newValue);
+            value = Convert.ToInt32(newValue);
         }
 
         public override int ToInt32()
         {
-            return ioy;
+            return value;
         }
 
         public override long ToInt64()
         {
-            return ioy;
+            return value;
         }
     }
 
     private sealed partial class DoubleValue
     {
-        private double ipb => value;
-
         public DoubleValue(double value)
         {
             this.value = value;
@@ -149,41 +147,41 @@ public partial class VirtualMachine
 
     private sealed partial class CharValue
     {
-        public CharValue(char a)
+        public CharValue(char value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ByteValue
     {
-        public ByteValue(byte a)
+        public ByteValue(byte value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class UInt64Value
     {
-        public UInt64Value(ulong a)
+        public UInt64Value(ulong value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ObjectValue
     {
-        public ObjectValue(object a)
+        public ObjectValue(object value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
     private sealed partial class ArrayValue
     {
-        public ArrayValue(Array a)
+        public ArrayValue(Array value)
         {
-            value = a;
+            this.value = value;
         }
     }
 
@@ -199,9 +197,9 @@ public partial class VirtualMachine
             return target.GetValue();
         }
 
-        public override void SetValue(object a)
+        public override void SetValue(object newValue)
         {
-            target.SetValue(a);
+            target.SetValue(newValue);
         }
     }
 }

@@ -5,61 +5,61 @@ namespace Microsoft.CSharp
     using System.Reflection;
     using System.Reflection.Emit;
 
-    public partial class agv
+    public partial class StackMachine
     {
-        private agv.ahf ihy(MethodBase mb, bool doInvoke)
+        private StackMachine.MachineValue CallMethod(MethodBase mb, bool doInvoke)
         {
             MethodInfo info = mb as MethodInfo;
             ParameterInfo[] parameters = mb.GetParameters();
             // Holds the argument positions whose values are written back after the call; the key
             // is the parameter index.
-            Dictionary<int, agv.ahf> dictionary = new Dictionary<int, agv.ahf>();
+            Dictionary<int, StackMachine.MachineValue> dictionary = new Dictionary<int, StackMachine.MachineValue>();
             object[] args = new object[parameters.Length];
             // Arguments are taken last parameter first, so args[n] is filled from the highest
             // index down.
             for (int n = parameters.Length - 1; n >= 0; n--)
             {
-                agv.ahf ahf2 = this.igu();
-                if (ahf2.__n3a264bcce0d6721508f16a63())
+                StackMachine.MachineValue argument = this.Pop();
+                if (argument.IsReference())
                 {
-                    dictionary[n] = ahf2;
+                    dictionary[n] = argument;
                 }
-                args[n] = this.ihr(ahf2, parameters[n].ParameterType).__nb72453953f3a7624ca03d21e();
+                args[n] = this.WrapValue(argument, parameters[n].ParameterType).GetValue();
             }
-            agv.ahf ahf = !mb.IsStatic ? this.igu() : null;
-            object obj4 = (ahf == null) ? null : ahf.__nb72453953f3a7624ca03d21e();
+            StackMachine.MachineValue receiver = !mb.IsStatic ? this.Pop() : null;
+            object instance = (receiver == null) ? null : receiver.GetValue();
             // Only this path rejects a null instance up front; the stub path would pass null
             // through as the instance.
-            if (doInvoke && obj4 == null)
+            if (doInvoke && instance == null)
             {
                 throw new NullReferenceException();
             }
-            object obj2 = null;
+            object result = null;
             // A value-type constructor runs through Activator, which yields a new value; it is
             // stored back only when the receiver entry qualifies.
             if (mb.IsConstructor && mb.DeclaringType.IsValueType)
             {
-                obj4 = Activator.CreateInstance(mb.DeclaringType, args);
-                if (ahf != null && ahf.__n3a264bcce0d6721508f16a63())
+                instance = Activator.CreateInstance(mb.DeclaringType, args);
+                if (receiver != null && receiver.IsReference())
                 {
-                    ahf.__nd9ab8a8a8775fc1292062cfe(this.ihr(obj4, mb.DeclaringType).__nb72453953f3a7624ca03d21e());
+                    receiver.SetValue(this.WrapValue(instance, mb.DeclaringType).GetValue());
                 }
             }
-            else if (!this.ihx(mb, obj4, ref obj2, args))
+            else if (!this.TryConstruct(mb, instance, ref result, args))
             {
                 // MethodBase.Invoke dispatches virtually, so a non-virtual call to an overridable
                 // method goes through an emitted IL call instruction instead, which binds to this
                 // exact method.
                 if (doInvoke || !mb.IsVirtual || mb.IsFinal)
                 {
-                    obj2 = mb.Invoke(obj4, args);
+                    result = mb.Invoke(instance, args);
                 }
                 else
                 {
                     // Slot 0 carries the instance and the arguments shift up by one, matching the
                     // parameter list of the dynamic method.
                     object[] callArgs = new object[parameters.Length + 1];
-                    callArgs[0] = obj4;
+                    callArgs[0] = instance;
                     for (int w = 0; w < parameters.Length; w++)
                     {
                         callArgs[w + 1] = args[w];
@@ -67,9 +67,9 @@ namespace Microsoft.CSharp
                     DynamicMethod method;
                     // The stub cache is shared and keyed by method, so each stub is built once
                     // under the lock.
-                    lock (igl)
+                    lock (nonVirtualCallStubs)
                     {
-                        if (!igl.TryGetValue(mb, out method))
+                        if (!nonVirtualCallStubs.TryGetValue(mb, out method))
                         {
                             Type[] types = new Type[callArgs.Length];
                             types[0] = mb.DeclaringType;
@@ -77,96 +77,95 @@ namespace Microsoft.CSharp
                             {
                                 types[t + 1] = parameters[t].ParameterType;
                             }
-                            string name = "";
                             Type returnType = (info != null && info.ReturnType != typeof(void)) ? info.ReturnType : null;
-                            method = new DynamicMethod(name, returnType, types, typeof(agv).Module, true);
+                            method = new DynamicMethod("", returnType, types, typeof(StackMachine).Module, true);
                             ILGenerator iLGenerator = method.GetILGenerator();
                             // Qualifying entries are loaded by address rather than by value; index
                             // v maps to dictionary key v - 1 because of the instance slot.
-                            OpCode code = !ahf.__n3a264bcce0d6721508f16a63() ? OpCodes.Ldarg : OpCodes.Ldarga;
+                            OpCode code = !receiver.IsReference() ? OpCodes.Ldarg : OpCodes.Ldarga;
                             iLGenerator.Emit(code, (short)0);
                             for (int v = 1; v < types.Length; v++)
                             {
-                                OpCode ldarga = !dictionary.ContainsKey(v - 1) ? OpCodes.Ldarg : OpCodes.Ldarga;
-                                iLGenerator.Emit(ldarga, (short)v);
+                                OpCode argumentCode = !dictionary.ContainsKey(v - 1) ? OpCodes.Ldarg : OpCodes.Ldarga;
+                                iLGenerator.Emit(argumentCode, (short)v);
                             }
                             iLGenerator.Emit(OpCodes.Call, info);
                             iLGenerator.Emit(OpCodes.Ret);
-                            igl[mb] = method;
+                            nonVirtualCallStubs[mb] = method;
                         }
                     }
-                    obj2 = method.Invoke(null, callArgs);
+                    result = method.Invoke(null, callArgs);
                     // Values are read back from callArgs at key + 1, the same one-slot shift used
                     // when building it.
-                    foreach (KeyValuePair<int, agv.ahf> pair in dictionary)
+                    foreach (KeyValuePair<int, StackMachine.MachineValue> pair in dictionary)
                     {
-                        pair.Value.__nd9ab8a8a8775fc1292062cfe(callArgs[pair.Key + 1]);
+                        pair.Value.SetValue(callArgs[pair.Key + 1]);
                     }
                     // Cleared so the write-back loop below does not overwrite these values with
                     // the stale entries from args.
                     dictionary.Clear();
                 }
             }
-            foreach (KeyValuePair<int, agv.ahf> pair2 in dictionary)
+            foreach (KeyValuePair<int, StackMachine.MachineValue> pair2 in dictionary)
             {
-                pair2.Value.__nd9ab8a8a8775fc1292062cfe(args[pair2.Key]);
+                pair2.Value.SetValue(args[pair2.Key]);
             }
             if (info != null && info.ReturnType != typeof(void))
             {
-                return this.ihr(obj2, info.ReturnType);
+                return this.WrapValue(result, info.ReturnType);
             }
             return null;
         }
 
-        private agv.ahf ihz(int offset, bool checkThis)
+        private StackMachine.MachineValue CallBody(int offset, bool checkThis)
         {
             // The read position is moved to offset and restored before returning; offset then
             // holds the position reached after reading.
-            int saved = this.igh;
-            this.igh = offset;
-            ushort num = (ushort)this.igx();
-            Dictionary<int, agv.ahf> dictionary = new Dictionary<int, agv.ahf>();
-            object[] objArray = null;
-            if (num > 0)
+            int saved = this.codePosition;
+            this.codePosition = offset;
+            ushort argumentCount = (ushort)this.ReadUInt16();
+            Dictionary<int, StackMachine.MachineValue> dictionary = new Dictionary<int, StackMachine.MachineValue>();
+            object[] args = null;
+            if (argumentCount > 0)
             {
-                objArray = new object[num];
-                for (int i = num - 1; i >= 0; i--)
+                args = new object[argumentCount];
+                for (int i = argumentCount - 1; i >= 0; i--)
                 {
-                    agv.ahf ahf2 = this.igu();
-                    if (ahf2.__n3a264bcce0d6721508f16a63())
+                    StackMachine.MachineValue argument = this.Pop();
+                    if (argument.IsReference())
                     {
-                        dictionary[i] = ahf2;
+                        dictionary[i] = argument;
                     }
-                    objArray[i] = this.ihr(ahf2, this.iht(this.igy())).__nb72453953f3a7624ca03d21e();
+                    args[i] = this.WrapValue(argument, this.ResolveType(this.ReadInt32())).GetValue();
                 }
             }
-            int returnToken = this.igy();
-            offset = this.igh;
-            this.igh = saved;
+            int returnToken = this.ReadInt32();
+            offset = this.codePosition;
+            this.codePosition = saved;
             // With checkThis set, element 0 is the instance, so a missing array or a null first
             // element counts as a null receiver.
-            if (checkThis && (objArray == null || objArray[0] == null))
+            if (checkThis && (args == null || args[0] == null))
             {
                 throw new NullReferenceException();
             }
-            object obj2 = new agv().ilb(objArray, offset);
-            foreach (KeyValuePair<int, agv.ahf> pair in dictionary)
+            object result = new StackMachine().RunBody(args, offset);
+            foreach (KeyValuePair<int, StackMachine.MachineValue> pair in dictionary)
             {
-                pair.Value.__nd9ab8a8a8775fc1292062cfe(objArray[pair.Key]);
+                pair.Value.SetValue(args[pair.Key]);
             }
             // A zero token, or one resolving to void, yields null.
             if (returnToken != 0)
             {
-                Type expectedType = this.iht(returnToken);
+                Type expectedType = this.ResolveType(returnToken);
                 if (expectedType != typeof(void))
                 {
-                    return this.ihr(obj2, expectedType);
+                    return this.WrapValue(result, expectedType);
                 }
             }
             return null;
         }
 
-        private bool iia(object obj, Type type)
+        private bool IsAssignable(object obj, Type type)
         {
             // Null is accepted for every type, including value types.
             if (obj == null)
